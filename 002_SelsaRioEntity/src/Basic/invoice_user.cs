@@ -1,0 +1,14 @@
+using System;
+
+namespace SelsaRio.Entity.Basic
+{
+    /// <summary>
+    /// User reference on an invoice, with English and Chinese names.
+    /// </summary>
+    public class invoice_user
+    {
+        public string englishName { get; set; }
+        public string chineseName { get; set; }
+        public Int32 id { get; set; }
+    }
+}

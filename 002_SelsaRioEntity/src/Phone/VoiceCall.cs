@@ -1,0 +1,8 @@
+using Newtonsoft.Json.Linq;
+
+namespace SelsaRio.Entity.Phone
+{
+    class VoiceCall
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using SelsaRio.Entity;
+using LsDataAccess;
+using SelsaRio.Core;
+
+namespace SelsaRio.Logic
+{
+	public class BaseLogic
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Xml.Serialization;
+using SelsaRio.Core.Client;
+using SelsaRio.UI.Model;
+using SelsaRio.Entity.LsPermission;
+using SelsaRio.Entity.LsHrResume;
+using SelsaRio.KeyWinControl;
+using Newtonsoft.Json.Linq;
+using SelsaRio.Entity.LsSms;
+using LsHrBusiness.LsPermission;
+using SelsaRio.Core;
+using SelsaRio.Entity.LsHrSystem;
+using System.Web;
+using LsHrWeb;
+using LsHrBusiness.LsResume;
+using SelsaRio.Entity.LsHrTalent;
+
+
+namespace SelsaRio.Logic
+{
+    public class BasicLogic : BaseLogic
+    {
+        private void bnResumeReturn_Click(dynamic data)
+        {            
+            try
+            {
+                LsHrBusiness.LsPermission.Role rl = new LsHrBusiness.LsPermission.Role();
+                rl.RoleID = Convert.ToInt32(data.actorid.ToString());
+                if (data.image == 2) return;
+                //具备 回收简历权限
+                bool valid = false;
+                valid = rl.DeleteResumeFolderPermission(data.code.ToString());
+                if (valid) GlobalView._ResumeFolderAssign1="(1=1)";
+            }
+            catch (Exception)
+            {
+                
+            }
+        }
+    }
+}

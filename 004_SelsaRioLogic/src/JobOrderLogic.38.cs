@@ -1,0 +1,37 @@
+using System;
+using System.Data.SqlClient;
+using SelsaRio.Core.Helper;
+
+namespace SelsaRio.Logic
+{
+    public class JobOrderLogic : BaseLogic
+    {
+        public object ChangeProjectBackGround(dynamic data)
+        {
+            try
+            {
+                LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
+                string sql = "";
+                string background = "";
+                if (data.background != null && data.background.ToString() != "")
+                    background = data.background.ToString();
+                else
+                    background = "";
+                foreach (string item in data.ids)
+                {
+                    long id;
+                    if (!long.TryParse(item, out id))
+                        continue;
+                    sql = sql + " update KeyProject set background='" + background.ToString().Replace("'", "''") + "' where ID=" + id.ToString(); ;
+                }
+                if(sql.Trim()!="")
+                da.ExecuteNonQuery(sql);
+            }
+            catch (Exception ex)
+            {
+
+            }
+            return new bl<bool, string>(true, "");
+        }
+    }
+}

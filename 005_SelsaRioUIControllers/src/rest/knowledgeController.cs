@@ -1,0 +1,108 @@
+using System.Web;
+using System.Web.Mvc;
+using System.Data;
+using log4net;
+using SelsaRio.Entity;
+using SelsaRio.Entity.Basic;
+using SelsaRio.Entity.Query;
+using SelsaRio.Entity.Excption;
+using SelsaRio.Logic;
+using SelsaRio.Logic.Utils;
+using SelsaRio.Core;
+using SelsaRio.UI.Controllers.filters;
+
+namespace SelsaRio.UI.Controllers.rest
+{
+    public class knowledgeController : baseController
+    {
+        /// <summary>
+        /// The "app" actions forward unchanged, so both routes return the same JSON.
+        /// </summary>
+        public JsonResult find_candidateapp(string uuidname)
+        {
+            return find_candidate(uuidname);
+        }
+
+        public JsonResult find_candidate(string uuidname)
+        {
+            CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
+            Conflict candidate = logic.GetCandidateByFileuuidname(uuidname);
+            return Json(candidate, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult addnoteapp(string data)
+        {
+            return addnote(data);
+        }
+
+        public JsonResult addnote(string data)
+        {
+            // The raw string is parsed here. Each mutating action passes the parsed object
+            // straight to the logic layer.
+            var tmp = JsonParser.FormatJson(data);
+            KnowledgeLogic logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            var dz = logic.addNote(tmp);
+            return Json(dz, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult modifyfilename(string data)
+        {
+            var tmp = JsonParser.FormatJson(data);
+            KnowledgeLogic logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            var dz = logic.ModifyFileName(tmp);
+            return Json(dz, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult listapp(DocumentQuery queryParam)
+        {
+            return list(queryParam);
+        }
+
+        /// <summary>
+        /// Paging keeps the DataView built for page 1 in session so that later pages reuse it
+        /// rather than rebuilding the result set.
+        /// </summary>
+        public JsonResult list(DocumentQuery queryParam)
+        {
+            DataView dataview = null;
+            // Any page above 1 takes the cached view, even one built for a different query, since
+            // the session key is shared by every list call.
+            if (queryParam.page > 1 && Session["DocumentLogic"] != null)
+            {
+                dataview = (DataView)Session["DocumentLogic"];
+            }
+            KnowledgeLogic logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            // The logic may fill or replace the view through the ref argument. A null view on page
+            // 1 is what lets it build a fresh one.
+            BaseList<document_document> list = logic.GetDocumentList(queryParam, ref dataview);
+            // Only page 1 refreshes the cache. A page of 0 or below neither reads nor stores it.
+            if (queryParam.page == 1)
+            {
+                Session["DocumentLogic"] = dataview;
+            }
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+        public JsonResult delete(string data)
+        {
+            var logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            var query = JsonParser.FormatJson(data);
+            var list = logic.Delete(query);
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+        public JsonResult deletesc(string data)
+        {
+            var logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            var query = JsonParser.FormatJson(data);
+            var list = logic.DeleteSC(query);
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult setnocopyright(string data)
+        {
+            var logic = new KnowledgeLogic() { user = GetCurrentUser() };
+            var query = JsonParser.FormatJson(data);
+            var list = logic.SetNoCopyRight(query);
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using BelteRix.linkedin;
+
+namespace PribeTor
+{
+    public class Flag20ResumeAnanly
+    {
+        public Flag20ResumeAnanly()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using HtmlAgilityPack;
+
+namespace PribeTor
+{
+    /// <summary>
+    /// Holds no fields or methods; constructing it has no effect.
+    /// </summary>
+    public class Flag20ResumeAnanlyBuildHR
+    {
+        public Flag20ResumeAnanlyBuildHR()
+        {
+        }
+    }
+}
