@@ -1,0 +1,8 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>SelsaRio - user/index</title></head>
+<body>
+<h1>user/index</h1>
+</body>
+</html>

@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>Starts the program as the README does (scripts/start.sh) once for the host tests.</summary>
+    public sealed class Host : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public const string Url = "http://127.0.0.1:8080";
+        readonly string run = Path.Combine(Path.GetTempPath(), "selsario-test-" + Guid.NewGuid().ToString("N"));
+
+        public Host()
+        {
+            if (Script("start.sh") != 0)
+                throw new Exception("scripts/start.sh failed: " + string.Join("\n", Directory.GetFiles(run, "*.log")));
+        }
+
+        public void Dispose() => Script("stop.sh");
+
+        int Script(string name)
+        {
+            var info = new ProcessStartInfo("bash", Path.Combine(Root, "scripts", name)) { UseShellExecute = false };
+            info.EnvironmentVariables["SELSARIO_NO_BUILD"] = "1";
+            info.EnvironmentVariables["SELSARIO_RUN"] = run;
+            using (var p = Process.Start(info)) { p.WaitForExit(); return p.ExitCode; }
+        }
+
+        static string FindRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "SelsaRio.slnx")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        /// <summary>GET without following redirects; error statuses are answers too.</summary>
+        public static HttpWebResponse Get(string path)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.AllowAutoRedirect = false;
+            try { return (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { return (HttpWebResponse)e.Response; }
+        }
+    }
+
+    [CollectionDefinition("host")]
+    public class HostCollection : ICollectionFixture<Host> { }
+
+    [Collection("host")]
+    public class HostTests
+    {
+        [Fact]
+        public void WebApplicationAnswersThroughNginxAndFastCgi()
+        {
+            using (var response = Host.Get("/index.html"))
+            {
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.NotNull(response.Headers["X-AspNet-Version"]);
+            }
+        }
+    }
+}
