@@ -1,4 +1,5 @@
 using System;
+using BelteRix;
 using System.Linq;
 using System.Text.RegularExpressions;
 using HtmlAgilityPack;

@@ -1,4 +1,5 @@
 using System;
+using BelteRix;
 using System.Linq;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;

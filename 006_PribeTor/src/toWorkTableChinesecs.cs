@@ -1,4 +1,5 @@
 using System;
+using BelteRix;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;
 using System.Collections;

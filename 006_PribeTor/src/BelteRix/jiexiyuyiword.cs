@@ -1,4 +1,5 @@
 using System;
+using PribeTor;
 using System.Text;
 using System.Data;
 using System.Text.RegularExpressions;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Text.RegularExpressions;
-using AldaRen;
+using LsDataAccess;
 
 
 namespace PribeTor

@@ -11,11 +11,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Security.Cryptography;
 using System.Data.OleDb;
-using KeyDA;
 using BelteRix;
 using HtmlAgilityPack;
 
-using PageClass;
 
 namespace PribeTor
 {

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Data;
-using AldaRen;
+using LsDataAccess;
 using HtmlAgilityPack;//需要导入HtmlAgilityPack.dll
 namespace PribeTor
 {

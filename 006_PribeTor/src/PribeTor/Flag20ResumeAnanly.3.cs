@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.SqlClient;
-using AldaRen;
+using LsDataAccess;
 
 namespace PribeTor
 {

@@ -2,7 +2,7 @@ using BelteRix.linkedin;
 
 namespace PribeTor
 {
-    public class Flag20ResumeAnanly
+    public partial class Flag20ResumeAnanly
     {
         public Flag20ResumeAnanly()
         {

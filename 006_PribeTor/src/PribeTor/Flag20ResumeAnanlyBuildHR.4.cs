@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Collections;
-using AldaRen;
+using LsDataAccess;
 
 namespace PribeTor
 {

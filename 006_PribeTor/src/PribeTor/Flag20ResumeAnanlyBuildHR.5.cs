@@ -5,7 +5,7 @@ namespace PribeTor
     /// <summary>
     /// Holds no fields or methods; constructing it has no effect.
     /// </summary>
-    public class Flag20ResumeAnanlyBuildHR
+    public partial class Flag20ResumeAnanlyBuildHR
     {
         public Flag20ResumeAnanlyBuildHR()
         {

@@ -36,7 +36,7 @@ namespace PribeTor
 		/// <returns></returns>
 		private string GetnianxianJob(string getTxt)
 		{
-			KeyDA.ClearHtml myClearHtml = new KeyDA.ClearHtml();
+			PribeTor.ClearHtml myClearHtml = new PribeTor.ClearHtml();
 			string reStr="";
 			string reg1="[一二三四五六七八九十0-9]{1,2}年工作经验";
 			System.Text.RegularExpressions.Regex r=new System.Text.RegularExpressions.Regex(reg1);
@@ -77,7 +77,7 @@ namespace PribeTor
 		/// <returns></returns>
 		private string Getphone51job(string getTxt)
 		{
-			KeyDA.ClearHtml myClearHtml = new KeyDA.ClearHtml();
+			PribeTor.ClearHtml myClearHtml = new PribeTor.ClearHtml();
 			string reStr="";
 			string reg1="[0-9]{11,12}";
 			System.Text.RegularExpressions.Regex r=new System.Text.RegularExpressions.Regex(reg1);
@@ -101,8 +101,8 @@ namespace PribeTor
 			{
 				bool reTag=false;
 
-				KeyDA.BelteRix.GetBaseInfo myGBI=new KeyDA.BelteRix.GetBaseInfo();
-				KeyDA.ClearHtml myClearHtml = new KeyDA.ClearHtml();
+				PribeTor.GetBaseInfo myGBI=new PribeTor.GetBaseInfo();
+				PribeTor.ClearHtml myClearHtml = new PribeTor.ClearHtml();
 
 				
 				string SearchStr = "";
@@ -1663,8 +1663,8 @@ namespace PribeTor
 		{      
 			bool reTag=false;
 
-			KeyDA.BelteRix.GetBaseInfo myGBI=new KeyDA.BelteRix.GetBaseInfo();
-			KeyDA.ClearHtml myClearHtml = new KeyDA.ClearHtml();
+			PribeTor.GetBaseInfo myGBI=new PribeTor.GetBaseInfo();
+			PribeTor.ClearHtml myClearHtml = new PribeTor.ClearHtml();
 
 		
 			string SearchStr = "";

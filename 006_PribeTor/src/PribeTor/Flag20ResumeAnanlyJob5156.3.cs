@@ -1,4 +1,3 @@
-using LsResume;
 using System;
 using System.Collections;
 using System.Data.SqlClient;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Collections;
-using ResumeAnaly.modPB;
 using Microsoft.VisualBasic;
 using LsDataAccess;
 using PribeTor;

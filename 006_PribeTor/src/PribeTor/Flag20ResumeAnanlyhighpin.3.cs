@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using AldaRen;
+using LsDataAccess;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Web.UI;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using AldaRen;
+using LsDataAccess;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;

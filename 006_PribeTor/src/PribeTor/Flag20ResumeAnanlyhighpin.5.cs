@@ -10,7 +10,7 @@ namespace PribeTor
     /// <summary>
     /// This class has no members beyond its empty constructor and holds no state.
     /// </summary>
-    public class Flag20ResumeAnanlyhighpin
+    public partial class Flag20ResumeAnanlyhighpin
     {
         public Flag20ResumeAnanlyhighpin()
         {

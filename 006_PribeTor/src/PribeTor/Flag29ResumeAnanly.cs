@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections;
 using System.Text.RegularExpressions;
-using AldaRen;
+using LsDataAccess;
 namespace PribeTor
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using KeyDA;
 using System.Data.OleDb;
 using Microsoft.VisualBasic;
 using HtmlAgilityPack;
@@ -9,7 +8,7 @@ using System.Collections;
 
 namespace PribeTor
 {
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         /// <summary>
         /// Finds where the earliest listed city, province or region name starts in the text and

@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace PribeTor            
 {      
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
                
 

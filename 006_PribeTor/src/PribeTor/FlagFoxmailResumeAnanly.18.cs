@@ -2,20 +2,13 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Web;
-using KeyDA;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;
-using LSResumeLIBCN;
 
 namespace PribeTor
 {
     public partial class FlagFoxmailResumeAnanly
     {
-          /// <summary>
-          /// Filled by GetEducationalExperienceFor51job with one TWork per accepted education
-          /// entry. It is replaced by a new list on each call that gets past the section search.
-          /// </summary>
-          public ArrayList alEducation;
           /// <summary>
           /// 教育经历的处理
           /// </summary>

@@ -3,7 +3,6 @@ using System.Web;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using KeyDA;
 using System.Collections;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text.RegularExpressions;
-using KeyDA;
 using BelteRix;
 using HtmlAgilityPack;
 
@@ -487,7 +486,7 @@ namespace PribeTor
                     // is already plain text is passed on unchanged.
                     if (sourceHtml.IndexOf("<html>") >= 0)
                     {
-                        BelteRix.ClearHtml chtml = new ClearHtml();
+                        ClearHtml chtml = new ClearHtml();
                         sourceHtml = chtml.parsehtml1forenglish(sourceHtml);
                     }
 

@@ -2,10 +2,6 @@ using System.Collections;
 using System;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
-using KeyDBUtility;
-using KeyCommon;
-using IP_Common;
-using IP_DA;
 
 namespace PribeTor
 {

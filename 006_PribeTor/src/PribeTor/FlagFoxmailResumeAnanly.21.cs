@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Web;
-using KeyCommon.DBUtility;
 using HtmlAgilityPack;
 
 namespace PribeTor

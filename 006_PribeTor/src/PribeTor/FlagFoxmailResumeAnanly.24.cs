@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing.Imaging;
-using KeyDA;
 using System.Text.RegularExpressions;
 using System.Web.UI.HtmlControls;
 using System.Web.UI;

@@ -4,13 +4,11 @@ using System.Data;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;
 using System.Web;
-using KeyDA;
 
 namespace PribeTor
 {
     public partial class FlagFoxmailResumeAnanly
     {
-        public ArrayList alEducation;
 
         /// <summary>
         /// Splits an English-labelled work-history block into entries and adds each complete one to

@@ -3,11 +3,10 @@ using System.Collections;
 using System.Web;
 using HtmlAgilityPack;
 
-using KeyDA;
 
 namespace PribeTor
 {
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         private string GetCompanyName(string strW)
         {

@@ -1,10 +1,8 @@
 using HtmlAgilityPack;
-using KeyA01;
 using System;
 using System.Text.RegularExpressions;
 using System.Web;
 
-using KeyDA;
 
 using PribeTor;
 

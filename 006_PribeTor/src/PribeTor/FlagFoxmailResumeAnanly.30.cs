@@ -1,4 +1,4 @@
-using AldaRen;
+using LsDataAccess;
 using System;
 using System.Collections;
 using System.Text.RegularExpressions;
@@ -931,7 +931,7 @@ namespace PribeTor
                             // position is shifted back by 1 when cutting (num23 + 1). Starting at
                             // index 1 keeps the date of the current entry from being found again,
                             // so the match is the start of the next entry.
-                            int num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                            int num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             int num24 = 0;
                             // CityIndex may move the position; the code reads it only through ref
                             // num23.
@@ -950,13 +950,13 @@ namespace PribeTor
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}\\/[0-9]{1,2}\\-\\-";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                                 // A slash-date match more than 1000 characters in is checked
                                 // against an em-dash form that may appear earlier; the earlier one
                                 // is used.
                                 if (num23 > 0 && num23 > 1000)
                                 {
-                                    int matchIndex120 = getBaseInfo.GetMatchIndex("[0-9]{4}\\/[0-9]{1,2}—", text127.Substring(1, text127.Length - 1), out matchText);
+                                    int matchIndex120 = getBaseInfo.GetMatchIndex("[0-9]{4}\\/[0-9]{1,2}—", text127.Substring(1, text127.Length - 1), ref matchText);
                                     if (matchIndex120 > 0 && matchIndex120 < num23)
                                     {
                                         pattern = "[0-9]{4}\\/[0-9]{1,2}—";
@@ -967,12 +967,12 @@ namespace PribeTor
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[～\\-—–~\\.\\/．]{1,2}[0-9]{1,2}[～\\-—–至－]{1,2}[0-9]{4}[～\\-—–~\\.\\/．]{1,2}[0-9]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[\\.。]{1}[0-9]{1,2}\\-";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
@@ -981,107 +981,107 @@ namespace PribeTor
                                 // searches with that closed-range pattern and not with the one
                                 // that matched.
                                 pattern = "[0-9]{4}\\-[0-9]{1,2}\\-至今";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                                 pattern = "[0-9]{4}\\-[0-9]{1,2}\\-[0-9]{4}\\-[0-9]{1,2}";
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[～\\-—–~\\.\\/]{1,2}[0-9]{1,2}[～\\-—–~至－]{1,2}[0-9]{4}[～\\-—–~\\.\\/]{1,2}[0-9]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}\\/[0-9]{1,2}\\-";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月\\-";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月–";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月[―～\\-—–~]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}\\.[0-9]{1,2}[～\\-—–~至]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月至";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[\\-]{2,3}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}\\.[0-9]{1,2}[～\\-—–~]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 // Six-digit year+month form, for example 201503-201807.
                                 pattern = "[0-9]{6}[－～\\-—–~\\.]{1,2}[0-9]{6}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 // Year-only range limited to 2000–2999, for example 2012-2015.
                                 pattern = "2[0-9]{3}[～\\-—–~]{1,2}2[0-9]{3}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[～\\-—–~\\/]{1,2}[0-9]{1,2}[到—]{1}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[\\.．]{1,2}[0-9]{1,2}[\\/\\-][0-9]{4}[\\.．]{1,2}[0-9]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月[―～\\-—–~\\/]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}\\/[0-9]{1,2}[－\\-]{1}[0-9]{4}\\/[0-9]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}[－\\-—]{1}[0-9]{4}年[0-9]{1,2}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}年[0-9]{1,2}月[―～\\-—–~一]{1,2}[0-9]{4}年[0-9]{1,2}月";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             if (num23 < 0)
                             {
                                 pattern = "[0-9]{4}[～\\-—–~\\.\\/．年]{1,2}[0-9]{1,2}[～\\-—–至－月]{1,2}[0-9]{4}[～\\-—–~\\.\\/．年]{1,2}[0-9]{1,2}[月]{0,1}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(1, text127.Length - 1), ref matchText);
                             }
                             // Day/month-first layout. It starts two characters in, so num23 is
                             // shifted by 2 when cutting (see num16 == 4).
                             if (num23 < 0 && num16 == 4)
                             {
                                 pattern = "[0-9]{1,2}[～\\-—–~\\.\\/．年]{1,2}[0-9]{4}[～\\-—–~\\.\\/．]{1,2}[0-9]{1,2}[～\\-—–~\\.\\/．年]{1,2}[0-9]{4}";
-                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(2, text127.Length - 2), out matchText);
+                                num23 = getBaseInfo.GetMatchIndex(pattern, text127.Substring(2, text127.Length - 2), ref matchText);
                             }
                             string text131 = "";
                             string prefixText = "";
@@ -1124,7 +1124,7 @@ namespace PribeTor
                                                 // Looks for the date after the next one, skipping
                                                 // the first 10 characters so that the current date
                                                 // is not found again.
-                                                int matchIndex121 = getBaseInfo.GetMatchIndex(pattern, text132.Substring(10, text132.Length - 10), out nextMatchText);
+                                                int matchIndex121 = getBaseInfo.GetMatchIndex(pattern, text132.Substring(10, text132.Length - 10), ref nextMatchText);
                                                 if (matchIndex121 > 0 && nextMatchText.Trim() != "" && matchIndex121 > 10)
                                                 {
                                                     try
@@ -1851,7 +1851,7 @@ namespace PribeTor
                                                         if (tWork2.strTitle.Trim() != "")
                                                         {
                                                             string titleText = "";
-                                                            GetWorkInfoTitleIndex(tWork2.strTitle, out titleText);
+                                                            GetWorkInfoTitleIndex(tWork2.strTitle, ref titleText);
                                                             if (titleText.Trim() != "")
                                                             {
                                                                 tWork2.strTitle = titleText;
@@ -2323,7 +2323,7 @@ namespace PribeTor
                             // "某公司".
                             if (tWork.strCompany.Trim() == "" && prefixText.Trim() != "" && prefixText.Length > 1)
                             {
-                                GetWorkInfoTitleIndex(prefixText, out tWork.strTitle);
+                                GetWorkInfoTitleIndex(prefixText, ref tWork.strTitle);
                                 if (tWork.strTitle != "")
                                 {
                                     prefixText = prefixText.Replace(tWork.strTitle, "");
@@ -2368,7 +2368,7 @@ namespace PribeTor
                                         {
                                             if (num68 < text173.Length + 2 && (text173.Substring(num68, text173.Length - num68).IndexOf("有限公司") > 0 || text173.Substring(num68, text173.Length - num68).IndexOf("有限责任公司") > 0 || text173.Substring(num68, text173.Length - num68).IndexOf("集团公司") > 0 || text173.Substring(num68, text173.Length - num68).IndexOf("分公司") > 0))
                                             {
-                                                GetWorkInfoTitleIndex(text173.Substring(0, num68), out tWork.strTitle);
+                                                GetWorkInfoTitleIndex(text173.Substring(0, num68), ref tWork.strTitle);
                                                 tWork.strCompany = text173.Substring(num68 + 1, text173.Length - num68 - 1);
                                             }
                                             else
@@ -2398,7 +2398,7 @@ namespace PribeTor
                                             {
                                                 if (text173.IndexOf("|") > 0)
                                                 {
-                                                    GetWorkInfoTitleIndex(text173, out tWork.strTitle);
+                                                    GetWorkInfoTitleIndex(text173, ref tWork.strTitle);
                                                     if (tWork.strTitle.Trim() == "")
                                                     {
                                                         // In the "size人|type" layout, the title follows "人|"
@@ -2435,7 +2435,7 @@ namespace PribeTor
                                             // title is searched for in the whole entry.
                                             if (tWork.strTitle.IndexOf("-") > 0 || tWork.strTitle.IndexOf("元/月") > 0 || tWork.strTitle.IndexOf("|") > 0 || tWork.strTitle.IndexOf("）") > 0)
                                             {
-                                                GetWorkInfoTitleIndex(text131, out tWork.strTitle);
+                                                GetWorkInfoTitleIndex(text131, ref tWork.strTitle);
                                             }
                                         }
                                         else
@@ -2631,7 +2631,7 @@ namespace PribeTor
                                         if (tWork.strTitle.Trim() != "" && tWork.strTitle.Length > 30)
                                         {
                                             string shortTitle = "";
-                                            GetWorkInfoTitleIndex(tWork.strTitle, out shortTitle);
+                                            GetWorkInfoTitleIndex(tWork.strTitle, ref shortTitle);
                                             if (shortTitle.Trim() != "")
                                             {
                                                 tWork.strTitle = shortTitle;
@@ -2755,11 +2755,11 @@ namespace PribeTor
                                     }
                                     if (tWork.strCompany.Trim() != "" && tWork.strTitle.Trim() == "")
                                     {
-                                        GetWorkInfoTitleIndex(tWork.strCompany, out tWork.strTitle);
+                                        GetWorkInfoTitleIndex(tWork.strCompany, ref tWork.strTitle);
                                         if (tWork.strTitle.Trim() != "")
                                         {
                                             string lastName = "";
-                                            int companyLastName = GetCompanyLastName(tWork.strCompany, out lastName);
+                                            int companyLastName = GetCompanyLastName(tWork.strCompany, ref lastName);
                                             if (companyLastName > 0 && companyLastName < tWork.strCompany.Length - 1)
                                             {
                                                 tWork.strCompany = tWork.strCompany.Substring(0, companyLastName) + lastName.Replace(tWork.strTitle, "");
@@ -2775,7 +2775,7 @@ namespace PribeTor
                                         }
                                         else
                                         {
-                                            GetWorkInfoTitleIndex(text131, out tWork.strTitle);
+                                            GetWorkInfoTitleIndex(text131, ref tWork.strTitle);
                                             if (tWork.strTitle.Trim() != "")
                                             {
                                                 tWork.strCompany = tWork.strCompany.Replace(tWork.strTitle, "");
@@ -2787,7 +2787,7 @@ namespace PribeTor
                                                 // one.
                                                 if (alWork.Count == 0 && strFileName.Trim() != "" && tWork.strCompany.Trim() != "")
                                                 {
-                                                    GetWorkInfoTitleIndex(strFileName, out tWork.strTitle);
+                                                    GetWorkInfoTitleIndex(strFileName, ref tWork.strTitle);
                                                     if (tWork.strTitle.Trim() != "")
                                                     {
                                                         tWork.strCompany = tWork.strCompany.Replace(tWork.strTitle, "");
@@ -2895,7 +2895,7 @@ namespace PribeTor
                                 if (tWork.strTitle.Trim() != "" && tWork.strTitle.Length > 50)
                                 {
                                     string longTitle = "";
-                                    GetWorkInfoTitleIndex(tWork.strTitle, out longTitle);
+                                    GetWorkInfoTitleIndex(tWork.strTitle, ref longTitle);
                                     if (longTitle != "")
                                     {
                                         tWork.strTitle = longTitle;
@@ -2974,7 +2974,7 @@ namespace PribeTor
                                     try
                                     {
                                         string titleFound = "";
-                                        int workInfoTitleIndex = GetWorkInfoTitleIndex(text131, out titleFound);
+                                        int workInfoTitleIndex = GetWorkInfoTitleIndex(text131, ref titleFound);
                                         if (titleFound.Trim() != "" && workInfoTitleIndex > 0)
                                         {
                                             tWork.strTitle = titleFound;
@@ -3097,7 +3097,7 @@ namespace PribeTor
                                                 // the entry becomes the company, and the rest
                                                 // becomes the detail.
                                                 string bigCompany = "";
-                                                int workInfoBigCompanyIndex = GetWorkInfoBigCompanyIndex(text131, out bigCompany);
+                                                int workInfoBigCompanyIndex = GetWorkInfoBigCompanyIndex(text131, ref bigCompany);
                                                 if (bigCompany.Trim() != "" && workInfoBigCompanyIndex > 0)
                                                 {
                                                     tWork.strCompany = bigCompany;
@@ -3769,7 +3769,7 @@ namespace PribeTor
                 }
                 if (text183.Trim() == "")
                 {
-                    GetNameIndex(getTxt, out text183, strFileName);
+                    GetNameIndex(getTxt, ref text183, strFileName);
                 }
                 // These three values are known false hits of the search above; only for them the
                 // name is searched again next to the phone-verified marker.
@@ -5012,10 +5012,10 @@ namespace PribeTor
                 string text204 = "";
                 // The current position is tried with two site-specific helpers first. The label
                 // cuts are used only if both leave it empty. It is limited to 149 characters.
-                Get51jobA0206(sourceHtml, out text204, out PA0206);
+                Get51jobA0206(sourceHtml, ref text204, ref PA0206);
                 if (PA0206.Trim() == "")
                 {
-                    GetZhaopinA0206(sourceHtml, out text204, out PA0206, "");
+                    GetZhaopinA0206(sourceHtml, ref text204, ref PA0206, "");
                 }
                 if (PA0206 == "" && matchIndex99 > 0)
                 {
@@ -5056,7 +5056,7 @@ namespace PribeTor
                 }
                 // Sets WorkBegin1 and WorkEnd1 from the whole text. For fromFlag 4 or 2 they may
                 // be overwritten below.
-                GetWorkBeginEndDateFor51Job(getTxt, out WorkBegin1, out WorkEnd1);
+                GetWorkBeginEndDateFor51Job(getTxt, ref WorkBegin1, ref WorkEnd1);
                 // With no experience text, the text after the first "简历" label is used. That label
                 // is added to arrayList, so later boundary searches see it.
                 if (text202.Trim() == "")

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections;
-using KeyDA;
 using System.Data.SqlClient;
 using BelteRix;
 using System.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Data;
-using KeyDA;
 using System.Text.RegularExpressions;
 
 namespace PribeTor

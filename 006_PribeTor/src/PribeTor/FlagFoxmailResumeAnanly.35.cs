@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Data;
-using KeyDA;
 namespace PribeTor
 {
     public partial class FlagFoxmailResumeAnanly

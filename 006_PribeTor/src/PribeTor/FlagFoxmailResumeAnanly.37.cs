@@ -4,7 +4,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Web;
-using KeyDA;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 namespace PribeTor

@@ -1,17 +1,13 @@
 using System;
 using System.Collections;
 using System.Text.RegularExpressions;
-using KeyWorkView;
-using KeyWorkView.LsAnalysis.LsAnalysisNet;
 using HtmlAgilityPack;
 using System.Text;
 using System.Data;
-using KeyWork.HR.Tools;
 
 using System.Net.Mail;
 
 
-using KeyWork.HR.Client.BLL.Module.BasicInfo;
 
 //消除代码中的warning 
 #pragma warning disable 219,168,169,618,672,693,659

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using KeyDA;
 
 namespace PribeTor
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using CnStdLib;
-using ZalneDex;
 using HtmlAgilityPack;
 
 

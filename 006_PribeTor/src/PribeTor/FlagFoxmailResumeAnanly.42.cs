@@ -1,7 +1,4 @@
 using HtmlAgilityPack;
-using KeyDA;
-using KeyRecruit;
-using KeyTools;
 using System;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
@@ -15,7 +12,7 @@ namespace PribeTor
     /// Turns resume dates into a year-first form and pinyin city names into Chinese names; every
     /// method returns its input (possibly trimmed or lower-cased) when nothing matches.
     /// </summary>
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         /// <summary>
         /// 格式化列分部信息，比如：2019.6至今

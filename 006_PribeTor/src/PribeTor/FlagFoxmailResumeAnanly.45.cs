@@ -3,7 +3,6 @@ namespace PribeTor{
     using System.Collections;
     using System.Data;
     using System.Text.RegularExpressions;
-    using KeyDA;
 
     public partial class FlagFoxmailResumeAnanly
     {

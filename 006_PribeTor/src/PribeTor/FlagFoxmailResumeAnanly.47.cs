@@ -4,9 +4,6 @@ using System.Collections;
 using System.Text;
 using System.Text.RegularExpressions;
 using HtmlAgilityPack;
-using BelteRix.Model;
-using BelteRix.Common;
-using BelteRix.Analysis;
 
 namespace PribeTor
 {

@@ -7,11 +7,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 #if KeyDA
-using KeyDA;
 #else
-using Common;
 #endif
-using TelveLia;
 
 namespace PribeTor
 {

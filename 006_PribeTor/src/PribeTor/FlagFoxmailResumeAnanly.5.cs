@@ -10,9 +10,6 @@ using System.Data.OleDb;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
 using System.Data.SqlTypes;
-using KeyDA;
-using KeyStr;
-using KeyAgent;
 
 namespace PribeTor
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using HtmlAgilityPack;
-using KeyDA;
 namespace PribeTor
 {
     public partial class FlagFoxmailResumeAnanly

@@ -3,7 +3,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using System.Collections;
-using KeyDA;
 using HtmlAgilityPack;
 using System.Web;
 

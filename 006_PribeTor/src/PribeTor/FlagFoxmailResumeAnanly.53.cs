@@ -2,11 +2,10 @@ using System;
 using System.Text.RegularExpressions;
 using System.Collections;
 using HtmlAgilityPack;
-using KeyDA;
 
 namespace PribeTor
 {
-   public class FlagFoxmailResumeAnanly
+   public partial class FlagFoxmailResumeAnanly
     {
 
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Text;
 using PribeTor;
-using KeyDA;
 using System.Text.RegularExpressions;
 
 namespace PribeTor

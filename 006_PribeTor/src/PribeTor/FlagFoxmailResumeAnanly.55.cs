@@ -3,8 +3,6 @@ using System.Text;
 using System.Data.OleDb;
 using System.Collections;
 using System.Text.RegularExpressions;
-using SolvaZo;
-using KeyDA;
 
 namespace PribeTor
 {

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Text;
 using System.Collections;
 using System.Web;
-using KeyDA;
 using System.Data.OleDb;
 using HtmlAgilityPack;
 

@@ -2,12 +2,11 @@ namespace PribeTor
 {
     using System;
     using System.Linq;
-    using KeyDA;
     using System.Web;
     using HtmlAgilityPack;
     using System.Text.RegularExpressions;
     //flagfoxmail采集简历分析
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         //分析工作经验段
         private void AssignWork51job(string strF1)

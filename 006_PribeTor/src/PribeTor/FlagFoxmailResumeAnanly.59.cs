@@ -1,9 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using KeyDAL.Bll.ZhaopinPageFlow;
-using KeyDAL.Dal.Sql.AnalyZhaopinPageFlow;
-using KeyDAL.Bean.ZhaopinPageFlow;
-using KeyDAL;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Data.Sql;
@@ -15,7 +11,7 @@ namespace PribeTor
     /// Extracts mobile numbers from résumé e-mail text under several label layouts, and matches
     /// Chinese city names and recruitment-site industry names.
     /// </summary>
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         /// <summary>
         /// 从FoxMail内容中，获取手机

@@ -7,7 +7,7 @@ namespace PribeTor
 	/// <summary>
 	/// Foxmail导入简历分析  
 	/// </summary>
-	public   class FlagFoxmailResumeAnanly
+	public   partial class FlagFoxmailResumeAnanly
 	{
       
 	

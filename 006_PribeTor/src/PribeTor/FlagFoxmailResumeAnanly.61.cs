@@ -3,9 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
-using SolroRa;
-using SolroRa.DA;
-using LanlaniaData;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 

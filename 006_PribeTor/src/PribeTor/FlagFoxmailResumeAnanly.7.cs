@@ -3,7 +3,6 @@ using System.Web;
 using HtmlAgilityPack;
 using System.Collections;
 using System.Data.SqlClient;
-using KeyDA;
 
 namespace PribeTor
 {

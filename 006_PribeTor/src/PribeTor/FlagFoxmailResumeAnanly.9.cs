@@ -3,8 +3,6 @@ using System.Web;
 using System.Collections;
 using System.Data.SqlClient;
 using HtmlAgilityPack;
-using KeyDA;
-using Foxmail_DM;
  
 namespace PribeTor
 {

@@ -3,9 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using KeyDA;
-using KeyDA.Resume;
-using KeyAnalysing.Resume;
 using System.Security.Cryptography;
 using HtmlAgilityPack;
 namespace PribeTor
@@ -13,7 +10,7 @@ namespace PribeTor
     /// <summary>
     /// 用来 判断 分析不同来源的邮件简历
     /// </summary>
-    public class FlagFoxmailResumeAnanly
+    public partial class FlagFoxmailResumeAnanly
     {
         /// <summary>
         /// 简历来源

@@ -4,7 +4,6 @@ using Microsoft.VisualBasic;
 using System.Web;
 using System.Text.RegularExpressions;
 using HtmlAgilityPack;
-using KeyDA;
 
 namespace PribeTor
 {

@@ -213,7 +213,7 @@ namespace PribeTor
                             // The outer catch turns that into the end of the loop.
                             if (DateIndex < 0 && (strWorks.Substring(0, 1) != "1" && strWorks.Substring(0, 1) != "2"))
                             {
-                                this.ShoolBeginIndex(strWorks.Substring(1, strWorks.Length - 1), out DateIndex);//学校日期
+                                this.ShoolBeginIndex(strWorks.Substring(1, strWorks.Length - 1), ref DateIndex);//学校日期
 
                                 if (DateIndex > 0)
                                 {
@@ -233,65 +233,65 @@ namespace PribeTor
                             string DateKey = "";
                             if (DateIndex < 0)
                             {
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);
                             }
 
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}\.[0-9]{1,2}\-";//2010.01-2011.04                                                
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}[～\-—–~\.\/]{1,2}[0-9]{1,2}[～\-—–~至]{1,2}[0-9]{4}[～\-—–~\.\/]{1,2}[0-9]{1,2}";//2010.01-2011.04
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}\/[0-9]{1,2}\-\-";//2010/01--2011/04
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}\/[0-9]{1,2}\-";//2010/01-2011/04
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}年[0-9]{1,2}月\-";//2010年01月-2011年04月
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}年[0-9]{1,2}月–";//2010年01月–2011年04月
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}年[0-9]{1,2}月[～\-—–~]{1,2}";//2010年01月～2011年04月
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
 
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}\.[0-9]{1,2}[～\-—–~至]{1,2}";//2010.01-2011.04
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
 
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}年[0-9]{1,2}月至";
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}年[\-]{2,3}";
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                                                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                                                                
                             }
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}\.[0-9]{1,2}[～\-—–~]{1,2}";//2010.01-2011.04
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日
                             }
                             if (DateIndex < 0)
                             {
@@ -299,7 +299,7 @@ namespace PribeTor
                                 // before the bare four-digit year range so that 2006 is not read
                                 // as a year-only span.
                                 workDateCase1 = @"[0-9]{6}[－～\-—–~\.]{1,2}[0-9]{6}";//200605-201101
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日
                             }
 
                             if (DateIndex < 0)
@@ -307,13 +307,13 @@ namespace PribeTor
                                 // Requires both years to start with 2. So "2006-2011" matches, but
                                 // a range beginning in the 1900s does not.
                                 workDateCase1 = @"2[0-9]{3}[～\-—–~]{1,2}2[0-9]{3}";//2006-2011
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                
                             }
 
                             if (DateIndex < 0)
                             {
                                 workDateCase1 = @"[0-9]{4}[～\-—–~]{1,2}[0-9]{1,2}到";//2006-05到
-                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), out DateKey);//最普通的年月日                                
+                                DateIndex = tool.GetMatchIndex(workDateCase1, strWorks.Substring(1, strWorks.Length - 1), ref DateKey);//最普通的年月日                                
                             }
 
                             //2009年10月—2012年3月
@@ -364,7 +364,7 @@ namespace PribeTor
                                             if (strWork4.Length > 10)
                                             {
                                                 string DateKey1 = "";
-                                                int iii = tool.GetMatchIndex(workDateCase1, strWork4.Substring(10, strWork4.Length - 10), out DateKey1);//最普通的年月日
+                                                int iii = tool.GetMatchIndex(workDateCase1, strWork4.Substring(10, strWork4.Length - 10), ref DateKey1);//最普通的年月日
 
                                                 // iii is measured from offset 10 of strWork4, so iii
                                                 // + 10 is the cut point in strWork4. For example,
@@ -1014,8 +1014,8 @@ namespace PribeTor
                                         }
                                     }
 
-                                    int EducationIndex = GetEducationalExperienceInfoEducationIndex(workDateString, out work.strTitle);//学历类型
-                                    int MajorIndex = GetEducationalExperienceInfoMajorIndex(workDateString, out work.strDept);//专业
+                                    int EducationIndex = GetEducationalExperienceInfoEducationIndex(workDateString, ref work.strTitle);//学历类型
+                                    int MajorIndex = GetEducationalExperienceInfoMajorIndex(workDateString, ref work.strDept);//专业
                                     // Whichever of degree or major appears later in the text ends
                                     // the structured fields. Everything after it becomes the
                                     // description. A position of 0 counts as not found.

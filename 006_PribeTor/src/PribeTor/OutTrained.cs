@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using KeyBaseModule;
 
 namespace PribeTor
 {
@@ -15,7 +14,7 @@ namespace PribeTor
         public void insertA01ResumeUrl(string newfileUrl,string sourceUrl)
         {
             AnalyMain anly = new AnalyMain();
-            AldaRen.TDataAccess da = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
             string tablename = "ZPResumeInfo";
             // Takes the highest ID as the newest résumé row, so it assumes no other insert comes
             // between saving the résumé and this call.
@@ -32,21 +31,4 @@ namespace PribeTor
         }
     }
     #endregion
-
-    /// <summary>
-    /// Every field starts as "" rather than null, so callers can append or compare without a null
-    /// check.
-    /// </summary>
-    public class TWork
-    {
-        public string strBegin = "";
-        public string strEnd = "";
-        public string strCompany = "";
-        public string strTitle = "";
-        public string strDetail = "";
-        public string strCity = "";
-        public string strGZ = "";
-        public string strIndustry = "";
-        public string strDept = "";
-    }
 }

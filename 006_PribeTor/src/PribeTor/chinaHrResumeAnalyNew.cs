@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Data;
 #region "ADD2008/7/25"
-using KeyDA;
 #endregion
 
 namespace PribeTor

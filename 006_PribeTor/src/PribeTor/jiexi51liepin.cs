@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Text;
 using System.Text.RegularExpressions;
-using KeyDA;
 using PribeTor;
 
 namespace PribeTor

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using KeyDA;
-using KeyDAO;
 using System.Data.SqlClient;
 using HtmlAgilityPack;
 using System.Text.RegularExpressions;

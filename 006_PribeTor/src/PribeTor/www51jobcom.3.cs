@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using PribeTor;
 using System.Text.RegularExpressions;
-using AldaRen;
+using LsDataAccess;
 
 namespace PribeTor
 {

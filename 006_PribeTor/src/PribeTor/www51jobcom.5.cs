@@ -4,7 +4,7 @@ namespace PribeTor
     /// <summary>
     /// Has no members yet; only the constructor.
     /// </summary>
-    public class www51jobcom
+    public partial class www51jobcom
     {
         public www51jobcom()
         {

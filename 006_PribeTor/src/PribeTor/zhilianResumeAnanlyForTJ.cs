@@ -3,7 +3,7 @@ namespace PribeTor
     using System;
     using System.Collections;
     using System.Text.RegularExpressions;
-    using AldaRen;
+    using LsDataAccess;
 
     public class zhilianResumeAnanlyForTJ
     {

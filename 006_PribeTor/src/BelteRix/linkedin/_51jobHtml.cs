@@ -1,5 +1,4 @@
 using HtmlAgilityPack;
-using BelteRix.utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
