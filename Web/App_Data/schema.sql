@@ -1,4 +1,6 @@
+-- SelsaRio database schema (T-SQL): the tables and columns the code uses, and the rows the program itself needs.
 CREATE TABLE [A01] (
+  [A0190] nvarchar(100) NULL,
   [A0188] int PRIMARY KEY,
   [Dept_Code] nvarchar(500) NULL,
   [A0191] int NULL,
@@ -163,6 +165,7 @@ CREATE TABLE [ySysParams] (
   [ParamType] nvarchar(500) NULL
 );
 CREATE TABLE [KeyProject] (
+  [jobDept] nvarchar(500) NULL,
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [PCreater] nvarchar(500) NULL,
   [PCustomer] nvarchar(500) NULL,
@@ -289,7 +292,6 @@ CREATE TABLE [KeyProject] (
   [IsHaoLieYou] nvarchar(500) NULL,
   [clientPID] int NULL,
   [A0188] int NULL,
-  [RDate] datetime NULL,
   [PMCnt] int NULL
 );
 CREATE TABLE [keyprojectgroup] (
@@ -561,8 +563,7 @@ CREATE TABLE [KeyProjectResume] (
 CREATE TABLE [zpresumeinfo_3] (
   [ResumeID] int NULL,
   [Content] nvarchar(500) NULL,
-  [TempFlag] int NULL,
-  [ReplaceFlag] int NULL
+  [TempFlag] int NULL
 );
 CREATE TABLE [KeyKPIMoney] (
   [YearID] int NULL,
@@ -631,17 +632,10 @@ CREATE TABLE [ZPResumeInfo_R_N] (
   [PName] nvarchar(500) NULL,
   [BDFlag] int NULL,
   [RMFlag] int NULL,
-  [fid] int NULL,
-  [F9] nvarchar(500) NULL,
-  [F10] nvarchar(500) NULL,
-  [F11] nvarchar(500) NULL,
-  [F12] nvarchar(500) NULL,
-  [F13] nvarchar(500) NULL,
-  [F14] nvarchar(500) NULL,
-  [F15] nvarchar(500) NULL,
-  [F16] nvarchar(500) NULL
+  [fid] int NULL
 );
 CREATE TABLE [zpresumeinfo_annex_other] (
+  [zpresumeinfo_id1] int NULL,
   [zpresumeinfo_id] int NULL,
   [id] int IDENTITY(1,1) PRIMARY KEY,
   [CreUser] int NULL,
@@ -712,7 +706,7 @@ CREATE TABLE [KeyCusHT_Pay] (
 CREATE TABLE [zpresumework] (
   [ResumeID] int NULL,
   [Company] nvarchar(500) NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [IsCur] int NULL,
   [YearE] nvarchar(500) NULL,
   [F1] nvarchar(500) NULL,
@@ -1028,7 +1022,7 @@ CREATE TABLE [zpresumeinfo_4] (
 CREATE TABLE [KeyDesktopPlan] (
   [A0188] int NULL,
   [PID] int NULL,
-  [DateBegin] nvarchar(500) NULL,
+  [DateBegin] datetime NULL,
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [DateEnd] datetime NULL,
   [PlanType] nvarchar(500) NULL,
@@ -1072,7 +1066,7 @@ CREATE TABLE [KeyRYRejectResultTZ] (
 );
 CREATE TABLE [ZPResumeEdu] (
   [ResumeID] int NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [F2] nvarchar(500) NULL,
   [YearE] nvarchar(500) NULL,
   [School] nvarchar(500) NULL,
@@ -1516,6 +1510,7 @@ CREATE TABLE [KeyRYEfficiencyTZ] (
   [F9] nvarchar(500) NULL
 );
 CREATE TABLE [ZPResumeInfoAutoSave] (
+  [subject] ntext NULL,
   [id] int IDENTITY(1,1) PRIMARY KEY,
   [A0118] nvarchar(500) NULL,
   [a0117] datetime NULL,
@@ -1736,7 +1731,7 @@ CREATE TABLE [keycustomer_ht] (
   [HTBegin] datetime NULL,
   [invoiceTitle] nvarchar(500) NULL,
   [CreUser] int NULL,
-  [HTEnd] nvarchar(500) NULL,
+  [HTEnd] datetime NULL,
   [F1] nvarchar(500) NULL,
   [HTPay] nvarchar(500) NULL,
   [HTName] nvarchar(500) NULL,
@@ -1749,6 +1744,7 @@ CREATE TABLE [keycustomer_ht] (
   [AnnexCnt] int NULL
 );
 CREATE TABLE [KeyKPIMoney1] (
+  [Month1V] float NULL,
   [A0188] int NULL,
   [YearID] int NULL,
   [YearTotal] float NULL,
@@ -1976,7 +1972,7 @@ CREATE TABLE [KeyRYKPITZ] (
 );
 CREATE TABLE [ZPResumeProject] (
   [ResumeID] int NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [YearE] nvarchar(500) NULL,
   [Project] nvarchar(500) NULL,
   [Title] nvarchar(500) NULL,
@@ -2249,7 +2245,7 @@ CREATE TABLE [zplistinfofolder] (
   [Share] int NULL
 );
 CREATE TABLE [zpresumeworkReport] (
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [YearE] nvarchar(500) NULL,
   [ReportID] int NULL,
   [Company] nvarchar(500) NULL,
@@ -2685,7 +2681,7 @@ CREATE TABLE [KeyLeave] (
   [SPStatus] nvarchar(500) NULL,
   [Dept_Content] nvarchar(500) NULL,
   [SPRY] nvarchar(500) NULL,
-  [LeaveHour] nvarchar(500) NULL,
+  [LeaveHour] decimal(18,1) NULL,
   [CreUser] int NULL,
   [CreDate] datetime NULL,
   [SPTime] datetime NULL,
@@ -2813,7 +2809,7 @@ CREATE TABLE [zpresumeinfo_remark] (
 );
 CREATE TABLE [ZPResumeEduAutoSave] (
   [ResumeID] int NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [YearE] nvarchar(500) NULL,
   [School] nvarchar(500) NULL,
   [F1] nvarchar(500) NULL,
@@ -2933,7 +2929,7 @@ CREATE TABLE [ZPSS1_2] (
 );
 CREATE TABLE [ZPResumeEducation] (
   [ResumeID] int NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [IsCur] int NULL,
   [YearE] nvarchar(500) NULL,
@@ -2980,7 +2976,7 @@ CREATE TABLE [KeyLinkedin] (
   [id] int IDENTITY(1,1) PRIMARY KEY
 );
 CREATE TABLE [zpresumeeduReport] (
-  [yearb] datetime NULL,
+  [yearb] nvarchar(50) NULL,
   [yeare] nvarchar(500) NULL,
   [ReportID] int NULL,
   [School] nvarchar(500) NULL,
@@ -3126,7 +3122,7 @@ CREATE TABLE [BM_DEPT] (
 );
 CREATE TABLE [ZPResumeWorkAutoSave] (
   [IsCur] int NULL,
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [ResumeID] int NULL,
   [YearE] nvarchar(500) NULL,
   [Company] nvarchar(500) NULL,
@@ -3164,7 +3160,7 @@ CREATE TABLE [ZPListInfo_Annex_Other2] (
   [FileType] nvarchar(500) NULL
 );
 CREATE TABLE [zpresumeprojectReport] (
-  [yearb] datetime NULL,
+  [yearb] nvarchar(50) NULL,
   [yeare] nvarchar(500) NULL,
   [ReportID] int NULL,
   [Project] nvarchar(500) NULL,
@@ -3438,6 +3434,9 @@ CREATE TABLE [zpresumeinfoNH] (
   [CreUser] int NULL
 );
 CREATE TABLE [KeyKPIMoney1Temp] (
+  [Month51] float NULL,
+  [Month121] float NULL,
+  [YearTotal1] float NULL,
   [A0188] int NULL,
   [Month1] float NULL,
   [Month2] float NULL,
@@ -3479,6 +3478,9 @@ CREATE TABLE [KeyCompanyInfo] (
   [Content] ntext NULL
 );
 CREATE TABLE [ySysResumeFolderAssign1] (
+  [BM0000] nvarchar(100) NULL,
+  [AllowView] int NULL,
+  [AllowEdit] int NULL,
   [ActorID] int NULL
 );
 CREATE TABLE [ZPSCShare] (
@@ -3833,7 +3835,7 @@ CREATE TABLE [KeyAttentionedListSelf] (
   [FID] int NULL
 );
 CREATE TABLE [ZPResumeProjectAutoSave] (
-  [YearB] datetime NULL,
+  [YearB] nvarchar(50) NULL,
   [YearE] nvarchar(500) NULL,
   [Project] nvarchar(500) NULL,
   [Title] nvarchar(500) NULL,
@@ -4055,6 +4057,7 @@ CREATE TABLE [KeyProjectCustomer] (
   [LastDate] datetime NULL
 );
 CREATE TABLE [KeyProject_CC1] (
+  [Date] datetime NULL,
   [PID] int NULL
 );
 CREATE TABLE [KeyDeptResultPipelineTZ1] (
@@ -4108,3 +4111,9 @@ CREATE TABLE [KeyDeptCustomrAssign] (
 CREATE TABLE [ZPResumeInfoRF] (
   [ResumeID] int NULL
 );
+
+-- Built-in Administrator (the code treats A0188 = -99 as a user) and its department.
+insert into B01 (Dept_Code, Content) values ('01', 'SelsaRio');
+insert into A01 (A0188, A0101, A0190, Dept_Code, A0191, Deleted, LoginErrCnt) values (-99, 'Administrator', 'Administrator', '01', 1, 0, 0);
+-- Parameter rows read without a missing-row check (CandidateLogic.29.cs).
+insert into ySysParams (ParamName, ParamValue, EditFormat) values ('CVAttentionedFlag', '0', '0');

@@ -135,6 +135,8 @@ class Session : IDisposable
         if (x.Success) return x.Groups[1].Value == "table" ? (208, $"对象名 '{x.Groups[2].Value}' 无效。") : (207, $"列名 '{x.Groups[2].Value}' 无效。");
         if (m.Contains("syntax error")) return (102, m);
         if (m.Contains("UNIQUE constraint")) return (2627, m);
+        if (m.Contains("duplicate column name")) return (2705, m);
+        if (m.Contains("转换失败")) return (241, "从字符串转换日期和/或时间时，转换失败。");
         return (50000, m);
     }
 
@@ -284,6 +286,8 @@ static class Val
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     public static string DateText(DateTime d) => d.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv);
 
+    public static DateTime Date(object v) => ParseDate(v) ?? throw new FormatException("从字符串转换日期和/或时间时，转换失败。");
+
     public static DateTime? ParseDate(object v)
     {
         if (v is DateTime dt) return dt;
@@ -375,17 +379,17 @@ static class Funcs
         c.CreateFunction("tsql_version", () => "Microsoft SQL Server 2019 (RTM) - 15.0.4000.5 (stand-in on SQLite " + SQLitePCL.raw.sqlite3_libversion().utf8_to_string() + ")", true);
         c.CreateFunction("len", (object a) => Null(a) ? null : (object)(long)Val.Text(a).TrimEnd(' ').Length, true);
         c.CreateFunction("tsql_add", (object a, object b) => Add(a, b), true);
-        c.CreateFunction("tsql_date", (object a) => Null(a) ? null : Val.ParseDate(a) is DateTime d ? Val.DateText(d) : a, true);
+        c.CreateFunction("tsql_date", (object a) => Null(a) ? null : Val.DateText(Val.Date(a)), true);
         c.CreateFunction("tsql_int", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(long)d : a, true);
         c.CreateFunction("tsql_num", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(double)d : a, true);
         c.CreateFunction("tsql_fmt", (object a, long style) => Null(a) ? null : Val.ParseDate(a) is DateTime d ? d.ToString(style switch
         {
             23 => "yyyy-MM-dd", 112 => "yyyyMMdd", 111 => "yyyy/MM/dd", 108 or 8 => "HH:mm:ss", 121 or 25 => "yyyy-MM-dd HH:mm:ss.fff", 102 => "yyyy.MM.dd", _ => "yyyy-MM-dd HH:mm:ss"
         }, Inv) : Val.Text(a), true);
-        c.CreateFunction("datediff", (string part, object a, object b) => Null(a) || Null(b) ? null : (object)DateDiff(part, Val.ParseDate(a).Value, Val.ParseDate(b).Value), true);
-        c.CreateFunction("dateadd", (string part, object n, object a) => Null(a) || Null(n) ? null : Val.DateText(DateAdd(part, (double)Val.Num(n), Val.ParseDate(a).Value)), true);
-        c.CreateFunction("datepart", (string part, object a) => Null(a) ? null : (object)(long)Part(part, Val.ParseDate(a).Value), true);
-        c.CreateFunction("datename", (string part, object a) => Null(a) ? null : Part(part, Val.ParseDate(a).Value) is int p && Norm(part) == "month" ? p.ToString("00") : Part(part, Val.ParseDate(a).Value).ToString(), true);
+        c.CreateFunction("datediff", (string part, object a, object b) => Null(a) || Null(b) ? null : (object)DateDiff(part, Val.Date(a), Val.Date(b)), true);
+        c.CreateFunction("dateadd", (string part, object n, object a) => Null(a) || Null(n) ? null : Val.DateText(DateAdd(part, (double)Val.Num(n), Val.Date(a))), true);
+        c.CreateFunction("datepart", (string part, object a) => Null(a) ? null : (object)(long)Part(part, Val.Date(a)), true);
+        c.CreateFunction("datename", (string part, object a) => Null(a) ? null : Part(part, Val.Date(a)) is int p && Norm(part) == "month" ? p.ToString("00") : Part(part, Val.Date(a)).ToString(), true);
         c.CreateFunction("tsql_contains", (object text, string cond) => Null(text) ? 0L : new Contains(Val.Text(text), cond).Eval() ? 1L : 0L, true);
     }
 
