@@ -15,7 +15,7 @@ namespace SelsaRio.Logic
         private void ExeProjectTJByHr(ReportQuery query)
         {
 
-            AldaRen.TDataAccess BaseDataAccess = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess BaseDataAccess = new LsDataAccess.TDataAccess();
             string strUserID = Convert.ToInt64(query.user_id).ToString();
             string strSQL = "";
             // This maps the user ID to the customer the report covers. If no row exists, objTmp is
@@ -135,7 +135,7 @@ namespace SelsaRio.Logic
             try
             {
 
-                AldaRen.TDataAccess BaseDataAccess = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess BaseDataAccess = new LsDataAccess.TDataAccess();
                 string strSQL = "";
 
                 // Earlier item rows of this user are cleared before rebuilding, so repeated runs
@@ -253,7 +253,7 @@ namespace SelsaRio.Logic
             try
             {
 
-                AldaRen.TDataAccess BaseDataAccess = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess BaseDataAccess = new LsDataAccess.TDataAccess();
                 string strSQL = "";
 
                 // This clears the same KeyKPIItemRY rows as ExeKPIResult, so whichever of the two

@@ -637,7 +637,7 @@ namespace PribeTor
 
 
             //判断重复
-            AldaRen.TDataAccess td1 = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess td1 = new LsDataAccess.TDataAccess();
             if (A0118.Length == 11)
             {
                 string hasResume = "select ID from ZPResumeInfo where isnull(active,1)=1 and A0118='" + A0118.Replace("'", "''") + "'";
@@ -1264,7 +1264,7 @@ namespace PribeTor
 
             #endregion
 
-            AldaRen.TDataAccess td = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess td = new LsDataAccess.TDataAccess();
             try
             {
 

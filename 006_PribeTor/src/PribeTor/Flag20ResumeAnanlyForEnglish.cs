@@ -500,7 +500,7 @@ namespace PribeTor
                 {
                     A0118 = Getphone51job(getTxt);
                 }
-                AldaRen.TDataAccess objTDataAccess = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess objTDataAccess = new LsDataAccess.TDataAccess();
                 if (A0122.Trim() != "")
                 {
                     string sqlTemp = "";
@@ -588,7 +588,7 @@ namespace PribeTor
                         a0131c = getTxt.Substring(gettxt21 + temp50.Length, iMin - gettxt21 - temp50.Length).Replace("：", "").Replace(":", "");
                 }
 
-                AldaRen.TDataAccess xAldaRen = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess xAldaRen = new LsDataAccess.TDataAccess();
                 try
                 {
                     string gettemp1;
@@ -1506,7 +1506,7 @@ namespace PribeTor
             {
                 A0118 = Getphone51job(getTxt);
             }
-            AldaRen.TDataAccess objTDataAccess = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess objTDataAccess = new LsDataAccess.TDataAccess();
             if (A0122.Trim() != "")
             {
                 string sqlTemp = "";
@@ -1534,7 +1534,7 @@ namespace PribeTor
                 }
                 else
                 {
-                    AldaRen.TDataAccess objTDataAccess2 = new AldaRen.TDataAccess();
+                    LsDataAccess.TDataAccess objTDataAccess2 = new LsDataAccess.TDataAccess();
                     string sqlTemp = "";
                     sqlTemp = "select ID from ZPResumeInfo where isnull(active,1)=1 and subject='" + (subject ?? "").Replace("'", "''") + "' ";
                     if (A0101 != "")
@@ -1600,7 +1600,7 @@ namespace PribeTor
                     a0131c = getTxt.Substring(iworkview + temp419.Length, iMin - iworkview - temp419.Length).Replace("：", "").Replace(":", "");
             }
 
-            AldaRen.TDataAccess xAldaRen = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess xAldaRen = new LsDataAccess.TDataAccess();
             try
             {
                 string gettemp1;

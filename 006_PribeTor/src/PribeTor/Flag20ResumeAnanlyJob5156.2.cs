@@ -643,7 +643,7 @@ namespace PribeTor
                         strEmail = strEmail.Substring(0, 100);
                     }
                 }
-                AldaRen.TDataAccess ada = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess ada = new LsDataAccess.TDataAccess();
                 //重复简历判断开始     
                 if (strEmail.Trim() != "" && xingmingflag > 0)
                 {
@@ -699,7 +699,7 @@ namespace PribeTor
                 else
                 {
                     //判断标题 姓名 性别是否一致
-                    AldaRen.TDataAccess ada1 = new AldaRen.TDataAccess();
+                    LsDataAccess.TDataAccess ada1 = new LsDataAccess.TDataAccess();
                     string checkresumewebaccout1 = "";
                     checkresumewebaccout1 = "select ID from ZPResumeInfo where isnull(active,1)=1 and subject='" + getSubject.Replace("'", "''") + "' ";
                     if (strUserName != "")
@@ -1344,7 +1344,7 @@ namespace PribeTor
                         }
                     }
                 }
-                AldaRen.TDataAccess tda1 = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess tda1 = new LsDataAccess.TDataAccess();
                 try
                 {
                     string tt11 = "";

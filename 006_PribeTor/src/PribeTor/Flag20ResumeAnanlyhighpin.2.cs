@@ -1492,7 +1492,7 @@ namespace PribeTor
                 #endregion
 
                 #region   5根据CV信息数据记录判断相同求职者
-                AldaRen.TDataAccess Da = new TDataAccess();
+                LsDataAccess.TDataAccess Da = new TDataAccess();
                 if (blSameCV)
                 {
 
@@ -1571,7 +1571,7 @@ namespace PribeTor
                     else
                     {
                         //同一个客户的CV
-                        AldaRen.TDataAccess da = new TDataAccess();
+                        LsDataAccess.TDataAccess da = new TDataAccess();
                         string strSqlTemp = "";
 
                         strSqlTemp = "";
@@ -2655,7 +2655,7 @@ namespace PribeTor
                 {
                     strXmGw = strXmGw.Substring(0, 10);
                 }
-                AldaRen.TDataAccess daZP = new TDataAccess();
+                LsDataAccess.TDataAccess daZP = new TDataAccess();
                 try
                 {
                     string strZJLX = "";

@@ -15,7 +15,7 @@ namespace PribeTor
         public void insertA01ResumeUrl(string newfileUrl,string sourceUrl)
         {
             AnalyMain anly = new AnalyMain();
-            AldaRen.TDataAccess da = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
             string tablename = "ZPResumeInfo";
             // Takes the highest ID as the newest résumé row, so it assumes no other insert comes
             // between saving the résumé and this call.

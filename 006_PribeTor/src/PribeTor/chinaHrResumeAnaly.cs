@@ -471,7 +471,7 @@ namespace PribeTor
    semail = semail.Substring(0, resumeInde4);
   }
  }
- AldaRen.TDataAccess c3 = new AldaRen.TDataAccess();
+ LsDataAccess.TDataAccess c3 = new LsDataAccess.TDataAccess();
  string sqlx11 = "";
  if (blSameCV && semail.Trim() != "")
  {
@@ -919,7 +919,7 @@ namespace PribeTor
 
  try
  {
-  AldaRen.TDataAccess c1 = new AldaRen.TDataAccess();
+  LsDataAccess.TDataAccess c1 = new LsDataAccess.TDataAccess();
   ZPRdr = ZPRdr + "; select @@IDentity";
 
   object iid = c1.ExecuteScalar(ZPRdr);
@@ -1638,7 +1638,7 @@ if (firstPhoneIndex > 0 && getTxt.Length > firstPhoneIndex && index15 < 1)
 
 
  // 增加手机 email 唯一性验证
- AldaRen.TDataAccess c3 = new AldaRen.TDataAccess();
+ LsDataAccess.TDataAccess c3 = new LsDataAccess.TDataAccess();
  string sqlx11 = "";
 
  if (semail.Trim() != "" && sphone.Trim() != "")
@@ -2062,7 +2062,7 @@ if (firstPhoneIndex > 0 && getTxt.Length > firstPhoneIndex && index15 < 1)
 
  try
  {
-  AldaRen.TDataAccess c1 = new AldaRen.TDataAccess();
+  LsDataAccess.TDataAccess c1 = new LsDataAccess.TDataAccess();
   ZPRdr = ZPRdr + "; select @@IDentity";
 
   object iid = c1.ExecuteScalar(ZPRdr);

@@ -677,7 +677,7 @@ namespace PribeTor
                     A0107 = A0107.Substring(0, 18);
                 }
 
-                AldaRen.TDataAccess ourDb = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess ourDb = new LsDataAccess.TDataAccess();
                 string strSQL = "";
 
                 // Duplicate check order: e-mail alone if there is one. Otherwise name, sex and
@@ -1320,7 +1320,7 @@ namespace PribeTor
                     }
                 }
 
-                AldaRen.TDataAccess ourDb1 = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess ourDb1 = new LsDataAccess.TDataAccess();
                 bool result;
                 try
                 {

@@ -924,7 +924,7 @@ namespace PribeTor
                     }
                 }
 
-                AldaRen.TDataAccess g_Data = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess g_Data = new LsDataAccess.TDataAccess();
                 string ssql = "";
                 string strphone = "";
                 strphone = GetphoneZhaoPin1(getTxt);
@@ -1788,7 +1788,7 @@ namespace PribeTor
                 {
                     workStr = workStr.Substring(0, 12);
                 }
-                AldaRen.TDataAccess g_Data_2 = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess g_Data_2 = new LsDataAccess.TDataAccess();
                 try
                 {
                     string A0199 = "";

@@ -598,7 +598,7 @@ namespace PribeTor
                 #endregion
 
                 #region 判断重复
-                AldaRen.TDataAccess td = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess td = new LsDataAccess.TDataAccess();
                 if (blSameCV)
                 {
                     if (getEmail.Trim() != "")
@@ -1037,7 +1037,7 @@ namespace PribeTor
                 #endregion
 
                 #region 向表中插入数据
-                AldaRen.TDataAccess dataAccess = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess dataAccess = new LsDataAccess.TDataAccess();
                 try
                 {
                     string strUser = getUser;
@@ -1926,7 +1926,7 @@ namespace PribeTor
                 }
                 #endregion
 
-                AldaRen.TDataAccess td = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess td = new LsDataAccess.TDataAccess();
                 string Card = GetphoneZhaoPin1(getTxt);
                 if (Card.Trim() == "")
                 {
@@ -2391,7 +2391,7 @@ namespace PribeTor
                 #endregion
 
                 #region 向表中插入数据
-                AldaRen.TDataAccess dataAccess = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess dataAccess = new LsDataAccess.TDataAccess();
                 try
                 {
                     string strUser = getUser;
@@ -3077,7 +3077,7 @@ namespace PribeTor
             }
 
             #region 判断重复
-            AldaRen.TDataAccess td = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess td = new LsDataAccess.TDataAccess();
             if (empName.Trim() != "" && getSex.Trim() != "" && getBirth.Trim() != "")
             {
                 string sqlSame = "select ID from ZPResumeInfo where isnull(active,1)=1 and A0101='" + SqlText(empName) + "' and A0102='" + SqlText(getSex) + "' and A0103='" + SqlText(getBirth) + "'";
@@ -3454,7 +3454,7 @@ namespace PribeTor
             #endregion
 
             #region 向表中插入数据
-            AldaRen.TDataAccess dataAccess = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess dataAccess = new LsDataAccess.TDataAccess();
             try
             {
                 string strUser = getUser;

@@ -114,7 +114,7 @@ namespace PribeTor
                 A0103 = getBaseInfo.getBirthForOther(getTxt1);
             }
 
-            AldaRen.TDataAccess da = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
             // With name, sex and birth all known, the duplicate check ignores the subject;
             // otherwise the subject is required and only the non-empty fields are added.
             if (A0101.Trim() != "" && A0102.Trim() != "" && A0103.Trim() != "")
@@ -281,7 +281,7 @@ namespace PribeTor
 
             try
             {
-                AldaRen.TDataAccess daR = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess daR = new LsDataAccess.TDataAccess();
 
                 string creUser = "";
                 creUser = getUser;
@@ -533,7 +533,7 @@ namespace PribeTor
                 A0103 = getBaseInfo.getBirthForOther(getTxt1);
             }
 
-            AldaRen.TDataAccess da = new AldaRen.TDataAccess();
+            LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
             if (A0101.Trim() != "" && A0102.Trim() != "" && A0103.Trim() != "")
             {
                 string getSame = "";
@@ -703,7 +703,7 @@ namespace PribeTor
 
             try
             {
-                AldaRen.TDataAccess daR = new AldaRen.TDataAccess();
+                LsDataAccess.TDataAccess daR = new LsDataAccess.TDataAccess();
 
                 string creUser = "";
                 creUser = getUser;
