@@ -50,6 +50,21 @@ namespace SelsaRio.Tests
         }
     }
 
+    [Collection("Database")]
+    public class TWebUserTests
+    {
+        [Fact]
+        public void TableFilterKeepsTheUsersDepartmentAndBelow()
+        {
+            TDataAccess da = new TDataAccess();
+            Assert.True(da.ExecuteNonQuery("insert into A01 (A0188,Dept_Code) values (9001,'0102') insert into A01 (A0188,Dept_Code) values (9002,'010203') insert into A01 (A0188,Dept_Code) values (9003,'02')"));
+            string filter = SelsaRio.Core.TWebUser.GetTableFilter("", "A01", 9001);
+            DataTable t = da.ExecuteWithQuery("select A0188 from A01 where A0188>9000 and" + filter + " order by A0188").Tables[0];
+            Assert.Equal(new[] { 9001, 9002 }, new[] { (int)t.Rows[0][0], (int)t.Rows[1][0] });
+            Assert.Equal(2, t.Rows.Count);
+        }
+    }
+
     public class LicenceTests
     {
         [Fact]
