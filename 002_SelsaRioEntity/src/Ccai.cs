@@ -1,4 +1,3 @@
-using SelsaRio.Core;
 using Newtonsoft.Json;
 using System.Web;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using SelsaRio.Core;
-using SelsaRio.Data.SqlDb;
 
 namespace SelsaRio.Entity.AllNetSearch
 {
@@ -188,13 +186,13 @@ namespace SelsaRio.Entity.AllNetSearch
             }
         }
 
-        public static string workToString(List<WorkExp> list)
+        public static string workToString(List<workExpList> list)
         {
             string workstr = "";
             int index = 1;
             if (list != null && list.Count > 0)
             {
-                foreach (WorkExp wo in list)
+                foreach (workExpList wo in list)
                 {
                     workstr = workstr + index + ":" + wo.CompanyName + wo.Position + wo.StartDate + wo.EndDate + wo.Position + wo.Salary;
                     index++;

@@ -655,7 +655,7 @@ namespace SelsaRio.Entity.AllNetSearch
                     strEnlglish = strEnlglish.Substring(0, 10);
                 }
 
-                joCompanyTemp1.english_level = new d<string, string, string>("", "", strEnlglish);
+                joCompanyTemp1.english_level = new { cn = "", id = "", name = strEnlglish };
 
                 joCompanyTemp1.id = 0;
                 joCompanyTemp1.md5id = DESPassWord.EncryptDES(rd.ResumeId.ToString(), "CHANGEME");
@@ -763,7 +763,7 @@ namespace SelsaRio.Entity.AllNetSearch
                 {
                     List<basic_experiences> be = new List<basic_experiences>();
                     int iTempID = 0;
-                    foreach (WorkExp we in rd.WorkExp)
+                    foreach (workExpList we in rd.WorkExp)
                     {
                         try
                         {
@@ -814,7 +814,7 @@ namespace SelsaRio.Entity.AllNetSearch
                 }
                 joCompanyTemp1.dept = "";
                 joCompanyTemp1.school = rd.LastSchool;
-                joCompanyTemp1.education = new e<int, string>(0, rd.Education);
+                joCompanyTemp1.education = new { id = 0, name = rd.Education };
 
 
                 string strFunction = "";

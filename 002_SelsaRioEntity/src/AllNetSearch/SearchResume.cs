@@ -1,5 +1,3 @@
-using SelsaRio.Core.IO;
-using SelsaRio.Core;
 
 namespace SelsaRio.Entity.AllNetSearch
 {

@@ -152,9 +152,9 @@ namespace SelsaRio.Entity.AllNetSearch
         /// <summary>
         /// Null until assigned; check before iterating.
         /// </summary>
-        private List<WorkExp> workExp;
+        private List<workExpList> workExp;
 
-        public List<WorkExp> WorkExp
+        public List<workExpList> WorkExp
         {
             get { return workExp; }
             set { workExp = value; }

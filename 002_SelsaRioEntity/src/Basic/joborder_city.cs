@@ -1,4 +1,3 @@
-using KeyLogic;
 using System.Web;
 
 namespace SelsaRio.Entity.Basic

@@ -1,7 +1,6 @@
 using SelsaRio;
 using SelsaRio.Entity.Basic;
 using System.Web;
-using KeyLogic;
 namespace SelsaRio.Entity.Basic
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using SelsaRio;
-using SelsaRio.Data.Basic;
 using SelsaRio.Entity.Basic;
 using System.Collections.Generic;
 using System.Web;
