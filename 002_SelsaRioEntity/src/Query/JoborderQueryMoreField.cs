@@ -264,5 +264,8 @@ namespace SelsaRio.Entity.Query
         /// <summary>
         /// A single education string, unlike education__more and education_bg in JoborderQuery.
         /// </summary>
-        public string education { get; set; }  }
+        public string education { get; set; }
+        public string keyword { get; set; }
+        public string assignedrecruiter { get; set; }
+        public string strbydate { get; set; }  }
 }
