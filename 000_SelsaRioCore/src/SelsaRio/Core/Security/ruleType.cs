@@ -1,0 +1,10 @@
+namespace SelsaRio.Core.Security
+{
+    public enum ruleType
+    {
+        IsInt,
+        Array,
+        JsonText,
+        Equal
+    }
+}

@@ -1,0 +1,29 @@
+namespace SelsaRio.Entity
+{
+    /// <summary>
+    /// The usual reply of a logic call or action: success flag, data and message.
+    /// </summary>
+    public class BaseEntity<TData, TMessage>
+    {
+        public bool status { get; set; }
+        public TData data { get; set; }
+        public TMessage message { get; set; }
+    }
+
+    /// <summary>
+    /// The same reply built in one go: flag, data and message.
+    /// </summary>
+    public class BaseEntity<TStatus, TData, TMessage>
+    {
+        public BaseEntity(TStatus status, TData data, TMessage message)
+        {
+            this.status = status;
+            this.data = data;
+            this.message = message;
+        }
+
+        public TStatus status { get; set; }
+        public TData data { get; set; }
+        public TMessage message { get; set; }
+    }
+}
