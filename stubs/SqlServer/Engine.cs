@@ -76,7 +76,8 @@ class Session : IDisposable
     static long tranId;
     byte[] tran;
     public Session(Db d, string dbName) { db = d; c = d.Open(dbName); tr = new Translator(d); }
-    public void Dispose() { try { if (tran != null) Run("ROLLBACK"); } catch { } c.Dispose(); }
+    public void Reset() { try { if (tran != null) Run("ROLLBACK"); } catch { } tran = null; }
+    public void Dispose() { Reset(); c.Dispose(); }
 
     void Run(string sql) { using var cmd = c.CreateCommand(); cmd.CommandText = sql; cmd.ExecuteNonQuery(); }
 

@@ -79,6 +79,7 @@ class Tds
         while (true)
         {
             if (!ReadFull(hdr, 8)) return (-1, null);
+            if ((hdr[1] & 0x08) != 0 && ms.Length == 0) session?.Reset(); // RESETCONNECTION from the client's pool
             type = hdr[0]; int len = (hdr[2] << 8) | hdr[3];
             var body = new byte[len - 8];
             if (!ReadFull(body, body.Length)) return (-1, null);
