@@ -21,6 +21,7 @@ static class Program
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(data)));
         var db = new Db(Path.GetFullPath(data));
         db.Init(schema);
         var listener = new TcpListener(IPAddress.Loopback, port);
