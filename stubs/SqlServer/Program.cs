@@ -21,6 +21,7 @@ static class Program
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(data)));
         var db = new Db(Path.GetFullPath(data));
         db.Init(schema);
         var listener = new TcpListener(IPAddress.Loopback, port);
@@ -79,6 +80,7 @@ class Tds
         while (true)
         {
             if (!ReadFull(hdr, 8)) return (-1, null);
+            if ((hdr[1] & 0x08) != 0 && ms.Length == 0) session?.Reset(); // RESETCONNECTION from the client's pool
             type = hdr[0]; int len = (hdr[2] << 8) | hdr[3];
             var body = new byte[len - 8];
             if (!ReadFull(body, body.Length)) return (-1, null);
