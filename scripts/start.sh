@@ -14,12 +14,9 @@ export MONO_IOMAP=all
 
 [ "${SELSARIO_NO_BUILD:-}" = 1 ] || dotnet build "$root/SelsaRio.slnx" -nologo -v q
 
-standin=$(ls "$root"/stubs/SqlServer/bin/*/net*/SqlServerStandIn.dll 2>/dev/null | head -1 || true)
-if [ -n "$standin" ]; then
-  nohup dotnet "$standin" --port "$sql_port" --data "$run/selsario.db" --schema "$root/Web/App_Data/schema.sql" \
-    > "$run/sqlserver.log" 2>&1 & echo $! > "$run/sqlserver.pid"
-  for _ in $(seq 1 100); do grep -q listening "$run/sqlserver.log" && break; sleep 0.2; done
-fi
+nohup dotnet "$root/stubs/SqlServer/bin/SqlServerStandIn.dll" --port "$sql_port" --data "$run/selsario.db" --schema "$root/Web/App_Data/schema.sql" \
+  > "$run/sqlserver.log" 2>&1 & echo $! > "$run/sqlserver.pid"
+for _ in $(seq 1 100); do grep -q listening "$run/sqlserver.log" && break; sleep 0.2; done
 
 nohup fastcgi-mono-server4 /applications=/:"$root/Web" /socket=tcp:127.0.0.1:"$fcgi_port" /printlog=false \
   > "$run/fastcgi.log" 2>&1 & echo $! > "$run/fastcgi.pid"

@@ -22,7 +22,7 @@ namespace SelsaRio.Tests
             // The port is the one App.config's connection string "SelsaRio" names (127.0.0.1,14331).
             string port = new SqlConnectionStringBuilder(new LsDataAccess.TDataAccess().GetConnectString()).DataSource.Split(',')[1];
             string args = string.Format("\"{0}\" --port {3} --data \"{1}\" --schema \"{2}\"",
-                Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "SqlServerStandIn.dll"), m_DataFile,
+                Path.Combine(root, "stubs", "SqlServer", "bin", "SqlServerStandIn.dll"), m_DataFile,
                 Path.Combine(root, "Web", "App_Data", "schema.sql"), port);
             m_Server = Process.Start(new ProcessStartInfo("dotnet", args) { UseShellExecute = false, RedirectStandardOutput = true });
             string line;

@@ -24,9 +24,12 @@ namespace LsDataAccess
 
         public Exception LastException { get; private set; }
 
+        // Read once per process: the connection string "SelsaRio" of Web.config (App.config outside the web host).
+        private static readonly string m_ConnectString = ConfigurationManager.ConnectionStrings["SelsaRio"].ConnectionString;
+
         public string GetConnectString()
         {
-            return ConfigurationManager.ConnectionStrings["SelsaRio"].ConnectionString;
+            return m_ConnectString;
         }
 
         private SqlCommand Prepare(SqlCommand cmd, out SqlConnection own)
