@@ -1,0 +1,106 @@
+// Stand-in for Aspose.Cells (the members the project calls), built over NPOI's HSSF: the workbook is written as Excel 97-2003 .xls.
+using System;
+using System.IO;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+
+namespace Aspose.Cells
+{
+    public class Workbook
+    {
+        internal readonly HSSFWorkbook Book = new HSSFWorkbook();
+        internal ICellStyle DateStyle;
+
+        public Workbook()
+        {
+            Worksheets = new WorksheetCollection(this);
+        }
+
+        public WorksheetCollection Worksheets { get; }
+
+        // The whole .xls file; GetBuffer() on the result gives exactly its bytes.
+        public MemoryStream SaveToStream()
+        {
+            if (Book.NumberOfSheets == 0) Book.CreateSheet("Sheet1");
+            var ms = new MemoryStream();
+            Book.Write(ms);
+            byte[] bytes = ms.ToArray();
+            return new MemoryStream(bytes, 0, bytes.Length, false, true);
+        }
+    }
+
+    public class WorksheetCollection
+    {
+        private readonly Workbook _book;
+        internal WorksheetCollection(Workbook book) { _book = book; }
+
+        public Worksheet this[int index]
+        {
+            get
+            {
+                while (_book.Book.NumberOfSheets <= index) _book.Book.CreateSheet("Sheet" + (_book.Book.NumberOfSheets + 1));
+                return new Worksheet(_book, _book.Book.GetSheetAt(index));
+            }
+        }
+    }
+
+    public class Worksheet
+    {
+        internal Worksheet(Workbook book, ISheet sheet) { Cells = new Cells(book, sheet); }
+
+        public Cells Cells { get; }
+    }
+
+    public class Cells
+    {
+        private readonly Workbook _book;
+        private readonly ISheet _sheet;
+        internal Cells(Workbook book, ISheet sheet) { _book = book; _sheet = sheet; }
+
+        public Cell this[int row, int column]
+        {
+            get
+            {
+                IRow r = _sheet.GetRow(row) ?? _sheet.CreateRow(row);
+                return new Cell(_book, r.GetCell(column) ?? r.CreateCell(column));
+            }
+        }
+    }
+
+    public class Cell
+    {
+        private readonly Workbook _book;
+        private readonly ICell _cell;
+        internal Cell(Workbook book, ICell cell) { _book = book; _cell = cell; }
+
+        // Strings are kept as text, numbers as numbers, dates as numbers shown with a date format.
+        public object Value
+        {
+            set
+            {
+                switch (value)
+                {
+                    case null: _cell.SetCellType(CellType.Blank); break;
+                    case string s: _cell.SetCellValue(s); break;
+                    case DateTime d:
+                        _cell.SetCellValue(d);
+                        if (_book.DateStyle == null)
+                        {
+                            _book.DateStyle = _book.Book.CreateCellStyle();
+                            _book.DateStyle.DataFormat = _book.Book.CreateDataFormat().GetFormat("yyyy-mm-dd hh:mm:ss");
+                        }
+                        _cell.CellStyle = _book.DateStyle;
+                        break;
+                    case IConvertible c when !(value is char) && !(value is bool):
+                        _cell.SetCellValue(c.ToDouble(null)); break;
+                    default: _cell.SetCellValue(value.ToString()); break;
+                }
+            }
+        }
+
+        public void PutValue(string stringValue)
+        {
+            Value = stringValue;
+        }
+    }
+}
