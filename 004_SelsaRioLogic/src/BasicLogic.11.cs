@@ -12,10 +12,8 @@ using System.Net.Mail;
 using SelsaRio.UI.Model;
 using MailBee.SmtpMail;
 using MailBee.Mime;
-using MailBee.ImapMail;
 using MailBee;
 using LsRuleAnalysis;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 using System.Data.SqlClient;
 
 namespace SelsaRio.Logic

@@ -26,7 +26,6 @@ using SelsaRio.Entity.Base;
 using log4net;
 using SelsaRio.UI.Model.TableRight;
 using OfficeAdvanced.Base;
-using AspectLibrary.Core;
 using SelsaRio.Logic.GeneralTitle;
 namespace SelsaRio.Logic
 {

@@ -27,10 +27,6 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
 using ThoughtWorks.QRCode.Codec;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 using Tesseract;
 
 namespace SelsaRio.Logic

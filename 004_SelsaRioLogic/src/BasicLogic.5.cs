@@ -4,10 +4,8 @@ using SelsaRio.Util;
 using System.Globalization;
 using System.Linq;
 using SelsaRio.Logic.aliyun;
-using Aliyun.Acs.Core.Http;
 using System.Drawing.Imaging;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 namespace SelsaRio.Logic
 {
     public partial class BasicLogic : BaseLogic

@@ -14,7 +14,6 @@ using Newtonsoft.Json.Linq;
 using BelteRix;
 using KeyLogic;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using KeyWinControl;
 using System.Web.Caching;
 

@@ -10,7 +10,6 @@ using log4net.Config;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using LsDataAccess;
 using System.Web;
 using System.Runtime.Caching;

@@ -13,7 +13,6 @@ using System.Collections;
 using SelsaRio.Logic.Helper;
 using BelteRix;
 using System.Data.SqlClient;
-using aliyun_net_sdk_dysmsapi;
 using KeyLogic;
 using System.Security.Cryptography;
 using System.Web.SessionState;

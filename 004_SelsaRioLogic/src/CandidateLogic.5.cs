@@ -6,15 +6,8 @@ using SelsaRio.Entity;
 using SelsaRio.Entity.Enums;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using AspNetRequestFilter;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
-using Aliyun.Acs.Core.Exceptions;
 using System.Security.Cryptography;
 
 namespace SelsaRio.Logic

@@ -13,14 +13,12 @@ using SelsaRio.Entity.Basic;
 using System.Linq;
 using SelsaRio.UI.Model;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.Web.UI;
 using KeyLogic;
 using SelsaRio.KeyWinControl;
 using Aspose.Cells;
 using System.Web.UI.WebControls;
 using BelteRix;
-using Aspose.Words.Tables;
 
 namespace SelsaRio.Logic
 {

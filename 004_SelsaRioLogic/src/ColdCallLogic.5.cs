@@ -26,18 +26,10 @@ using SelsaRio.Entity.ViewObject.WebServiceClient;
 using SelsaRio.Entity.ViewObject.Statistics;
 using SelsaRio.Entity.ViewObject.KeyPost;
 using SelsaRio.Entity.ViewObject.System;
-using localhost;
 using SelsaRio.Entity.ViewObject.MF;
 using SelsaRio.Entity.ViewObject.Key;
 using SelsaRio.Entity.ViewObject.Flag;
 using SelsaRio.Entity.ViewObject.Staffing;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
-using Aliyun.Acs;
-using Aliyun.Acs.Dysmsapi.Transform.V20170525;
-using Aliyun.Acs.Dysmsapi.Model;
 using Tesseract;
 using System.Web.Services;
 

@@ -6,11 +6,6 @@ using System.Data.SqlClient;
 using System.Web;
 using Newtonsoft.Json;
 using LsDataAccess;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 using log4net;
 using log4net.Config;
 

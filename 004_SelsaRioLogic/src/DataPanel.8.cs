@@ -2,7 +2,6 @@ using Key.DataAccess;
 using SelsaRio.Entity.PanelModel;
 using Common;
 using KeyData.MapPoints;
-using CCWin;
 using SelsaRio.Core;
 using SelsaRio.KeyWinControl;
 using KeyData.EneterpriseData;

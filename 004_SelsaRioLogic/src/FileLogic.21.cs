@@ -22,11 +22,9 @@ using Microsoft.VisualBasic;
 using SelsaRio.UI.Model;
 using System.Drawing.Imaging;
 using Tesseract;
-using Aliyun.Acs.Core.Exception;
 
 using Newtonsoft.Json;
 using Aspose.Cells;
-using Aspose.Words.Saving;
 using Aspose.Words;
 
 

@@ -6,7 +6,6 @@ using SelsaRio.Entity;
 using LsDataAccess;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace SelsaRio.Logic
 {

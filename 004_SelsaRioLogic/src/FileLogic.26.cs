@@ -12,7 +12,6 @@ using SelsaRio.Entity.PageModels;
 using Newtonsoft.Json.Serialization;
 using Aspose.Cells;
 using Aspose.Words;
-using Aspose.Words.Tables;
 using System.Data.SqlTypes;
 using System.Net.Mail;
 using SelsaRio.Logic.Data;
@@ -35,11 +34,6 @@ using SelsaRio.Entity.Enum.Backup;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using ThoughtWorks.QRCode.Codec;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 
 //文件操作类
 namespace SelsaRio.Logic

@@ -15,7 +15,6 @@ using log4net;
 
 using MailBee;
 using MailBee.Mime;
-using MailBee.ImapMail;
 using System.Web.Caching;
 using ThoughtWorks.QRCode.Codec;
 using Newtonsoft.Json;

@@ -15,7 +15,6 @@ using System.IO;
 using Microsoft.Win32;
 
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 using Newtonsoft.Json.Linq;
 

@@ -10,7 +10,6 @@ using PribeTor;
 using System.Security.Cryptography;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
-using MailBee.ImapMail;
 
 namespace SelsaRio.Logic
 {

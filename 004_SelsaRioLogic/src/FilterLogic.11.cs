@@ -13,7 +13,6 @@ using Newtonsoft.Json.Linq;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Constant;
 using log4net;
-using MailBee.Global;
 
 namespace SelsaRio.Logic
 {

@@ -1,9 +1,6 @@
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Plat;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 using LsDataAccess;
 using Newtonsoft.Json;
 using System;

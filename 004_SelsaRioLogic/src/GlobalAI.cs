@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using System.Drawing.Imaging;
 using System.Security.Cryptography.X509Certificates;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.Drawing.Printing;
 using System.Globalization;
 

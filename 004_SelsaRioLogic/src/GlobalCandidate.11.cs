@@ -9,8 +9,6 @@ using Newtonsoft.Json;
 using PribeTor;
 using ThoughtWorks.QRCode.Codec;
 using System.Security.Cryptography;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 namespace SelsaRio.Logic
 {
     internal partial class GlobalCandidate

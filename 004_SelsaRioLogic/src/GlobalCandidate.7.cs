@@ -10,7 +10,6 @@ using log4net;
 using System.Web.Caching;
 using SelsaRio.Entity;
 using Aspose.Words;
-using Aspose.Words.Saving;
 using SelsaRio.Entity.Common;
 using Aspose.Cells;
 using SelsaRio.Entity.Constants;

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Web;
 using LsDataAccess;
 using SelsaRio.Core.Validation;
-using IFLYTEK.Tools;
-using IFLYTEK.Tools.Alert;
 using SelsaRio.Core.IO;
 using log4net;
 using SelsaRio.Core;

@@ -13,7 +13,6 @@ using System.Drawing.Drawing2D;
 using System.Web;
 using System.Xml.XPath;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace SelsaRio.Logic
 {

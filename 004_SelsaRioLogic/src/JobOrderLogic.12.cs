@@ -14,8 +14,6 @@ using System.Security.Cryptography;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Aliyun.Acs.Sms.Model.V20160927;
-using Aliyun.Acs.Core.Exceptions;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using SelsaRio.Entity.Basic;

@@ -19,7 +19,6 @@ using SelsaRio.Core;
 using static log4net.Appender.ColoredConsoleAppender;
 using log4net.Core;
 using SelsaRio.KeyWinControl;
-using WxPayAPI;
 using SelsaRio.Logic.WX;
 
 namespace SelsaRio.Logic

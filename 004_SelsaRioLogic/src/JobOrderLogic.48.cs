@@ -12,11 +12,7 @@ using KeyConstants;
 using TemplateDesigner;
 using SelsaRio.UI.Model;
 using System.Net.NetworkInformation;
-using WebService;
 using Renlelor.Client;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Http;
 using KeyDA;
 using BelteRix;
 

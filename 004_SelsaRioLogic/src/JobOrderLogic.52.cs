@@ -8,9 +8,6 @@ using Newtonsoft.Json;
 using SelsaRio.UI.Model;
 using MailBee.Mime;
 using MailBee.SmtpMail;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
 using System.Web;
 
 namespace SelsaRio.Logic

@@ -5,7 +5,6 @@ using System.IO;
 using System.Web;
 using System.Collections;
 using SelsaRio.Common;
-using Aspose.Cells.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Dynamic;
@@ -15,10 +14,6 @@ using LsDataAccess;
 using LsComFunction;
 using System.Web.Configuration;
 using SelsaRio.Entity.PageModels;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
 namespace SelsaRio.Logic
 {
     /// <summary>

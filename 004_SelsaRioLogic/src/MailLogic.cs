@@ -10,7 +10,6 @@ using LsDataAccess;
 using System.IO.Compression;
 using System.Data.SqlClient;
 using SelsaRio.Core.utility;
-using MailBee.ImapMail;
 
 namespace SelsaRio.Logic
 {

@@ -18,13 +18,9 @@ using Tesseract;
 
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
 using System.Drawing.Imaging;
 using System.Reflection.Emit;
 using SelsaRio.UI.Model;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 
 namespace SelsaRio.Logic
 {

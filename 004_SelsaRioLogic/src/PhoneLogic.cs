@@ -8,10 +8,8 @@ using System.Data;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
 
-using com.lp.callcenter.util;
 using System.Data.OleDb;
 using System.Security.Cryptography;
-using TestProject1.AliSMS;
 using System.Runtime.InteropServices;
 using MailBee;
 using ThoughtWorks.QRCode.Codec;
@@ -21,13 +19,7 @@ using System.Web;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
 using Aspose.Words;
-using Aspose.Words.Fields;
-using Aspose.Cells.Drawing;
 
 
 namespace SelsaRio.Logic

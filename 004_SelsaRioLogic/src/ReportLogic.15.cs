@@ -8,7 +8,6 @@ using LsDataAccess;
 using System.Data;
 using Newtonsoft.Json;
 using SelsaRio.DataAccess;
-using Aliyun.Acs.Core;
 using System.Net.Mail;
 using System.Web;
 using System.Net.NetworkInformation;

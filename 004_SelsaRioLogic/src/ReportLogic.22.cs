@@ -11,7 +11,6 @@ using SelsaRio.Entity.A;
 using Aspose.Cells;
 using Newtonsoft.Json.Linq;
 using Aspose.Words;
-using Aspose.Words.Saving;
 
 namespace SelsaRio.Logic
 {

@@ -7,7 +7,6 @@ using SelsaRio.Utility;
 using SelsaRio.Entity.Query;
 using LsDataAccess;
 using System.Web;
-using MailBee.Security;
 using SelsaRio.UI.Model.Template;
 using SelsaRio.UI.Model.Common;
 using SelsaRio.UI.Model.TreeList;

@@ -7,7 +7,6 @@ using SelsaRio.Entity.Query;
 using Newtonsoft.Json;
 using LsDataAccess;
 using Aspose.Cells;
-using Aspose.Cells.Charts;
 
 
 namespace SelsaRio.Logic

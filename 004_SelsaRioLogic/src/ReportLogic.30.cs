@@ -9,8 +9,6 @@ namespace SelsaRio.Logic
     using SelsaRio.KeyDA;
     using SelsaRio.UI.Model;
     using LsDataAccess;
-    using ServiceStack.Data;
-    using ServiceStack.OrmLite;
     using System;
     using System.Data;
     using System.Linq;

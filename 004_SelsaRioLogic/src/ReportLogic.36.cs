@@ -8,7 +8,6 @@ using System.Data;
 using System.Linq;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
-using Aspose.Words.Tables;
 using Aspose.Words;
 using KeyLogic;
 namespace SelsaRio.Logic

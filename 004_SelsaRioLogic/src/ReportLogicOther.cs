@@ -21,7 +21,6 @@ using SelsaRio.UI.Model;
 using SelsaRio.UI.ViewModel;
 using Tesseract;
 using Aspose.Words;
-using Aspose.Words.Tables;
 
 
 namespace SelsaRio.Logic

@@ -16,13 +16,6 @@ using System.Data.OleDb;
 
 using System.Net.Mail;
 
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Dysmsapi.Transform;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Reader;
-using Aliyun.Acs.Core.Transform;
 using Newtonsoft.Json.Linq;
 
 namespace SelsaRio.Logic

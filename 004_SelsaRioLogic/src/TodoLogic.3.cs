@@ -14,7 +14,6 @@ using SelsaRio.DAccess;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.UserInfo;
 using SelsaRio.Framework.JHttp;
-using Aliyun.Api.DySms;
 using SelsaRio.ServiceCommon;
 using MailBee.Pop3Mail;
 using System.Net.Sockets;

@@ -5,7 +5,6 @@ using SelsaRio.Entity;
 using LsDataAccess;
 using System.Security.Cryptography;
 using System.Net.Mail;
-using Com.Alipay;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

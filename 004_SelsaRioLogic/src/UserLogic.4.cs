@@ -1,6 +1,5 @@
 namespace SelsaRio.Logic
 {
-    using EASEMOBAPISDK;
     using SelsaRio.Core;
     using SelsaRio.Core.Model;
     using SelsaRio.Core.Service;

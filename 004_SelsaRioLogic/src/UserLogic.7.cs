@@ -2,8 +2,6 @@ using SelsaRio.Core;
 using SelsaRio.Entity;
 using KeyLogic;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 using System;
 using System.Drawing.Imaging;
 using System.Net.NetworkInformation;

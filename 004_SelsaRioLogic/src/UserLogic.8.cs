@@ -14,10 +14,6 @@ using DataBase = LsDataAccess.TDataAccess;
 using ConstString = LsDataAccess.ConstKey;
 using System.Drawing.Imaging;
 using Newtonsoft.Json.Linq;
-using Aliyun.Acs.dysmsapi.Model.V20170525;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Core;
 
 namespace SelsaRio.Logic {
     public partial class UserLogic : BaseLogic {

@@ -34,11 +34,6 @@ using System.Web.Configuration;
 using BelteRix;
 using SelsaRio.Logic.BJUIsys;
 using Newtonsoft.Json;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Auth.Sts;
-using Aliyun.Acs.Core.Exceptions;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Core.Profile;
 using SelsaRio.Entity.OA;
 using SelsaRio.UI.Model;
 

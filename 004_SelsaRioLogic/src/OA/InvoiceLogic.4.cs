@@ -12,11 +12,6 @@ using Newtonsoft.Json;
 using log4net;
 using log4net.Config;
 using SelsaRio.Logic.CV;
-using Aliyun.Acs.Core;
-using Aliyun.Acs.Core.Profile;
-using Aliyun.Acs.Core.Http;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
-using Aliyun.Acs.Core.Auth.Sts;
 using KeyLogic;
 
 namespace SelsaRio.Logic.OA

@@ -10,7 +10,6 @@ using SelsaRio.Entity;
 using SelsaRio.Entity.ConvertModels;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 namespace SelsaRio.Logic.OA
 {
     public partial class KeyConnectLogic : BaseLogic

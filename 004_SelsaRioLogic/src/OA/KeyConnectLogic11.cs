@@ -11,8 +11,6 @@ using SelsaRio.Entity.BI;
 using SelsaRio.Core.Extend;
 using System.IO.Compression;
 using Newtonsoft.Json.Converters;
-using Aliyun.Acs.Dysmsapi.Model.V20170525;
-using Aliyun.Acs.Core.Exceptions;
 using KeyLogic;
 using SelsaRio.Entity.KeyTagTree;
 using System.Security.Cryptography;
