@@ -5,6 +5,7 @@ using System.Text;
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.Core;
+using Key.JL.Connect;
 namespace SelsaRio.Logic
 {
     /// <summary>

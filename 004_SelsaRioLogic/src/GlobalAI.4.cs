@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using SelsaRio.Entity;
 using System.Web;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

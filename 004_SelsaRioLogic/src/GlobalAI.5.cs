@@ -10,6 +10,7 @@ using System.Runtime.Caching;
 using LsDataAccess;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Core;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

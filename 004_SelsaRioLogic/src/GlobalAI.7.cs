@@ -13,6 +13,7 @@ using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using ThoughtWorks.QRCode.Codec;
 using Newtonsoft.Json.Linq;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

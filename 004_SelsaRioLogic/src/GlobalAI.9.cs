@@ -14,6 +14,7 @@ using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Key.JL.Connect;
 
 namespace  SelsaRio.Logic 
 {

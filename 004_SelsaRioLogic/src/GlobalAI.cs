@@ -16,6 +16,7 @@ using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using System.Drawing.Printing;
 using System.Globalization;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

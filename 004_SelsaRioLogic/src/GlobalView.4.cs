@@ -5,6 +5,7 @@ using System.Xml.Xsl;
 using System.Data;
 using SelsaRio.Logic;
 using SelsaRio.Logic.BusinessDeclare;
+using Key.JL.Connect;
 namespace SelsaRio.Logic
 {
     partial class GlobalView

@@ -12,6 +12,7 @@ using System.Text;
 using System.Collections.Generic;
 using SelsaRio.Core.Common;
 using Newtonsoft.Json;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Security.Cryptography.X509Certificates;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

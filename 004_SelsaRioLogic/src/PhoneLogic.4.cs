@@ -9,6 +9,7 @@ using MailBee.Mime;
 using SelsaRio.DA;
 using CoreApplication;
 using Newtonsoft.Json.Linq;
+using Key.JL.Connect;
 namespace SelsaRio.Logic
 {
     public partial class PhoneLogic:BaseLogic

@@ -25,6 +25,7 @@ using System.Drawing.Imaging;
 using System.Reflection.Emit;
 using SelsaRio.UI.Model;
 using Aliyun.Acs.Dysmsapi.Model.V20170525;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

@@ -1,7 +1,6 @@
 namespace SelsaRio.Logic
 {
     using SelsaRio.Core;
-    using SelsaRio.Core.Token;
     using SelsaRio.Entity;
     using SelsaRio.Entity.Interface;
     using SelsaRio.Entity.Query;

@@ -15,12 +15,13 @@ namespace LsDataAccess
         }
 
         /// <summary>
-        /// Whether the value is a usable port number for the user's phone line (1-65535).
+        /// Whether the value can serve as the machine binding of a user (A01.computerport): a browser/computer
+        /// fingerprint that is not blank and fits the column (500 characters).
         /// </summary>
         public bool CheckComputePort(object port)
         {
-            int number;
-            return port != null && int.TryParse(port.ToString().Trim(), out number) && number > 0 && number <= 65535;
+            string text = port == null ? "" : port.ToString().Trim();
+            return text.Length > 0 && text.Length <= 500;
         }
     }
 }

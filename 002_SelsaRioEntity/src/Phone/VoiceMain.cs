@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
+using Key.JL.Connect;
 
 namespace SelsaRio.Entity.Phone
 {  

@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using Newtonsoft.Json.Linq;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic.OA
 {

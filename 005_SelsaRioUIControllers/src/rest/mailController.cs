@@ -6,7 +6,6 @@ using System.Data;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.BaseEntity;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.PageModels;
 using SelsaRio.Logic;
