@@ -9,7 +9,6 @@ using SelsaRio.Entity.Myself;
 
 using SelsaRio.Entity.Basic;
 using LsDataAccess;
-using SelsaRio.Entity.Column;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic

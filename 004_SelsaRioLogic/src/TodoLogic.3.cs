@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using Key.Common.Extension;
 using SelsaRio.DAccess;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.UserInfo;
 using SelsaRio.Framework.JHttp;
 using Aliyun.Api.DySms;
 using SelsaRio.ServiceCommon;
