@@ -15,6 +15,7 @@ using System.Security.Cryptography.X509Certificates;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing.Printing;
 using System.Globalization;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {

@@ -21,6 +21,7 @@ using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using System.Reflection.Emit;
 using SelsaRio.UI.Model;
+using Key.JL.Connect;
 
 namespace SelsaRio.Logic
 {
