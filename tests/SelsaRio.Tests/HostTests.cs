@@ -10,7 +10,7 @@ namespace SelsaRio.Tests
     public sealed class Host : IDisposable
     {
         public static readonly string Root = FindRoot();
-        public const string Url = "http://127.0.0.1:8080";
+        public const string Url = "http://127.0.0.1:18080";
         readonly string run = Path.Combine(Path.GetTempPath(), "selsario-test-" + Guid.NewGuid().ToString("N"));
 
         public Host()
@@ -26,6 +26,8 @@ namespace SelsaRio.Tests
             var info = new ProcessStartInfo("bash", Path.Combine(Root, "scripts", name)) { UseShellExecute = false };
             info.EnvironmentVariables["SELSARIO_NO_BUILD"] = "1";
             info.EnvironmentVariables["SELSARIO_RUN"] = run;
+            info.EnvironmentVariables["SELSARIO_HTTP_PORT"] = "18080";
+            info.EnvironmentVariables["SELSARIO_FASTCGI_PORT"] = "19000";
             using (var p = Process.Start(info)) { p.WaitForExit(); return p.ExitCode; }
         }
 
@@ -60,6 +62,16 @@ namespace SelsaRio.Tests
             {
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.NotNull(response.Headers["X-AspNet-Version"]);
+            }
+        }
+
+        [Fact]
+        public void LoginFilterSendsAnUnsignedCallerToTheLoginPage()
+        {
+            using (var response = Host.Get("/dashboard/Index"))
+            {
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.Equal("/", response.Headers["Location"]);
             }
         }
     }

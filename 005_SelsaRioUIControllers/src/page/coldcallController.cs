@@ -1,7 +1,6 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Context;
 using System.Web.Mvc;
 using System.Web.UI;
 

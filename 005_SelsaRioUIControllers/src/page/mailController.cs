@@ -5,8 +5,6 @@ using SelsaRio.Core;
 using SelsaRio.Logic;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Core.Cache;
-using SelsaRio.Core.UserProvider;
 
 namespace SelsaRio.UI.Controllers.page
 {
