@@ -3553,7 +3553,7 @@ namespace PribeTor
             else if (intCheckFlag == ResumeFromWhere.FromJob5156)
             {
                 Flag20ResumeAnanlyJob5156 theflag20ForOneFile = new Flag20ResumeAnanlyJob5156();
-                if (theflag20ForOneFile.Flag20Info(clearTxt, strEncrypCode, subject, Date, sourceHtml, true))
+                if (theflag20ForOneFile.Flag20Info1(clearTxt, strEncrypCode, subject, Date, sourceHtml))
                 {
                     SameResume = theflag20ForOneFile.SameResume;
                     SameResumeID = theflag20ForOneFile.SameResumeID;
@@ -3814,7 +3814,7 @@ namespace PribeTor
             else if (intCheckFlag == ResumeFromWhere.FromJob5156)
             {
                 Flag20ResumeAnanlyJob5156 theflag20ForOneFile = new Flag20ResumeAnanlyJob5156();
-                if (theflag20ForOneFile.Flag20Info(clearTxt, strEncrypCode, subject, Date, sourceHtml, blSameCV))
+                if (theflag20ForOneFile.Flag20Info1(clearTxt, strEncrypCode, subject, Date, sourceHtml))
                 {
                     SameResume = theflag20ForOneFile.SameResume;
                     SameResumeID = theflag20ForOneFile.SameResumeID;

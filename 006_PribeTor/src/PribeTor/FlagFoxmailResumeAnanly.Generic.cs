@@ -64,30 +64,9 @@ namespace PribeTor
                 PnianxianJob = GetnianxianJob(getTxt);
                 PAdvantage = GetSelfEvaluation(getTxt);
 
-                string work = GetSection(getTxt, "工作经历|工作经验");
-                if (work != "")
-                {
-                    alWork = new TJAnalysis().AnalysisMain(getTxt);
-                    if (alWork.Count > 0)
-                    {
-                        TWork last = (TWork)alWork[0];
-                        PA0204 = last.strCompany;
-                        PA0202 = last.strTitle;
-                    }
-                }
+                GetSections(getTxt);
                 string edu = GetSection(getTxt, "教育经历|教育背景");
-                if (edu != "")
-                {
-                    GetEducationalExperience(getTxt, 0);
-                    if (alEducation.Count > 0)
-                    {
-                        TWork school = (TWork)alEducation[0];
-                        PSchool = school.strCompany;
-                        PDept = school.strDept;
-                    }
-                }
                 Pxueli = info.getXueLiWgx2(edu != "" ? edu : getTxt);
-                PA0110 = GetSection(getTxt, "项目经历|项目经验");
                 return true;
             }
             catch (Exception)
@@ -96,9 +75,54 @@ namespace PribeTor
             }
         }
 
+        /// <summary>Work (TJAnalysis) and education lists of a plain-text résumé, the current company/title and school from them, and the project text.</summary>
+        private void GetSections(string getTxt)
+        {
+            string work = GetSection(getTxt, "工作经历|工作经验");
+            if (work != "")
+            {
+                alWork = new TJAnalysis().AnalysisMain(getTxt);
+                if (alWork.Count > 0)
+                {
+                    TWork last = (TWork)alWork[0];
+                    PA0204 = last.strCompany;
+                    PA0202 = last.strTitle;
+                }
+            }
+            string edu = GetSection(getTxt, "教育经历|教育背景");
+            if (edu != "")
+            {
+                GetEducationalExperience(getTxt, 0);
+                if (alEducation.Count > 0)
+                {
+                    TWork school = (TWork)alEducation[0];
+                    PSchool = school.strCompany;
+                    PDept = school.strDept;
+                }
+            }
+            PA0110 = GetSection(getTxt, "项目经历|项目经验");
+        }
+
         public bool FlagFoxmailInfoFor51Job(string sourceHtml, string getTxt, string getUser, int fromFlag, string strFileName, bool blAnanlyProject)
         {
-            return FlagFoxmailInfo51Job(getTxt, getUser) && Pusernamejob != "" || FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, strFileName);
+            // Personal data from the class's 51job parser (it fills no lists), the lists as in the
+            // generic parser, then its 51job education and project splitters where they find entries.
+            if (!FlagFoxmailInfo51Job(getTxt, getUser) || Pusernamejob == "")
+            {
+                return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, strFileName);
+            }
+            PCVSource = fromFlag;
+            GetSections(getTxt);
+            ArrayList edu = alEducation;
+            if (GetEducationalExperienceForAll51job(GetSection(getTxt, "教育经历|教育背景"), false, 0).Count == 0)
+            {
+                alEducation = edu;
+            }
+            if (blAnanlyProject && PA0110 != "")
+            {
+                GetProjectExperienceFor51job(PA0110, 0, strFileName, getTxt, sourceHtml, false);
+            }
+            return true;
         }
 
         public bool FlagFoxmailInfoForLinkedInNew(string sourceHtml, string getTxt, string getUser, int fromFlag, bool blAnanlyProject)
@@ -111,7 +135,21 @@ namespace PribeTor
             return FlagFoxmailInfoForLinkedInNewForEnglish(sourceHtml, getTxt, getUser, fromFlag, "", blAnanlyProject);
         }
 
-        public bool FlagFoxmailInfoForBoss(string sourceHtml, string getTxt, string getUser, int fromFlag, string strFileName, bool blAnanlyProject) { return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, strFileName); }
+        /// <summary>Boss (zhipin): the generic parse, then the class's Boss education and project splitters where they find entries.</summary>
+        public bool FlagFoxmailInfoForBoss(string sourceHtml, string getTxt, string getUser, int fromFlag, string strFileName, bool blAnanlyProject)
+        {
+            bool ret = FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, strFileName);
+            ArrayList edu = alEducation;
+            if (GetEducationalExperienceForAllForBoss(GetSection(getTxt, "教育经历|教育背景"), blAnanlyProject).Count == 0)
+            {
+                alEducation = edu;
+            }
+            if (blAnanlyProject && PA0110 != "")
+            {
+                GetProjectExperienceForBoss(PA0110, 0, strFileName, getTxt);
+            }
+            return ret;
+        }
         public bool FlagFoxmailInfoForJV(string sourceHtml, string getTxt, string getUser, int fromFlag) { return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, ""); }
         public bool FlagFoxmailInfoForXMRC(string sourceHtml, string getTxt, string getUser, int fromFlag) { return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, ""); }
         public bool FlagFoxmailInfoGXRC(string sourceHtml, string getTxt, string getUser, int fromFlag) { return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, ""); }
