@@ -16,13 +16,56 @@ namespace SelsaRio.Tests
             Assert.Equal("北京某某贸易有限公司", ((TWork)p.alWork[0]).strCompany);
         }
 
-        [Fact]
-        public void ZhilianPageIsDetectedAndNamed()
+        // A saved page: the site's marker link and the résumé lines; the text is what ClearHtml makes of it (as in 004).
+        private static FlagFoxmailResumeAnanly Parse(string link, string body, int code)
         {
-            string html = "<html><head><title>智联招聘-张三的简历</title></head><body><a href=\"https://www.zhaopin.com\">智联招聘</a></body></html>";
+            string html = "<html><body><a href=\"" + link + "</a><div>" + body.Replace("\n", "<br>") + "</div></body></html>";
             FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
-            Assert.Equal(1, p.AnanlyResumeForNewWWW(html, new ClearHtml().parsehtml1(html), "1", "", true, false));
-            Assert.Equal("张三", p.Pusernamejob);
+            Assert.Equal(code, p.AnanlyResumeForNewWWW(html, new ClearHtml().parsehtml1(html), "1", "", true, false));
+            return p;
+        }
+
+        private const string Zhilian = "张三\n男|32岁|现居上海|本科|8年工作经验\n手机：13800138000\n邮箱：zhangsan@example.com\n工作经历\n2018.03-至今\n上海星辰科技有限公司\n高级Java工程师\n工作描述：订单系统\n教育经历\n2010.09 - 2014.06\n南京大学\n计算机科学与技术 | 本科\n自我评价\n踏实";
+
+        [Fact]
+        public void ZhilianPageIsParsed()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.zhaopin.com\">智联招聘", Zhilian, 1);
+            Assert.Equal("张三|男|13800138000|zhangsan@example.com|本科|南京大学|上海",
+                string.Join("|", p.Pusernamejob, p.PjobuseSex, p.Pphone51job, p.Pemail, p.Pxueli, p.PSchool, p.PjuzhuAdd));
+            TWork w = (TWork)p.alWork[0];
+            Assert.Equal("2018.03|至今|上海星辰科技有限公司", w.strBegin + "|" + w.strEnd + "|" + w.strCompany.Trim());
+        }
+
+        [Fact]
+        public void LiepinPageIsParsed()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n邮箱：wangfang@example.com\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n所在地区：上海 所在部门：人力资源部 汇报对象：CEO\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            Assert.Equal("王芳|13911112222|wangfang@example.com", p.Pusernamejob + "|" + p.Pphone51job + "|" + p.Pemail);
+            TWork w = (TWork)p.alWork[0], e = (TWork)p.alEducation[0];
+            Assert.Equal("2016.05|某某医药集团|人力资源总监|上海", w.strBegin + "|" + w.strCompany.Trim() + "|" + w.strTitle + "|" + w.strCity.Trim());
+            Assert.Equal("复旦大学|硕士|人力资源管理|2011.06", e.strCompany + "|" + e.strTitle + "|" + e.strDept + "|" + e.strEnd);
+        }
+
+        [Fact]
+        public void LinkedInProfileCityIsTranslated()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.linkedin.com/in/jane-doe\">领英", "Jane Doe\nShanghai, China\nExperience\nSenior Product Manager\nAcme Corp\nJan 2019 - Present\nEducation\nFudan University", 1114);
+            Assert.Equal("上海", p.PjuzhuAdd);
+        }
+
+        [Fact]
+        public void Job51PageIsParsed()
+        {
+            FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n出生日期：1994年3月\n手机：13700001111\nE-mail：lisi@example.com\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n教育经历\n2013/09-2017/06 华南理工大学 软件工程 本科", 2);
+            Assert.Equal("李四|男|13700001111|lisi@example.com|本科", string.Join("|", p.Pusernamejob.Trim(), p.PjobuseSex, p.Pphone51job, p.Pemail, p.Pxueli));
+        }
+
+        [Fact]
+        public void SchoolRanks()
+        {
+            FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
+            Assert.Equal("1|1|0", p.School985("北京理工大学") + "|" + p.School211("北京理工大学") + "|" + p.School985("某某职业学院"));
         }
 
         [Fact]

@@ -111,18 +111,25 @@ namespace PribeTor
             {
                 return FlagFoxmailInfo(sourceHtml, getTxt, getUser, fromFlag, strFileName);
             }
-            PCVSource = fromFlag;
-            GetSections(getTxt);
-            ArrayList edu = alEducation;
-            if (GetEducationalExperienceForAll51job(GetSection(getTxt, "教育经历|教育背景"), false, 0).Count == 0)
+            try
             {
-                alEducation = edu;
+                PCVSource = fromFlag;
+                GetSections(getTxt);
+                ArrayList edu = alEducation;
+                if (GetEducationalExperienceForAll51job(GetSection(getTxt, "教育经历|教育背景"), false, 0).Count == 0)
+                {
+                    alEducation = edu;
+                }
+                if (blAnanlyProject && PA0110 != "")
+                {
+                    GetProjectExperienceFor51job(PA0110, 0, strFileName, getTxt, sourceHtml, false);
+                }
+                return true;
             }
-            if (blAnanlyProject && PA0110 != "")
+            catch (Exception)
             {
-                GetProjectExperienceFor51job(PA0110, 0, strFileName, getTxt, sourceHtml, false);
+                return false;
             }
-            return true;
         }
 
         public bool FlagFoxmailInfoForLinkedInNew(string sourceHtml, string getTxt, string getUser, int fromFlag, bool blAnanlyProject)
