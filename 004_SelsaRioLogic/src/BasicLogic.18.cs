@@ -12,7 +12,7 @@ using KeyPost;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
         #region 添加考核类型  
         /// <summary>

@@ -10,7 +10,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
         public BaseEntity<String, String> DelTZKPIType(dynamic data)
         {

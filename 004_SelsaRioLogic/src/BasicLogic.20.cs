@@ -35,7 +35,7 @@ using Tesseract;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
         /// <summary>
         /// Builds the KPI progress list for one user. It returns null when the target-result flag

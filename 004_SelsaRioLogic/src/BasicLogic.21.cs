@@ -9,7 +9,7 @@ using System.Web.Services;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
 
         /// <summary>

@@ -18,7 +18,7 @@ using SelsaRio.Entity.LsHrTalent;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
         private void bnResumeReturn_Click(dynamic data)
         {            

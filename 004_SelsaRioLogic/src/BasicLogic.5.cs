@@ -147,17 +147,5 @@ namespace SelsaRio.Logic
             return new bl<bool, string>(true, "");
         }
 
-        /// <summary>
-        /// Every flag reaches the SQL only through this, so the statement never holds anything but
-        /// digits and a sign. Anything that is not a whole number, such as "abc", "1.5" or a null,
-        /// is stored as 0. "007" is stored as 7.
-        /// </summary>
-        private static string SqlNumber(string value)
-        {
-            long number;
-            return long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)
-                ? number.ToString(CultureInfo.InvariantCulture)
-                : "0";
-        }
     }
 }

@@ -16,7 +16,7 @@ using Newtonsoft.Json.Linq;
 
 namespace SelsaRio.Logic
 {
-    public class BasicLogic : BaseLogic
+    public partial class BasicLogic : BaseLogic
     {
         public JObject onCallEvent(string jsonBody)
         {

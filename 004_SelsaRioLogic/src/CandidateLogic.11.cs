@@ -8,7 +8,7 @@ using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         #region "人才快捷查询"
 

@@ -20,7 +20,7 @@ using System.Web.Caching;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic: BaseLogic
+    public partial class CandidateLogic: BaseLogic
     {
         /// <summary>
         /// 查询字段

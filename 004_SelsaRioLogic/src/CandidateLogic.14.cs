@@ -7,7 +7,7 @@ using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic:BaseLogic
+    public partial class CandidateLogic:BaseLogic
     {
         public object AddTagNew(dynamic cd)
         {

@@ -10,7 +10,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// Stores phone calls made to candidates; each call becomes one row in keyphonelist.
     /// </summary>
-    public class CandidateLogic:BaseLogic
+    public partial class CandidateLogic:BaseLogic
     {
         /// <summary>
         /// Returns o1 true only when the insert reports success; any exception, including a

@@ -9,7 +9,7 @@ using SelsaRio.Logic;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         /// <summary>
         /// 合并简历new

@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 职新版候选人
     /// </summary>
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         // <summary>
         //保存简历手机号码修改

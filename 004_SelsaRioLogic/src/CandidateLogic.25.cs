@@ -14,7 +14,7 @@ namespace SelsaRio.Logic
     /// 简    述： 获取候选人列表的业务
     /// 功能说明： 按客户公司及部门/职能获取候选人列表的业务逻辑。
     /// </summary>
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
 
         public Object GetCandidateListByCompanyAndFunction(QueryParams param)

@@ -5,7 +5,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         #region 锁定IP
 

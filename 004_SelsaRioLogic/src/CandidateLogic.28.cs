@@ -18,7 +18,7 @@ using SelsaRio.Entity.Phone;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         /// <summary>
         /// 座席绑定分机号码

@@ -4,7 +4,7 @@ using System;
 
 namespace SelsaRio.Logic
 {
-	public class CandidateLogic : BaseLogic
+	public partial class CandidateLogic : BaseLogic
 	{
 
 

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         #region 取消置顶
         public BaseEntity<string, string> CancelTop(dynamic data)

@@ -11,7 +11,7 @@ using System.Web.SessionState;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
 {
     public Object GetQueryListForMatch(AIMatchQuery query)
     {

@@ -24,7 +24,7 @@ using Aspose.Words.Tables;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         //查询AI数据分页数据
         public object GetQueryListForMatchByAI(dynamic cd)

@@ -19,7 +19,7 @@ using SelsaRio.Logic.Common;
 
 namespace SelsaRio.Logic
 {
-    public class ColdCallLogic : BaseLogic
+    public partial class ColdCallLogic : BaseLogic
     {
         /// <summary>
         /// 候选人简历页面需要的字段

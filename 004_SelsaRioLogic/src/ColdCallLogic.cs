@@ -10,7 +10,7 @@ using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
 {
-    public class ColdCallLogic : BaseLogic
+    public partial class ColdCallLogic : BaseLogic
     {
         public object GetQueryList(QueryParams queryParams, ref System.Data.DataView dv, ref string strSqlOld, ref string strNowRowCount, ref string strAllRowCount, ref bool blSqlChange)
         {

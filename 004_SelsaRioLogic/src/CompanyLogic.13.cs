@@ -7,7 +7,7 @@ using SelsaRio.Core.Security;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
         /// <summary>
         /// 保存企业记录为常用

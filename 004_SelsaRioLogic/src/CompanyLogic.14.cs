@@ -11,7 +11,7 @@ namespace SelsaRio.Logic
     /// Reads system settings and a résumé's private notes for the current user, and names customer
     /// categories.
     /// </summary>
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
         #region 获取系统参数列表
         /// <summary>

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
         public object AddToMapping(dynamic data)
         {

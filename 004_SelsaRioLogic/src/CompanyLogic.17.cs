@@ -3,7 +3,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
         public object ModifyConnectInfo(dynamic data)
         {

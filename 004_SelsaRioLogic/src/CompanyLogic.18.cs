@@ -133,11 +133,6 @@ namespace SelsaRio.Logic
             return new an<bool, string>(true, reply.ToString());
         }
 
-        private static string ToSqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
-        }
-
         private static string ToSqlNumber(object value)
         {
             long number;

@@ -19,7 +19,7 @@ using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
         public BaseEntity<string, string> MergeCompany(object data)
         {

@@ -9,7 +9,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyLogic : BaseLogic
+    public partial class CompanyLogic : BaseLogic
     {
 
         public BaseEntity<string, string> DelTarget(dynamic data)

@@ -13,7 +13,7 @@ using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {
-    public class CompanyMapLogic : BaseLogic
+    public partial class CompanyMapLogic : BaseLogic
     {
         public BaseEntity<string, string> MergeCompany(dynamic data)
         {

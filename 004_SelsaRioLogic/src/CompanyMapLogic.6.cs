@@ -12,7 +12,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 公司信息相关
     /// </summary>
-    public class CompanyMapLogic : BaseLogic
+    public partial class CompanyMapLogic : BaseLogic
     {
         /// <summary>
         /// 根据公司ID读取公司信息

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web;
 namespace SelsaRio.Logic
 {
-	public class CompanyMapLogic:BaseLogic
+	public partial class CompanyMapLogic:BaseLogic
 	{
 		public BaseEntity<string, string> Delete(dynamic data)
 		{

@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace SelsaRio.Logic
 {
-    public class DataPanel : BaseLogic
+    public partial class DataPanel : BaseLogic
     {
         //删除笔记分类
         public dynamic DeleteNoteClass(dynamic cd)

@@ -9,7 +9,7 @@ using System.Web;
 
 namespace SelsaRio.Logic
 {
-    public class DataPanel : BaseLogic
+    public partial class DataPanel : BaseLogic
     {
         #region 数据绑定
 

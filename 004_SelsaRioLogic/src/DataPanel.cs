@@ -12,7 +12,7 @@ namespace SelsaRio.Logic
     /// Builds one record's values plus its field definitions from ysyscolumns for a generic
     /// data-entry panel; every method returns an anonymous object of Model, ID and StrTable.
     /// </summary>
-    public class DataPanel : BaseLogic
+    public partial class DataPanel : BaseLogic
     {
         /// <summary>
         /// Allows only word characters, dots and square brackets, so a name like [dbo].[Orders]

@@ -4,7 +4,7 @@ using System.Linq;
 #endregion
 namespace SelsaRio.Logic
 {
-    public class DocumentLogic : BaseLogic
+    public partial class DocumentLogic : BaseLogic
     {
         public BaseEntity<string, string> Delete(dynamic data)
         {

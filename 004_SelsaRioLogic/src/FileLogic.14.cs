@@ -17,9 +17,8 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 文件夹逻辑层
     /// </summary>
-    public class FileLogic : BaseLogic
+    public partial class FileLogic : BaseLogic
     {
-        public String EncodingType;
 
 
         #region 猎频，脉脉，智联等WEB自动保存改为本地进程处理

@@ -14,7 +14,7 @@ using KeyPost;
 
 namespace SelsaRio.Logic
 {
-    public class FileLogic : BaseLogic
+    public partial class FileLogic : BaseLogic
     {
         public object CrxUploadOpen(dynamic data, string strLastSearch)
         {

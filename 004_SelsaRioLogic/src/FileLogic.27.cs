@@ -27,7 +27,7 @@ namespace SelsaRio.Logic
     /// This class builds spreadsheet exports of candidates and projects. Each public method returns
     /// file bytes, or null when the user lacks the export right.
     /// </summary>
-    public class FileLogic : BaseLogic
+    public partial class FileLogic : BaseLogic
     {
         #region 按照批量操作职位人选ID列表下载 
 

@@ -33,7 +33,7 @@ using SelsaRio.Entity.Model;
 
 namespace SelsaRio.Logic
 {
-    public class FileLogic : BaseLogic
+    public partial class FileLogic : BaseLogic
     {
         # region 名片信息
         /// <summary>

@@ -14,9 +14,8 @@ using ThoughtWorks.QRCode.Codec;
 
 namespace SelsaRio.Logic
 {
-    public class FileLogic : BaseLogic
+    public partial class FileLogic : BaseLogic
     {
-        public String EncodingType;
         /// <summary>
         /// 根据项目ID得到其微官网二维码
         /// </summary>

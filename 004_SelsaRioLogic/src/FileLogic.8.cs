@@ -5,10 +5,9 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-   public class FileLogic:BaseLogic
+   public partial class FileLogic:BaseLogic
     {
 
-        public string EncodingType;  
 
         /// <summary>
         /// 规范化数字ID

@@ -19,7 +19,6 @@ using log4net;
 using System.Linq.Expressions;
 using SelsaRio.Sbms.Lcu;
 using SelsaRio.Sbms.Logic;
-using SelsaRio.Entity.User;
 using System.Data;
 using System.Data.SqlClient;
 using MailBee.Mime;
@@ -32,7 +31,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 1.1.筛选分类（candidate）
     /// </summary>
-    public class FilterLogic:BaseLogic
+    public partial class FilterLogic:BaseLogic
     {
         /// <summary>
         /// Builds the candidate filter list for the current user and returns it as a

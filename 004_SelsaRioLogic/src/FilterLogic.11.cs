@@ -20,7 +20,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// FilterLogic類別
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// 讀取履歷快篩篩選條件（user）

@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     /// negative ids, and the user's saved quick filters come after them, with their own ids and
     /// query criteria.
     /// </summary>
-    public class FilterLogic:BaseLogic        
+    public partial class FilterLogic:BaseLogic        
     {
         /// <summary>
         /// The ref strings carry the stored counts for each built-in view, keyed by the view id

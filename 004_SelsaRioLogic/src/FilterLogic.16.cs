@@ -13,7 +13,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 滤器逻辑类
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// Returns the report entries for the current user as a List&lt;joborder_filter&gt; typed

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using SelsaRio.Core;
-using SelsaRio.Entity.User;
 using LsDataAccess;
 using System.Web;
 using System.Web.UI.WebControls;
@@ -33,7 +32,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 过滤器处理逻辑类
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// 取得入选人过滤器信息

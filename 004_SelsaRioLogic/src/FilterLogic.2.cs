@@ -6,7 +6,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         public object GetCompanyMapQueryFilter(ref String strCU8889,ref String strCU8888,ref String strCU8887,ref String strCU8886,ref String strCU8884)
         {

@@ -8,7 +8,7 @@ using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
 {
-    public class FilterLogic:BaseLogic
+    public partial class FilterLogic:BaseLogic
     {
         /// <summary>
         /// Builds the candidate-stage filters for live jobs, then the user's saved pipeline

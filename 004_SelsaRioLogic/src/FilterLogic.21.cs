@@ -14,7 +14,7 @@ namespace SelsaRio.Logic
      /// Builds the saved quick-filter lists for the people and attendance screens, and deletes
      /// saved attendance filters. Every query is scoped to the current user through user.UserID.
      /// </summary>
-     public class FilterLogic:BaseLogic
+     public partial class FilterLogic:BaseLogic
     {
         /// <summary>
         /// Returns the built-in people filters first, then the user's own saved filters. Built-in

@@ -20,7 +20,7 @@ namespace SelsaRio.Logic
 /// 名称：FilterLogic
 /// 模块用途：过滤器
 /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         #region OA过滤器
         /// <summary>

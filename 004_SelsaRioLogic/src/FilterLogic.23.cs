@@ -1,7 +1,7 @@
 using System;
 namespace SelsaRio.Logic
 {
-    public class FilterLogic:BaseLogic
+    public partial class FilterLogic:BaseLogic
     {
         public object DelOATravelQueryFilter(dynamic data)
         {

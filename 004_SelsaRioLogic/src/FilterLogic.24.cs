@@ -11,7 +11,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 快速查询组件
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// 得到请假的快速查询条件集合，取缓存ORDER中的ID

@@ -11,7 +11,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 搜索器Logic
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         //获取OA 我的联系人商机 快速搜索器
         public List<Filter> GetOAKeyConnectQueryFileter()

@@ -12,7 +12,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 简历搜索器操作逻辑
     /// </summary>
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// 存储搜索器

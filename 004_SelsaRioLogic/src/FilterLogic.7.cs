@@ -11,7 +11,7 @@ using System.Net.Mail;
 
 namespace SelsaRio.Logic
 {
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
        
          /// <summary>
@@ -200,12 +200,5 @@ namespace SelsaRio.Logic
 
         }
 
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
     }
 }

@@ -7,7 +7,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         public object AddPipelineQueryFilter(dynamic data)
         {

@@ -7,7 +7,7 @@ using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
 {
-    public class FilterLogic : BaseLogic
+    public partial class FilterLogic : BaseLogic
     {
         /// <summary>
         /// Doubles each single quote so the value can sit inside a '...' SQL literal; null becomes

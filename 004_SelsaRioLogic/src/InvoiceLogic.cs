@@ -13,9 +13,9 @@ using Newtonsoft.Json;
 using SelsaRio.Entity.Params;
 using System.Dynamic;
 
-namespace SelsaRio.Logic
+namespace SelsaRio.Logic.OA
 {
-    public class InvoiceLogic : BaseLogic
+    public partial class InvoiceLogic : BaseLogic
     {
         public object GetInvoiceList(InvoiceQuery query)
         {

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         /// <summary> 
         /// 组织看板页面获取数据

@@ -10,7 +10,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 职位表的对象
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
 
     

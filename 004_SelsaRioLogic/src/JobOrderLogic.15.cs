@@ -13,13 +13,13 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 职位管理部分业务逻辑
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
 
         /// <summary>
         /// 获得查询的字段
         /// </summary>
-        string ShowFields { get { return "ID,PCustomer,PName,PNumber,PBegin,PStatus,PCreater,PCreateTime,POrder,A0204,Status1"
+        string ShowFieldsBySelf { get { return "ID,PCustomer,PName,PNumber,PBegin,PStatus,PCreater,PCreateTime,POrder,A0204,Status1"
         + ",CCCnt,CVCnt,IV1Cnt,ReCnt,IV3Cnt,LYCnt"
         + ",AnnexCount,Tags,LastUpdateDate,PCManagerID,PCManager,F2,RemarkCnt,todocnt,MatchCnt,AttentionedList"
         + ",basicsalaryfrom,basicsalaryend,annualsalaryfrom,annualsalaryend,Education"; } }
@@ -158,12 +158,12 @@ namespace SelsaRio.Logic
                                 + ",isnull(AnnexCount,0) AnnexCount,Tags,LastUpdateDate,isnull(PCManagerID,0) PCManagerID,isnull(PCManager,'') PCManager,F2,isnull(RemarkCnt,0) RemarkCnt,isnull(todocnt,0) todocnt,isnull(MatchCnt,0) MatchCnt,isnull(AttentionedList,'') AttentionedList"
                                 + ",isnull(basicsalaryfrom,0) basicsalaryfrom,isnull(basicsalaryend,0) basicsalaryend,isnull(annualsalaryfrom,0) annualsalaryfrom,isnull(annualsalaryend,0) annualsalaryend,isnull(Education,'') Education "
                                 + "from KeyProject where PStatus<>'-1' and isnull(OpenNet,0)=1 and KeyProject.PStatus in ('0') ";
-                // Dashboard requests take only the first 10 rows, listing ShowFields without the
+                // Dashboard requests take only the first 10 rows, listing ShowFieldsBySelf without the
                 // isnull defaults of the full query.
                 if (!(Convert.IsDBNull(queryParams.fromDashboard)) && queryParams.fromDashboard != null && queryParams.fromDashboard == "true")
                 {
                     //如果是来自首页dashboard提取数据，则只显示最开始的10条。
-                    strSql = "select top 10 " + ShowFields + " from KeyProject where PStatus<>'-1' and isnull(OpenNet,0)=1 and KeyProject.PStatus in ('0') ";
+                    strSql = "select top 10 " + ShowFieldsBySelf + " from KeyProject where PStatus<>'-1' and isnull(OpenNet,0)=1 and KeyProject.PStatus in ('0') ";
                 }
                 //构建快速过渡器，这个方式首先通过HR来过滤。
                 string strQuickFilter = "";

@@ -10,7 +10,7 @@ using System.Data;
 namespace SelsaRio.Logic
 {
     //职位业务服务
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         #region  获取高管视图下的职位列表信息
         public BaseList<joborder_joborder> GetJobOrderListByHR(JoborderQuery queryParams, ref DataView dv, ref string strNowRowCount, ref string strOldSql, ref bool blSqlChange)

@@ -21,21 +21,6 @@ namespace SelsaRio.Logic
     public partial class JobOrderLogic : BaseLogic
     {
 
-        #region 获取全局共用字段
-
-        /// <summary>
-        /// 获取全局共用字段
-        /// </summary>
-        string ShowFields
-        {
-            get
-            {
-                return GetCommonProjectColumn();
-            }
-        }
-
-        #endregion
-
         #region 获取职位列表
         /// <summary>
         /// 获取职位列表列表

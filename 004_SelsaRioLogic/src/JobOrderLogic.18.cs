@@ -24,7 +24,7 @@ using SelsaRio.Logic.WX;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         #region  获取职位列表
         /// <summary>

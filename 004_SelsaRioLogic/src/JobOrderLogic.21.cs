@@ -16,7 +16,7 @@ using SelsaRio.Utility;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         public BaseList<joborder_jobordermorefield> GetJobOrderListOpenMoreField(JoborderQueryMoreField queryParams, ref System.Data.DataView dv, ref string strNowRowCount)
         {

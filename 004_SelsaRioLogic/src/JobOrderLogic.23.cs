@@ -13,7 +13,7 @@ namespace SelsaRio.Logic
     using SelsaRio.Entity;    
     #endregion
     
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     { 
         public string GetJobOrderQueryFilterGetQuickFilter(int iUserID)
         {

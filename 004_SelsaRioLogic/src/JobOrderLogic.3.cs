@@ -9,7 +9,7 @@ using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         
         /// <summary>

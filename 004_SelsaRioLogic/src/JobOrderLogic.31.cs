@@ -15,7 +15,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 订单
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         /// <summary>
         /// 简历移交项目

@@ -17,7 +17,7 @@ namespace SelsaRio.Logic
     /// <summary>
     ///岗位匹配类
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         #region 岗位匹配业务逻辑
 

@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 合同业务操作
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         public SelsaRio.Entity.BaseEntity<string, string> MatchEditProject(dynamic data)
         {

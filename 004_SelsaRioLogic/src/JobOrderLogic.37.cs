@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using LsDataAccess;
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
           public object ChangeBackGround(int id, dynamic data)
           {

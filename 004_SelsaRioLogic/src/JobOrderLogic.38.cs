@@ -4,7 +4,7 @@ using SelsaRio.Core.Helper;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         public object ChangeProjectBackGround(dynamic data)
         {

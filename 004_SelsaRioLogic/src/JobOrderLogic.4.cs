@@ -28,7 +28,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 前台和后台的职位发布
     /// </summary>
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         /// <summary>
         /// Builds the shortlist of job order id. It queries the candidates, then each candidate's

@@ -8,7 +8,7 @@ using SelsaRio.Utility;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace SelsaRio.Logic
     using System.Collections;
     using System.Data.SqlClient;
 
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         public BaseEntity<string, string> RecommendfeedbackOpen(dynamic data)
         {

@@ -23,7 +23,7 @@ using System.Net.NetworkInformation;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         /// <summary>
         /// 职位淘汰

@@ -15,7 +15,7 @@ using System.Web;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         public BaseEntity<string, string> RecommendConsultant(dynamic data)
         {

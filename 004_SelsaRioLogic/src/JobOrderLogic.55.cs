@@ -43,14 +43,6 @@ namespace SelsaRio.Logic
             return new Entity.BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
         }
 
-        private static string ToSqlNumber(object value)
-        {
-            long number;
-            // Values are inlined into SQL, so anything that is not a whole number is emitted as
-            // the literal NULL rather than its text.
-            return value != null && long.TryParse(value.ToString().Trim(), out number) ? number.ToString() : "NULL";
-        }
-
         private static string ToSqlText(object value)
         {
             // Doubling single quotes keeps the value inside its quoted SQL string literal.

@@ -20,7 +20,7 @@ using SelsaRio.Core.Enumerates;
 using SelsaRio.Entity.ZPResumeInfoA;
 
 namespace SelsaRio.Logic {
-  public class JobOrderLogic:BaseLogic {
+  public partial class JobOrderLogic:BaseLogic {
     #region 简历管道
 
     /// <summary>

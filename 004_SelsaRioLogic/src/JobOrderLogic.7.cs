@@ -21,7 +21,7 @@ using MyKeyDA.Logic;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
         private static string SqlText(object value)
         {

@@ -14,7 +14,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class JobOrderLogic : BaseLogic
+    public partial class JobOrderLogic : BaseLogic
     {
 
 

@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
-namespace SelsaRio.Logic
+namespace SelsaRio.Logic.OA
 {
     public partial class KeyConnectLogic:BaseLogic
     {
@@ -78,11 +78,6 @@ namespace SelsaRio.Logic
                 data = "",
                 message = "保存成功"
             };
-        }
-
-        private static string SqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
         private static string SqlNumber(string value)

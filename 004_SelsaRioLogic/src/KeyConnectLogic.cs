@@ -6,7 +6,7 @@ namespace SelsaRio.Logic
     using System.Data;
     using System.Security.Cryptography;
 
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
         public object GetKeyConnectList(Entity.Query.KeyConnectQuery query)
         {

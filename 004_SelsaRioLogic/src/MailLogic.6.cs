@@ -8,7 +8,7 @@ namespace SelsaRio.Logic
     ///<summary>
     ///邮箱后台逻辑处理类
     ///</summary>
-    public class MailLogic : BaseLogic
+    public partial class MailLogic : BaseLogic
     {
         /// <summary>
         /// 邮件发送

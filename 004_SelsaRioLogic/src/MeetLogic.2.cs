@@ -11,7 +11,7 @@ using LS.WorkFlow.Model;
 
 namespace SelsaRio.Logic
 {
-    public class MeetLogic : BaseLogic
+    public partial class MeetLogic : BaseLogic
     {
         public object AddMeet(dynamic data)
         {

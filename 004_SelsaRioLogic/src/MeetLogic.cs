@@ -5,7 +5,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class MeetLogic : BaseLogic
+    public partial class MeetLogic : BaseLogic
     {
         private void OtherPeopleRemarkProjectCandidateTS(string strFID)
         {

@@ -3,7 +3,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class NoteLogic : BaseLogic
+    public partial class NoteLogic : BaseLogic
     {
         public object AddDocumentNote(dynamic data)
         {

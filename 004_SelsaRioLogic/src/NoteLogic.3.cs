@@ -21,7 +21,7 @@ using System.Data.OleDb;
 
 namespace SelsaRio.Logic
 {
-    public  class NoteLogic : BaseLogic
+    public  partial class NoteLogic : BaseLogic
     {
         public object AddKnowledgeNote(dynamic data)
         {

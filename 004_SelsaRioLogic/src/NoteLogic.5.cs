@@ -9,7 +9,7 @@ using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {
-    public class NoteLogic : BaseLogic
+    public partial class NoteLogic : BaseLogic
     {
         public object Delete(dynamic data)
         {

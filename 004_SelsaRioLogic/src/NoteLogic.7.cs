@@ -11,7 +11,7 @@ namespace SelsaRio.Logic
   /// Builds the note list shown on a record's page. Each kind of record keeps its notes in its own
   /// table, and this class turns every note row into one anonymous object for display.
   /// </summary>
-  public	class NoteLogic : BaseLogic
+  public	partial class NoteLogic : BaseLogic
     {
         /// <summary>
         /// Returns a list of anonymous objects, one for each note of the record whose key is

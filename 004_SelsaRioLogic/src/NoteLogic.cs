@@ -15,7 +15,7 @@ using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic
 {
-	public class NoteLogic : BaseLogic
+	public partial class NoteLogic : BaseLogic
 	{
 		public object AddNoteSimple (dynamic data)
 		{

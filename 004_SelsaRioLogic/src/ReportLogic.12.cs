@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace SelsaRio.Logic
 {
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         #region 指派KPI合同额明细报告
         /// <summary>

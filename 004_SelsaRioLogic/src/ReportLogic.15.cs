@@ -16,7 +16,7 @@ using SelsaRio.Entity.Basic;
 using SelsaRio.Entity;
 namespace SelsaRio.Logic
 {
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         public object GetPlanForDesktopAll(ReportQuery query)
         {

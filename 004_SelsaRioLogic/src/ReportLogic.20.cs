@@ -6,7 +6,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 报表的相关操作
     /// </summary>
-    public class ReportLogic:BaseLogic
+    public partial class ReportLogic:BaseLogic
     {
         /// <summary>
         /// 冠军团队

@@ -20,7 +20,7 @@ namespace SelsaRio.Logic
     /// client). Each user's rows are keyed by CreUser, so one user's run deletes and refills only
     /// that user's rows.
     /// </summary>
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         private void ExeRYLYTJ(ReportQuery query)
         {

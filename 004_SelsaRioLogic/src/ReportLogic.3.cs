@@ -8,7 +8,7 @@ namespace SelsaRio.Logic
     using System.Collections.Generic;
     using System.Security.Cryptography;
 
-    public class ReportLogic:BaseLogic
+    public partial class ReportLogic:BaseLogic
     {
         public object KPIRecommendTu(dynamic data)
         {

@@ -20,7 +20,7 @@ using KeyLogic;
 using qtbLogic;
 namespace SelsaRio.Logic 
 {
-	public class ReportLogic:BaseLogic
+	public partial class ReportLogic:BaseLogic
 	{
 
 

@@ -5,7 +5,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-	public class ReportLogic : BaseLogic
+	public partial class ReportLogic : BaseLogic
 	{
 		//导出候选人信息
 		public byte[] GetExportFileTemp(dynamic dy)

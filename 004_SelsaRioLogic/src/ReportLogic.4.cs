@@ -16,7 +16,7 @@ namespace SelsaRio.Logic
     /// <summary>
     /// 感知交流信息
     /// </summary>
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         /// <summary>
         /// 研讨交流统计接口数据转换

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace SelsaRio.Logic
 {
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         public object KPIOnboardTu(dynamic data)
         {

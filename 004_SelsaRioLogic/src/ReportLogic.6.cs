@@ -7,7 +7,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         public object KPIFirstInterviewTu(dynamic data)
         {

@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     /// Chooses the visible columns for report and detail grids. user.UserID selects whose saved
     /// settings are read.
     /// </summary>
-    public class ReportLogic : BaseLogic
+    public partial class ReportLogic : BaseLogic
     {
         /// <summary>
         /// Maps a table_type to a set of COLUMNn names, each paired with a visible flag. Some

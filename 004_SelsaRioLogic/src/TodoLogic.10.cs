@@ -714,14 +714,6 @@ namespace SelsaRio.Logic
 
         }
 
-        /// <summary>
-        /// SQL字符串转义
-        /// </summary>
-        private static string SqlEscape(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
        
 
     }

@@ -23,7 +23,7 @@ using Point = System.Drawing.Point;
 
 namespace SelsaRio.Logic
 {
-    public class TodoLogic : BaseLogic
+    public partial class TodoLogic : BaseLogic
     {
 
         /// <summary>

@@ -7,7 +7,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic
 {
-    public class TodoLogic : BaseLogic
+    public partial class TodoLogic : BaseLogic
     {
 
         public BaseEntity<string, string> SaveDayReport(dynamic data)

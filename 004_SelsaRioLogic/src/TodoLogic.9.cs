@@ -10,7 +10,7 @@ using System.Web.Services;
 namespace SelsaRio.Logic
 {
     //******************对专题操作******************************
-    public class TodoLogic : BaseLogic
+    public partial class TodoLogic : BaseLogic
     {
         public BaseEntity<string, string> AddFIDForTodo(dynamic data)
         {

@@ -8,7 +8,7 @@ using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
 {
-    public class TodoLogic : BaseLogic
+    public partial class TodoLogic : BaseLogic
     {
         /// <summary>
         /// 获取指定候选人的日程记录

@@ -6,7 +6,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
-    public class UserLogic:BaseLogic
+    public partial class UserLogic:BaseLogic
     {
         public SelsaRio.Entity.BaseEntity1<string, string> HandOver(dynamic data)
         {

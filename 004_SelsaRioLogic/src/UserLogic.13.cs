@@ -4,7 +4,7 @@ using LsDataModel;
 
 namespace SelsaRio.Logic
 {
-    public class UserLogic : BaseLogic
+    public partial class UserLogic : BaseLogic
     {
         //权限管理
         public BaseEntity<string, string> Permission(dynamic data)

@@ -11,7 +11,7 @@ using LsDataOperation.Wtgl;
 
 namespace SelsaRio.Logic
 {
-    public class UserLogic:BaseLogic
+    public partial class UserLogic:BaseLogic
     {
         //绩效排名刊登保存
         public object SaveMoneyKPI(dynamic data)

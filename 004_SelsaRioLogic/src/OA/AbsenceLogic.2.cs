@@ -8,7 +8,7 @@ namespace SelsaRio.Logic.OA//SelsaRio.Logic.OA
     /// <summary>
     /// 假勤
     /// </summary>
-    public class AbsenceLogic : BaseLogic
+    public partial class AbsenceLogic : BaseLogic
     {
         public BaseEntity<String, String> Add(dynamic data)
         {

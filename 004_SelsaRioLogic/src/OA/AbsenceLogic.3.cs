@@ -4,7 +4,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic.OA
 {
-    public class AbsenceLogic : BaseLogic
+    public partial class AbsenceLogic : BaseLogic
     {
 		public BaseEntity<string, string> Approve(dynamic data)
 		{

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 using SelsaRio.Entity.UI;
 namespace SelsaRio.Logic.OA
 {
-    public class AbsenceLogic : BaseLogic
+    public partial class AbsenceLogic : BaseLogic
     {
         public object GetList(AbsenceQuery query, ref DataView dv)
         {

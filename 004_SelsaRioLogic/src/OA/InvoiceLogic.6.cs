@@ -174,13 +174,6 @@ namespace SelsaRio.Logic.OA
 
         }
 
-        private static string ToSqlText(object value)
-        {
-            // Single quotes are doubled so the text can sit inside a quoted SQL literal. Null
-            // becomes an empty literal.
-            return value == null ? "" : value.ToString().Replace("'", "''");
-        }
-
         private static string ToSqlNumber(object value)
         {
             decimal number;

@@ -9,7 +9,7 @@ using LsDataAccess;
 
 namespace SelsaRio.Logic.OA
 {
-    public class InvoiceLogic:BaseLogic
+    public partial class InvoiceLogic:BaseLogic
     {
         #region 业绩分配
 

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace SelsaRio.Logic.OA
 {
-    public class InvoiceLogic : BaseLogic
+    public partial class InvoiceLogic : BaseLogic
     {
         public BaseEntity<string, string> ExeKeyKPIMoney1()
         {

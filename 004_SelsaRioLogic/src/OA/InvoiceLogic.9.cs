@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace SelsaRio.Logic.OA
 {
-    public class InvoiceLogic: BaseLogic
+    public partial class InvoiceLogic: BaseLogic
     {
         /// <summary>
         /// 修改
@@ -51,11 +51,6 @@ namespace SelsaRio.Logic.OA
 
 
             return new BaseEntity<string, string> { status = true, data = "", message = "发放成功" };
-        }
-
-        private static string SqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
         }
     }
 }

@@ -19,7 +19,7 @@ using LXWeb;
 
 namespace SelsaRio.Logic.OA
 {
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
         public BaseEntity<string, string> Grant(dynamic data)
         {

@@ -9,7 +9,7 @@ using System.Web.Services.Protocols;
 
 namespace SelsaRio.Logic.OA
 {
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
         #region 通过个人关系维护收集简历
         public void AddResume(dynamic data, int ConnectID, string CustomerID)

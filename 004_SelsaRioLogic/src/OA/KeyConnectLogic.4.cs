@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 
 namespace SelsaRio.Logic.OA
 {
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
         public BaseEntity<string,string> MappingRight(dynamic data)
         {

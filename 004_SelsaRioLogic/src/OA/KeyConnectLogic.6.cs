@@ -4,7 +4,7 @@ using System;
 
 namespace SelsaRio.Logic.OA
 {
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
 
         /// <summary>

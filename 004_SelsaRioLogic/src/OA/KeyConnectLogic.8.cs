@@ -24,14 +24,5 @@ namespace SelsaRio.Logic.OA
                 message = "退票成功"
             };
         }
-
-        private static string SqlText(object value)
-        {
-            if (value == null)
-            {
-                return "";
-            }
-            return value.ToString().Replace("'", "''");
-        }
     }
 }

@@ -5,7 +5,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic.OA
 {
-    public class KeyConnectLogic : BaseLogic
+    public partial class KeyConnectLogic : BaseLogic
     {
         public BaseEntity<string, string> Charge(dynamic data)
         {
@@ -19,11 +19,6 @@ namespace SelsaRio.Logic.OA
                 data = "",
                 message = "收款成功"
             };
-        }
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
         }
     }
 }

@@ -1,6 +1,6 @@
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
-using SelsaRio.Logic;
+using SelsaRio.Logic.OA;
 using log4net;
 using Newtonsoft.Json;
 using System.Web;

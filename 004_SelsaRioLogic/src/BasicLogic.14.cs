@@ -176,9 +176,5 @@ namespace SelsaRio.Logic
             return new BaseEntity<string, string>() { status = true, data = retid, message = "操作成功" };
         }
 
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
     }
 }
