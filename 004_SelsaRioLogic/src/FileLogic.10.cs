@@ -173,9 +173,9 @@ namespace SelsaRio.Logic
 		  // Any non-null is_replace value, including false, takes the replace path; only a missing
 		  // or null flag adds the files as attachments.
 		  if(data.is_replace!=null){
-			  BLL.ReplaceResumeContent( typeof(GlobalCandidate) ,data.candidate_id, resume,true,user.UserID);
+			  GlobalCandidate.ReplaceResumeContent(data.candidate_id, resume,true,user.UserID);
 		  }else{
-			  BLL.UpdateZPResumeInfoAnnexResumeID(typeof(GlobalCandidate),data.candidate_id,resume,true,user.UserID);
+			  GlobalCandidate.UpdateZPResumeInfoAnnexResumeID(data.candidate_id,resume,true,user.UserID);
 		  }
 
             

@@ -37,10 +37,10 @@ namespace SelsaRio.Logic
             // content is stored as an annex, and url is not passed on.
             if (data.is_replace != null)
             {
-                ReplaceResumeContentForBoss(typeof(GlobalCandidate), data.candidate_id, FileContentFull, true, user.UserID, url);
+                GlobalCandidate.ReplaceResumeContentForBoss(data.candidate_id, FileContentFull, true, user.UserID, url);
             }
             else {
-                UpdateZPResumeInfoAnnexResumeID(typeof(GlobalCandidate), data.candidate_id, FileContentFull, true, user.UserID);
+                GlobalCandidate.UpdateZPResumeInfoAnnexResumeID(data.candidate_id, FileContentFull, true, user.UserID);
             }
             
 

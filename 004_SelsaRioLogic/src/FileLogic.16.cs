@@ -215,7 +215,7 @@ namespace SelsaRio.Logic
                                             {
                                                 if (data.email != null)
                                                 {
-                                                    this.GetOCRPhoneAndEMail(data, tempTable, data.email, ref py, ref pw);
+                                                    this.GetOCRPhoneAndEMail(tempTable, data.email, ref py, ref pw);
                                                 }
                                                 fs.Pphone51job = py;
                                                 fs.Pemail = pw;
@@ -246,7 +246,7 @@ namespace SelsaRio.Logic
                                     String pw = "";
                                     if (tempTable == 5 || tempTable == 201605)
                                     {
-                                        this.GetOCRPhoneAndEMail(data, tempTable, data.email, ref py, ref pw);
+                                        this.GetOCRPhoneAndEMail(tempTable, data.email, ref py, ref pw);
                                         fs.Pphone51job = py;
                                         fs.Pemail = pw;
                                     }

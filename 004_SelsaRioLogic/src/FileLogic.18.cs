@@ -372,7 +372,7 @@ namespace SelsaRio.Logic
                                 if (tempIDAutoSave > 0)
                                 {
                                     string cpn = "";
-                                    AddCandidateAutoSave(this, data, ref cpn, tempIDAutoSave, tempZP.Pusernamejob);
+                                    AddCandidateAutoSave(data, ref cpn, tempIDAutoSave, tempZP.Pusernamejob);
                                 }
                                 else if (tempID > 0)
                                 {
@@ -382,7 +382,7 @@ namespace SelsaRio.Logic
                                     {
                                         if (data.email != null)
                                         {
-                                            GetOCRPhoneAndEMail(this, intWhereFrom, data.email, ref segg, ref sqlupdevt);
+                                            GetOCRPhoneAndEMail(intWhereFrom, data.email, ref segg, ref sqlupdevt);
                                         }
                                         tempZP.Pphone51job = segg;
                                         tempZP.Pemail = sqlupdevt;
@@ -422,7 +422,7 @@ namespace SelsaRio.Logic
                                 string sqlupdevt = "";
                                 if (intWhereFrom == 5 || intWhereFrom == 201605)
                                 {
-                                    GetOCRPhoneAndEMail(this, intWhereFrom, data.email, ref segg, ref sqlupdevt);
+                                    GetOCRPhoneAndEMail(intWhereFrom, data.email, ref segg, ref sqlupdevt);
                                     tempZP.Pphone51job = segg;
                                     tempZP.Pemail = sqlupdevt;
                                 }
@@ -433,7 +433,7 @@ namespace SelsaRio.Logic
                                     if (tempID > 0)
                                     {
                                         string cpn = "";
-                                        AddCandidateForZPResumeInfo(this, intWhereFrom, data, ref cpn, tempID, tempZP.Pphone51job, tempZP.Pemail);
+                                        AddCandidateForZPResumeInfo(intWhereFrom, data, ref cpn, tempID, tempZP.Pphone51job, tempZP.Pemail);
 
                                         return new { flag = true, info = tempZP.Pusernamejob, id = tempID };
                                     }

@@ -86,7 +86,7 @@ namespace SelsaRio.Logic
             mailer.SmtpServers[0].Port = uinfo.SMTPPort;
 
             int anncnt = 0;
-            NewAttachments(this, mailer, data, ref anncnt);
+            NewAttachments(mailer, data, ref anncnt);
 
             if (data.individually && strTo.IndexOf(",") > 0)
             {
@@ -120,7 +120,7 @@ namespace SelsaRio.Logic
                             }
 
                             mailer.To.AsString = Email;
-                            ExeSend(this, mailer, data, uinfo, anncnt);
+                            ExeSend(mailer, data, uinfo, anncnt);
                         }
                     }
                     catch (Exception ex)

@@ -55,7 +55,7 @@ namespace SelsaRio.Logic
             sql += (string)(SqlText(smtpport) + "')");
             if (ta.ExecuteNonQuery(sql))
             {
-                if (Mail.TestSendMail(typeof(MailLogic), data.username, "test", "test", int.Parse(smtpport), smtp, data.useraccount, data.emailpassword))
+                if (MailLogic.TestSendMail(data.username, "test", "test", int.Parse(smtpport), smtp, data.useraccount, data.emailpassword))
                     status = true;
             }
             return new BaseEntity<bool, string>{status=status,data=true};

@@ -733,7 +733,7 @@ namespace SelsaRio.UI.Controllers.rest
 
         public JsonResult experience(int id)
         {
-            CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
+            ColdCallLogic logic = new ColdCallLogic() { user = GetCurrentUser() };
             var result = logic.GetExperienceList(id);
             return Json(result, JsonRequestBehavior.AllowGet);
         }

@@ -575,7 +575,7 @@ namespace SelsaRio.UI.Controllers.rest
 
         public JsonResult detailsbyconnectid(int id) {
 
-            CompanyLogic logic = new CompanyLogic();
+            CompanyMapLogic logic = new CompanyMapLogic();
             logic.user = GetCurrentUser();
             object result = logic.GetCompanyDetailsByConnectID(id);
             return Json(result);

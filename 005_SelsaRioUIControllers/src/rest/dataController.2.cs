@@ -27,7 +27,7 @@ namespace SelsaRio.UI.Controllers.rest {
         /// 初始化 基础业务
         /// </summary>
         public JsonResult initdatapanel(string tablename, int id) {
-            BasicLogic l = new BasicLogic() { user = this.GetCurrentUser() };
+            DataPanel l = new DataPanel() { user = this.GetCurrentUser() };
             dynamic json = l.InitDataPanel(tablename, id);
             return Json(json, JsonRequestBehavior.AllowGet);
         }

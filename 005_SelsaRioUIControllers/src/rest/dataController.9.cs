@@ -24,7 +24,7 @@ namespace SelsaRio.UI.Controllers.rest
         }
         public JsonResult setysysparams(string data)
         {
-            var logic = new CompanyLogic() { user = GetCurrentUser() };
+            var logic = new CompanyMapLogic() { user = GetCurrentUser() };
             var json = JsonParser.FormatJson(data);
             var result = logic.SetySysParams(json);
             return Json(result, JsonRequestBehavior.AllowGet);

@@ -263,7 +263,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 user = GetCurrentUser()
             };
-            var result = jobOrderLogic.GetProjectCntByID(id.Value);
+            var result = GlobalProject.GetProjectCntByID(id.Value);
 
             return Json(result, JsonRequestBehavior.AllowGet);
         }

@@ -23,7 +23,7 @@ namespace SelsaRio.UI.Controllers.rest
             dynamic postdata = JsonParser.FormatJson(data);
             // A new logic object is created per request and given the current user, so the invoice
             // operation runs as the logged-in user and nothing is shared between calls.
-            Logic.OA.InvoiceLogic logic = new Logic.OA.InvoiceLogic() { user = GetCurrentUser() };
+            Logic.OA.KeyConnectLogic logic = new Logic.OA.KeyConnectLogic() { user = GetCurrentUser() };
 
             var type = logic.MakeInvoice(postdata);
 

@@ -66,7 +66,7 @@ namespace SelsaRio.UI.Controllers.rest
         public JsonResult invoiceassign(string data)
         {
             var args = JsonParser.FormatJson(data);
-            InvoiceLogic logic = new InvoiceLogic() { user = GetCurrentUser() };
+            KeyConnectLogic logic = new KeyConnectLogic() { user = GetCurrentUser() };
             var result = logic.Assign(args);
             return Json(result, JsonRequestBehavior.AllowGet);
         }

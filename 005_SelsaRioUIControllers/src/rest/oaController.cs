@@ -261,7 +261,7 @@ namespace SelsaRio.UI.Controllers.rest
         {
             dynamic item = JsonParser.FormatJson(data);
 
-            SelsaRio.Logic.OA.InvoiceLogic logic = new SelsaRio.Logic.OA.InvoiceLogic { user = GetCurrentUser() };
+            SelsaRio.Logic.OA.KeyConnectLogic logic = new SelsaRio.Logic.OA.KeyConnectLogic { user = GetCurrentUser() };
             dynamic result = logic.Add(item);
             return Json(result, JsonRequestBehavior.AllowGet);
 

@@ -48,7 +48,7 @@ namespace SelsaRio.UI.Controllers.rest
 
                 bool getinit;
 
-                getinit = userlogic.GetInitInfo();
+                getinit = userlogic.GetInitInfo(true);
 
 
                 if (getinit == false)
