@@ -82,7 +82,7 @@ namespace SelsaRio.Logic
 				{
 					string fullText = "";
 					string keyword = queryParams.keyword.Replace("+", " ");
-					filter += BaseLogic.TZPShareData.GetQuickFilterFullText(keyword, ref fullText);
+					filter += TZPShareData.GetQuickFilterFullText(keyword, ref fullText);
 					return " (ZPResumeInfo.id IN (select RID from KeyPR_Recommend where pid in (select id from keyproject where pcustomer in (select fid from keyconnect where id=" + this.user.UserID + ")))) " + filter;
 				}
 				return " ZPResumeInfo.id IN (select RID from KeyPR_Recommend where pid in (select id from keyproject where pcustomer in (select fid from keyconnect where id=" + this.user.UserID + "))) ";
@@ -149,7 +149,7 @@ namespace SelsaRio.Logic
 				{
 					keyword = queryParams.keyword.Replace("+", " ");
 				}
-				filter += BaseLogic.TZPShareData.GetQuickFilterFullText(keyword, ref fullText);
+				filter += TZPShareData.GetQuickFilterFullText(keyword, ref fullText);
 			}
 			if (queryParams.exclude != null)
 			{
@@ -901,7 +901,7 @@ namespace SelsaRio.Logic
 			}
 			if (queryParams.industry_name != null)
 			{
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItem("A0203", queryParams.industry_name);
+				filter += TZPShareData.FormatQuickFilterItem("A0203", queryParams.industry_name);
 			}
 			if (queryParams.function_name != null)
 			{
@@ -994,7 +994,7 @@ namespace SelsaRio.Logic
 				{
 					title = title.Replace("+", " ");
 				}
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItemSpaceIsOr("A0206", title);
+				filter += TZPShareData.FormatQuickFilterItemSpaceIsOr("A0206", title);
 			}
 			if (queryParams.Title != null)
 			{
@@ -1003,7 +1003,7 @@ namespace SelsaRio.Logic
 				{
 					title = title.Replace("+", " ");
 				}
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItemSpaceIsOr("A0206", title);
+				filter += TZPShareData.FormatQuickFilterItemSpaceIsOr("A0206", title);
 			}
 			if (queryParams.city_text != null && queryParams.city_text.Trim() != "")
 			{
@@ -1101,19 +1101,19 @@ namespace SelsaRio.Logic
 			}
 			if (queryParams.dept != null)
 			{
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItem("A0209", queryParams.dept);
+				filter += TZPShareData.FormatQuickFilterItem("A0209", queryParams.dept);
 			}
 			if (queryParams.name != null)
 			{
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItemSpaceIsAnd("A0101", queryParams.name.Trim().Replace("+", " "));
+				filter += TZPShareData.FormatQuickFilterItemSpaceIsAnd("A0101", queryParams.name.Trim().Replace("+", " "));
 			}
 			if (queryParams.mobile != null)
 			{
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItem("A0118", queryParams.mobile);
+				filter += TZPShareData.FormatQuickFilterItem("A0118", queryParams.mobile);
 			}
 			if (queryParams.email != null)
 			{
-				filter += BaseLogic.TZPShareData.FormatQuickFilterItem("A0122", queryParams.email);
+				filter += TZPShareData.FormatQuickFilterItem("A0122", queryParams.email);
 			}
 			if (queryParams.birthday != null)
 			{
@@ -1355,7 +1355,7 @@ namespace SelsaRio.Logic
 			// An empty filter would match every résumé, so when the show-all flag is "1" and the
 			// user lacks the listed right, the result is forced to " 1=2 ", which matches nothing.
 			// Users with the right, or with the flag off, get the empty string and see all rows.
-			if (filter.Trim() == "" && GlobalView.GetAllCandidateShowFlagParam() == "1" && !BaseLogic.TWebUser.HaveRight("11050286", this.user.UserID))
+			if (filter.Trim() == "" && GlobalView.GetAllCandidateShowFlagParam() == "1" && !TWebUser.HaveRight("11050286", this.user.UserID))
 			{
 				filter = " 1=2 ";
 			}

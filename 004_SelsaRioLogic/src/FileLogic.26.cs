@@ -74,7 +74,7 @@ namespace SelsaRio.Logic
             {
                 // The permission is checked before any query, so a caller without the right gets
                 // null and strPName stays as it was passed in.
-                if (this.TWebUser.HaveRight("24010229", this.user.UserID) == false)
+                if (TWebUser.HaveRight("24010229", this.user.UserID) == false)
                 {
                     return null;
                 }
@@ -231,7 +231,7 @@ namespace SelsaRio.Logic
                 }
                 return newtoBeInsert.SaveToStream().GetBuffer();
             }
-            if (this.TWebUser.HaveRight("24010229", this.user.UserID) == false)
+            if (TWebUser.HaveRight("24010229", this.user.UserID) == false)
             {
                 return null;
             }

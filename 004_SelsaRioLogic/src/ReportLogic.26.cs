@@ -63,7 +63,7 @@ namespace SelsaRio.Logic
                          // the assignment condition or Filter would exclude it. Both returned
                          // fragments are pasted straight into the WHERE clause, so each must be a
                          // complete boolean SQL expression.
-                         sql += " insert into KeyCVRemarkTJ (CreUser,A0188,Dept_Code) select " + user.UserID + ",A0188,Dept_Code from A01 where A0188=" + user.UserID + " or (Deleted=0 and A0191='1' and " + this.GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + Filter + ")";
+                         sql += " insert into KeyCVRemarkTJ (CreUser,A0188,Dept_Code) select " + user.UserID + ",A0188,Dept_Code from A01 where A0188=" + user.UserID + " or (Deleted=0 and A0191='1' and " + GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + Filter + ")";
                      }
                      else
                      {
@@ -430,7 +430,7 @@ namespace SelsaRio.Logic
                      //客户列表增加自己范围内的客户 增加了个人私有客户
                      else if (GlobalView.GetKeyStatisticsCustomrParam() == "1")
                      {
-                         sql += " insert into KeyCVRemarkTJ (CreUser,A0188,Dept_Code) select " + user.UserID + ",A0188,Dept_Code from A01 where A0188=" + user.UserID + " or (Deleted=0 and A0191='1' and " + this.GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + Filter + ")";
+                         sql += " insert into KeyCVRemarkTJ (CreUser,A0188,Dept_Code) select " + user.UserID + ",A0188,Dept_Code from A01 where A0188=" + user.UserID + " or (Deleted=0 and A0191='1' and " + GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + Filter + ")";
                      }
                      else
                      {
