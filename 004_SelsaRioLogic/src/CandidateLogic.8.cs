@@ -22,7 +22,7 @@ using BelteRix;
 
 namespace SelsaRio.Logic
 {
-    public class CandidateLogic : BaseLogic
+    public partial class CandidateLogic : BaseLogic
     {
         //查询AI数据分页数据
         public object GetQueryListForMatchByAI(dynamic cd)
