@@ -435,7 +435,7 @@ namespace SelsaRio.Logic
                 if (iFlag == 1)///www.2345.com
                 {
                     //http://tools.2345.com/shouji/11111111122.htm
-                    byte[] buffer = client.DownloadData("http://tools.2345.com/shouji/" + strA0118);
+                    byte[] buffer = client.DownloadData(SelsaRio.Core.OutsideHttp.Resolve("http://tools.2345.com/shouji/" + strA0118));
                     // The page is decoded with the machine's ANSI code page, so the labels only
                     // match if the service uses that encoding.
                     strResult = System.Text.Encoding.Default.GetString(buffer);
@@ -445,7 +445,7 @@ namespace SelsaRio.Logic
                 else if (iFlag == 2)///mobile.yqie.com
                 {
                     //http://mobile.yqie.com/guishudi/111/11111111122.html
-                    byte[] buffer = client.DownloadData("http://mobile.yqie.com/guishudi/" + strA0118.Substring(0, 3) + "/" + strA0118 + ".html");
+                    byte[] buffer = client.DownloadData(SelsaRio.Core.OutsideHttp.Resolve("http://mobile.yqie.com/guishudi/" + strA0118.Substring(0, 3) + "/" + strA0118 + ".html"));
                     strResult = System.Text.Encoding.Default.GetString(buffer);
                     txtFlag1 = "所属省份：";
                     txtFlag2 = "所属城市/地区：";
@@ -453,14 +453,14 @@ namespace SelsaRio.Logic
                 else if (iFlag == 3)///shouji.7796.com
                 {
                     //http://shouji.7796.com/11111111122/
-                    byte[] buffer = client.DownloadData("http://shouji.7796.com/" + strA0118 + "/");
+                    byte[] buffer = client.DownloadData(SelsaRio.Core.OutsideHttp.Resolve("http://shouji.7796.com/" + strA0118 + "/"));
                     strResult = System.Text.Encoding.Default.GetString(buffer);
                     txtFlag1 = "归属城市：";
                     txtFlag2 = "城市区号：";
                 }
                 else if (iFlag == 4)///www.ip138.com
                 {
-                    byte[] buffer = client.DownloadData("http://www.ip138.com:8080/search.asp?action=mobile&mobile=" + strA0118);
+                    byte[] buffer = client.DownloadData(SelsaRio.Core.OutsideHttp.Resolve("http://www.ip138.com:8080/search.asp?action=mobile&mobile=" + strA0118));
                     strResult = System.Text.Encoding.Default.GetString(buffer);
                 }
 

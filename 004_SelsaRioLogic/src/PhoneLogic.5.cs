@@ -411,7 +411,7 @@ namespace SelsaRio.Logic
 
                     string jsonParam = Newtonsoft.Json.JsonConvert.SerializeObject(entiy);
 
-                    string result = SaasHttpPost.PostHttpResponse(url, jsonParam, System.Text.Encoding.UTF8, "POST", headParam);
+                    string result = SelsaRio.Entity.Phone.SaasHttpPost.PostHttpResponse(url, jsonParam, System.Text.Encoding.UTF8, "POST", headParam);
 
                     Newtonsoft.Json.Linq.JObject o = Newtonsoft.Json.Linq.JObject.Parse(result);
 
@@ -2629,7 +2629,7 @@ namespace SelsaRio.Logic
                             sqlDr.Close();
                             dbHelperOra.Close();
 
-                            HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create("https://api.jpush.cn/v3/push");
+                            HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(SelsaRio.Core.OutsideHttp.Resolve("https://api.jpush.cn/v3/push"));
                             req2.Method = "POST";
                             req2.ContentType = "application/json";
                             // The push API uses HTTP Basic auth with "appKey:masterSecret" in

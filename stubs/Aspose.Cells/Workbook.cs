@@ -1,18 +1,30 @@
-// Stand-in for Aspose.Cells (the members the project calls), built over NPOI's HSSF: the workbook is written as Excel 97-2003 .xls.
+// Stand-in for Aspose.Cells (the members the project calls), built over NPOI's HSSF: the workbook is written as Excel 97-2003 .xls;
+// an .xls or .xlsx file that is read can be saved as an HTML page (one table per sheet).
 using System;
 using System.IO;
+using System.Net;
+using System.Text;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.SS.Util;
 
 namespace Aspose.Cells
 {
     public class Workbook
     {
-        internal readonly HSSFWorkbook Book = new HSSFWorkbook();
+        internal readonly IWorkbook Book;
         internal ICellStyle DateStyle;
 
         public Workbook()
         {
+            Book = new HSSFWorkbook();
+            Worksheets = new WorksheetCollection(this);
+        }
+
+        // An .xls or .xlsx file.
+        public Workbook(Stream stream)
+        {
+            Book = WorkbookFactory.Create(stream);
             Worksheets = new WorksheetCollection(this);
         }
 
@@ -26,6 +38,45 @@ namespace Aspose.Cells
             Book.Write(ms);
             byte[] bytes = ms.ToArray();
             return new MemoryStream(bytes, 0, bytes.Length, false, true);
+        }
+
+        // The format follows the name: .htm/.html writes an HTML page of the sheets' shown values, anything else the workbook itself.
+        public void Save(string fileName)
+        {
+            string ext = Path.GetExtension(fileName).ToLowerInvariant();
+            if (ext != ".htm" && ext != ".html")
+            {
+                using (var fs = File.Create(fileName)) Book.Write(fs);
+                return;
+            }
+            var formatter = new DataFormatter();
+            IFormulaEvaluator evaluator = Book.GetCreationHelper().CreateFormulaEvaluator();
+            var html = new StringBuilder("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"></head><body>");
+            for (int i = 0; i < Book.NumberOfSheets; i++)
+            {
+                ISheet sheet = Book.GetSheetAt(i);
+                html.Append("<h3>").Append(WebUtility.HtmlEncode(sheet.SheetName)).Append("</h3><table border=\"1\" cellspacing=\"0\">");
+                for (int r = sheet.FirstRowNum; r <= sheet.LastRowNum; r++)
+                {
+                    IRow row = sheet.GetRow(r);
+                    html.Append("<tr>");
+                    for (int c = 0; row != null && c < row.LastCellNum; c++)
+                    {
+                        CellRangeAddress merged = null;
+                        for (int m = 0; m < sheet.NumMergedRegions && merged == null; m++)
+                            if (sheet.GetMergedRegion(m).IsInRange(r, c)) merged = sheet.GetMergedRegion(m);
+                        if (merged != null && (merged.FirstRow != r || merged.FirstColumn != c)) continue;
+                        html.Append("<td");
+                        if (merged != null) html.Append(" rowspan=\"").Append(merged.LastRow - merged.FirstRow + 1).Append("\" colspan=\"").Append(merged.LastColumn - merged.FirstColumn + 1).Append('"');
+                        ICell cell = row.GetCell(c);
+                        string text = cell == null ? "" : formatter.FormatCellValue(cell, evaluator);
+                        html.Append('>').Append(text.Length == 0 ? "&nbsp;" : WebUtility.HtmlEncode(text).Replace("\n", "<br>")).Append("</td>");
+                    }
+                    html.Append("</tr>");
+                }
+                html.Append("</table>");
+            }
+            File.WriteAllText(fileName, html.Append("</body></html>").ToString(), new UTF8Encoding(false));
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Aspose.Words (the members the project calls), built over DocumentFormat.OpenXml on .docx;
-// a binary .doc is converted to and from .docx by LibreOffice (soffice --headless) when it is installed.
+// other Word files (.doc, .wps, .rtf) are converted to .docx, and .docx to .doc or HTML, by LibreOffice (soffice --headless) when it is installed.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,7 +12,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Aspose.Words
 {
-    public enum SaveFormat { Doc, Docx }
+    public enum SaveFormat { Doc, Docx, Html }
 
     public class Document
     {
@@ -23,8 +23,8 @@ namespace Aspose.Words
             var input = new MemoryStream();
             stream.CopyTo(input);
             byte[] bytes = input.ToArray();
-            // A Word 97-2003 file starts with the OLE compound-file signature.
-            if (bytes.Length > 8 && BitConverter.ToUInt64(bytes, 0) == 0xE11AB1A1E011CFD0UL)
+            // A .docx is a zip ("PK"); LibreOffice reads the others (Word 97-2003, WPS, RTF) by their content.
+            if (bytes.Length < 2 || bytes[0] != (byte)'P' || bytes[1] != (byte)'K')
                 bytes = Convert(bytes, "doc", "docx");
             var ms = new MemoryStream();
             ms.Write(bytes, 0, bytes.Length);
@@ -54,7 +54,7 @@ namespace Aspose.Words
             var ms = new MemoryStream();
             using (_package.Clone(ms)) { }
             byte[] bytes = ms.ToArray();
-            if (saveFormat == SaveFormat.Doc) bytes = Convert(bytes, "docx", "doc");
+            if (saveFormat != SaveFormat.Docx) bytes = Convert(bytes, "docx", saveFormat == SaveFormat.Doc ? "doc" : "html");
             stream.Write(bytes, 0, bytes.Length);
         }
 

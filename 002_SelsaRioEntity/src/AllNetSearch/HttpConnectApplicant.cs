@@ -18,7 +18,7 @@ namespace SelsaRio.Entity.AllNetSearch
             try
             {
                 bool get = string.Equals(method, "GET", StringComparison.OrdinalIgnoreCase);
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(get && !string.IsNullOrEmpty(param) ? url + "?" + param : url);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(SelsaRio.Core.OutsideHttp.Resolve(get && !string.IsNullOrEmpty(param) ? url + "?" + param : url));
                 request.Method = method;
                 if (!get)
                 {

@@ -20,7 +20,7 @@ namespace SelsaRio.Entity.Phone
 
             HttpWebRequest req=null;
                 ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CheckValidationResult);
-                req = WebRequest.Create(url) as HttpWebRequest;
+                req = WebRequest.Create(SelsaRio.Core.OutsideHttp.Resolve(url)) as HttpWebRequest;
                 req.ProtocolVersion = HttpVersion.Version10;
                 req.Accept = "application/json";
                 req.Method = method;

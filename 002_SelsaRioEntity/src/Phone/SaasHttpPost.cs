@@ -39,7 +39,7 @@ namespace SelsaRio.Entity.Phone
             // 验证服务器证书回调自动验证
             ServicePointManager.ServerCertificateValidationCallback =
                       new RemoteCertificateValidationCallback(CheckValidationResult);
-            req = WebRequest.Create(url) as HttpWebRequest;
+            req = WebRequest.Create(SelsaRio.Core.OutsideHttp.Resolve(url)) as HttpWebRequest;
             // Requests go out as HTTP/1.0, which does not allow a chunked body.
             req.ProtocolVersion = HttpVersion.Version10;
             req.Accept = "application/json";
@@ -88,7 +88,7 @@ namespace SelsaRio.Entity.Phone
             // 验证服务器证书回调自动验证
             ServicePointManager.ServerCertificateValidationCallback =
                       new RemoteCertificateValidationCallback(CheckValidationResult);
-            req = WebRequest.Create(url) as HttpWebRequest;
+            req = WebRequest.Create(SelsaRio.Core.OutsideHttp.Resolve(url)) as HttpWebRequest;
             req.ProtocolVersion = HttpVersion.Version10;
             req.Accept = "application/json";
             req.Method = method;

@@ -10,7 +10,7 @@ namespace SelsaRio.Logic.HaoLieYou {
         private const string Ns = "http://tempuri.org/";
 
         public SynchService() {
-            this.Url = global::SelsaRio.Logic.Properties.Settings.Default.SelsaRio_Logic_HaoLieYou_SynchService;
+            this.Url = global::SelsaRio.Core.OutsideHttp.Resolve(global::SelsaRio.Logic.Properties.Settings.Default.SelsaRio_Logic_HaoLieYou_SynchService);
         }
 
         [SoapDocumentMethod(Ns + "TransferResume", RequestNamespace = Ns, ResponseNamespace = Ns)]

@@ -10,7 +10,7 @@ namespace SelsaRio.Logic.WebReference {
         private const string Ns = "http://tempuri.org/", A = Ns + "IService1/";
 
         public Service1() {
-            this.Url = global::SelsaRio.Logic.Properties.Settings.Default.SelsaRio_Logic_WebReference_Service1;
+            this.Url = global::SelsaRio.Core.OutsideHttp.Resolve(global::SelsaRio.Logic.Properties.Settings.Default.SelsaRio_Logic_WebReference_Service1);
         }
 
         [SoapDocumentMethod(A + "GetWXColdCall", RequestNamespace = Ns, ResponseNamespace = Ns)]

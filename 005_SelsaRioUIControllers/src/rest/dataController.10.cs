@@ -383,7 +383,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 System.Net.WebClient wd = new System.Net.WebClient();
                 wd.Encoding = System.Text.Encoding.Default;
-                string html = wd.DownloadString("http://ip.chinaz.com/");
+                string html = wd.DownloadString(SelsaRio.Core.OutsideHttp.Resolve("http://ip.chinaz.com/"));
                 string strReg2 = "<dd class=\"fz24\">([\\s\\S]+?)<\\/dd>";
                 System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(html, strReg2, System.Text.RegularExpressions.RegexOptions.Singleline);
                 if (match.Success && match.Groups.Count > 1)
@@ -405,7 +405,7 @@ namespace SelsaRio.UI.Controllers.rest
                     else {
                         wd = new System.Net.WebClient();
                         wd.Encoding = System.Text.Encoding.Default;
-                        html = wd.DownloadString("http://ip.chacha.cn/");
+                        html = wd.DownloadString(SelsaRio.Core.OutsideHttp.Resolve("http://ip.chacha.cn/"));
                         reg = new System.Text.RegularExpressions.Regex(@"\>[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\<");
                         result = reg.Match(html);
                         gc = result.Groups;

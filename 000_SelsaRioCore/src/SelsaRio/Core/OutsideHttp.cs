@@ -10,7 +10,8 @@ namespace SelsaRio.Core
     /// <summary>
     /// Sends one HTTP request to an outside service and returns the reply text. The address the
     /// code gives is the default; appSettings "url:&lt;scheme://host[:port]&gt;" replaces that origin
-    /// (e.g. key "url:https://api.siliconflow.cn", value "http://127.0.0.1:9000").
+    /// (e.g. key "url:https://api.siliconflow.cn", value "http://127.0.0.1:9000"; the origin is written as Uri gives it:
+    /// lower-case host, no default port).
     /// </summary>
     public static class OutsideHttp
     {
@@ -23,7 +24,7 @@ namespace SelsaRio.Core
             }
             string origin = uri.GetLeftPart(UriPartial.Authority);
             string replacement = ConfigurationManager.AppSettings["url:" + origin];
-            return string.IsNullOrEmpty(replacement) ? url : replacement.TrimEnd('/') + url.Substring(origin.Length);
+            return string.IsNullOrEmpty(replacement) ? url : replacement.TrimEnd('/') + uri.PathAndQuery;
         }
 
         /// <summary>
