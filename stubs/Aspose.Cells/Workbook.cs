@@ -2,7 +2,6 @@
 // an .xls or .xlsx file that is read can be saved as an HTML page (one table per sheet).
 using System;
 using System.IO;
-using System.Net;
 using System.Text;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -55,7 +54,7 @@ namespace Aspose.Cells
             for (int i = 0; i < Book.NumberOfSheets; i++)
             {
                 ISheet sheet = Book.GetSheetAt(i);
-                html.Append("<h3>").Append(WebUtility.HtmlEncode(sheet.SheetName)).Append("</h3><table border=\"1\" cellspacing=\"0\">");
+                html.Append("<h3>").Append(Encode(sheet.SheetName)).Append("</h3><table border=\"1\" cellspacing=\"0\">");
                 for (int r = sheet.FirstRowNum; r <= sheet.LastRowNum; r++)
                 {
                     IRow row = sheet.GetRow(r);
@@ -70,7 +69,7 @@ namespace Aspose.Cells
                         if (merged != null) html.Append(" rowspan=\"").Append(merged.LastRow - merged.FirstRow + 1).Append("\" colspan=\"").Append(merged.LastColumn - merged.FirstColumn + 1).Append('"');
                         ICell cell = row.GetCell(c);
                         string text = cell == null ? "" : formatter.FormatCellValue(cell, evaluator);
-                        html.Append('>').Append(text.Length == 0 ? "&nbsp;" : WebUtility.HtmlEncode(text).Replace("\n", "<br>")).Append("</td>");
+                        html.Append('>').Append(text.Length == 0 ? "&nbsp;" : Encode(text).Replace("\n", "<br>")).Append("</td>");
                     }
                     html.Append("</tr>");
                 }
@@ -78,6 +77,9 @@ namespace Aspose.Cells
             }
             File.WriteAllText(fileName, html.Append("</body></html>").ToString(), new UTF8Encoding(false));
         }
+
+        // Only the markup characters: Chinese text stays readable in the page's source.
+        private static string Encode(string text) => text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
     }
 
     public class WorksheetCollection
