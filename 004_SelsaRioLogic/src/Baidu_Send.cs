@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 
 using System.Net.Mail;
 using System.Security.Cryptography;
-using SelsaRio.Logic.OPCUtils;
-using SelsaRio.Utilities;
 using System.Web.Caching;
 using SelsaRio.UI.Model;
 using System.Web;

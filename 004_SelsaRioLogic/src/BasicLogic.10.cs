@@ -1,13 +1,8 @@
 using SelsaRio.Core;
-using SelsaRio.DataManager.Conver;
 using SelsaRio.Entity;
-using SelsaRio.Entity.res;
 using SelsaRio.KeyWinControl;
-using SelsaRio.Logic.Sql;
-using SelsaRio.Logic.Utility;
 using SelsaRio.UI.Model;
 using BelteRix;
-using KeyDA;
 using log4net;
 using LsDataAccess;
 using MailBee.Mime;

@@ -13,7 +13,6 @@ using SelsaRio.UI.Model;
 using MailBee.SmtpMail;
 using MailBee.Mime;
 using MailBee;
-using LsRuleAnalysis;
 using System.Data.SqlClient;
 
 namespace SelsaRio.Logic

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using LsDataAccess;
-using LsEntity.BasicCfg;
-using LsEntity;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic

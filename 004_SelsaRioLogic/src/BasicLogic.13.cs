@@ -2,6 +2,7 @@ using LsDataAccess;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using SelsaRio.Entity;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class BasicLogic : BaseLogic

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.Data;
-using KeyDA;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using SelsaRio.Entity.DocumentMap;
 using Newtonsoft.Json;
 
 namespace SelsaRio.Logic

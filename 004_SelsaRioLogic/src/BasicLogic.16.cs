@@ -6,27 +6,12 @@ using System.Data.SqlClient;
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Model.Camera;
 using System.Web;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
-using SelsaRio.Logic.Setting;
-using SelsaRio.Entity.ReceiveTable;
-using SelsaRio.Entity.SendTable;
-using KeyLogic;
 using SelsaRio.Logic;
-using SelsaRio.Core.Witkey.Model;
-using SelsaRio.Core.Witkey.Handler;
-using SelsaRio.Core.Sms.Handler;
-using SelsaRio.Logic.WIP;
-using SelsaRio.Entity.ZHR;
-using SelsaRio.Logic.HRBase;
-using SelsaRio.Logic.Camera;
 using SelsaRio.Entity.Base;
 using log4net;
-using SelsaRio.UI.Model.TableRight;
-using OfficeAdvanced.Base;
-using SelsaRio.Logic.GeneralTitle;
 namespace SelsaRio.Logic
 {
     public partial class BasicLogic : BaseLogic

@@ -3,7 +3,6 @@ using SelsaRio.Entity;
 using SelsaRio.Core;
 using LsDataAccess;
 using System.Data.SqlClient;
-using SelsaRio.Core.DataManager;
 
 namespace SelsaRio.Logic
 {

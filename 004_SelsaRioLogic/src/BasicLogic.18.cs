@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using Newtonsoft.Json; 
-using KeyPost;
 
 
 

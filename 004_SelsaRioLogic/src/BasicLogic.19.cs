@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using LsDataAccess;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -9,7 +9,6 @@ using SelsaRio.Entity;
 using System.Text.RegularExpressions;
 using SelsaRio.Core;
 using System.Web.SessionState;
-using Key.Logic;
 using LsHrBusiness.LsPermission;
 
 namespace SelsaRio.Logic

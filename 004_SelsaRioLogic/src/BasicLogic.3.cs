@@ -1,19 +1,11 @@
 using System;
 using System.Xml.Serialization;
-using SelsaRio.Core.Client;
 using SelsaRio.UI.Model;
-using SelsaRio.Entity.LsPermission;
-using SelsaRio.Entity.LsHrResume;
 using SelsaRio.KeyWinControl;
 using Newtonsoft.Json.Linq;
-using SelsaRio.Entity.LsSms;
 using LsHrBusiness.LsPermission;
 using SelsaRio.Core;
-using SelsaRio.Entity.LsHrSystem;
 using System.Web;
-using LsHrWeb;
-using LsHrBusiness.LsResume;
-using SelsaRio.Entity.LsHrTalent;
 
 
 namespace SelsaRio.Logic

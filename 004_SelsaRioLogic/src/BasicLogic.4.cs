@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using System.Security.Cryptography;
-using LsServiceAccess;
 using SelsaRio.Core;
 using Newtonsoft.Json;
 using LsDataAccess;

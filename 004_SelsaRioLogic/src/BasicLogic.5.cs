@@ -1,9 +1,7 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Util;
 using System.Globalization;
 using System.Linq;
-using SelsaRio.Logic.aliyun;
 using System.Drawing.Imaging;
 using ThoughtWorks.QRCode.Codec;
 namespace SelsaRio.Logic

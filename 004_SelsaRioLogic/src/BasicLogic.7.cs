@@ -1,7 +1,5 @@
-using ErrorLogic;
 using SelsaRio.Entity.Basic;
 using SelsaRio.UI.Model;
-using KeyLogic;
 using BelteRix;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -16,7 +14,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using KeyPost;
 using System.Net.NetworkInformation;
 
 namespace SelsaRio.Logic

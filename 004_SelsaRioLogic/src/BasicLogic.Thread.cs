@@ -1,7 +1,5 @@
 namespace SelsaRio.Logic
 {
-    using LsBusiness.Modules;
-    using LsBusiness.Utilities;
     using LsDataAccess;
     using System;
     using System.Runtime.CompilerServices;

@@ -4,7 +4,6 @@ using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Tool;
 using System.Data.SqlClient;
 using System.Data;
 using BelteRix;

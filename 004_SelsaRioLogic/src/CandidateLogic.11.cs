@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using LsDataAccess;
-using SelsaRio.Utilities;
 using log4net;
-using SelsaRio.Core.Model;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic

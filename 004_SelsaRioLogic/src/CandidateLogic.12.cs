@@ -1,9 +1,6 @@
-using SelsaRio.DataAccess;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.Utils;
 using BelteRix;
-using KeyDA;
 using log4net;
 using Newtonsoft.Json;
 using System;
@@ -12,6 +9,7 @@ using System.Data.OleDb;
 using System.Globalization;
 using System.Linq;
 using System.Web.UI.WebControls;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -8,13 +8,9 @@ using System.Runtime.Serialization.Formatters;
 using SelsaRio.Core;
 using JLPageModels = SelsaRio.Entity.PageModels;
 using JLEntity = SelsaRio.Entity;
-using JLResModel = SelsaRio.Entity.ResModels;
-using KDA = KeyDA;
 using Newtonsoft.Json.Linq;
 using BelteRix;
-using KeyLogic;
 using ThoughtWorks.QRCode.Codec;
-using KeyWinControl;
 using System.Web.Caching;
 
 namespace SelsaRio.Logic

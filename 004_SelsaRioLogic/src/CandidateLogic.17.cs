@@ -5,11 +5,9 @@ using SelsaRio.Entity;
 using LsDataAccess;
 using System.Web;
 using SelsaRio.Core;
-using KeyWinControl;
 using SelsaRio.UI.Model;
 using Key;
 using System.Data;
-using KeyLogic;
 using System.Runtime.Remoting.Messaging;
 using Newtonsoft.Json;
 namespace SelsaRio.Logic

@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using LsDataAccess;
-using LsInterface;
 using Newtonsoft.Json;
 using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

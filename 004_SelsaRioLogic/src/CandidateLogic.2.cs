@@ -6,20 +6,11 @@ using System.Linq;
 using System.Net.Mail;
 using System.Runtime.Remoting.Contexts;
 using System.Web;
-using SelsaRio.Data.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Logic.Pcm;
-using SelsaRio.UI.Model.Infos;
-using Key.Data.Static;
-using Key.Entity;
-using Key.Logic;
-using Key.Logic.Int;
-using Key.Logic.Pcm;
 using LsDataAccess;
 using Microsoft.VisualBasic;
-using static Key.Const.Constant;
-using static Key.Logic.Int.BaseLogic;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

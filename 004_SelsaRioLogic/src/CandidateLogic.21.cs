@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using SelsaRio.Entity;
-using SelsaRio.Utils;
 using SelsaRio.UI.Model;
-using SelsaRio.DataAccess.Common;
 
 namespace SelsaRio.Logic
 {

@@ -10,8 +10,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Globalization;
-using Lib;
 using Newtonsoft.Json.Linq;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -5,6 +5,7 @@ using PribeTor;
 using System;
 using System.Linq;
 using System.Text;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

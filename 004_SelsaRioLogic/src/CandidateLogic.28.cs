@@ -4,16 +4,10 @@ using LsDataAccess;
 
 
 using System.Data.OleDb;
-using SelsaRio.Poco.Resume;
-using SelsaRio.Poco.Tag;
-using SelsaRio.Poco.Tag.Data;
-using SelsaRio.Poco.Ext.Data;
 using Newtonsoft.Json;
 using BelteRix;
 using MailBee;
 using SelsaRio.Core;
-using SelsaRio.Poco.Resume.Extracv;
-using KeyDA;
 using SelsaRio.Entity.Phone;
 
 namespace SelsaRio.Logic

@@ -1,7 +1,6 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using Key.Logic;
 using Newtonsoft.Json;
 using System;
 using System.Dynamic;

@@ -5,21 +5,16 @@ using SelsaRio.Entity;
 using System.Data;
 using SelsaRio.Entity.Basic;
 using SelsaRio.UI.Model;
-using SelsaRio.Core.DLEncrypt;
-using SelsaRio.Core.File;
-using SelsaRio.Core.Characters;
 
 using System.Collections;
-using SelsaRio.Logic.Helper;
 using BelteRix;
 using System.Data.SqlClient;
-using KeyLogic;
 using System.Security.Cryptography;
 using System.Web.SessionState;
 using System.Web;
-using KeyDA;
 using Newtonsoft.Json.Linq;
 using LsDataAccess;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

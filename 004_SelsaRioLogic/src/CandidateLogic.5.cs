@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Enums;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
 using System.Data.SqlClient;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity;
-using LsBase;
 using LsDataAccess;
 using log4net;
 using System.Web;

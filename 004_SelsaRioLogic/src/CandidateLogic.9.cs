@@ -5,6 +5,7 @@ using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using System.Security.Cryptography;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

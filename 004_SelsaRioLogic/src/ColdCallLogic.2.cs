@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using SelsaRio.Entity.ResumeZPClient;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic { 

@@ -9,13 +9,11 @@ using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.AllNetSearch;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.ConditionModels;
 using SelsaRio.Entity.PageModels;
 using SelsaRio.Logic;
 using LsDataAccess;
 using System.Security.Cryptography;
 using ThoughtWorks.QRCode.Codec;
-using SelsaRio.Logic.Common;
 
 namespace SelsaRio.Logic
 {

@@ -1,10 +1,7 @@
-using SelsaRio.Core.CustomException;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.ConvertModels;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Entity.ViewModels;
-using SelsaRio.Logic.Globals;
 using PribeTor;
 using System;
 using System.Collections.Generic;
@@ -104,7 +101,7 @@ namespace SelsaRio.Logic
         {
             string strFileName;
 
-            strFileName = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + SelsaRio.Logic.Globals.TWebShareData.CreateResumeName() + "." + strFileType;
+            strFileName = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + new PribeTor.newResumeName().CreateResumeName() + "." + strFileType;
 
             LsDataAccess.TDataAccess Data = new LsDataAccess.TDataAccess();
 
@@ -139,7 +136,7 @@ namespace SelsaRio.Logic
 
                 // The annex row is added only when the file could be read back. The HTML and text
                 // rows below are inserted either way.
-                if (SelsaRio.Logic.Globals.TWebShareData.GetFileBuffer(strFileName, ref PhotoBuffer))                   //将简历转为byte数组并赋值给PhotoBuffer变量
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFileName, ref PhotoBuffer))                   //将简历转为byte数组并赋值给PhotoBuffer变量
                 {
                     SaveZPResumeInfoAnnex(ResumeInfoID, PhotoBuffer);  //采用PhotoBuffer转码简历后将转后的附件信息回填到数据库中
                 }

@@ -1,13 +1,6 @@
-using SelsaRio.Core.Error;
-using SelsaRio.Core.Rest;
-using SelsaRio.Entity.Advertorial;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Job;
 using SelsaRio.Entity.PageModels;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Recruitment;
-using KeyCompanyCV;
-using KeyPost;
 using LsDataAccess;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -15,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

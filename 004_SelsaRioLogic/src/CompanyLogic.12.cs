@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using SelsaRio.KeyWinControl;
 using System.Data.SqlClient;
 using System.Net.Mail;
-using SelsaRio.Entity.Resume;
 using System.Security.AccessControl;
 
 namespace SelsaRio.Logic

@@ -1,6 +1,5 @@
 using System;
 using LsDataAccess;
-using SelsaRio.Core.ExceptionEx;
 using System.Web;
 
 using SelsaRio.Core.Security;

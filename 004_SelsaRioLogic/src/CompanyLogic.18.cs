@@ -1,6 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.KeyName;
 using LsDataAccess;
 using System;
 

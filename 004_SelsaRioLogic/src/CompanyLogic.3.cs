@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Web;
-using LsConvert;
 using LsDataAccess;
 using SelsaRio.Entity;
 

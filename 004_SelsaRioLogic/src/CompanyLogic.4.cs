@@ -6,15 +6,9 @@ using Newtonsoft.Json;
 using SelsaRio.Entity;
 using System.Data;
 using Newtonsoft.Json.Converters;
-using SelsaRio.Entity.Models;
-using SelsaRio.Entity.Custom;
 using SelsaRio.Entity.ConvertModels;
 using SelsaRio.Core;
-using SelsaRio.Entity.CustomclassModel;
-using SelsaRio.Entity.Configs;
-using SelsaRio.Entity.Common.GGDto;
 using System.Data.SqlClient;
-using SelsaRio.Logic.Log;
 using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic

@@ -4,7 +4,6 @@ using System.Linq;
 
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using SelsaRio.Model;
 
 namespace SelsaRio.Logic
 {

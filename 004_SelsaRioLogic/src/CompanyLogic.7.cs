@@ -6,13 +6,8 @@ using SelsaRio.UI.Model;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Core.FrameworkManager;
-using SelsaRio.Core.Localization;
 using LsDataAccess;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Core.CommonLibrary;
-using SelsaRio.Core.FrameworkTree;
-using SelsaRio.Entity.Misc;
 
 namespace SelsaRio.Logic
 {

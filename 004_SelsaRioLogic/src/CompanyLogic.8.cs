@@ -7,18 +7,12 @@ using System.Data.SqlClient;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.Basic;
 using LsDataAccess;
-using SelsaRio.Entity.ManResume;
 using System.Data.Sql;
 using log4net;
 using SelsaRio.Entity;
 using Newtonsoft.Json;
 using BelteRix;
-using KeyHr.PublicBll;
-using SelsaRio.Entity.Company;
-using KeyHr.PublicBll.BLL.Contract;
 using System.Collections;
-using KeyLogic;
-using SelsaRio.Entity.Hoprs;
 using ThoughtWorks.QRCode.Codec;
 
 namespace SelsaRio.Logic

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web;
 using LsDataAccess;
 using Newtonsoft.Json;
-using SelsaRio.Key.Logic.Common.Util;
 using SelsaRio.Entity.ConvertModels;
 using System.IO.MemoryMappedFiles;
 using SelsaRio.Core;
@@ -24,7 +23,7 @@ namespace SelsaRio.Logic
 
             // The right code must be held by the current user; without it nothing is changed and
             // the call reports failure.
-            if (!SelsaRio.Key.Logic.Common.Util.TWebUser.HaveRight("24010132", user.UserID))
+            if (!SelsaRio.Core.TWebUser.HaveRight("24010132", user.UserID))
             {
                 return new BaseEntity<string, string>()
                 {

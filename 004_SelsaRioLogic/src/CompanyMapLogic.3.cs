@@ -1,8 +1,6 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Model.选择内容;
-using KeyDA;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -5,8 +5,6 @@ using System.Transactions;
 using System.Data.SqlTypes;
 using System.Runtime.Serialization.Formatters.Binary;
 using LsDataAccess;
-using static SelsaRio.Core.BaseConfig;
-using static SelsaRio.Core.FileUpload;
 using System.Text.RegularExpressions;
 
 

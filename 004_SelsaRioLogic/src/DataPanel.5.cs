@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using LsDataAccess;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic

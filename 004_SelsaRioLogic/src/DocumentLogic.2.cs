@@ -6,14 +6,11 @@ using System.Web;
 using SelsaRio.Entity;
 using LsDataAccess;
 using System.Web.Security;
-using LsData;
 using SelsaRio.Core;
-using SelsaRio.Entity.Interface;
 using Newtonsoft.Json;
 using System.Runtime.Caching;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Page;
 namespace SelsaRio.Logic
 {
     public partial class DocumentLogic: BaseLogic

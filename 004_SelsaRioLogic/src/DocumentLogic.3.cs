@@ -10,7 +10,6 @@ using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Entity.Query;
 using BelteRix;
-using static SelsaRio.Logic.BaseConfig;
 using System.Web;
 
 namespace SelsaRio.Logic

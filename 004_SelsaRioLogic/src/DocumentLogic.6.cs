@@ -11,7 +11,6 @@ using MailBee.Mime;
 using MailBee.SmtpMail;
 using BelteRix;
 using System.Data;
-using LsDataModel;
 using System.Web;
 using System.Security.Cryptography;
 using Newtonsoft.Json;

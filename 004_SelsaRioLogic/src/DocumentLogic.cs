@@ -1,6 +1,7 @@
 #region ###using
 using SelsaRio.Entity;
 using System.Linq;
+using SelsaRio.Core;
 #endregion
 namespace SelsaRio.Logic
 {

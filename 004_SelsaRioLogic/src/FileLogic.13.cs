@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
 using PribeTor;
-using KeyDA;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;

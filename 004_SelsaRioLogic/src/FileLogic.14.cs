@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using LsDataAccess;
 using Microsoft.Win32;
 using System.Linq;
-using KeyGeneralNameSpace;
 using System.Runtime.InteropServices;
 
 using System.Net.Mail;

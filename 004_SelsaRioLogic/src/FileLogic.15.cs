@@ -1,4 +1,3 @@
-using SelsaRio.Common;
 using PribeTor;
 using System;
 using System.IO;

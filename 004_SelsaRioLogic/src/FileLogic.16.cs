@@ -3,27 +3,18 @@ using System.Linq;
 using LsDataAccess;
 using PribeTor;
 using System.Text.RegularExpressions;
-using PribeTorIO;
 using System.Data;
 using MailBee.Mime;
 using MailBee.Pop3Mail;
 using MailBee.SmtpMail;
-using LsKeyNET;
 using SelsaRio.Entity.PageModels;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.API;
-using SelsaRio.Core.Utils;
 using SelsaRio.Core;
-using SelsaRio.Core.DotNet.Extensions;
 using log4net;
 using System.IO.Compression;
-using xszdHelp;
-using plug_comm;
 using System.Drawing.Imaging;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
-using SelsaRio.Core.Extensions;
-using CurriculumExchange.DataEntity;
 namespace SelsaRio.Logic
 {
     public partial class FileLogic : BaseLogic

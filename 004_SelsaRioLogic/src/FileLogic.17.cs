@@ -5,7 +5,6 @@ using System.Web;
 using System.Linq;
 using System.Data;
 
-using SelsaRio.Core.CommUtil;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
@@ -13,7 +12,6 @@ using SelsaRio.Entity.Basic;
 using LsDataAccess;
 using PribeTor;
 
-using SelsaRio.Logic.LogEditRecord.FullClass;
 
 using SelsaRio.Logic.ParsingResume;
 

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
-using LsPublicInterface;
-using SelsaRio.Presentation.ScoreRelevant;
 using System.Data;
 using PribeTor;
 using SelsaRio.Entity.Basic;
 using LsDataAccess;
 using System.Web;
 using SelsaRio.UI.Model;
-using KeyPost;
 
 namespace SelsaRio.Logic
 {

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using SelsaRio.Entity.Basic;
 using LsDataAccess;
-using LsFunctionRCD;
 using PribeTor;
 
 using SelsaRio.Core;
 using System.Data;
 using SelsaRio.Logic.ParsingResume;
-using LsService;
  
 
 

@@ -1,18 +1,11 @@
 using System;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using LsPost;
 using System.Web;
-using SelsaRio.Entity.Sys;
-using SelsaRio.Logic.uilogic;
 using log4net;
-using LsPinyinConversion.src;
 using SelsaRio.Entity.Basic;
-using KeyWinControl;
 using System.Data;
 using Newtonsoft.Json;
-using Caldalia.DataMigration.Sqlserver2Mysql;
-using SelsaRio.Entity.Dos;
 
 namespace SelsaRio.Logic
 {

@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using KeyDA;
 using System.Data.OleDb;
 using BelteRix;
 
 using SelsaRio.Entity;
-using SelsaRio.Utility;
 using LsDataAccess;
 using log4net;
 using SelsaRio.Core;
@@ -175,8 +173,8 @@ namespace SelsaRio.Logic
                 }
                 // The same file is read into two separate buffers. Both are passed to the save
                 // below as the two content arguments.
-                TWebShareData.GetFileBuffer(tempstr, ref TTPhoto);
-                TWebShareData.GetFileBuffer(tempstr, ref TTPhoto1);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(tempstr, ref TTPhoto);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(tempstr, ref TTPhoto1);
 
                 // 保存文件到数据库
                 int iAnnnexId = 0;
@@ -195,7 +193,7 @@ namespace SelsaRio.Logic
                         string filenametemp1 = AppDomain.CurrentDomain.BaseDirectory + @"file\" + Guid.NewGuid().ToString() + ".html";
                         ExeTextToFileForZhaoPin(htmlcontent, filenametemp1); //--保存html简历到文件区
                         Byte[] TTEmail = null;
-                        TWebShareData.GetFileBuffer(filenametemp1, ref TTEmail);
+                        SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTEmail);
                         sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                    + ",@photo,@encoding,null )";
                         SqlCommand sqlcommand1 = new SqlCommand(sqlstr);
@@ -245,7 +243,7 @@ namespace SelsaRio.Logic
                             string filenametemp1 = AppDomain.CurrentDomain.BaseDirectory + @"file\" + Guid.NewGuid().ToString() + ".html";
                             ExeTextToFile1(ref htmlcontent, filenametemp1);//--保存html简历到文件区
                             Byte[] TTFile = null;
-                            if (TWebShareData.GetFileBuffer(filenametemp1, ref TTFile))
+                            if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile))
                                 SaveZPResumeInfoAnnex(iresumeid.ToString(), TTFile, sencoding);
 
                         }
@@ -275,7 +273,7 @@ namespace SelsaRio.Logic
                             // passed on to the resume-info insert.
                             resumehtml = htmlcontent;
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp1, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile);
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
@@ -313,7 +311,7 @@ namespace SelsaRio.Logic
                             ExeTextToFileForLiepin(ref htmlcontent, filenametemp);
                             resumehtml = htmlcontent;
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp, ref TTFile);
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
                             SqlCommand sqlcommand = new SqlCommand(sqlstr);
@@ -341,7 +339,7 @@ namespace SelsaRio.Logic
                             .Replace("E-mail:", "E-mail:" + email).Replace("class=\"email\"", "class=\"email\" width=0 ");
                             }
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp, ref TTFile);
 
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
@@ -358,7 +356,7 @@ namespace SelsaRio.Logic
                             string filenametemp1 = AppDomain.CurrentDomain.BaseDirectory + @"file\" + Guid.NewGuid().ToString() + ".html";
                             ExeTextToFileForlinkedin(htmlcontent, filenametemp1);//--保存html简历到文件区
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp1, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile);
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
@@ -375,7 +373,7 @@ namespace SelsaRio.Logic
                             string filenametemp1 = AppDomain.CurrentDomain.BaseDirectory + @"file\" + Guid.NewGuid().ToString() + ".html";
                             ExeTextToFileForhighpin(htmlcontent, filenametemp1);//--保存html简历到文件区
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp1, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile);
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
@@ -392,7 +390,7 @@ namespace SelsaRio.Logic
                             // Pages matching this marker reuse the linkedin writer.
                             ExeTextToFileForlinkedin(htmlcontent, filenametemp1);//--保存html简历到文件区
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp1, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile);
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
@@ -413,7 +411,7 @@ namespace SelsaRio.Logic
                             // HTML.
                             resumehtml = htmlcontent;
                             Byte[] TTFile = null;
-                            TWebShareData.GetFileBuffer(filenametemp1, ref TTFile);
+                            SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile);
 
                             sqlstr = "insert into zpresumeinfo_annex (ZPResumeInfo_ID,Annex,EncodingType,AnnexType) values (" + iresumeid.ToString()
                                        + ",@photo,@encoding,null )";
@@ -432,7 +430,7 @@ namespace SelsaRio.Logic
                             ExeTextToFile1(ref htmlcontent, filenametemp1);//--保存html简历到文件区
                             resumehtml = htmlcontent;
                             Byte[] TTFile = null;
-                            if (TWebShareData.GetFileBuffer(filenametemp1, ref TTFile))
+                            if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(filenametemp1, ref TTFile))
                                 SaveZPResumeInfoAnnex(iresumeid.ToString(), TTFile, sencoding);
                         }
                     }

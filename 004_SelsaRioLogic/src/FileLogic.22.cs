@@ -69,8 +69,8 @@ namespace SelsaRio.Logic
 
                 // The same file is read into two separate buffers, and both are passed to the
                 // attachment save.
-                TWebShareData.GetFileBuffer(strHtmlFilenameSaveHtml, ref imgbyte1SaveHtml);
-                TWebShareData.GetFileBuffer(strHtmlFilenameSaveHtml, ref imgbyte2SaveHtml);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strHtmlFilenameSaveHtml, ref imgbyte1SaveHtml);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strHtmlFilenameSaveHtml, ref imgbyte2SaveHtml);
 
                 if (((strHtml.IndexOf("猎聘") > 0) || (strHtml.IndexOf("www.51jingying.com") > 0) || (strHtml.IndexOf("58同城") > 0 && strHtml.IndexOf("58.com") > 0)) && Convert.IsDBNull(data.email) == false && data.email != null)
                 {

@@ -1,7 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using KeyDA;
-using KeyLogic;
 using LsDataAccess;
 using System;
 
@@ -60,8 +58,8 @@ namespace SelsaRio.Logic
                 ExeTextToFileAutoSave(text2, text5, ref text4, false);
                 // The same file is read twice, filling two separate buffers for the attachment
                 // save.
-                TWebShareData.GetFileBuffer(text5, ref array);
-                TWebShareData.GetFileBuffer(text5, ref array2);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(text5, ref array);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(text5, ref array2);
 
                 // badd is set by the attachment save and then passed to the resume record insert.
                 int badd = 0;

@@ -2,7 +2,6 @@ using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Entity.Sys;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

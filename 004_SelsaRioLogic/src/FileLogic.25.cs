@@ -1,11 +1,10 @@
 using SelsaRio.Entity.PageModels;
-using AldaRen;
+using LsDataAccess;
 using PribeTor;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Common;
-using SelsaRio.Entity.ViewModels;
 
 using System;
 using System.Collections.Generic;
@@ -809,7 +808,7 @@ namespace SelsaRio.Logic
 
             if (File.Exists(uuid))
             {
-                TWebShareData.GetFileBuffer(uuid, ref mFileBuffer);
+                SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(uuid, ref mFileBuffer);
             }
 
             return new PageFileReturn { buffer = mFileBuffer, mime = Getmime(ext), filename = name, filedownloadname = name };

@@ -3,7 +3,6 @@ using System.Linq;
 using LsDataAccess;
 using System.Data;
 using System.Data.SqlClient;
-using KeyLogic;
 using System.Web;
 using System.IO;
 using Newtonsoft.Json;
@@ -14,26 +13,18 @@ using Aspose.Cells;
 using Aspose.Words;
 using System.Data.SqlTypes;
 using System.Net.Mail;
-using SelsaRio.Logic.Data;
 using SelsaRio.Entity.Enum;
 using System.Web.Script.Serialization;
-using SelsaRio.Core.Utility;
 using System.Net.NetworkInformation;
-using SelsaRio.Core.Web;
 using SelsaRio.Entity;
-using Selsario.LogUtility;
-using SelsaRio.Logic.Model;
-using SelsaRio.UI.Logic.Model;
 using log4net;
 using System.Text.RegularExpressions;
 using System.Runtime.Caching;
-using SelsaRio.Core.Database;
 using System.Linq.Expressions;
-using SelsaRio.Entity.Model;
-using SelsaRio.Entity.Enum.Backup;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using ThoughtWorks.QRCode.Codec;
+using SelsaRio.Core;
 
 //文件操作类
 namespace SelsaRio.Logic

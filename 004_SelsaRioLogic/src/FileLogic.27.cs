@@ -1,25 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SelsaRio.Entity.KeyProject;
-using SelsaRio.Common;
 using SelsaRio.Entity;
-using SelsaRio.DataAccess;
 using System.Web;
 using System.Data.SqlClient;
 using System.Data;
-using SelsaRio.Entity.Lawyer;
 using SelsaRio.Entity.Basic;
-using SelsaRio.WebLibrary;
-using Cache;
-using SelsaRio.Entity.Announcement;
-using SelsaRio.Entity.Customer;
 
 using Newtonsoft.Json;
-using SelsaRio.Entity.Administration;
-using SelsaRio.Entity.ZPResumeDB;
 using log4net;
 using System.Web.Services;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -14,7 +14,6 @@ using System.Globalization;
 
 
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Table;
 
 using Newtonsoft.Json;
 
@@ -28,8 +27,8 @@ using System.Drawing.Imaging;
 using ThoughtWorks.QRCode.Codec;
 
 using System.Drawing.Printing;
+using SelsaRio.Core;
 
-using SelsaRio.Entity.Model;
 
 namespace SelsaRio.Logic
 {

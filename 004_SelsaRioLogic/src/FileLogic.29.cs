@@ -1,4 +1,3 @@
-using SelsaRio.Utils;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -6,20 +5,12 @@ using System.IO;
 using System.Web;
 using SelsaRio.Entity;
 using SelsaRio.Entity.PageModels;
-using KeyLogic.KeySourceData;
-using SelsaRio.Logic.System;
 using SelsaRio.Logic.Report;
-using SelsaRio.UI.Controls;
-using SelsaRio.Entity.Files;
-using SelsaRio.Business;
 using System.Collections.Concurrent;
-using SelsaRio.Logic.DataShare;
-using SelsaRio.Utils.Exceptions;
-using SelsaRio.Business.QyWeiXin;
 using System.Drawing.Imaging;
-using SelsaRio.UI.ViewModels.System;
 using Aspose.Words;
 using LsDataAccess;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

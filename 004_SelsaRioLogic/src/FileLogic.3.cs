@@ -6,10 +6,6 @@ using System.Web;
 
 using LsDataAccess;
 
-using SelsaRio.Core.Utility;
-using SelsaRio.Logic.Base;
-using SelsaRio.Logic.Entity;
-using SelsaRio.Logic.Extract;
 
 using log4net;
 
@@ -23,10 +19,6 @@ using BelteRix;
 using System.Data;
 using System.Security.Principal;
 
-using SelsaRio.Entity.Entity;
-using SelsaRio.Data.Core;
-using SelsaRio.Data.Base;
-using KeyPost;
 using Microsoft.VisualBasic.FileIO;
 using System.Dynamic;
 using System.Linq;
@@ -295,7 +287,7 @@ namespace SelsaRio.Logic {
                                 }
                                 byte[] tempFileBuffer = null;
                                 if (strFile.Trim() != "")
-                                    if (TWebShareData.GetFileBuffer(strFile, ref tempFileBuffer))
+                                    if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFile, ref tempFileBuffer))
                                         SaveZPResumeInfoAnnex(idstr, tempFileBuffer);
                                 SaveUploadFileToZPResumeInfoAnnexOther(file.FileName, idstr, "candidate",ext, buffer, buffer, EncodingType, text);
                             

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SelsaRio.UI.Model.Charts;
 using SelsaRio.Entity;
 using System.Web;
 using System.Web.Script.Serialization;
@@ -8,7 +7,6 @@ using Newtonsoft.Json;
 using SelsaRio.UI.Model;
 using LsDataAccess;
 
-using MsgEntity = SelsaRio.Entity.ResultMessage;
 namespace SelsaRio.Logic
 {
     public partial class FileLogic : BaseLogic

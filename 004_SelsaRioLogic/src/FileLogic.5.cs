@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using LsDataAccess;  //用于SQL方式连接访问数据库需要引用的空间
 using System.Web.SessionState;
-using LsCommon;//用于SQL方式连接访问数据库需要引用的空间
 using System.IO;
 using System.Web;
 using System.Net;

@@ -3,7 +3,6 @@ using LsDataAccess;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using SelsaRio.Core.Common;
 using SelsaRio.UI.Model;
 using System.Web;
 using PribeTor;

@@ -73,7 +73,7 @@ namespace SelsaRio.Logic
                 if (b == null) return "";
                 if (AnnexType == "xls" || AnnexType == "xlsx")
                 {
-                    yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + TWebShareData.CreateResumeName() + ".xls";
+                    yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + new PribeTor.newResumeName().CreateResumeName() + ".xls";
                     if (System.IO.File.Exists(yuanpath))
                         System.IO.File.Delete(yuanpath);
                     System.IO.FileStream fs1 = System.IO.File.Create(yuanpath);
@@ -99,11 +99,11 @@ namespace SelsaRio.Logic
                     string StrBody1 = strBody.ToLower();
                     if (StrBody1.IndexOf("&nbsp;") < 0 && StrBody1.IndexOf("<a") < 0 && StrBody1.IndexOf("<html") < 0 && StrBody1.IndexOf("<table") < 0)
                     {
-                        yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + TWebShareData.CreateResumeName() + ".txt";
+                        yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + new PribeTor.newResumeName().CreateResumeName() + ".txt";
                     }
                     else
                     {
-                        yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + TWebShareData.CreateResumeName() + ".htm";
+                        yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + new PribeTor.newResumeName().CreateResumeName() + ".htm";
                     }
                     if (System.IO.File.Exists(yuanpath))
                         System.IO.File.Delete(yuanpath);
@@ -152,7 +152,7 @@ namespace SelsaRio.Logic
                 //保存到数据库
                 if (AnnexType == "xls" || AnnexType == "xlsx")//excel文件处理
                 {
-                    yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + TWebShareData.CreateResumeName() + ".html";
+                    yuanpath = System.AppDomain.CurrentDomain.BaseDirectory + "file\\" + new PribeTor.newResumeName().CreateResumeName() + ".html";
                     SelsaRio.Core.AsposeConvert.ExcelSaveasHtmlFile(b, yuanpath.ToString());
                 }
                 str = "insert into ZPResumeInfo_Annex_Read (ZPResumeInfo_ID,A0188,FileName,EncodingType) values (" + ID.ToString() + "," + user.UserID.ToString() + ",'" + yuanpath + "','" + EncodingType + "')";

@@ -3,23 +3,15 @@ using System.Data;
 using System.Data.SqlClient;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Print;
 
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using SelsaRio.KeyWinControl;
 using log4net;
 using System.Web.Security;
-using SelsaRio.Entity.KeyCalc;
-using SelsaRio.Entity.KeyDA;
-using SelsaRio.Entity.KeyLogic;
-using SelsaRio.Entity.KeyRpt;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SelsaRio.Logic;
-using SelsaRio.Entity.DorneRen;
-using SelsaRio.Entity.BelteRix;
-using SelsaRio.Entity.KeyHttp;
 
 
 namespace SelsaRio.Logic

@@ -7,7 +7,6 @@ using System.Text;
 using System.Web;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using KeyDA;
 using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -64,7 +63,7 @@ namespace SelsaRio.Logic
                 // buffer holds the whole flushed content; this step also runs when the write
                 // threw.
                 byte[] FileBuffer = null;
-                if (TWebShareData.GetFileBuffer(strFullPath, ref FileBuffer))
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFullPath, ref FileBuffer))
                 {
                     // Reset before the save call so a failed save leaves 0 rather than a value
                     // from the caller.
@@ -111,7 +110,7 @@ namespace SelsaRio.Logic
                 }
 
                 byte[] FileBuffer = null;
-                if (TWebShareData.GetFileBuffer(strFullPath, ref FileBuffer))
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFullPath, ref FileBuffer))
                 {
                     Int32 iNewAnnexID = 0;
                     this.SaveZPListInfoAnnexOther2(ResumeInfoID, strFileName, FileBuffer, null, ref iNewAnnexID, "");

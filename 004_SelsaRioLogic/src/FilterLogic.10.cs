@@ -3,28 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Position;
 using SelsaRio.Core;
-using SelsaRio.Entity.Resume;
-using SelsaRio.Entity.Job;
-using SelsaRio.Entity.Client;
-using SelsaRio.Entity.System;
 using LsDataAccess;
-using SelsaRio.Entity.Book;
 using System.Web;
 using System.Security.Cryptography;
 using SelsaRio.Logic;
-using SelsaRio.Entity.KeyMonitor;
 using log4net;
 using System.Linq.Expressions;
-using SelsaRio.Sbms.Lcu;
-using SelsaRio.Sbms.Logic;
 using System.Data;
 using System.Data.SqlClient;
 using MailBee.Mime;
 using System.Media;
-using SelsaRio.Entity.TradingCenter;
-using SelsaRio.Entity.Revenue;
 
 namespace SelsaRio.Logic
 {

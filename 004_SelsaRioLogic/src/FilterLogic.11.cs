@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Constant;
 using log4net;
 
 namespace SelsaRio.Logic

@@ -1,6 +1,5 @@
 using System;
 
-using SelsaRio.Utility;
 using SelsaRio.UI.Model;
 using SelsaRio.Logic;
 using LsDataAccess;

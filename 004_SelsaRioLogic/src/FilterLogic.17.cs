@@ -1,6 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Plat;
 using LsDataAccess;
 using Newtonsoft.Json;
 using System;

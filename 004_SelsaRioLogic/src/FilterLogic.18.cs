@@ -8,24 +8,15 @@ using System.Web;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json.Linq;
 using SelsaRio.Entity;
-using KeyDataAccess;
 using System.Data.SqlClient;
 using System.Web.SessionState;
 using ThoughtWorks.QRCode.Codec;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 using Tesseract;
-using SelsaRio.Core.Pager;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Schedule;
-using SelsaRio.Entity.PerformanceManagement;
-using SelsaRio.Entity.Statistics;
-using SelsaRio.Entity.Post;
-using SelsaRio.Entity.JobPool;
 using BelteRix;
 using System.Collections.Concurrent;
-using SelsaRio.Entity.WeChat;
-using SelsaRio.Entity.Finance;
 
 namespace SelsaRio.Logic
 {

@@ -4,8 +4,6 @@ using System;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 
-using SelsaRio.Entity.CustomerEntity;
-using SelsaRio.Entity.Locale;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 

@@ -7,6 +7,7 @@ using SelsaRio.Entity.Basic;
 using System.Data;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
+using SelsaRio.Entity.PageModels;
 
 namespace SelsaRio.Logic
 {

@@ -6,14 +6,11 @@ using System.Data;
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using SelsaRio.Function.HTMLControls;
 using System.Runtime.Serialization.Json;
 using Aspose.Cells;
-using KeyLogic;
 using log4net;
 using Newtonsoft.Json;
-using KeyDA;
-using SelsaRio.Function.Internet;
+using SelsaRio.Entity.PageModels;
 namespace SelsaRio.Logic
 {
     /// <summary>

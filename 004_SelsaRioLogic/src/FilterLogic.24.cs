@@ -5,6 +5,7 @@ using SelsaRio.Entity;
 using LsDataAccess;
 using System.Data.SqlClient;
 using System.Data;
+using SelsaRio.Entity.PageModels;
 
 namespace SelsaRio.Logic
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using Newtonsoft.Json.Linq;
-using CloudSalesEntity;
-using KeyDA;
-using Core.LogHelper;
 using LsDataAccess;
 
 namespace SelsaRio.Logic

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SelsaRio.Core.Extension;
 using SelsaRio.Entity;
-using LsLogicLayer;
 using System.Data;
+using SelsaRio.Entity.PageModels;
 
 namespace SelsaRio.Logic
 {

@@ -1,10 +1,6 @@
 using System;
 
 using SelsaRio.Entity;
-using SelsaRio.Entity.CheckNewUpgrade;
-using SelsaRio.Entity.HiringfairEntity;
-using SelsaRio.Entity.Normal;
-using SelsaRio.Logic.Operate;
 using LsDataAccess;
 
 namespace SelsaRio.Logic

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using LsDataAccess;
-using SelsaRio.Utility;
 
 using SelsaRio.Entity;
-using SelsaRio.Core.Utility;
 using Newtonsoft.Json;
 using SelsaRio.Core;
 using System.Net.Mail;

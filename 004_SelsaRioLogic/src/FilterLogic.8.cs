@@ -2,7 +2,6 @@ using System;
 using LsDataAccess;
 using System.Data.SqlClient;
 using SelsaRio.Core;
-using KeyDA;
 using SelsaRio.Entity;
 
 namespace SelsaRio.Logic

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
+using SelsaRio.Entity.PageModels;
 
 namespace SelsaRio.Logic
 {

@@ -4,7 +4,6 @@ using System.Data.Common;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
 using System.Security.Cryptography;
-using SelsaRio.UI.Model.VM;
 
 
 namespace SelsaRio.Logic

@@ -2,7 +2,6 @@ using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using KeyLogic;
 using Newtonsoft.Json;
 
 namespace SelsaRio.Logic {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LsDataAccess;
 using System.Text;
-using key;
 
 
 using System.Runtime.Caching;
@@ -11,7 +10,6 @@ using System.Security.Cryptography;
 
 
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Key.JL.Connect;

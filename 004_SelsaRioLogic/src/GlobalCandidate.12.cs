@@ -10,9 +10,6 @@ using System.Data.SqlClient;
 using SelsaRio.UI.Model;
 using MailBee;
 using System.Net.Mail;
-using SelsaRio.LsButtons;
-using SelsaRio.Logic.ZPCompany;
-using SelsaRio.Logic.ZPResumeHeadHunter;
 
 
 namespace SelsaRio.Logic

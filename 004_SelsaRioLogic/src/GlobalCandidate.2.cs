@@ -4,15 +4,10 @@ using System.Data;
 using LsDataAccess;
 using SelsaRio.Logic;
 using System.Net.Mail;
-using SelsaRio.Entity.Client;
 using SelsaRio.Entity.Basic;
 using Newtonsoft.Json.Linq;
 using Aspose.Cells;
-using Common;
-using SelsaRio.Entity.Operate;
 using SelsaRio.Entity;
-using SelsaRio.Core.BMAPUI.Resume;
-using SelsaRio.Entity.Message;
 using Newtonsoft.Json;
 using BelteRix;
 
@@ -146,7 +141,7 @@ namespace SelsaRio.Logic
                     // the display parameter is "1". For a birth year of 1987, the age is the
                     // current year minus 1987. It does not check whether the birthday has passed
                     // this year.
-                    if (tg.dateOfBirth.Trim().Length == 4 && GlobalView.GetBirthdayShowStyleParam() == "1" && LsDataAccess.TWebShareData.IsNum(tg.dateOfBirth.Trim()))
+                    if (tg.dateOfBirth.Trim().Length == 4 && GlobalView.GetBirthdayShowStyleParam() == "1" && TWebShareData.IsNum(tg.dateOfBirth.Trim()))
                     {//生日为4位数年份，如1987，显示方式参数为1表示显示方式为年龄 则显示年龄
                         tg.dateOfBirth = Convert.ToString(DateTime.Now.Year - int.Parse(tg.dateOfBirth.Trim()));
                     }

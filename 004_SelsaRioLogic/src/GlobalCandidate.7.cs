@@ -4,7 +4,6 @@ using System.Linq;
 using LsDataAccess;
 using System.Data;
 using System.Data.SqlClient;
-using SelsaRio.Entity.UIModel;
 using Newtonsoft.Json;
 using log4net;
 using System.Web.Caching;
@@ -12,13 +11,9 @@ using SelsaRio.Entity;
 using Aspose.Words;
 using SelsaRio.Entity.Common;
 using Aspose.Cells;
-using SelsaRio.Entity.Constants;
-using Keylogics;
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.System;
 using ThoughtWorks.QRCode.Codec;
-using text.Attr;
 using Tesseract;
 
 namespace SelsaRio.Logic

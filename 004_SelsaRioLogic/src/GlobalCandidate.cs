@@ -4,13 +4,6 @@ using System.Linq;
 
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Entity.TF;
-using SelsaRio.Entity.Login;
-using SelsaRio.Entity.Custom;
-using SelsaRio.Entity.Tag;
-using SelsaRio.Entity.OL;
-using SelsaRio.Entity.AI;
-using SelsaRio.Entity.Cube;
 
 using SelsaRio.UI.Model;
 
@@ -19,7 +12,6 @@ using SelsaRio.KeyWinControl;
 
 using BelteRix;
 
-using KeyDA;
 using LsDataAccess;
 
 using System.Data;

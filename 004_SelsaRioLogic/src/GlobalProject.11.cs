@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using AccessDatabaseTool;
 
 namespace SelsaRio.Logic
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LsDataAccess;
 using System.Data;
-using SelsaRio.Entity.Cond;
 using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic

@@ -1,12 +1,8 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.UI;
 using SelsaRio.UI.Model;
-using Key.DA;
-using Key.Logic;
 using LsDataAccess;
-using LsDataAccessSingleton;
 using System;
 using System.Data;
 using System.Drawing.Drawing2D;

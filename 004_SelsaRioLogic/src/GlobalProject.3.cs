@@ -5,7 +5,6 @@ using System.Web;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Myself;
 
 using SelsaRio.Entity.Basic;
 using LsDataAccess;

@@ -1,4 +1,3 @@
-using SelsaRio.Common;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using System.Data;

@@ -4,10 +4,7 @@ using System.Data;
 using LsDataAccess;
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Logic.Client;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Client;
-using SelsaRio.Entity.Integration;
 
 namespace SelsaRio.Logic
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using LsDataAccess;
 using System.Data;
-using performace;
 using SelsaRio.Core;
 using Newtonsoft.Json;
 using SelsaRio.Entity;

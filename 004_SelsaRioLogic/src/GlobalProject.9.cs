@@ -1,5 +1,4 @@
 using SelsaRio.Logic;
-using SelsaRio.Model.ProjectManag;
 using System;
 
 namespace SelsaRio.Logic

@@ -3,12 +3,9 @@ using System.Data;
 using LsDataAccess;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
-using KeyLogic;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using System.Web.UI.HtmlControls;
-using procedureBase;
-using KeyDA;
 using SelsaRio.Core;
 namespace SelsaRio.Logic
 {

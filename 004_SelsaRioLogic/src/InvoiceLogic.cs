@@ -10,7 +10,6 @@ using SelsaRio.Entity.Query;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using SelsaRio.Entity.Params;
 using System.Dynamic;
 
 namespace SelsaRio.Logic.OA

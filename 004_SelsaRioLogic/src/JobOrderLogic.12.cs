@@ -8,8 +8,6 @@ using SelsaRio.Entity;
 using System.Data;
 using LsDataAccess;
 using BelteRix;
-using SelsaRio.Core.Tools;
-using SelsaRio.Entity.AliYun;
 using System.Security.Cryptography;
 using System.Linq;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using SelsaRio.Core.Net;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
@@ -385,7 +384,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7881)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF6 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF6 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -394,7 +393,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7882)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF7 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF7 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -403,7 +402,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7883)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF8 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF8 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -807,7 +806,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7881)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF6 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF6 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -816,7 +815,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7882)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF7 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF7 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -825,7 +824,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7883)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF8 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF8 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);

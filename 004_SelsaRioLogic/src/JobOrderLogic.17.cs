@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using SelsaRio.Web;
-using SelsaRio.Utility;
 using log4net;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Common;
 using System.Web;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

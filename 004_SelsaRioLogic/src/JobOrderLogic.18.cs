@@ -12,14 +12,12 @@ using System.Linq;
 using SelsaRio.UI.Model;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.ControlCase;
 using SelsaRio.Entity.Base;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using static log4net.Appender.ColoredConsoleAppender;
 using log4net.Core;
 using SelsaRio.KeyWinControl;
-using SelsaRio.Logic.WX;
 
 namespace SelsaRio.Logic
 {

@@ -2,7 +2,6 @@ using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using LsAccess;
 using LsDataAccess;
 using Newtonsoft.Json.Linq;
 using System;

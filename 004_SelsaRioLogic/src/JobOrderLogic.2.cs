@@ -236,7 +236,7 @@ namespace SelsaRio.Logic
                     strSql += " update KeyProject set LastUpdateDate=getdate() where ID=" + PID;
                     tda.ExecuteNonQuery(strSql);
 
-                    TWebShareData.RefreshProjectCVCnt(PID.ToString());
+                    CandidateLogic.RefreshProjectCVCnt(PID.ToString());
 
                     foreach (string p1 in RID.Split(','))
                     {

@@ -11,10 +11,8 @@ using System.Data;
 using System.Timers;
 using System.IO.Ports;
 using System.Web;
-using SelsaRio.Interface;
 using System.Web.Services;
 using SelsaRio.Logic;
-using SelsaRio.UIEntity.Param;
 using System.Security.Cryptography;
 
 namespace SelsaRio.Logic

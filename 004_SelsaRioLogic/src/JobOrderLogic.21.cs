@@ -4,14 +4,11 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using LsDataAccess;
-using SelsaRio.Common;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Fields;
 using SelsaRio.Entity.Basic;
 using log4net;
 using SelsaRio.Core;
-using SelsaRio.Utility;
 
 
 namespace SelsaRio.Logic

@@ -1,6 +1,7 @@
 using SelsaRio.Entity.Query;
 using LsDataAccess;
 using System;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

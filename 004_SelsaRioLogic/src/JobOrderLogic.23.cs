@@ -7,9 +7,7 @@ namespace SelsaRio.Logic
     using System.Data;
 
     using SelsaRio;
-    using SelsaRio.Utilities;
     using SelsaRio.Logic;
-    using SelsaRio.Common;
     using SelsaRio.Entity;    
     #endregion
     

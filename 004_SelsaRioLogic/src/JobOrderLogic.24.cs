@@ -1,5 +1,6 @@
 using System;
 using SelsaRio.Entity.Query;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

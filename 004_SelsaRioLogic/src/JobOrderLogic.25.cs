@@ -1,7 +1,6 @@
 using System.Linq;
 using LsDataAccess;
 using SelsaRio.Entity;
-using KeyDA;
 namespace SelsaRio.Logic
 {
     public partial class JobOrderLogic : BaseLogic

@@ -5,7 +5,6 @@ using System.Linq;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
-using SelsaRio.DataAccess;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Key;

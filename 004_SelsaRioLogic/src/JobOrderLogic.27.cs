@@ -4,15 +4,12 @@ using System;
 using System.Data;
 using System.Data.Sql;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Model;
 using SelsaRio.Entity.Query;
 using SelsaRio.UI.Model;
-using SelsaRio.Utility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ThoughtWorks.QRCode.Codec;
 using BelteRix;
-using SelsaRio.Data;
 using System.Web;
 
 using System.Security.Cryptography;
@@ -20,7 +17,7 @@ using Aspose.Cells;
 using System.Linq;
 using System;
 using Aspose.Words;
-using JH=JsonHelper;
+using SelsaRio.Core;
 
 #endregion using
 

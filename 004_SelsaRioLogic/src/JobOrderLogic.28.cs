@@ -5,7 +5,6 @@ using System.Data;
 using SelsaRio.Core;
 using Newtonsoft.Json;
 using System.Globalization;
-using LsDAL;
 namespace SelsaRio.Logic
 {
     public  partial  class JobOrderLogic : BaseLogic

@@ -1,14 +1,13 @@
 using System;
 
 using SelsaRio.Logic;
-using SelsaRio.Data;
 using SelsaRio.Entity;
 
 using SelsaRio.Entity.Query;
 
-using SelsaRio.Data.JobOrder;
 
 using System.Data;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

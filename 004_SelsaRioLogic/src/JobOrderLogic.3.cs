@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using SelsaRio.Utility;
 using SelsaRio.Entity;
-using SelsaRio.Core.Common;
 using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic
@@ -136,7 +134,7 @@ namespace SelsaRio.Logic
                 sql = sql + " update KeyProject set LastUpdateDate=getdate() where ID=" + PID.ToString();
                 access.ExecuteNonQuery(sql);
                 //刷新项目的简历统计数据（简历数、下载数、联系数）
-                TWebShareData.RefreshProjectCVCnt(PID.ToString());
+                CandidateLogic.RefreshProjectCVCnt(PID.ToString());
                 foreach (string temp in l.Split(','))
                 {
                     if (temp.Trim() != "")

@@ -8,10 +8,7 @@ using System.Data;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Entity.App;
-using SelsaRio.Entity.Sys;
-using SelsaRio.Entity.Enums;
-using SelneroWebZpData;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

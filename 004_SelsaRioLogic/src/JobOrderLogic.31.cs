@@ -2,12 +2,8 @@ using System;
 using System.Linq;
 using SelsaRio.Core;
 using LsDataAccess;
-using LsDmlGenerate;
-using SelsaRio.Utilities;
 using SelsaRio.UI.Model;
-using SelsaRio.Core.Logging;
 using SelsaRio.Core.Cache;
-using SelsaRio.Core.Exceptions;
 using SelsaRio.Logic;
 
 namespace SelsaRio.Logic

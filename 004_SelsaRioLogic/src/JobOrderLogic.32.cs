@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
-using SelsaRio.GWEngine;
 using SelsaRio;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

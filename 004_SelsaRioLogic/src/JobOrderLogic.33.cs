@@ -5,11 +5,8 @@ using System.Web;
 using System.Windows.Forms;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Logic.JobAgent;
-using KeyEntity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using KeyDA;
 using ReturnEntity = SelsaRio.Entity.BaseEntity<bool, string, string>;
 
 namespace SelsaRio.Logic

@@ -4,11 +4,9 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using DBUtility;
-using DBUtility.KeyInfoCheck;
 using LsDataAccess;
-using Com.BrateNor.Odata.cRUD;
-using LsPackage.QSGlobal;
 using SelsaRio.Entity;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class JobOrderLogic : BaseLogic

@@ -1,11 +1,7 @@
-using ADS.Entity;
-using ADS.Logic;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Logic.Static;
 using SelsaRio.UI.Model;
 using BelteRix;
-using KeyLogic;
 using LsDataAccess;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using LsDataAccess;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class JobOrderLogic : BaseLogic

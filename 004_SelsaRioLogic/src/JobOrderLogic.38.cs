@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using SelsaRio.Core.Helper;
 
 namespace SelsaRio.Logic
 {

@@ -11,17 +11,12 @@ using System.Web.SessionState;
 
 
 
-using SelsaRio.Constants;
-using SelsaRio.Web.View;
-using SelsaRio.Web.Logic;
 
 using SelsaRio.Entity;
-using SelsaRio.Entity.Web;
 using SelsaRio.Entity.Basic;
+using SelsaRio.Core;
 
-using Key.MailBee.Outlook;
 
-using OutlookMessage = Key.MailBee.Outlook.Message;
 
 namespace SelsaRio.Logic
 {

@@ -3,7 +3,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Data.OleDb;
-using SelsaRio.Model;
 using System.Data.SqlClient;
 using SelsaRio.Core;
 using System.Transactions;

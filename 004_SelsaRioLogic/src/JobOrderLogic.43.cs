@@ -3,10 +3,8 @@ using System;
 using System.Web;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
-using SelsaRio.Utilities;
 using LsDataAccess;
 using BelteRix;
-using KeyDA;
 #endregion
 
 namespace SelsaRio.Logic

@@ -1,10 +1,8 @@
 using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Entity.BI;
 using LsDataAccess;
 using Newtonsoft.Json;
-using SelsaRio.Utility;
 
 namespace SelsaRio.Logic
 {

@@ -6,10 +6,8 @@ using System.Data;
 
 using System.Data.SqlClient;
 using SelsaRio.Logic;
-using KeyLogic;
 using System.Web;
 using SelsaRio.UI.Model;
-using SelsaRio.Logic.Common;
 using LsDataAccess;
 using Aspose.Cells;
 

@@ -9,10 +9,8 @@ using SelsaRio.Core;
 using System.Web;
 using Newtonsoft.Json;
 using System.Net.Mail;
-using SelsaRio.Core.Utility;
 using SelsaRio.UI.Model;
 using PribeTor;
-using SelsaRio.Core.NetUtility;
 using Tesseract;
 
 

@@ -7,13 +7,8 @@ using System.Xml.Serialization;
 using LsDataAccess;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Renlelor.Constants;
-using KeyConstants;
-using TemplateDesigner;
 using SelsaRio.UI.Model;
 using System.Net.NetworkInformation;
-using Renlelor.Client;
-using KeyDA;
 using BelteRix;
 
 namespace SelsaRio.Logic

@@ -1,5 +1,4 @@
 using System;
-using KeyDA;
 using System.Data.SqlClient;
 using SelsaRio.Entity;
 using LsDataAccess;

@@ -8,16 +8,9 @@ using Newtonsoft.Json;
 using log4net;
 
 using LsDataAccess;
-using UILogic;
-using SelsaRio.Core.Utility;
-using SelsaRio.Core.Model;
-using KeyDA;
-using Tools;
 using System.Security.Cryptography;
 using SelsaRio.Entity.Query;
-using SelsaRio.Core.Msg;
-using SelsaRio.Core.Enumerates;
-using SelsaRio.Entity.ZPResumeInfoA;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic {
   public partial class JobOrderLogic:BaseLogic {

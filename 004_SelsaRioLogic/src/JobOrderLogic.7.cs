@@ -3,21 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Cryptography;
-using SelsaRio.Common.Lang;
 using SelsaRio.Core;
-using SelsaRio.Core.Service;
-using SelsaRio.DataConvert;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Query.SearchResume;
-using SelsaRio.Framework.Utility;
-using SelsaRio.KeyEntity;
-using SelsaRio.KeyEntity.SearchResume;
-using SelsaRio.KeyLogic;
-using SelsaRio.Logic.WorkFlow;
 using SelsaRio.UI.Model;
-using SelsaRio.Win.KeyEntity;
-using MyKeyDA.Logic;
 
 namespace SelsaRio.Logic
 {

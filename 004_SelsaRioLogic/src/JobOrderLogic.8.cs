@@ -5,13 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using SelsaRio.Utility;
 
 using SelsaRio.Entity;
 
-using SelsaRio.Entity.Logic;
 
-using LsDataAccess.Access;
 
 
 using System.Data;
@@ -22,13 +19,13 @@ using SelsaRio.Entity.Basic;
 
 using SelsaRio.Entity.Query;
 
-using KeyCommon;
 
 using System.Runtime.CompilerServices;
 
 using System.Web.Services;
 
 using SelsaRio.Entity.Service;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

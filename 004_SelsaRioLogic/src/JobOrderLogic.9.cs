@@ -1,13 +1,10 @@
-using LsCore;
 using SelsaRio.Core;
-using SelsaRio.Core.Providers;
 using System;
 using System.Data;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Chart;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.Base;
 using LsDataAccess;

@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using LsDataAccess;
-using KeyLogic;
 using SelsaRio.Entity.Basic;
 using Newtonsoft.Json;
 using System.Data;

@@ -7,12 +7,10 @@ using log4net;
 using System.Net.Mail;
 using Newtonsoft.Json;
 
-using SelsaRio.Model;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
 using SelsaRio.Entity.Query;
 using SelsaRio.Core;
-using SelsaRio.DataAccess;
 #endregion
 namespace SelsaRio.Logic
 {
@@ -60,7 +58,7 @@ namespace SelsaRio.Logic
                 {
                     #region 电话工作数据
                     string AssignFilter = "";
-                    AssignFilter = SelsaRio.DataAccess.LsDataAccess.TWebUser.GetTableFilter("", "A01", user.UserID);
+                    AssignFilter = SelsaRio.Core.TWebUser.GetTableFilter("", "A01", user.UserID);
                     // A filter containing "1=2" or " AND (1=0)" matches no staff, so a
                     // non-administrator with such a filter gets at most their own row, and user ID
                     // -99 is exempt from this branch.
@@ -88,7 +86,7 @@ namespace SelsaRio.Logic
                             sqlstr = sqlstr + " insert into KeyRYPhoneTZ (CreUser,A0188,Dept_Code,phoneport) select "
                         + user.UserID.ToString() + ",A0188,Dept_Code,phoneport from A01 where A0188=" + user.UserID.ToString()
                             + " or (Deleted=0 and A0191='1' and "
-                            + SelsaRio.Core.GlobalView.KeyStatisticsCustomrAssign(user.UserID)
+                            + GlobalView.KeyStatisticsCustomrAssign(user.UserID)
                             + " and " + AssignFilter + ")";
                         else
                             sqlstr = sqlstr + " insert into KeyRYPhoneTZ (CreUser,A0188,Dept_Code,phoneport) select "

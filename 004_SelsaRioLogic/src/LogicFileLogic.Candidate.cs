@@ -12,14 +12,8 @@ using Microsoft.CSharp;
 using System.Web.Services;
 
 using LsDataAccess;
-using LsPubData;
 using PribeTor;
 
-using LsPubPlatform;
-using LsImageTool;
-using LsBasicDll;
-using LsAdpSvc;
-using LsDBI;
 
 namespace SelsaRio.Logic
 {

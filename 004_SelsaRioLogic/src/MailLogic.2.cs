@@ -10,8 +10,6 @@ using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using LsDataAccess;
 using SelsaRio.Entity.PageModels;
-using SelsaRio.Entity.Eume;
-using SelsaRio.Entity.Eumes;
 
 namespace SelsaRio.Logic
 {

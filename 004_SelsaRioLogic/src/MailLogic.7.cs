@@ -8,7 +8,6 @@ using SelsaRio.Entity;
 using SelsaRio.UI.Model;
 using Newtonsoft.Json.Linq;
 using System.Net.Mail;
-using KEYWinControl;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 

@@ -4,14 +4,11 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Web;
 using System.Collections;
-using SelsaRio.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Dynamic;
 using SelsaRio.Entity;
-using SelsaRio.UI.MODEL;
 using LsDataAccess;
-using LsComFunction;
 using System.Web.Configuration;
 using SelsaRio.Entity.PageModels;
 namespace SelsaRio.Logic

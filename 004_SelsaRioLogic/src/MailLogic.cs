@@ -4,12 +4,10 @@ using System.Linq;
 using System.Data;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Custom;
 using SelsaRio.Entity;
 using LsDataAccess;
 using System.IO.Compression;
 using System.Data.SqlClient;
-using SelsaRio.Core.utility;
 
 namespace SelsaRio.Logic
 {

@@ -7,7 +7,6 @@ using SelsaRio.Entity;
 using LsDataAccess;
 
 using SelsaRio.UI.Model;
-using LS.WorkFlow.Model;
 
 namespace SelsaRio.Logic
 {

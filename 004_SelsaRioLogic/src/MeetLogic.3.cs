@@ -1,7 +1,6 @@
 using System;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using Key.Core;
 using LsDataAccess;
 
 namespace SelsaRio.Logic

@@ -1,4 +1,3 @@
-using LsCommonLib.Class;
 using LsDataAccess;
 
 namespace SelsaRio.Logic

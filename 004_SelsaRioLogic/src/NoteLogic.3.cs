@@ -3,18 +3,10 @@ using System.Linq;
 using System.Web.Services;
 using System.Web;
 
-using LogicControl;
 
 
 using LsDataAccess;
-using LSys;
 using System.Data.SqlClient;
-using LMessageMethod;
-using LogicServer.Remoting;
-using LLogicControl;
-using LLogicMethod;
-using KeyDA;
-using KeyMethod;
 using System.Data.OleDb;
 
 

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using LsDataAccess;
-using LsLogic;
 using SelsaRio.Entity;
-using LsModel;
 using SelsaRio.Core;
 
 

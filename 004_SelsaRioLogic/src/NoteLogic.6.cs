@@ -1,11 +1,10 @@
-using SelsaRio.Entity.DataEntity;
-using KeyDA;
 using LsDataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

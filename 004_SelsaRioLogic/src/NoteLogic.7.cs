@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

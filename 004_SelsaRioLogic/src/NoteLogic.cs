@@ -10,7 +10,6 @@ using SelsaRio.Entity;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
 using BelteRix;
-using KeyLogic;
 using SelsaRio.UI.Model;
 
 namespace SelsaRio.Logic

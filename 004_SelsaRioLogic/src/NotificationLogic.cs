@@ -1,8 +1,6 @@
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using Key.Tools;
 using LsDataAccess;
-using LsSystemProcessManage;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,7 +10,6 @@ using LsDataAccess;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using SelsaRio.Core.Common;
 using Newtonsoft.Json;
 using Key.JL.Connect;
 

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Text;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.Common;
 using System.Data.SqlClient;
 using MailBee.Mime;
-using SelsaRio.DA;
-using CoreApplication;
 using Newtonsoft.Json.Linq;
 using Key.JL.Connect;
 namespace SelsaRio.Logic

@@ -1,6 +1,5 @@
 using SelsaRio.Entity;
 using LsDataAccess;
-using LsSystemProcessManage;
 using Newtonsoft.Json.Linq;
 using System.Collections;
 using System.Runtime.InteropServices;

@@ -20,6 +20,7 @@ using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Aspose.Words;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic

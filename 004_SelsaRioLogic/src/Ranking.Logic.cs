@@ -1,7 +1,6 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Query.Financial;
 using SelsaRio.Entity.Reoprt;
 using System;
 using System.Collections.Generic;

@@ -107,14 +107,14 @@ namespace SelsaRio.Logic
                 {
                     if (base.user.UserID != -99)
                     {
-                        string strWhere = Security.TWebUser.GetTableFilter("", "A01", base.user.UserID);
+                        string strWhere = SelsaRio.Core.TWebUser.GetTableFilter("", "A01", base.user.UserID);
                         if (strWhere.IndexOf("1=2") > 0)
                         {
                             sql = sql + " and KeyKPIMoney1.A0188=" + base.user.UserID;
                         }
                         else
                         {
-                            sql = sql + " and (KeyKPIMoney1.A0188=" + base.user.UserID + " or (KeyKPIMoney1.A0188 in (select A0188 from A01 where " + Security.TWebUser.GetTableFilter("", "A01", base.user.UserID) + " and " + GlobalView.KeyStatisticsCustomrAssign(base.user.UserID) + ")) ) ";
+                            sql = sql + " and (KeyKPIMoney1.A0188=" + base.user.UserID + " or (KeyKPIMoney1.A0188 in (select A0188 from A01 where " + SelsaRio.Core.TWebUser.GetTableFilter("", "A01", base.user.UserID) + " and " + GlobalView.KeyStatisticsCustomrAssign(base.user.UserID) + ")) ) ";
                         }
                     }
                 }
@@ -122,14 +122,14 @@ namespace SelsaRio.Logic
                 {
                     if (base.user.UserID != -99)
                     {
-                        string strWhere = Security.TWebUser.GetTableFilter("", "A01", base.user.UserID);
+                        string strWhere = SelsaRio.Core.TWebUser.GetTableFilter("", "A01", base.user.UserID);
                         if (strWhere.IndexOf("1=2") > 0)
                         {
                             sql = sql + " and KeyKPIMoney1.A0188=" + base.user.UserID;
                         }
                         else
                         {
-                            sql = sql + " and (KeyKPIMoney1.A0188=" + base.user.UserID + " or (KeyKPIMoney1.A0188 in (select A0188 from A01 where " + Security.TWebUser.GetTableFilter("", "A01", base.user.UserID) + ")) ) ";
+                            sql = sql + " and (KeyKPIMoney1.A0188=" + base.user.UserID + " or (KeyKPIMoney1.A0188 in (select A0188 from A01 where " + SelsaRio.Core.TWebUser.GetTableFilter("", "A01", base.user.UserID) + ")) ) ";
                         }
                     }
                 }

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.DataSource;
 
 using SelsaRio.UI.Model;
-using SelsaRio.Data;
 using System.Web.Script.Serialization;
 using System.Data;
 using System.Web;

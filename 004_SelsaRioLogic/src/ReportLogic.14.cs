@@ -7,7 +7,6 @@ using SelsaRio.Entity.Basic;
 using System.Transactions;
 using SelsaRio.UI.Model;
 using System.Data.SqlClient;
-using KeyDA;
 using SelsaRio.Entity;
 
 namespace SelsaRio.Logic

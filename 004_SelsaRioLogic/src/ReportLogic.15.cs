@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using SelsaRio.Entity.Query;
-using LsTools;
 using LsDataAccess;
 using System.Data;
 using Newtonsoft.Json;
-using SelsaRio.DataAccess;
 using System.Net.Mail;
 using System.Web;
 using System.Net.NetworkInformation;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class ReportLogic : BaseLogic

@@ -1,18 +1,14 @@
 using System.Linq;
 
-using KEYRelationship;
 
-using SelsaRio.UI.Enum;
 using SelsaRio.UI.Model;
 
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using SelsaRio.UI.Common;
 using SelsaRio.UI;
 using SelsaRio.Logic;
 using System.Data.SqlClient;
-using SelsaRio.Entity.Main;
 
 namespace SelsaRio.Logic
 {

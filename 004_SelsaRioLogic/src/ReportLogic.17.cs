@@ -1,9 +1,7 @@
-using KeyDAO;
 using LsDataAccess;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

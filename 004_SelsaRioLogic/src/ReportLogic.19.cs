@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
-using LsInterface;
 using LsDataAccess;
-using LsInterfaceCore;
-using LsManageCommon;
-using LsToolkit;
-using ManageAccess;
 using SelsaRio.Entity;
-using SelsaRio.Core.Entity;
+using SelsaRio.Core;
 namespace SelsaRio.Logic {
     public partial class ReportLogic : BaseLogic {
         public BaseEntity<String, String> UpdateFilterFields(dynamic data) {

@@ -1,11 +1,7 @@
 using LsDataAccess;
 using SelsaRio.Core;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.UserManage;
-using SelsaRio.Security;
 using SelsaRio.UI.Model;
-using SelsaRio.Web;
-using SelsaRio.Web.Interface;
 using BelteRix;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

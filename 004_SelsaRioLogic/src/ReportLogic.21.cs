@@ -3,12 +3,11 @@ using System.Linq;
 using System.Data;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Entities;
-using SelsaRio.Core.Utility;
 using LsDataAccess;
 using System.Net.Mail;
 using System.Net.Sockets;
 using Newtonsoft.Json;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
 using System.Data;
-using KeyDA;
 using SelsaRio.Entity;
-using SelsaRio.Utility;
 using SelsaRio.Entity.Query;
 using LsDataAccess;
 using System.Web;
-using SelsaRio.UI.Model.Template;
-using SelsaRio.UI.Model.Common;
-using SelsaRio.UI.Model.TreeList;
 using System.Data.SqlClient;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -1,12 +1,10 @@
 using System; 
  
 using System.Data; 
-using SelsaRio.LsDataAccess; 
-using SelsaRio.CommonControl; 
-using SelsaRio.CommonStaticClass; 
+using LsDataAccess; 
 using SelsaRio.Entity.Query; 
 using SelsaRio.Entity; 
-using SelsaRio.LsDataAccess.CustomStatement; 
+using SelsaRio.Core;
  
 namespace SelsaRio.Logic 
 { 
@@ -251,7 +249,7 @@ namespace SelsaRio.Logic
                 } 
                 else 
                 { 
-                    string TableSql1 = SelsaRio.CommonStaticClass.TWebUser.GetTableFilter("", "A01", user.UserID); 
+                    string TableSql1 = SelsaRio.Core.TWebUser.GetTableFilter("", "A01", user.UserID); 
                     // With no view rights, only the user's own row is inserted, unless the user is
                     // -99.
                     if ((TableSql1.IndexOf("1=2") > 0 || TableSql1.IndexOf(" AND (1=0)") > 0) && user.UserID != -99)//' 若设置为此，则表示无指定试图的权限。

@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Web;
 
-using SelsaRio.Entity.M;
 using SelsaRio.Entity.Query;
 using LsDataAccess;
 using System.Data;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -2,9 +2,6 @@ namespace SelsaRio.Logic
 {
     using SelsaRio.Core;
     using SelsaRio.Entity;
-    using SelsaRio.Entity.Data;
-    using SelsaRio.Entity.Logic;
-    using SelsaRio.Entity.Model;
     using SelsaRio.Entity.Query;
     using System;
     using System.Data;

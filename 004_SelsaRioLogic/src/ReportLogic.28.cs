@@ -6,13 +6,11 @@ using System.Web.Security;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using System.Net.Mail;
-using KeyDA;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
 using BelteRix;
 using LsDataAccess;
 
-using SelsaRio.KeyWeb;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic

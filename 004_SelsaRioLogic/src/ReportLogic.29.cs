@@ -7,6 +7,7 @@ using SelsaRio.Entity.Query;
 using Newtonsoft.Json;
 using LsDataAccess;
 using Aspose.Cells;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic

@@ -2,10 +2,7 @@ namespace SelsaRio.Logic
 {
     using SelsaRio.Core;
     using SelsaRio.Entity;
-    using SelsaRio.Entity.Interface;
     using SelsaRio.Entity.Query;
-    using SelsaRio.Entity.Report;
-    using SelsaRio.KeyDA;
     using SelsaRio.UI.Model;
     using LsDataAccess;
     using System;

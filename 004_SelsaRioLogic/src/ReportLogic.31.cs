@@ -1,15 +1,7 @@
 using System;
 using System.Linq;
-using SelsaRio.Entity.System;
 using SelsaRio.Entity.Query;
-using SelsaRio.Logic.Export;
-using SelsaRio.Logic.Local;
 using SelsaRio.Core;
-using SelsaRio.Core.DataAccess;
-using SelsaRio.Core.Directory;
-using SelsaRio.Core.File;
-using SelsaRio.Core.Utility;
-using Selsario.Core.Configuration;
 
 
 namespace SelsaRio.Logic

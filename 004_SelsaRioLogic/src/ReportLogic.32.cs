@@ -3,6 +3,7 @@ using System.Data;
 
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
-using LsModel;
-using LsDataBase;
 using LsDataAccess;
 using System.Data;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

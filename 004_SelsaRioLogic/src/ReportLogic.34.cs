@@ -1,13 +1,7 @@
 using System;
 using System.Web;
 using LsDataAccess;
-using LAIS.Base.Entity.Query;
-using TReportLogic;
-using TReportEntity;
-using SB.UI;
-using LAIS.net.tool.Base;
 using System.Data;
-using WYApp;
 using SelsaRio.Logic;
 using SelsaRio.Core;
 using SelsaRio.Entity.Query;
@@ -15,9 +9,6 @@ using SelsaRio.Entity;
 using Newtonsoft.Json.Linq;
 using log4net;
 using Newtonsoft.Json;
-using WXPublicLogic;
-using KeyLogic;
-using qtbLogic;
 namespace SelsaRio.Logic 
 {
 	public partial class ReportLogic:BaseLogic

@@ -6,6 +6,7 @@ using SelsaRio.Entity;
 using SelsaRio.UI.Model;
 using SelsaRio.Entity.Query;
 using System.Data;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class ReportLogic : BaseLogic

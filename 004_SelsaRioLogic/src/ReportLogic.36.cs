@@ -2,14 +2,13 @@ using SelsaRio.Entity.Query;
 using LsDataAccess;
 
 using Aspose.Cells;
-using SelsaRio.Utility;
 using System;
 using System.Data;
 using System.Linq;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
 using Aspose.Words;
-using KeyLogic;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     public partial class ReportLogic : BaseLogic

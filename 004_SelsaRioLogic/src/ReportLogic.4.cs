@@ -1,8 +1,5 @@
-using SelsaRio.Core.Log;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.FileCenter;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Security;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

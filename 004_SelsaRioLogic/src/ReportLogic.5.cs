@@ -2,7 +2,6 @@ using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 
-using SelsaRio.Entity.Param;
 using System;
 using System.Collections.Generic;
 using System.Linq;

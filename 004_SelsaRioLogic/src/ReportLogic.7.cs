@@ -5,13 +5,9 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using SelsaRio.Entity;
-using KeyDA;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Resume;
-using SelsaRio.Entity.Organization;
 using Newtonsoft.Json;
 using SelsaRio.UI.Model;
-using KeyLogic;
  
 
 namespace SelsaRio.Logic

@@ -1,10 +1,4 @@
-using LsClassHelper.Components;
-using LsClassLibrary;
 using LsDataAccess;
-using LsUIModel.ImpAdminAll;
-using LsUIModel.ImpConnect;
-using LsUIModel.ImpLSRManage;
-using LsUIModel.ImpLSRReport;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using SelsaRio.DA;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Param;
 using SelsaRio.Entity.Query;
 using SelsaRio.UI.Model;
 using System.Collections.Generic;

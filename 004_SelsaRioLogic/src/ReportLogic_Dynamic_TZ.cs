@@ -1,7 +1,6 @@
 using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Entity.IRepository;
 using LsDataAccess;
 using SelsaRio.Entity.Query;
 using BelteRix;

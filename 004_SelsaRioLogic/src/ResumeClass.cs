@@ -1,11 +1,9 @@
 using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.DataAccess;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using PribeTor;
-using SelsaRio.Cache;
 
 namespace SelsaRio.Logic {
     #region 解析返回结果JSON类

@@ -41,7 +41,7 @@ namespace SelsaRio.Logic
                     return false;
                 }
                 byte[] Photo = null;
-                if (TWebShareData.GetFileBuffer(strFile, ref Photo))
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFile, ref Photo))
                 {
                     WebClient MyWebClient = new WebClient();
                     MyWebClient.Credentials = System.Net.CredentialCache.DefaultCredentials;
@@ -105,7 +105,7 @@ namespace SelsaRio.Logic
             try
             {
                 byte[] Photo = null;
-                if (TWebShareData.GetFileBuffer(strFile, ref Photo))
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFile, ref Photo))
                 {
                     string fileName = "";
                     int i = strFile.LastIndexOf("\\");
@@ -171,7 +171,7 @@ namespace SelsaRio.Logic
                     return false;
                 }
                 byte[] Photo = null;
-                if (TWebShareData.GetFileBuffer(strFile, ref Photo))
+                if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFile, ref Photo))
                 {
                     WebClient MyWebClient = new WebClient();
                     MyWebClient.Credentials = System.Net.CredentialCache.DefaultCredentials;

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using SelsaRio.Entity.Query;
 using SelsaRio.Entity.Basic;
 using System.Web;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic

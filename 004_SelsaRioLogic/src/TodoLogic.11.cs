@@ -5,7 +5,6 @@ using System.Data;
 using System.Web;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Edit;
 using System.Collections.Generic;
 
 

@@ -1,6 +1,5 @@
 using System;
 using SelsaRio.Core;
-using SelsaRio.Data;
 using SelsaRio.Entity;
 using System.Linq;
 using Newtonsoft.Json;

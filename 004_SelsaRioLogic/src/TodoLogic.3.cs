@@ -2,22 +2,16 @@ using System;
 using System.Globalization;
 using System.Linq;
 using SelsaRio.Entity;
-using SelsaRio.Entity.DataModels;
 using SelsaRio.Core;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
-using Key.Common.Extension;
-using SelsaRio.DAccess;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Framework.JHttp;
-using SelsaRio.ServiceCommon;
 using MailBee.Pop3Mail;
 using System.Net.Sockets;
 using MailBee.Mime;
-using SelsaRio.Entity.Mail;
 using LsDataAccess;
 
 

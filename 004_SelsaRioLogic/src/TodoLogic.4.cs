@@ -1,13 +1,7 @@
-using SelsaRio.Core.Utils.FileProvider;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
-using SelsaRio.Entity.Charts;
-using SelsaRio.Entity.Extend;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.StatisticalAnalysis;
-using SelsaRio.Logic.DataAccess;
 using SelsaRio.Logic.Qdrant;
-using SelsaRio.Logic.Utils;
 using SelsaRio.UI.Model;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
@@ -19,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web;
+using SelsaRio.Core;
 using Point = System.Drawing.Point;
 
 namespace SelsaRio.Logic

@@ -4,19 +4,12 @@ using System.Data.SqlClient;
 using SelsaRio.Core;
 using log4net;
 using log4net.Config;
-using LsData;
 using LsDataAccess;
 using System.Data;
-using KeyDA;
 using SelsaRio.Entity;
 using ThoughtWorks.QRCode.Codec;
-using KeyTable;
-using KeyWordLet;
-using SelsaRio.Beyond.Service;
 using Newtonsoft.Json;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Model.BaseEntity;
-using KeyBusinessEntity;
 
 namespace SelsaRio.Logic
 {

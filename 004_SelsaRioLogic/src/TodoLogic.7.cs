@@ -1,7 +1,6 @@
 using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using KeyDA;
 
 using LsDataAccess;
 

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using SelsaRio.Entity;
 using SelsaRio.Core;
-using SelsaRio.DA;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Model.Common;
 using System.Web;
 
 namespace SelsaRio.Logic

@@ -1,21 +1,13 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Interface;
-using SelsaRio.Logic.CommonLogic;
-using SelsaRio.Logic.Phone;
 using SelsaRio.UI.Model;
-using SelsaRio.WebServerCore;
-using SelsaRio.WebService.Controllers;
-using SelsaRio.WebService.Utilities.Page;
 using LsDataAccess;
 using System;
 using System.Web.Security;
-using SelsaRio.WebService.Utilities.LoginManagement;
 using Newtonsoft.Json;
 using System.Web;
 using Tesseract;
 using System.Drawing.Imaging;
-using GifAppTest;
 using System.Data.Common;
 using ThoughtWorks.QRCode.Codec;
 

@@ -1,6 +1,6 @@
 using SelsaRio.Entity;
 using LsDataAccess;
-using LsDataModel;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {

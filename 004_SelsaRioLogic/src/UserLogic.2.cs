@@ -1,5 +1,4 @@
 using System;
-using LsComm;
 using System.Web.UI;
 using SelsaRio.Entity;
 using LsDataAccess;
@@ -9,9 +8,6 @@ using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Transactions;
-using KeyStandard;
-using KeyDA;
-using Encrypt;
 using System.Data.SqlClient;
 using System.Data.Common;
 

@@ -1,13 +1,8 @@
 namespace SelsaRio.Logic
 {
     using SelsaRio.Core;
-    using SelsaRio.Core.Model;
-    using SelsaRio.Core.Service;
     using SelsaRio.Entity;
     using SelsaRio.Entity.Basic;
-    using SelsaRio.Entity.Command;
-    using SelsaRio.Entity.JobOrder;
-    using SelsaRio.Entity.Model;
     using SelsaRio.Entity.Query;
     using SelsaRio.UI.Model;
     using log4net;

@@ -7,9 +7,6 @@ using SelsaRio.Core;
 using Microsoft.VisualBasic;
 using System.Globalization;
 using Newtonsoft.Json;
-using SelsaRio.UI.Model.Msg;
-using SelsaRio.UI.Model.User;
-using SelsaRio.UI.Model.Sys;
 
 
 namespace SelsaRio.Logic

@@ -3,11 +3,9 @@ using System.Globalization;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using LsDataAccess;
-using LsDataOperation;
 using System.Web;
 using Newtonsoft.Json;
 using log4net;
-using LsDataOperation.Wtgl;
 
 namespace SelsaRio.Logic
 {

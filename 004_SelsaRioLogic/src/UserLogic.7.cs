@@ -1,6 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using KeyLogic;
 using ThoughtWorks.QRCode.Codec;
 using System;
 using System.Drawing.Imaging;

@@ -2,16 +2,12 @@ using System;
 using System.Linq;
 using SelsaRio.Entity;
 using LsDataAccess;
-using KeyService;
 using System.Data.SqlClient;
-using SelsaRio.Core.Attribute;
 using System.Web;
 using Newtonsoft.Json;
 using ThoughtWorks.QRCode.Codec;
 using SelsaRio.KeyWinControl;
-using EntityBase = LsEntity.TEntityObject;
 using DataBase = LsDataAccess.TDataAccess;
-using ConstString = LsDataAccess.ConstKey;
 using System.Drawing.Imaging;
 using Newtonsoft.Json.Linq;
 

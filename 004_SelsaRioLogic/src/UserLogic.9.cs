@@ -4,7 +4,6 @@ using System.Linq;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using LsDataAccess;
-using KeyLogic;
 using System.Runtime.Caching;
 
 namespace SelsaRio.Logic

@@ -1,20 +1,8 @@
 using System;
 using System.Text;
-using Key.DataAccess;
-using Common;
 using SelsaRio.KeyWinControl;
-using KeyLogic.FileModule;
-using SelsaRio.Entity.PanelModel;
-using SelsaRio.Entity.PanelModel.Form;
-using KeyData.DataHandle;
-using InterClassStandard.Interface;
-using InterClassStandard.Interface.MedicalLogistics;
-using KeyData.GeneralData;
 using System.Windows.Forms;
 using log4net;
-using KeyLogic.Device;
-using KeyWinControl;
-using KeyLogic.Right;
 
 namespace SelsaRio.Logic
 {

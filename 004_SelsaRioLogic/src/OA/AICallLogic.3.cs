@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using LsDataAccess;
 using System.Text;
 using SelsaRio.Entity.OA;
-using KeyDB;
 using System.Web;
 using System.Web.UI;
 using System.Security.Cryptography;

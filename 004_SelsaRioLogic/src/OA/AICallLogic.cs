@@ -1,8 +1,6 @@
 using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.DataAccess;
-using SelsaRio.Logic.MES;
 
 namespace SelsaRio.Logic.OA
 {

@@ -1,6 +1,7 @@
 using System;
 using SelsaRio.Entity;
 using LsDataAccess;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

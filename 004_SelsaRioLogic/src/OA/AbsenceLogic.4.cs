@@ -5,7 +5,6 @@ using SelsaRio.Core;
 using SelsaRio.UI;
 using SQLString = System.String;
 using SelsaRio.Entity.OA;
-using SelsaRio.DA.OA;
 
 namespace SelsaRio.Logic.OA
 {

@@ -4,10 +4,8 @@ using System.Web;
 using System.Data;
 using SelsaRio.Entity.OA;
 using LsDataAccess;
-using LsKeyLogic;
-using LSOA;
 using Newtonsoft.Json;
-using SelsaRio.Entity.UI;
+using SelsaRio.Core;
 namespace SelsaRio.Logic.OA
 {
     public partial class AbsenceLogic : BaseLogic

@@ -7,6 +7,7 @@ using LsDataAccess;
 using Newtonsoft.Json;
 using SelsaRio.Entity;
 using SelsaRio.Entity.OA;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

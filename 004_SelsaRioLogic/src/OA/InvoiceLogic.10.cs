@@ -1,8 +1,6 @@
 using SelsaRio.Core;
-using SelsaRio.DA;
 using BelteRix;
 using SelsaRio.Entity;
-using SelsaRio.Entity.In;
 
 namespace SelsaRio.Logic.OA
 {

@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;//引用 SqlTransaction类
 using LsDataAccess;
-using LSDatabase;
 using SelsaRio;
 using SelsaRio.Core;
-using SelsaRio.Entity.Param;
-using SelsaRio.Entity.SmsCode;
 using System.Web;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing.Drawing2D;

@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.SessionState;
 using SelsaRio.Entity;
 using Newtonsoft.Json;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

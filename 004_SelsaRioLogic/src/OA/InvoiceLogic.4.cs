@@ -5,14 +5,11 @@ using System.Linq;
 using System.Web;
 using LsDataAccess;
 using SelsaRio.Entity;
-using SelsaRio.logic.candidate;
-using SelsaRio.Logic.common;
 using System.Security.AccessControl;
 using Newtonsoft.Json;
 using log4net;
 using log4net.Config;
-using SelsaRio.Logic.CV;
-using KeyLogic;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

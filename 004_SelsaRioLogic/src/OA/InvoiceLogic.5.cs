@@ -4,6 +4,7 @@ using SelsaRio.Entity;
 using LsDataAccess;
 using System.Data.SqlClient;
 using System.Data;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

@@ -1,5 +1,4 @@
 using SelsaRio.Core;
-using SelsaRio.Core.Extension;
 using SelsaRio.Entity;
 using System;
 using System.Data;

@@ -5,6 +5,7 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic.OA
 {

@@ -12,6 +12,7 @@ using System.Data.SqlTypes;
 using ThoughtWorks.QRCode.Codec;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic.OA

@@ -1,16 +1,11 @@
 using System;
 using LsDataAccess;
 using System.Web.UI;
-using KeyDA;
 using BelteRix;
 using SelsaRio.Entity;
 using System.Data.SqlClient;
-using KeyLogic;
-using JewelleryKey;
-using JewelleryKey.Product;
 using System.Globalization;
 using Newtonsoft.Json;
-using SelsaRio.Core.Utility.Facade;
 using SelsaRio.Entity.Common;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json.Linq;

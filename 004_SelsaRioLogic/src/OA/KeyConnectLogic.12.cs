@@ -3,10 +3,8 @@ using System.Linq;
 using LsDataAccess;
 using System.Data.SqlClient;
 using SelsaRio.Entity;
-using SelsaRio.Core.Net;
 using System.Web;
 using System.Web.Security;
-using SelsaRio.Logic.TypePublic;
 using Newtonsoft.Json;
 using SelsaRio.Core.Security;
 using System.IO.Compression;
@@ -14,7 +12,6 @@ using Tesseract;
 using ThoughtWorks.QRCode.Codec;
 using Newtonsoft.Json.Linq;
 using Aspose.Cells;
-using LXWeb;
 
 
 namespace SelsaRio.Logic.OA

@@ -5,9 +5,6 @@ using LsDataAccess;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.UI.Model;
-using SelsaRio.Logic.Core;
-using SelsaRio.Logic.Admin;
-using KeyDA;
 using Newtonsoft.Json;
 
 namespace SelsaRio.Logic.OA

@@ -1,13 +1,9 @@
 using System;
 using SelsaRio.Logic.OA;
 using SelsaRio.Entity;
-using LsDataApi;
 using LsDataAccess;
-using SelsaRio.Logic.SysB.Agent;
-using SelsaRio.Core.Common;
 using log4net;
 using ThoughtWorks.QRCode.Codec;
-using DA.Utils;
 using Newtonsoft.Json;
 using System.Web;
 

@@ -2,8 +2,6 @@ using System;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
-using SelsaRio.Logic.CaculateEngine;
-using SelsaRio.Logic.Attrs;
 using LsDataAccess;
 namespace SelsaRio.Logic.OA
 {

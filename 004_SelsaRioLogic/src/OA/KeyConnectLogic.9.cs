@@ -1,5 +1,4 @@
 using LsDataAccess;
-using LsEntity;
 using System;
 using SelsaRio.Entity;
 

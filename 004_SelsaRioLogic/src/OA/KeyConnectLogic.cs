@@ -4,8 +4,7 @@ using System.Web;
 using System.Data;
 using SelsaRio.Entity.OA;
 using SelsaRio.Entity;
-using SelsaRio.DataAccess.OA;
-using SelsaRio.Entity.Resume;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic.OA

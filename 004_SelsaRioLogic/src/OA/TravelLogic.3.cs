@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using LsDataAccess;
 using Newtonsoft.Json;
+using SelsaRio.Core;
 
 
 namespace SelsaRio.Logic.OA

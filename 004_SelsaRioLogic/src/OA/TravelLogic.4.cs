@@ -7,7 +7,6 @@ using SelsaRio.Entity;
 using System.Linq;
 using LsDataAccess;
 using BelteRix;
-using KeyWebCall;
 using SelsaRio.UI.Model;
 //出差记录表
 namespace SelsaRio.Logic.OA

@@ -1,5 +1,4 @@
 using SelsaRio.Core;
-using SelsaRio.Core.EAction;
 using SelsaRio.Entity;
 using SelsaRio.Entity.OA;
 using LsDataAccess;
@@ -11,7 +10,6 @@ using System.Data;
 using System.Web;
 
 using Newtonsoft.Json.Linq;
-using SelsaRio.WebAPI;
 using log4net;
 using System.Web.SessionState;
 namespace SelsaRio.Logic.OA

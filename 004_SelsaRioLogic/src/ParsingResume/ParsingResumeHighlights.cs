@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SelsaRio.Core;
 using SelsaRio.Entity;
 using SelsaRio.Logic.ParsingResume;
-using SelsaRio.Logic.Resume;
 using SelsaRio.Logic.Util;
 
 namespace SelsaRio.Logic.ParsingResume

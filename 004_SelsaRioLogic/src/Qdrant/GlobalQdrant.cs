@@ -1,4 +1,3 @@
-using SelsaRio.Core.KeyData;
 using SelsaRio.UI.Model;
 using LsDataAccess;
 using Newtonsoft.Json;

@@ -1,14 +1,6 @@
 using SelsaRio.Logic;
-using SelsaRio.UI.Models;
-using SelsaRio.UI.Models.convert;
-using SelsaRio.UI.Models.ui;
 using SelsaRio.Core;
-using SelsaRio.Core.data;
-using SelsaRio.Core.util;
-using SelsaRio.Core.grid;
-using SelsaRio.Core.sql;
 using SelsaRio.Entity.Common;
-using SelsaRio.Entity.Model;
 using log4net;
 using Newtonsoft.Json;
 using System.Linq.Expressions;

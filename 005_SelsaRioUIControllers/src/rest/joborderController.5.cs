@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using SelsaRio.Common;
-using SelsaRio.Common.Controllers;
-using SelsaRio.Common.Output;
 using System.Web.Script.Serialization;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Logic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.View;
 using System.Data;
 using SelsaRio.UI.Model;
 

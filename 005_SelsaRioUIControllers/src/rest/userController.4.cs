@@ -1,6 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.UI.Controllers.rest.SelfEntity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web.Mvc;
