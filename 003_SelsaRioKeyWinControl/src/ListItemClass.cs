@@ -4,7 +4,7 @@ namespace SelsaRio.KeyWinControl
 	/// 列表的项目类
 	/// 避免编译时出现对System.Windows.Forms类组件的依赖
 	/// </summary>
-	public class ListItemClass
+	public partial class ListItemClass
 	{
 		// 字段变量
 		private string _Text="";

@@ -3,6 +3,7 @@ using SelsaRio.Entity;
 using SelsaRio.Core;
 using LsDataAccess;
 using System.Data.SqlClient;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using SelsaRio.Core;
 using System.Web.SessionState;
 using LsHrBusiness.LsPermission;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

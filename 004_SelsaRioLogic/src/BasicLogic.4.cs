@@ -254,12 +254,11 @@ namespace SelsaRio.Logic
             da.Close();
             // The order of the tuple is: success flag, the twelve channel flags in the order
             // selected, then an empty trailing string.
-            return new gx<bool,
-                        string, string, string, string, string, string,
-                        string, string, string, string, string, string, string
-                        >(
-                        true,
-                        job,liepin,liepinhr,highpin,lagou,linkedin,jingying,boss,maimai,zhaopin,inrc,linkedin2,"");
+            return new
+                        {
+                        status = true,
+                        job, liepin, liepinhr, highpin, lagou, linkedin, jingying, boss, maimai, zhaopin, inrc, linkedin2, message = ""
+                        };
         }
     }
 }

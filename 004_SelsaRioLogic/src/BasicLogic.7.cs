@@ -15,6 +15,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Net.NetworkInformation;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {

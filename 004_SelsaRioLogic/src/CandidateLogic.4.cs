@@ -15,6 +15,7 @@ using System.Web;
 using Newtonsoft.Json.Linq;
 using LsDataAccess;
 using SelsaRio.Core;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {
@@ -26,7 +27,7 @@ namespace SelsaRio.Logic
             DataView dataView = null;//定义当前查询视图，根据当前部门，当前人员，当前操作权限防止用户角色，获取人才列表
             if (GlobalView.GetAIQdrantRightFlagParam() == "0")
             {
-                return new JLTuple<bool, string, string>(false, "", "未开通AI增强检索或是到期，请联系销售对接人。");
+                return new c<bool, string, string>(false, "", "未开通AI增强检索或是到期，请联系销售对接人。");
             }
             //根据全局系统锁定标志位处理
             if (GlobalView.GetGlobalSystemLock() == "110")
@@ -343,7 +344,7 @@ namespace SelsaRio.Logic
                 int total_count = limitCount;
                 var datas = result;
 
-                return new JLTuple<bool, object, int, List<basic_candidate>, object>(isgetcountbyquery, count, total_count, datas, int.Parse(Math.Ceiling(Convert.ToDouble(total_count) / Convert.ToDouble(cd.paginate_by)).ToString()));
+                return new c<bool, object, int, List<basic_candidate>, object>(isgetcountbyquery, count, total_count, datas, int.Parse(Math.Ceiling(Convert.ToDouble(total_count) / Convert.ToDouble(cd.paginate_by)).ToString()));
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using LsDataAccess;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {

@@ -11,6 +11,7 @@ using SelsaRio.Core;
 using SelsaRio.Entity.Query;
 using BelteRix;
 using System.Web;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

@@ -179,7 +179,7 @@ namespace SelsaRio.Logic
 		  }
 
             
-            return new bl<bool, bk>(true, new bk());
+            return new bl<bool, object>(true, new { });
         }
  
  }

@@ -44,7 +44,7 @@ namespace SelsaRio.Logic
             }
             
 
-            return new DALResult<bool, BoResponse>(true, new BoResponse());
+            return new an<bool, object>(true, new { });
 
         }
 

@@ -609,7 +609,7 @@ namespace SelsaRio.Logic
         /// </summary>
         public object getFloatingQueryFilter()
         {
-            List<floating_filter> alldata = new List<floating_filter>();
+            List<object> alldata = new List<object>();
             return alldata;
         }
     }

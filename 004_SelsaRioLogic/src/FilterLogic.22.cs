@@ -83,7 +83,7 @@ namespace SelsaRio.Logic
 
             if (sel.Trim() == "")
             {
-                return new Args(false, 0);
+                return new an<bool, int>(false, 0);
             }
 
             sel = sel.Substring(0, sel.Length - 1);
@@ -100,12 +100,12 @@ namespace SelsaRio.Logic
             if (obj != null)
             {
 
-                return new Args(true, int.Parse(obj.ToString()), "搜索器保存成功");
+                return new c<bool, int, string>(true, int.Parse(obj.ToString()), "搜索器保存成功");
             }
             else
             {
 
-                return new Args(false, 0, "搜索器保存失败");
+                return new c<bool, int, string>(false, 0, "搜索器保存失败");
             }
 
         }

@@ -41,7 +41,7 @@ namespace SelsaRio.Logic
 			}
 			if (text2.Trim() == "")
 			{
-				return new clsJLAnonymousType<bool, int>(false, 0);
+				return new an<bool, int>(false, 0);
 			}
 			text2 = text2.Substring(0, text2.Length - 1);
 			text3 = text3.Substring(0, text3.Length - 1);
@@ -63,9 +63,9 @@ namespace SelsaRio.Logic
 			object obj = tDataAccess.ExecuteScalar(text);
 			if (obj != null)
 			{
-				return new clsJLAnonymousType<bool, int, string>(true, int.Parse(obj.ToString()), "搜索器保存成功");
+				return new c<bool, int, string>(true, int.Parse(obj.ToString()), "搜索器保存成功");
 			}
-			return new clsJLAnonymousType<bool, int, string>(false, 0, "搜索器保存失败");
+			return new c<bool, int, string>(false, 0, "搜索器保存失败");
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using LsDataAccess;
 using System;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {

@@ -121,11 +121,11 @@ namespace SelsaRio.Logic
 
             if (idx != null)
             {
-                return new ResultPair<bool, int>(true, int.Parse(idx.ToString()));
+                return new an<bool, int>(true, int.Parse(idx.ToString()));
             }
             else
             {
-                return new ResultPair<bool, int>(false, 0);
+                return new an<bool, int>(false, 0);
             }
         }
 
@@ -139,7 +139,7 @@ namespace SelsaRio.Logic
 
             db.ExecuteNonQuery(sql);
 
-            return new ResultPair<bool, object>(true, data.id);
+            return new an<bool, object>(true, data.id);
         }
 
         public object DelToDoQueryFilter(dynamic data)
@@ -152,7 +152,7 @@ namespace SelsaRio.Logic
 
             db.ExecuteNonQuery(sql);
 
-            return new ResultPair<bool, object>(true, data.id);
+            return new an<bool, object>(true, data.id);
         }
 
     }

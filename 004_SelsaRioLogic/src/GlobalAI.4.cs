@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using SelsaRio.Entity;
 using System.Web;
 using Key.JL.Connect;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

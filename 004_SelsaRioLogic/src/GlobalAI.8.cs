@@ -61,14 +61,14 @@ namespace SelsaRio.Logic
             {
                 F2 = F2.Substring(0, 10);
             }
-            cand.english_level = new w<string, string, string>("", "", F2);
+            cand.english_level = new { precision = "", name = "", custom = F2 };
             cand.id = int.Parse(drv["ID"].ToString());
             if ((!Convert.IsDBNull(drv["A0202"])) && drv["A0202"] != null && drv["A0202"].ToString().Trim() != "")
             {
                 cand.city = new basic_city() { id = 1, name = drv["A0202"].ToString() };
             }
 
-            cand.education = new x<int, string>((int)0, drv["A0124"].ToString());
+            cand.education = new { precision = 0, value = drv["A0124"].ToString() };
 
             cand.email_count = int.Parse(drv["EMailCnt"].ToString());
 

@@ -13,6 +13,7 @@ using SelsaRio.Entity.Basic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Key.JL.Connect;
+using SelsaRio.Entity;
 
 namespace  SelsaRio.Logic 
 {

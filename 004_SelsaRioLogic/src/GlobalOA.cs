@@ -5,6 +5,7 @@ using LsDataAccess;
 using System.Data.SqlClient;
 using SelsaRio.Entity.OA;
 using Newtonsoft.Json;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {

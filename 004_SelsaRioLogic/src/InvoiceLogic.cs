@@ -48,8 +48,7 @@ namespace SelsaRio.Logic.OA
 
             // The page is always built from fixed numbers and an empty list; nothing from the
             // queries above is added to it.
-            return new Page<int, int,
-                Cursor<int, int>, int, List<SelsaRio.Entity.Basic.invoice_invoice>>(1, 1, new Cursor<int, int>(1110, 2222), 1, list);
+            return new { current = 1, count = 1, cursor = new { start = 1110, end = 2222 }, pages = 1, list = list };
         }
 
         public SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice GetInvoiceDetails(int id)

@@ -323,7 +323,7 @@ namespace SelsaRio.Logic
                     {
                         break;
                     }
-                    list.Add(Core.Data.GlobalProject.GetProjectInfoByDataRowViewBySelf(rowv, user.UserID, dv1, dv2));
+                    list.Add(GlobalProject.GetProjectInfoByDataRowViewBySelf(rowv, user.UserID, dv1, dv2));
                 }
             }
 
@@ -747,7 +747,7 @@ namespace SelsaRio.Logic
                     {
                         break;
                     }
-                    list.Add(Core.Data.GlobalProject.GetProjectInfoByDataRowViewByHRMoreField(rowv, user.UserID, dv1, dv2));
+                    list.Add(GlobalProject.GetProjectInfoByDataRowViewByHRMoreField(rowv, user.UserID, dv1, dv2));
                 }
             }
 

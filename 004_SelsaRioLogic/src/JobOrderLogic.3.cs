@@ -158,10 +158,10 @@ namespace SelsaRio.Logic
             }
             dr.Close();
             access.Close();
-            return new rj<bool, string, rg<string, bool>>(
+            return new c<bool, string, an<string, bool>>(
                         true,
                         lRes,
-                        new rg<string, bool>("",true));
+                        new an<string, bool>("",true));
         }
     }
 }

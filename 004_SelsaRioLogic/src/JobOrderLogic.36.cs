@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     {
         public SelsaRio.Entity.BaseEntity<string, string> MatchEditProject(dynamic data)
         {
-            if (SelsaRio.Core.TWebUser.HaveRight("24010240", user.UserID) == false || Logic.Static.GlobalView.GetDemoSystemFlagParam() == "1")
+            if (SelsaRio.Core.TWebUser.HaveRight("24010240", user.UserID) == false || GlobalView.GetDemoSystemFlagParam() == "1")
             {
                 return new BaseEntity<string, string>() { status = false, data = "", message = "没有权限操作，请联系系统管理员授权。" };
             }
@@ -51,7 +51,7 @@ namespace SelsaRio.Logic
                         foreach (string codeid in data.city)
                         {
                             txtIDList = txtIDList + codeid + ",";
-                            txtName = txtName + Logic.Static.GlobalView.GetGlobalCityMC(codeid) + ",";
+                            txtName = txtName + GlobalView.GetGlobalCityMC(codeid) + ",";
                         }
 
                         if (txtIDList.Trim() != "" && txtName.Trim() != "")

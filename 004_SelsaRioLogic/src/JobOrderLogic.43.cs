@@ -5,6 +5,7 @@ using SelsaRio.Core;
 using SelsaRio.UI.Model;
 using LsDataAccess;
 using BelteRix;
+using SelsaRio.Entity;
 #endregion
 
 namespace SelsaRio.Logic

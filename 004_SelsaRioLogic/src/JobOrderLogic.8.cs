@@ -24,7 +24,6 @@ using System.Runtime.CompilerServices;
 
 using System.Web.Services;
 
-using SelsaRio.Entity.Service;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic
@@ -1802,8 +1801,8 @@ namespace SelsaRio.Logic
 
             // The last value is the page count. For example, 45 rows at 20 per page gives
             // ceiling(2.25) = 3.
-            SelsaRio.Entity.Service.rk<int, int, List<joborder_shortlist>, int, int, int, int, int, int, int, int> results
-                = new SelsaRio.Entity.Service.rk<int, int, List<joborder_shortlist>, int, int, int, int, int, int, int, int>(queryParams.page, counter, ss, f1, f2, f3, f4, f5, f6, f7, int.Parse(Math.Ceiling(Convert.ToDouble(counter) / Convert.ToDouble(queryParams.paginate_by)).ToString()));
+            var results
+                = new { page = queryParams.page, count = counter, data = ss, f1, f2, f3, f4, f5, f6, f7, pages = int.Parse(Math.Ceiling(Convert.ToDouble(counter) / Convert.ToDouble(queryParams.paginate_by)).ToString()) };
 
 
             return results;

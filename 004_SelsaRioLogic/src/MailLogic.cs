@@ -329,7 +329,7 @@ namespace SelsaRio.Logic
             foreach (DataRowView dr in dv)
             {
                 //对象JSON数组
-                um<string, string, string> item = new um<string, string, string>(dr["A0122"].ToString(), dr["A0101"].ToString(), dr["A0122"].ToString());
+                var item = new { id = dr["A0122"].ToString(), name = dr["A0101"].ToString(), email = dr["A0122"].ToString() };
                 list.Add(item);
             }
 

@@ -36,11 +36,11 @@ namespace SelsaRio.Logic
             // Any other user is refused and nothing is deleted.
             if (obj.ToString() !=this.user.UserID.ToString())
             {
-                return new Box<bool, string, string>(false, "", "只能是会议室预订人才能删除");
+                return new c<bool, string, string>(false, "", "只能是会议室预订人才能删除");
             }
             strsql = "delete from KeyHYS_YD where ID="+id.ToString();
             DA.ExecuteNonQuery(strsql);
-            Box<bool, string, string> oj = new Box<bool, string, string>(true, "", "删除成功");
+            c<bool, string, string> oj = new c<bool, string, string>(true, "", "删除成功");
             return oj;
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace SelsaRio.Logic
                         {
                             // Returning here stops the whole batch. IDs earlier in the list are
                             // already deleted, and IDs after this one are left untouched.
-                            return new Box<bool, string, string>(false, "", "只能是会议室预订人才能删除");
+                            return new c<bool, string, string>(false, "", "只能是会议室预订人才能删除");
                         }
                     }
                     strsql = "delete from KeyHYS_YD where ID=" + id.ToString();
@@ -76,7 +76,7 @@ namespace SelsaRio.Logic
             }
             // Success is reported even when the ID list is empty or some IDs failed in the catch
             // above.
-            Box<bool, string, string> oj = new Box<bool, string, string>(true, "", "删除成功");
+            c<bool, string, string> oj = new c<bool, string, string>(true, "", "删除成功");
             return oj;
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public object FinishTod(dynamic data)
         {
-            return new Box2<bool, bool>(true, true);
+            return new an<bool, bool>(true, true);
 
         }
     }

@@ -8,6 +8,7 @@ using System.Web;
 using LsDataAccess;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using SelsaRio.Entity;
 
 
 

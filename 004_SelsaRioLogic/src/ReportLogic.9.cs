@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
@@ -6875,7 +6876,7 @@ namespace SelsaRio.Logic
                 dic.Add("COLUMN5", true);
             }
             // Every branch reaches this return, and the result holds one pair for each key added.
-            return new md<int, KeyValuePair<String, bool>[]>(1, dic.ToArray());
+            return new an<int, KeyValuePair<String, bool>[]>(1, dic.ToArray());
         }
     }
 }

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web;
 using SelsaRio.Core;
+using SelsaRio.KeyWinControl;
 using Point = System.Drawing.Point;
 
 namespace SelsaRio.Logic

@@ -200,7 +200,7 @@ namespace SelsaRio.Logic
             // the 114 entries below, each tip has a 1/114 chance. A tip added twice, such as the
             // one at 82 and 104, has a 2/114 chance.
             int randNum = rand.Next(0, list.Count);
-            return new FunBaseEntity<bool, string, string>(true, list[randNum].ToString(), "");
+            return new c<bool, string, string>(true, list[randNum].ToString(), "");
         }
         #endregion
     }

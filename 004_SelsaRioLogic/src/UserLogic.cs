@@ -87,7 +87,7 @@ namespace SelsaRio.Logic
             {
                 // The id comes first and the name is passed twice, once for each of the last two
                 // slots.
-                wk<int, string, string> notice = new wk<int, string, string>(int.Parse(dr["A0188"].ToString()), dr["A0101"].ToString(), dr["A0101"].ToString());
+                var notice = new { id = int.Parse(dr["A0188"].ToString()), name = dr["A0101"].ToString(), text = dr["A0101"].ToString() };
                 noticelist.Add(notice);
             }
             return noticelist;
@@ -127,7 +127,7 @@ namespace SelsaRio.Logic
             DataView dvsg1 = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
             foreach (DataRowView dr in dvsg1)
             {
-                wk<int, string, string> notice = new wk<int, string, string>(int.Parse(dr["A0188"].ToString()), dr["A0101"].ToString(), dr["A0101"].ToString());
+                var notice = new { id = int.Parse(dr["A0188"].ToString()), name = dr["A0101"].ToString(), text = dr["A0101"].ToString() };
                 noticelist.Add(notice);
             }
             return noticelist;

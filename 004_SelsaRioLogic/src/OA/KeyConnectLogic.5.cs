@@ -28,7 +28,7 @@ namespace SelsaRio.Logic.OA
                 case "email":
                     if (strvalue.IndexOf("@") < 0)
                     {
-                        return new Result<bool>(false);
+                        return new { status = false };
                     }
                     else 
                     {
@@ -36,11 +36,11 @@ namespace SelsaRio.Logic.OA
                     }
                     break;
                 case "linkedin":
-                    return new Result<bool>(false);
+                    return new { status = false };
                 case "mobile":
                     if (strvalue.Trim().Length < 11)
                     {
-                        return new Result<bool>(false);
+                        return new { status = false };
                     }
                     else
                     {
@@ -51,11 +51,11 @@ namespace SelsaRio.Logic.OA
             object strID = dataAccess.ExecuteScalar(strsql);
             if (!Convert.IsDBNull(strID) && strID != null)
             {
-                return new Result<bool>(true);
+                return new { status = true };
             }
             else
             {
-                return new Result<bool>(false);
+                return new { status = false };
             }
         }
 

@@ -9,6 +9,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic.Qdrant
 {

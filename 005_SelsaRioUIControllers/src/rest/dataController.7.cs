@@ -67,7 +67,7 @@ namespace SelsaRio.UI.Controllers.rest
 
         public JsonResult tzkpitype()
         {
-            List<Logic.ListItemClass> list = new BasicLogic { user = GetCurrentUser() }.GetTZKPIType();
+            List<SelsaRio.KeyWinControl.ListItemClass> list = new BasicLogic { user = GetCurrentUser() }.GetTZKPIType();
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
