@@ -9,8 +9,8 @@ using SelsaRio.Entity;
 using System.Text.RegularExpressions;
 using SelsaRio.Core;
 using System.Web.SessionState;
-using Key.Logic;
 using LsHrBusiness.LsPermission;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

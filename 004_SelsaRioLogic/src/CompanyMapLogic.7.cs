@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using KeyLogic;
 using LsDataAccess;
+using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {

@@ -10,8 +10,8 @@ using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Entity.Query;
 using BelteRix;
-using static SelsaRio.Logic.BaseConfig;
 using System.Web;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

@@ -1,4 +1,3 @@
-using SelsaRio.Core.Net;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
@@ -324,7 +323,7 @@ namespace SelsaRio.Logic
                     {
                         break;
                     }
-                    list.Add(Core.Data.GlobalProject.GetProjectInfoByDataRowViewBySelf(rowv, user.UserID, dv1, dv2));
+                    list.Add(GlobalProject.GetProjectInfoByDataRowViewBySelf(rowv, user.UserID, dv1, dv2));
                 }
             }
 
@@ -385,7 +384,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7881)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF6 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF6 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -394,7 +393,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7882)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF7 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF7 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -403,7 +402,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7883)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF8 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF8 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -748,7 +747,7 @@ namespace SelsaRio.Logic
                     {
                         break;
                     }
-                    list.Add(Core.Data.GlobalProject.GetProjectInfoByDataRowViewByHRMoreField(rowv, user.UserID, dv1, dv2));
+                    list.Add(GlobalProject.GetProjectInfoByDataRowViewByHRMoreField(rowv, user.UserID, dv1, dv2));
                 }
             }
 
@@ -807,7 +806,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7881)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF6 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF6 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -816,7 +815,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7882)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF7 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF7 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);
@@ -825,7 +824,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.byfilter == -7883)
                     {
-                        if (SelsaRio.Core.Data.GlobalView.GlobalProjectCountF8 != dv.Count)
+                        if (GlobalView.GlobalProjectCountF8 != dv.Count)
                         {
                             strSql = "update KeyProjectCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                             da.ExecuteNonQuery(strSql);

@@ -3,10 +3,9 @@ using System;
 using System.Web;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
-using SelsaRio.Utilities;
 using LsDataAccess;
 using BelteRix;
-using KeyDA;
+using SelsaRio.Entity;
 #endregion
 
 namespace SelsaRio.Logic

@@ -1,4 +1,3 @@
-using SelsaRio.Core.KeyData;
 using SelsaRio.UI.Model;
 using LsDataAccess;
 using Newtonsoft.Json;
@@ -10,6 +9,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic.Qdrant
 {
