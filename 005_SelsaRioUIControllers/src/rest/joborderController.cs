@@ -171,7 +171,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 user = u
             };
-            if(!jobOrderLogic.GetDetailRight())
+            if(!new CandidateLogic { user = u }.GetDetailRight())
             {
                 return Json(null, JsonRequestBehavior.AllowGet);
             }

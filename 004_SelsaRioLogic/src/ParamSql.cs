@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using LsDataAccess;
+
+namespace SelsaRio.Logic
+{
+    /// <summary>SQL whose values go as SqlParameter @p0, @p1 … (in argument order), on TDataAccess's connection.</summary>
+    internal static class ParamSql
+    {
+        private static SqlCommand Cmd(string sql, object[] v, SqlConnection cn)
+        {
+            SqlCommand c = new SqlCommand(sql, cn);
+            for (int i = 0; i < v.Length; i++)
+            {
+                c.Parameters.AddWithValue("@p" + i, v[i] ?? DBNull.Value);
+            }
+            return c;
+        }
+
+        public static bool Exec(string sql, params object[] v)
+        {
+            return new TDataAccess().ExecuteNonQuery(Cmd(sql, v, null));
+        }
+
+        public static object Scalar(string sql, params object[] v)
+        {
+            using (SqlConnection cn = new SqlConnection(new TDataAccess().GetConnectString()))
+            {
+                cn.Open();
+                return Cmd(sql, v, cn).ExecuteScalar();
+            }
+        }
+
+        public static DataView Query(string sql, params object[] v)
+        {
+            using (SqlConnection cn = new SqlConnection(new TDataAccess().GetConnectString()))
+            {
+                DataTable t = new DataTable();
+                new SqlDataAdapter(Cmd(sql, v, cn)).Fill(t);
+                return t.DefaultView;
+            }
+        }
+
+        /// <summary>Recounts KeyKPIMoney.Month1R..Month12R (revenue per month) of the offer's year for the users
+        /// in a0188List ("12,15") from KeyLYMoneyCash, as ReportLogic's ExeKeyKPIMoneyDetail does for everyone.</summary>
+        public static void ExeKeyKPIMoney(string a0188List, string lyid)
+        {
+            object d = Scalar("select LYDate from KeyProject_LY where ID=@p0", lyid);
+            int year = (d == null || Convert.IsDBNull(d)) ? DateTime.Now.Year : Convert.ToDateTime(d).Year;
+            foreach (string s in a0188List.Split(','))
+            {
+                int a0188;
+                if (!int.TryParse(s.Trim(), out a0188)) continue;
+                if (Scalar("select count(1) from KeyKPIMoney where YearID=@p0 and A0188=@p1", year, a0188).ToString() == "0")
+                {
+                    Exec("insert into KeyKPIMoney (YearID,A0188) values (@p0,@p1)", year, a0188);
+                }
+                for (int m = 1; m <= 12; m++)
+                {
+                    DateTime b = new DateTime(year, m, 1);
+                    Exec("update KeyKPIMoney set Month" + m + "R=(select isnull(sum(isnull(Revenue,0)),0) from KeyLYMoneyCash where A0188=@p1 and OfferDate>=@p2 and OfferDate<@p3) where YearID=@p0 and A0188=@p1",
+                        year, a0188, b, b.AddMonths(1));
+                }
+            }
+        }
+    }
+}
