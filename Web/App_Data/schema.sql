@@ -2563,7 +2563,15 @@ CREATE TABLE [KeyTravel] (
   [CreUser] int NULL,
   [CreDate] datetime NULL,
   [SPTime] datetime NULL,
-  [SPRemark] nvarchar(500) NULL
+  [SPRemark] nvarchar(500) NULL,
+  [MoreF1] nvarchar(500) NULL,
+  [MoreF2] nvarchar(500) NULL,
+  [MoreF3] nvarchar(500) NULL,
+  [MoreF4] nvarchar(500) NULL,
+  [MoreF5] nvarchar(500) NULL,
+  [MoreF6] nvarchar(500) NULL,
+  [MoreF7] nvarchar(500) NULL,
+  [MoreF8] nvarchar(500) NULL
 );
 CREATE TABLE [KeyKPIItemType] (
   [TypeName] nvarchar(500) NULL,
