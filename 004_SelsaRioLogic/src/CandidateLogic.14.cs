@@ -205,8 +205,8 @@ namespace SelsaRio.Logic
             }
             try
             {
-                // Daily view counting applies only when GlobalKeySoftZhaoPin is not 1.
-                if (GlobalView.GlobalKeySoftZhaoPin != 1)
+                // Daily view counting applies only when GlobalDorneRenZhaoPin is not 1.
+                if (GlobalView.GlobalDorneRenZhaoPin != 1)
                 {
                     //2017-2-23 关键酷数据看看次数，如果超过1000次将被关闭账户
                     sql = "select isnull(CVDetailCnt,0) from KeyCVPRCUCnt where A0188=" + user.UserID.ToString() + " and YyyyMmDd='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";

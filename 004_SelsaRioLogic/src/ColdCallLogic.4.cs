@@ -99,7 +99,7 @@ namespace SelsaRio.Logic
             try
             {
                 //打开简历用量限制在999份
-                if (GlobalView.GlobalKeySoftZhaoPin != 1)
+                if (GlobalView.GlobalDorneRenZhaoPin != 1)
                 {
                     // The daily count is kept per user and per calendar day, keyed on A0188 and
                     // today's date as yyyy-MM-dd. Viewing a résumé is what consumes it.

@@ -27,7 +27,7 @@ namespace SelsaRio.Logic
         /// annex and as HTML and plain-text content. Each row is handled inside its own try block,
         /// so one failing row does not stop the rest.
         /// </summary>
-        private void CreA(string ResumeID)
+        internal void CreA(string ResumeID)
         {
             LsDataAccess.TDataAccess Data = new LsDataAccess.TDataAccess();
             try

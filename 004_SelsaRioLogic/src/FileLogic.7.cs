@@ -320,7 +320,7 @@ namespace SelsaRio.Logic
 
             try
             {
-                if (GlobalView.GlobalKeySoftZhaoPin != 1)//不是总公司
+                if (GlobalView.GlobalDorneRenZhaoPin != 1)//不是总公司
                 {
                     if (id.IndexOf("RC") == 0 || id.IndexOf("CV") == 0)
                     {
@@ -397,7 +397,7 @@ namespace SelsaRio.Logic
                 {
                     id = id.Substring(1, id.Length - 1);
 
-                    if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                    if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                     {
                         if (RID != 0)
                         {
@@ -432,7 +432,7 @@ namespace SelsaRio.Logic
                 }
                 else
                 {
-                    if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                    if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                     {
                         if (RID != 0)
                         {
@@ -519,7 +519,7 @@ namespace SelsaRio.Logic
 
             else if (D == "LS")
             {
-                if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                if (this.user.UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                 {
                     sql = "insert into ZPSS2_1 (ListID,A0188,LookTime,HighLightString) values (" + id.ToString() + "," + this.user.UserID + ",getdate(),'')";
                     da.ExecuteNonQuery(sql);

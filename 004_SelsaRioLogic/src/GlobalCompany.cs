@@ -1453,8 +1453,8 @@ namespace SelsaRio.Logic
             if (blSaveZPSS1Cus)
             {
                 // The view is logged for every real user. User -99 is logged only in demo mode or
-                // when GlobalKeySoftZhaoPin is 0.
-                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                // when GlobalDorneRenZhaoPin is 0.
+                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                 {
                     // This delete removes every ZPSS1_Cus row for the company, for all users,
                     // before adding the new one. So at most one recent-view row per company
@@ -1725,7 +1725,7 @@ namespace SelsaRio.Logic
             {
                 // Unlike GetCustomerInfoByID, nothing is deleted first, so repeated views add
                 // repeated ZPSS1_Cus rows. The "$$$$" quick search removes those duplicates.
-                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                 {
                     strQuery = "insert into ZPSS1_Cus (CustomerID,A0188,ClickTime,CustomerType) values (" + iID.ToString() + "," + iUserID.ToString() + ",getdate()," + iIDType.ToString() + ")";
                     ta.ExecuteNonQuery(strQuery);
@@ -1921,7 +1921,7 @@ namespace SelsaRio.Logic
             {
                 // The logging rule is the same as in GetCustomerInfoByID, and here too there is no
                 // delete before the insert.
-                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+                if (iUserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
                 {
                     strQuery = "insert into ZPSS1_Cus (CustomerID,A0188,ClickTime,CustomerType) values (" + iID.ToString() + "," + iUserID.ToString() + ",getdate()," + iIDType.ToString() + ")";
                     ta.ExecuteNonQuery(strQuery);

@@ -773,8 +773,8 @@ namespace SelsaRio.Logic
             }
             // The view log runs after the row loop, whether or not any row was found. For a
             // non-admin user it always runs; for user -99 it runs only when the demo flag is "1"
-            // or GlobalKeySoftZhaoPin is 0.
-            if (UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin == 0)
+            // or GlobalDorneRenZhaoPin is 0.
+            if (UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin == 0)
             {
                 // Deleting before inserting keeps one ZPSS1_Pro row per user and job, holding the
                 // newest ClickTime. quick_search's "$$$$" branch reads this table as the

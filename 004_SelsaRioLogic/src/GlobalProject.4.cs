@@ -239,9 +239,9 @@ namespace SelsaRio.Logic
                 }
             }
             // The view is recorded only when the caller is not -99, or the demo flag is "1", or
-            // GlobalKeySoftZhaoPin is 0. It runs even when no row was found for PID, so a view can
+            // GlobalDorneRenZhaoPin is 0. It runs even when no row was found for PID, so a view can
             // be logged for a job order that returned empty.
-            if (UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalKeySoftZhaoPin==0)
+            if (UserID != -99 || GlobalView.GetDemoSystemFlagParam() == "1" || GlobalView.GlobalDorneRenZhaoPin==0)
             {
                 // The delete followed by the insert keeps exactly one row per project and user in
                 // ZPSS1_Pro, holding the latest click time. KeyProjectClick gets a new row on

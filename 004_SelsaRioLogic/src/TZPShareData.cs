@@ -206,7 +206,7 @@ namespace SelsaRio.Logic
             }
         }
         //简历 Annex
-        private static void SaveZPResumeInfoAnnex(string ID, byte[] PhotoBuffer)
+        internal static void SaveZPResumeInfoAnnex(string ID, byte[] PhotoBuffer)
         {
             TDataAccess da = new TDataAccess();
             string strSQL = "";

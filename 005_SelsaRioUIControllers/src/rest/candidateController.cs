@@ -475,7 +475,7 @@ namespace SelsaRio.UI.Controllers.rest
         public JsonResult detailsmorefieldjiaxun(int id)
         {
             CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-            var result = logic.GetDetailMoreFieldJiaxun(id);
+            var result = logic.GetDetailMoreFieldGalvalin(id);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
