@@ -50,8 +50,9 @@ namespace SelsaRio.Logic
             if (edu != "") { f += " and ZPResumeInfo.A0124='" + edu.Replace("'", "''") + "'"; iFilterCnt++; }
             string city = ParamSql.Str(cd.location_text);
             if (city != "") { f += " and ZPResumeInfo.A0112 like '%" + city.Replace("'", "''").Replace("%", "") + "%'"; iFilterCnt++; }
-            int y1, y2;
-            if (int.TryParse(ParamSql.Str(cd.dateOfBirth__year_gt), out y1) && int.TryParse(ParamSql.Str(cd.dateOfBirth__year_lt), out y2))
+            int y1 = 0, y2 = 0;
+            bool years = int.TryParse(ParamSql.Str(cd.dateOfBirth__year_gt), out y1);
+            if (years && int.TryParse(ParamSql.Str(cd.dateOfBirth__year_lt), out y2))
             { f += " and (ZPResumeInfo.A0103 between '" + y1 + "' and '" + (y2 + 1) + "')"; iFilterCnt++; }
             return f;
         }

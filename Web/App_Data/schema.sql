@@ -3157,7 +3157,8 @@ CREATE TABLE [ZPListInfo_Annex_Other2] (
   [Annex] image NULL,
   [Annex1] image NULL,
   [FileName] nvarchar(500) NULL,
-  [FileType] nvarchar(500) NULL
+  [FileType] nvarchar(500) NULL,
+  [EncodingType] nvarchar(500) NULL
 );
 CREATE TABLE [zpresumeprojectReport] (
   [yearb] nvarchar(50) NULL,
