@@ -14,7 +14,7 @@ namespace SelsaRio.Logic
     public partial class CandidateLogic : BaseLogic
     {
         // JSON field -> ZPResumeInfo column
-        private static readonly string[,] CandidateColumns = {
+        internal static readonly string[,] CandidateColumns = {
             {"chineseName","A0101"},{"gender","A0102"},{"dateOfBirth","A0103"},{"location","A0112"},{"education","A0124"},
             {"mobile","A0118"},{"mobile1","A0116"},{"email","A0122"},{"email1","email1"},{"title","A0206"},{"company","F4"},
             {"tags","A9901"},{"nationality","Nationality"},{"sourceFrom","CVSource"},{"qq","CVQQ"},{"weixin","WeiXin"},

@@ -3579,7 +3579,24 @@ CREATE TABLE [KeyRFileName] (
 CREATE TABLE [ZPResumeInfoReport] (
   [id] int IDENTITY(1,1) PRIMARY KEY,
   [ResumeID] int NULL,
-  [ResumeAnnexOtherID] int NULL
+  [ResumeAnnexOtherID] int NULL,
+  [A0101] nvarchar(500) NULL,
+  [A0102] nvarchar(500) NULL,
+  [A0103] nvarchar(500) NULL,
+  [A0112] nvarchar(500) NULL,
+  [A0118] nvarchar(500) NULL,
+  [A0122] nvarchar(500) NULL,
+  [A0124] nvarchar(500) NULL,
+  [A0110] nvarchar(500) NULL,
+  [A0111] nvarchar(500) NULL,
+  [height] nvarchar(500) NULL,
+  [marrySituation] nvarchar(500) NULL,
+  [managerialstyle] ntext NULL,
+  [character] ntext NULL,
+  [salary] nvarchar(500) NULL,
+  [expectSalary] nvarchar(500) NULL,
+  [RCTitle] nvarchar(500) NULL,
+  [evaluate] ntext NULL
 );
 CREATE TABLE [ZPZSInfo_Annex] (
   [ZPZSInfo_ID] int NULL,
@@ -3722,7 +3739,11 @@ CREATE TABLE [KeyTodo] (
   [starttime] datetime NULL,
   [OverFlag] int NULL,
   [Progress] nvarchar(500) NULL,
-  [FollowUser] nvarchar(500) NULL
+  [FollowUser] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [OtherUser] nvarchar(500) NULL,
+  [ShareUser] nvarchar(500) NULL,
+  [Remark] nvarchar(500) NULL
 );
 CREATE TABLE [KeyEasemobUser] (
   [id] int IDENTITY(1,1) PRIMARY KEY,

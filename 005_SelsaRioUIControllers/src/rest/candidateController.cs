@@ -568,7 +568,7 @@ namespace SelsaRio.UI.Controllers.rest
         {
             GlobalAI logic = new GlobalAI() { user = GetCurrentUser() };
             dynamic queryParam = JsonParser.FormatJson(data);  
-            var result = logic.AIService(queryParam);
+            var result = logic.AIServiceKIMIForReport(queryParam);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
