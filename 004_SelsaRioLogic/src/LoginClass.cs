@@ -13,7 +13,8 @@ namespace SelsaRio.Logic
     /// Administrator) or: -1 unknown user or wrong password, -2 user not on the job (A0191 not 1), -3 wrong SMS
     /// code, -4 locked (LoginErrCnt of 90 or more), -6 password shorter than 6 while PassWordFlag is on,
     /// -7 another machine (A01.computerport bound and not the given fingerprint), -10 no role (ySysActorAssign),
-    /// -11 the licence check (UserLogic.GetInitInfo) refuses. Passwords are kept as entered, like
+    /// -11 the licence check (UserLogic.GetInitInfo) refuses; it comes last, so wrong credentials read as such and
+    /// no sign-in succeeds without a licence. Passwords are kept as entered, like
     /// zpresumeinfo.password and keyconnect.pw: A01.Password.
     /// </summary>
     public class LoginClass
@@ -60,10 +61,6 @@ namespace SelsaRio.Logic
         /// </summary>
         private int CheckUser(DataRow row, string password, ref string fullName, string ip, bool smsFlag, string smscode, string fingerPrint)
         {
-            if (!new UserLogic().GetInitInfo(false))
-            {
-                return -11;
-            }
             if (row == null)
             {
                 return -1;
@@ -97,6 +94,10 @@ namespace SelsaRio.Logic
             if (id != -99 && Query("select 1 from ySysActorAssign where A0188=@id", "@id", id).Rows.Count == 0)
             {
                 return -10;
+            }
+            if (!new UserLogic().GetInitInfo(false))
+            {
+                return -11;
             }
             Execute("update A01 set LoginErrCnt=0, ip=@ip where A0188=@id", "@ip", ip ?? "", "@id", id);
             fullName = row[1].ToString();
@@ -191,10 +192,6 @@ namespace SelsaRio.Logic
 
         private int Trusted(DataRow row, ref string fullName, ref string userName)
         {
-            if (!new UserLogic().GetInitInfo(false))
-            {
-                return -11;
-            }
             if (Convert.ToInt32(row[3]) >= 90)
             {
                 return -4;
@@ -202,6 +199,10 @@ namespace SelsaRio.Logic
             if (row[4].ToString().Trim() != "1")
             {
                 return -2;
+            }
+            if (!new UserLogic().GetInitInfo(false))
+            {
+                return -11;
             }
             fullName = row[1].ToString();
             userName = row[8].ToString();
@@ -226,10 +227,6 @@ namespace SelsaRio.Logic
         /// <summary>Candidate self-service: phone (zpresumeinfo.A0118) and SMS code; token is the candidate's guid.</summary>
         public int LoginByMobileSMSForSelf(string mobile, string smscode, ref string msg, ref string token, string wxcode)
         {
-            if (!new UserLogic().GetInitInfo(false))
-            {
-                return -11;
-            }
             if (!SmsCodeValid(mobile, smscode))
             {
                 return -1;
@@ -238,6 +235,10 @@ namespace SelsaRio.Logic
             if (table.Rows.Count == 0)
             {
                 return -1;
+            }
+            if (!new UserLogic().GetInitInfo(false))
+            {
+                return -11;
             }
             int id = Convert.ToInt32(table.Rows[0][0]);
             msg = table.Rows[0][1].ToString();
@@ -269,13 +270,13 @@ namespace SelsaRio.Logic
 
         private int CheckHR(DataTable table, string password, ref string userName, ref string message)
         {
-            if (!new UserLogic().GetInitInfo(false))
-            {
-                return -11;
-            }
             if (table.Rows.Count != 1 || password != null && password != table.Rows[0][2].ToString())
             {
                 return -1;
+            }
+            if (!new UserLogic().GetInitInfo(false))
+            {
+                return -11;
             }
             userName = table.Rows[0][1].ToString();
             message = "";

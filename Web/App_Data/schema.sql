@@ -36,7 +36,13 @@ CREATE TABLE [A01] (
   [industryIDlist] nvarchar(500) NULL,
   [FunctionMCList] nvarchar(500) NULL,
   [FunctionIDList] nvarchar(500) NULL,
-  [OpenNameShowFlag] int NULL
+  [OpenNameShowFlag] int NULL,
+  [Password] nvarchar(500) NULL,
+  [A0107] nvarchar(500) NULL,
+  [A0111] datetime NULL,
+  [URL] nvarchar(500) NULL,
+  [AnnexCount] int NULL,
+  [RemarkCnt] int NULL
 );
 CREATE TABLE [zpresumeinfo] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
@@ -155,7 +161,8 @@ CREATE TABLE [zpresumeinfo] (
   [keyprojectresume] nvarchar(500) NULL,
   [pid] int NULL,
   [F3] nvarchar(500) NULL,
-  [IsTop] int NULL
+  [IsTop] int NULL,
+  [channelid] nvarchar(500) NULL
 );
 CREATE TABLE [ySysParams] (
   [ParamName] nvarchar(100) NOT NULL PRIMARY KEY,
@@ -3725,7 +3732,11 @@ CREATE TABLE [KeyTodo] (
 );
 CREATE TABLE [KeyEasemobUser] (
   [id] int IDENTITY(1,1) PRIMARY KEY,
-  [CMobile] nvarchar(500) NULL
+  [CMobile] nvarchar(500) NULL,
+  [CName] nvarchar(500) NULL,
+  [CCompany] nvarchar(500) NULL,
+  [CDuty] nvarchar(500) NULL,
+  [PW] nvarchar(500) NULL
 );
 CREATE TABLE [BM_DocumentMapAllLog] (
   [NodeID] int NULL,
@@ -4112,6 +4123,16 @@ CREATE TABLE [ZPResumeInfoRF] (
   [ResumeID] int NULL
 );
 
+CREATE TABLE [KeyAppRegedit] (
+  [ID] int IDENTITY(1,1) PRIMARY KEY,
+  [Name] nvarchar(500) NULL,
+  [Company] nvarchar(500) NULL,
+  [Email] nvarchar(500) NULL,
+  [Title] nvarchar(500) NULL,
+  [Mobile] nvarchar(500) NULL,
+  [Guid] nvarchar(500) NULL,
+  [RegDate] datetime NULL
+);
 -- Built-in Administrator (the code treats A0188 = -99 as a user) and its department.
 insert into B01 (Dept_Code, Content) values ('01', 'SelsaRio');
 insert into A01 (A0188, A0101, A0190, Dept_Code, A0191, Deleted, LoginErrCnt) values (-99, 'Administrator', 'Administrator', '01', 1, 0, 0);
