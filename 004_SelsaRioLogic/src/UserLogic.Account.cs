@@ -135,7 +135,7 @@ namespace SelsaRio.Logic
             JToken token = data[name];
             if (token is JObject)
             {
-                token = token["name"] ?? token["id"];
+                token = name == "team" ? token["id"] : token["name"] ?? token["id"];
             }
             return token == null || token.Type == JTokenType.Null ? null : token.ToString();
         }
