@@ -1,4 +1,5 @@
-// Stand-in for Aspose.Cells (the members the project calls), built over NPOI's HSSF: the workbook is written as Excel 97-2003 .xls.
+// Stand-in for Aspose.Cells (the members the project calls), built over NPOI: a new workbook is written as Excel 97-2003 .xls;
+// an uploaded .xls/.xlsx is read through WorkbookFactory.
 using System;
 using System.IO;
 using NPOI.HSSF.UserModel;
@@ -8,11 +9,18 @@ namespace Aspose.Cells
 {
     public class Workbook
     {
-        internal readonly HSSFWorkbook Book = new HSSFWorkbook();
+        internal readonly IWorkbook Book;
         internal ICellStyle DateStyle;
 
         public Workbook()
         {
+            Book = new HSSFWorkbook();
+            Worksheets = new WorksheetCollection(this);
+        }
+
+        public Workbook(Stream stream)
+        {
+            Book = WorkbookFactory.Create(stream);
             Worksheets = new WorksheetCollection(this);
         }
 
@@ -57,6 +65,23 @@ namespace Aspose.Cells
         private readonly ISheet _sheet;
         internal Cells(Workbook book, ISheet sheet) { _book = book; _sheet = sheet; }
 
+        // Last row / column holding data, -1 when the sheet is empty.
+        public int MaxDataRow => _sheet.PhysicalNumberOfRows == 0 ? -1 : _sheet.LastRowNum;
+
+        public int MaxDataColumn
+        {
+            get
+            {
+                int max = -1;
+                for (int i = _sheet.FirstRowNum; i <= _sheet.LastRowNum; i++)
+                {
+                    IRow r = _sheet.GetRow(i);
+                    if (r != null && r.LastCellNum - 1 > max) max = r.LastCellNum - 1;
+                }
+                return max;
+            }
+        }
+
         public Cell this[int row, int column]
         {
             get
@@ -97,6 +122,9 @@ namespace Aspose.Cells
                 }
             }
         }
+
+        // The cell as shown (numbers and dates in their display format).
+        public string StringValue => new DataFormatter().FormatCellValue(_cell);
 
         public void PutValue(string stringValue)
         {
