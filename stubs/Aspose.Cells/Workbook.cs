@@ -1,5 +1,5 @@
-// Stand-in for Aspose.Cells (the members the project calls), built over NPOI's HSSF: the workbook is written as Excel 97-2003 .xls;
-// an .xls or .xlsx file that is read can be saved as an HTML page (one table per sheet).
+// Stand-in for Aspose.Cells (the members the project calls), built over NPOI: a new workbook is written as Excel 97-2003 .xls;
+// an .xls or .xlsx file is read through WorkbookFactory, and can be saved as an HTML page (one table per sheet).
 using System;
 using System.IO;
 using System.Text;
@@ -110,6 +110,23 @@ namespace Aspose.Cells
         private readonly ISheet _sheet;
         internal Cells(Workbook book, ISheet sheet) { _book = book; _sheet = sheet; }
 
+        // Last row / column holding data, -1 when the sheet is empty.
+        public int MaxDataRow => _sheet.PhysicalNumberOfRows == 0 ? -1 : _sheet.LastRowNum;
+
+        public int MaxDataColumn
+        {
+            get
+            {
+                int max = -1;
+                for (int i = _sheet.FirstRowNum; i <= _sheet.LastRowNum; i++)
+                {
+                    IRow r = _sheet.GetRow(i);
+                    if (r != null && r.LastCellNum - 1 > max) max = r.LastCellNum - 1;
+                }
+                return max;
+            }
+        }
+
         public Cell this[int row, int column]
         {
             get
@@ -150,6 +167,9 @@ namespace Aspose.Cells
                 }
             }
         }
+
+        // The cell as shown (numbers and dates in their display format).
+        public string StringValue => new DataFormatter().FormatCellValue(_cell);
 
         public void PutValue(string stringValue)
         {
