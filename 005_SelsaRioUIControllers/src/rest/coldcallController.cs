@@ -7,12 +7,9 @@ namespace SelsaRio.UI.Controllers.rest
     using System.Web.Mvc;
     using Entity;
     using ConvertModels = Entity.ConvertModels;
-    using ExportModel = Entity.PageModels.ExportModel;
     using SelsaRio.Core;
-    using SelsaRio.Entity.DbEntities;
     using SelsaRio.Entity.PageModels;
     using SelsaRio.Logic;
-    using Logic.HaiKe;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

@@ -8,7 +8,6 @@ using log4net;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
 using SelsaRio.Core;
-using SelsaRio.Core.Constants;
 using SelsaRio.Entity.ConvertModels;
 using SelsaRio.Entity.Query;
 using Newtonsoft.Json;

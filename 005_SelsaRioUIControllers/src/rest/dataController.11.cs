@@ -1,10 +1,8 @@
 using System.Web;
 using System.Web.Mvc;
 using SelsaRio.UI.Model;
-using SelsaRio.UI.Util;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
-using SelsaRio.Web;
 using Newtonsoft.Json;
 using SelsaRio.Core;
 

@@ -919,8 +919,5 @@ namespace SelsaRio.UI.Controllers.rest
             return int.Parse(s.Substring(1, s.Length - 1));
         }
 
-        public ActionResult Index() {
-            return View();
-        }
     }
 }

@@ -4,13 +4,10 @@ using System.Web;
 using System.Web.Mvc;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
-using SelsaRio.UI.Helper;
 using System.Data.SqlClient;
 using log4net;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
-using SelsaRio.Entity.Extension;
-using SelsaRio.UI.Logic;
 using Newtonsoft.Json;
 
 namespace SelsaRio.UI.Controllers.rest {

@@ -1,14 +1,6 @@
 using SelsaRio.Logic;
-using SelsaRio.UI.Models;
-using SelsaRio.UI.Models.convert;
-using SelsaRio.UI.Models.ui;
 using SelsaRio.Core;
-using SelsaRio.Core.data;
-using SelsaRio.Core.util;
-using SelsaRio.Core.grid;
-using SelsaRio.Core.sql;
 using SelsaRio.Entity.Common;
-using SelsaRio.Entity.Model;
 using log4net;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
@@ -21,7 +13,7 @@ namespace SelsaRio.UI.Controllers.rest
     /// Each action builds a fresh BasicLogic stamped with GetCurrentUser(), so no logic instance or
     /// user context is shared between requests.
     /// </summary>
-    public class dataController : baseController
+    public partial class dataController : baseController
     {
         public JsonResult expandeddeptproject(string data)
         {

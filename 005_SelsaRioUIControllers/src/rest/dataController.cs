@@ -6,7 +6,6 @@ using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using SelsaRio.Core;
-using SelsaRio.UI.Controllers.myController;
 using SelsaRio.UI.Model;
 
 namespace SelsaRio.UI.Controllers.rest

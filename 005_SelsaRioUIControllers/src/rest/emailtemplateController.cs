@@ -4,11 +4,8 @@ using System.Linq.Expressions;
 using System.Web.Security;
 using SelsaRio.Entity.PageModels;
 using SelsaRio.Core;
-using SelsaRio.Core.ToolHelpers;
 using SelsaRio.Logic;
 using SelsaRio.Entity;
-using SelsaRio.UI.Model.ImdtModel;
-using SelsaRio.Logic.SysLogic;
 
 
 namespace SelsaRio.UI.Controllers.rest

@@ -3,9 +3,7 @@ using System.Web.Mvc;
 using System.Dynamic;
 
 using SelsaRio.Core;
-using SelsaRio.Core.Json;
 
-using SelsaRio.Core.Attributes;
 using SelsaRio.Logic;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;

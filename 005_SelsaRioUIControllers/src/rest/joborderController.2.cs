@@ -3,10 +3,7 @@ using SelsaRio.Logic;
 using SelsaRio.Core;
 using SelsaRio.Entity.Enum;
 using SelsaRio.Entity.Basic;
-using SelsaRio.UI.Control;
 using SelsaRio.Entity.Common;
-using SelsaRio.UI.Helpers;
-using SelsaRio.Entity.Config;
 using SelsaRio.UI.Model;
 namespace SelsaRio.UI.Controllers.rest
 {

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using SelsaRio.Common;
-using SelsaRio.Common.Controllers;
-using SelsaRio.Common.Output;
 using System.Web.Script.Serialization;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Logic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.View;
 using System.Data;
 using SelsaRio.UI.Model;
 
@@ -19,7 +15,7 @@ namespace SelsaRio.UI.Controllers.rest
     /// Every list endpoint here keeps paging and filter state in the user's session, so two
     /// requests in the same session can overwrite each other's cached view or filter string.
     /// </summary>
-    public class joborderController : baseController
+    public partial class joborderController : baseController
     {
         /// <summary>
         /// Returns job orders through GetJobOrderListByHR, using the shared job order paging cache

@@ -6,7 +6,6 @@ using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Logic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Model;
 namespace SelsaRio.UI.Controllers.rest
 {
     public partial class joborderController : baseController

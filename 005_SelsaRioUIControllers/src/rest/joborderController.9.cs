@@ -7,7 +7,7 @@ namespace SelsaRio.UI.Controllers.rest
     using SelsaRio.UI.Model;
     using SelsaRio.Core;
 
-    public class joborderController : baseController
+    public partial class joborderController : baseController
     {
         public JsonResult recommendconsultant(string data)
         {

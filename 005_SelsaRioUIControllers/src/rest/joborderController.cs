@@ -9,8 +9,6 @@ using System.Data;
 using System.Transactions;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
-using SelsaRio.UI.Models;
-using SelsaRio.Core.Helper;
 using SelsaRio.Entity.Query;
 using SelsaRio.Logic;
 

@@ -5,11 +5,8 @@ using log4net;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
-using SelsaRio.Entity.Excption;
 using SelsaRio.Logic;
-using SelsaRio.Logic.Utils;
 using SelsaRio.Core;
-using SelsaRio.UI.Controllers.filters;
 
 namespace SelsaRio.UI.Controllers.rest
 {

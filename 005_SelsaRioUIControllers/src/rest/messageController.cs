@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.Mvc;
 using SelsaRio.Logic;
 using SelsaRio.Entity;
-using SelsaRio.Entity.GoodsManagement;
 using SelsaRio.Core;
 
 namespace SelsaRio.UI.Controllers.rest

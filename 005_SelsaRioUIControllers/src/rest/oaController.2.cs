@@ -9,8 +9,6 @@ using SelsaRio.Entity;
 using SelsaRio.Logic;
 using SelsaRio.Logic.OA;
 using SelsaRio.UI.Controllers;
-using SelsaRio.UI.Models;
-using SelsaRio.File;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

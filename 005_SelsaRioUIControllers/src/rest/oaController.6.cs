@@ -4,7 +4,6 @@ using SelsaRio.Logic.OA;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;
 using SelsaRio.Entity.OA;
-using SelsaRio.UI.Models;
 using System.Web.Security;
 using Newtonsoft.Json;
 using log4net;

@@ -8,7 +8,6 @@ using System.Web.Security;
 
 using SelsaRio.Core;
 using SelsaRio.Logic;
-using SelsaRio.UI.Models;
 using SelsaRio.Entity;
 using SelsaRio.Entity.OA;
 

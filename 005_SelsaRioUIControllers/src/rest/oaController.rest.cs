@@ -1,6 +1,5 @@
 using SelsaRio.Core;
 using SelsaRio.Entity;
-using SelsaRio.Entity.Account;
 using SelsaRio.Logic;
 using SelsaRio.Logic.OA;
 using System.Web.Mvc;

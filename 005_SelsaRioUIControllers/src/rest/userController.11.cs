@@ -5,9 +5,6 @@ using System.Web.Mvc;
 using SelsaRio.Entity;
 using SelsaRio.Core;
 using SelsaRio.Logic;
-using SelsaRio.Entity.View;
-using SelsaRio.Entity.UserModel;
-using SelsaRio.Entity.FlowModel;
 
 
 namespace SelsaRio.UI.Controllers.rest

@@ -8,7 +8,6 @@ using System.Web.Mvc;
 
 using Newtonsoft.Json.Linq;
 
-using SelsaRio.Core.Extensions;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
 

@@ -7,14 +7,12 @@ using System.Web.Mvc;
 using System.Data;
 using System.Web.Security;
 
-using SelsaRio.UI.Model.security;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using SelsaRio.Logic;
 using SelsaRio.Entity;
-using SelsaRio.Logic.localrule;
 
 namespace SelsaRio.UI.Controllers.rest
 {

@@ -12,7 +12,7 @@ using System.Web.Mvc;
 
 namespace SelsaRio.UI.Controllers.rest
 {
-    public class userController : baseController
+    public partial class userController : baseController
     {
         public JsonResult ListView(string data)
         {

@@ -1,9 +1,7 @@
 using System.Web;
 using System.Web.Mvc;
 using SelsaRio.Core;
-using SelsaRio.Core.Json;
 
-using SelsaRio.Core.Attributes;
 using SelsaRio.Logic;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Basic;

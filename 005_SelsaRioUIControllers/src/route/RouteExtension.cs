@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using log4net;
-using SelsaRio.Logic.Utils;
 
 namespace SelsaRio.UI.Controllers.route
 {
