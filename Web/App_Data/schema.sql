@@ -2998,7 +2998,35 @@ CREATE TABLE [ZPZSInfo] (
   [LastDate] datetime NULL,
   [Status] int NULL,
   [FolderID] int NULL,
-  [RemarkCount] int NULL
+  [RemarkCount] int NULL,
+  [FileSize] int NULL,
+  [NoCopyRight] int NULL
+);
+CREATE TABLE [ZPZSInfo_SC] (
+  [ZSID] int NULL,
+  [FolderID] nvarchar(500) NULL,
+  [SCUser] int NULL
+);
+CREATE TABLE [KeyFloating] (
+  [ID] int IDENTITY(1,1) PRIMARY KEY,
+  [ResumeID] int NULL,
+  [CustomerID] int NULL,
+  [ConnectID] int NULL,
+  [Feedback] nvarchar(500) NULL,
+  [Remark] ntext NULL,
+  [A0188] int NULL,
+  [CreDate] datetime NULL,
+  [LastDate] datetime NULL
+);
+CREATE TABLE [KeyUpdateLog] (
+  [ID] int IDENTITY(1,1) PRIMARY KEY,
+  [Type] nvarchar(500) NULL,
+  [ExternalID] int NULL,
+  [Field] nvarchar(500) NULL,
+  [OldValue] ntext NULL,
+  [NewValue] ntext NULL,
+  [A0188] int NULL,
+  [LogDate] datetime NULL
 );
 CREATE TABLE [KeyMailNote_Annex] (
   [FID] int NULL,
