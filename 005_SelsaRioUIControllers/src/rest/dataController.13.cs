@@ -401,8 +401,8 @@ namespace SelsaRio.UI.Controllers.rest
         {
             var outParam = new BaseEntity<object, string>();
             try {
-                if (this.user != null) {
-                    new DataPanel().UserCollection(this.user.UserID, favorName, favorOption, panel);
+                if (this.GetCurrentUser() != null) {
+                    new DataPanel().UserCollection(this.GetCurrentUser().UserID, favorName, favorOption, panel);
                     outParam.status = true;
                     outParam.message = "查询成功";
                     outParam.data = null;
@@ -434,8 +434,8 @@ namespace SelsaRio.UI.Controllers.rest
         {
             var outParam = new BaseEntity<object, string>();
             try {
-                if (this.user != null) {
-                    var result = new DataPanel().GetUserCollection(this.user.UserID, panel);
+                if (this.GetCurrentUser() != null) {
+                    var result = new DataPanel().GetUserCollection(this.GetCurrentUser().UserID, panel);
                     outParam.status = true;
                     outParam.message = "查询成功";
                     outParam.data = result;
