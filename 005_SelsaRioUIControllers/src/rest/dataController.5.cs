@@ -13,7 +13,7 @@ namespace SelsaRio.UI.Controllers.rest
     /// Each action builds a fresh BasicLogic stamped with GetCurrentUser(), so no logic instance or
     /// user context is shared between requests.
     /// </summary>
-    public class dataController : baseController
+    public partial class dataController : baseController
     {
         public JsonResult expandeddeptproject(string data)
         {

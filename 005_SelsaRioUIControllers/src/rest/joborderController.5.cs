@@ -15,7 +15,7 @@ namespace SelsaRio.UI.Controllers.rest
     /// Every list endpoint here keeps paging and filter state in the user's session, so two
     /// requests in the same session can overwrite each other's cached view or filter string.
     /// </summary>
-    public class joborderController : baseController
+    public partial class joborderController : baseController
     {
         /// <summary>
         /// Returns job orders through GetJobOrderListByHR, using the shared job order paging cache
