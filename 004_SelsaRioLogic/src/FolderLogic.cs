@@ -4,25 +4,9 @@ using System.Linq;
 using LsDataAccess;
 using System.Data;
 using System.Collections;
+using SelsaRio.Core;
 using SelsaRio.Entity.PageModels;
-using LsHrBusiness.LsCC;
-using LsHrBusiness.LsApply;
-using LsHrBusiness.LsBenefit;
-using LsHrBusiness.LsDespatch;
-using LsHrBusiness.LsEmpManage;
-using LsHrBusiness.LsHumanServices;
-using LsHrBusiness.LsLocal;
-using LsHrBusiness.LsPersonnel;
-using LsHrBusiness.LsProduct;
 using LsHrBusiness.LsPublic;
-using LsHrBusiness.LsRecruit;
-using LsHrBusiness.LsSalary;
-using LsHrBusiness.LsService;
-using LsHrBusiness.LsTraining;
-using LsHrBusiness.LsTreatment;
-using LsHrBusiness.LsUserResource;
-using LsHrBusiness.LsWorkManage;
-using LsHrBusiness.LsZp;
 
 
 
