@@ -1647,7 +1647,8 @@ CREATE TABLE [BM_DocumentMapAll] (
   [PYDM] nvarchar(500) NULL,
   [enus] nvarchar(500) NULL,
   [zhtw] nvarchar(500) NULL,
-  [ColOrder] int NULL
+  [ColOrder] int NULL,
+  [Style] int NULL
 );
 CREATE TABLE [ySysActorAssign] (
   [A0188] int NULL,
@@ -2150,7 +2151,8 @@ CREATE TABLE [ZPResumeInfo_Annex_Read] (
 CREATE TABLE [bm_worktype] (
   [bm0000] nvarchar(500) NULL,
   [MC0000] nvarchar(500) NULL,
-  [parentbm] nvarchar(500) NULL
+  [parentbm] nvarchar(500) NULL,
+  [ColOrder] int NULL
 );
 CREATE TABLE [ZPResumeInfo_5AutoSave] (
   [Content] nvarchar(500) NULL,
@@ -2723,7 +2725,8 @@ CREATE TABLE [BM_ResumeAll] (
 CREATE TABLE [BM_AB] (
   [MC0000] nvarchar(500) NULL,
   [parentbm] nvarchar(500) NULL,
-  [BM0000] nvarchar(500) NULL
+  [BM0000] nvarchar(500) NULL,
+  [ColOrder] int NULL
 );
 CREATE TABLE [QuickResumeFilterMasterUser] (
   [UserID] int NULL,
@@ -2823,7 +2826,11 @@ CREATE TABLE [ZPResumeEduAutoSave] (
 );
 CREATE TABLE [ZPResumeInfoSCFolder] (
   [CVCount] int NULL,
-  [BM0000] nvarchar(500) NULL
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL
 );
 CREATE TABLE [KeyDelCustomerOldID] (
   [CName] nvarchar(500) NULL,
@@ -2872,7 +2879,9 @@ CREATE TABLE [BM_DEPTProjectAllCopy] (
 );
 CREATE TABLE [BM_A0203] (
   [BM0000] nvarchar(500) NULL,
-  [MC0000] nvarchar(500) NULL
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
 );
 CREATE TABLE [KeyProjectCompany] (
   [PID] int NULL,
@@ -3067,7 +3076,12 @@ CREATE TABLE [KeyTGDown] (
   [DownTime] datetime NULL
 );
 CREATE TABLE [TSTiemParams] (
-  [Flag] int NULL
+  [Flag] int NULL,
+  [TSTime1] int NULL,
+  [TSTime2] int NULL,
+  [TSTime3] int NULL,
+  [TSTime4] int NULL,
+  [TSTime5] int NULL
 );
 CREATE TABLE [KeyJK_2] (
   [A0188] int NULL,
@@ -3849,7 +3863,11 @@ CREATE TABLE [KeyLastAddProjectCustomer] (
 );
 CREATE TABLE [KeyCustomerSCFolder] (
   [CVCount] int NULL,
-  [BM0000] nvarchar(500) NULL
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL
 );
 CREATE TABLE [KeyMappingCandidatNote] (
   [Remark] ntext NULL,
@@ -4117,3 +4135,95 @@ insert into B01 (Dept_Code, Content) values ('01', 'SelsaRio');
 insert into A01 (A0188, A0101, A0190, Dept_Code, A0191, Deleted, LoginErrCnt) values (-99, 'Administrator', 'Administrator', '01', 1, 0, 0);
 -- Parameter rows read without a missing-row check (CandidateLogic.29.cs).
 insert into ySysParams (ParamName, ParamValue, EditFormat) values ('CVAttentionedFlag', '0', '0');
+CREATE TABLE [BM_Title] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_CVF2] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_Language] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_Nation] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_CVStatus] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_CUStatus] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_TodoCategory] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_RecommendReport] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_JD] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [BM_RF] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [ColOrder] int NULL
+);
+CREATE TABLE [KeyToDoSCFolder] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL,
+  [CVCount] int NULL
+);
+CREATE TABLE [KeyProjectSCFolder] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL,
+  [CVCount] int NULL
+);
+CREATE TABLE [KeyPipelineSCFolder] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL,
+  [CVCount] int NULL
+);
+CREATE TABLE [KeyMailNoteSCFolder] (
+  [BM0000] nvarchar(500) NULL,
+  [MC0000] nvarchar(500) NULL,
+  [ParentBM] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [ColOrder] int NULL,
+  [CVCount] int NULL
+);
