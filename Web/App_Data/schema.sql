@@ -4227,3 +4227,11 @@ CREATE TABLE [KeyMailNoteSCFolder] (
   [ColOrder] int NULL,
   [CVCount] int NULL
 );
+CREATE TABLE [KeyFavorSearch] (
+  [ID] int IDENTITY(1,1) PRIMARY KEY,
+  [A0188] int NULL,
+  [Panel] nvarchar(500) NULL,
+  [FavorName] nvarchar(500) NULL,
+  [FavorOption] ntext NULL,
+  [CreTime] datetime NULL
+);
