@@ -4,9 +4,9 @@ using System.Linq;
 using LsDataAccess;
 using System.Data;
 using System.Collections;
+using SelsaRio.Core;
 using SelsaRio.Entity.PageModels;
 using LsHrBusiness.LsPublic;
-using SelsaRio.Core;
 
 
 
