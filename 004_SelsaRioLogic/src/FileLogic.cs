@@ -228,7 +228,7 @@ namespace SelsaRio.Logic
             Dictionary<string, string> ret = new Dictionary<string, string>();
 
             String noncestr = NewNonceStr();
-            String timestamp = this.GetTimeStamp();
+            String timestamp = GetTimeStamp();
             String signature = "";
 
             String string1 = "";

@@ -22,7 +22,7 @@ namespace SelsaRio.Logic
         /// </summary>
         /// <param name="data">绑定数据</param>
         /// <returns></returns>
-        public BaseEntity<Key, Param> sendCV(dynamic data)
+        public BaseEntity<string, Param> sendCV(dynamic data)
         {
             // Any exception from a query, the partner call or a parse ends the whole batch with
             // the same failure message. Candidates earlier in the loop stay sent, recorded and

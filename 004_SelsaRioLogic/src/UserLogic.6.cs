@@ -31,23 +31,23 @@ namespace SelsaRio.Logic
                 strdataType = int.Parse(data.datetype.ToString());
                 if (strdataType == 1)
                 {
-                    GlobalView.GetMonthBeginEndDate(out sBegin, out sEnd);
+                    GlobalView.GetMonthBeginEndDate(ref sBegin, ref sEnd);
                 }
                 else if (strdataType == 2)
                 {
-                    GlobalView.GetPreMonthBeginEndDate(out sBegin, out sEnd);
+                    GlobalView.GetPreMonthBeginEndDate(ref sBegin, ref sEnd);
                 }
                 else if (strdataType == 3)
                 {
-                    GlobalView.GetSundayAndSaturday(out sBegin, out sEnd);
+                    GlobalView.GetSundayAndSaturday(ref sBegin, ref sEnd);
                 }
                 else if (strdataType == 4)
                 {
-                    GlobalView.GetPreSundayAndSaturday(out sBegin, out sEnd);
+                    GlobalView.GetPreSundayAndSaturday(ref sBegin, ref sEnd);
                 }
                 else
                 {
-                    GlobalView.GetMonthBeginEndDate(out sBegin, out sEnd);
+                    GlobalView.GetMonthBeginEndDate(ref sBegin, ref sEnd);
                 }
                 strSQL = "delete from KeyDesktopPlan where A0188=" + user.UserID.ToString() + " and PlanType='" + JHlx + "' and DateBegin='" + sBegin + "' and DateEnd='" + sEnd + "'";
                 DataLink.ExecuteNonQuery(strSQL);

@@ -35,7 +35,7 @@ namespace SelsaRio.UI.Controllers.rest
                 {
                     return Json(null, JsonRequestBehavior.AllowGet);
                 }
-                result = logic.GetQueryListForContactOpen(queryParam, out dv);
+                result = logic.GetQueryListForContactOpen(queryParam, ref dv);
             }
             else if (queryParam.paginate_by == 10000 && queryParam.company_id != null && queryParam.current != null && queryParam.current == "past")
             {
@@ -72,7 +72,7 @@ namespace SelsaRio.UI.Controllers.rest
                 string strCVContactCount = "0";
                 bool change = false;
                 CandidateLogic logic = new CandidateLogic() { user = tmpuser };
-                result = logic.GetQueryListOpen(queryParam, out dv, out strSql, out strCVColdCallCount, out strCVContactCount, out change);
+                result = logic.GetQueryListOpen(queryParam, ref dv, ref strSql, ref strCVColdCallCount, ref strCVContactCount, ref change);
             }
 
 
@@ -125,7 +125,7 @@ namespace SelsaRio.UI.Controllers.rest
                 }
 
                 CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-                result = logic.GetQueryListForContact(queryParam, out dv);
+                result = logic.GetQueryListForContact(queryParam, ref dv);
 
                 if (queryParam.page == 1)
                 {
@@ -193,7 +193,7 @@ namespace SelsaRio.UI.Controllers.rest
 
                 bool change = false;
                 CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-                result = logic.GetQueryList(queryParam, out dv, out strSql, out strCVColdCallCount, out strCVContactCount, out change);
+                result = logic.GetQueryList(queryParam, ref dv, ref strSql, ref strCVColdCallCount, ref strCVContactCount, ref change);
                 if (queryParam.folder_id != null && queryParam.folder_id != "")
                 {
                     Session["Globalcandidate"] = null;
@@ -266,7 +266,7 @@ namespace SelsaRio.UI.Controllers.rest
                 }
 
                 CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-                result = logic.GetQueryListForContactMoreField(queryParam, out dv);
+                result = logic.GetQueryListForContactMoreField(queryParam, ref dv);
 
                 if (queryParam.page == 1)
                 {
@@ -334,7 +334,7 @@ namespace SelsaRio.UI.Controllers.rest
 
                 bool change = false;
                 CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-                result = logic.GetQueryListMoreField(queryParam, out dv, out strSql, out strCVColdCallCount, out strCVContactCount, out change);
+                result = logic.GetQueryListMoreField(queryParam, ref dv, ref strSql, ref strCVColdCallCount, ref strCVContactCount, ref change);
                 if (queryParam.folder_id != null && queryParam.folder_id != "")
                 {
                     Session["Globalcandidate"] = null;

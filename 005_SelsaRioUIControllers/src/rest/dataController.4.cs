@@ -47,7 +47,7 @@ namespace SelsaRio.UI.Controllers.rest
             var dept_id = 0;
 
             var dataI = Core.JsonParser.FormatJson(data);
-            var result = new BasicLogic() { user = GetCurrentUser() }.ModifyDeptCompanyTable(dataI, out dept_id);
+            var result = new BasicLogic() { user = GetCurrentUser() }.ModifyDeptCompanyTable(dataI, ref dept_id);
             // The cache key includes dept_id, so only that department's list is dropped; if the
             // save leaves dept_id at 0, the key becomes "Globaldeptcompany0".
             Session["Globaldeptcompany" + dept_id.ToString()] = null;
@@ -61,7 +61,7 @@ namespace SelsaRio.UI.Controllers.rest
             var dept_id = 0;
 
             var dataI = Core.JsonParser.FormatJson(data);
-            var result = new BasicLogic() { user = GetCurrentUser() }.HighDeptProjectTable(dataI, out dept_id);
+            var result = new BasicLogic() { user = GetCurrentUser() }.HighDeptProjectTable(dataI, ref dept_id);
             Session["Globaldeptproject" + dept_id.ToString()] =null;
             return Json(result, JsonRequestBehavior.AllowGet);
         }

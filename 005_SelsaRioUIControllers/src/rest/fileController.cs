@@ -425,7 +425,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 return null;
             }
-            byte[] content = logic.GetOriginFileByID(id, ref name, ref mime);
+            byte[] content = logic.GetOriginFileByID(id, out name, out mime);
             if (content == null)
             {
                 return null;
@@ -454,7 +454,7 @@ namespace SelsaRio.UI.Controllers.rest
             FileLogic logic = new FileLogic() { user = user };
             string name = "";
             string mime = "";
-            byte[] content = logic.GetOriginFileByIDOpen(id, ref name, ref mime);
+            byte[] content = logic.GetOriginFileByIDOpen(id, out name, out mime);
             if (content == null)
             {
                 return null;
@@ -478,7 +478,7 @@ namespace SelsaRio.UI.Controllers.rest
             FileLogic logic = new FileLogic() { user = GetCurrentUser() };
             string name = "";
             string mime = "";
-            byte[] content = logic.GetOriginFileByID(id, ref name, ref mime);
+            byte[] content = logic.GetOriginFileByID(id, out name, out mime);
             if (content == null)
             {
                 return null;
