@@ -277,7 +277,7 @@ namespace SelsaRio.Logic
                                         // created in this run can only be on this one project.
                                         strSql += " update ZPResumeInfo set ProCnt=1 where ID=" + objResumeID.ToString();
                                         DataAccess.ExecuteNonQuery(strSql);
-                                        this.RefreshProjectCVCnt(projectId);
+                                        RefreshProjectCVCnt(projectId);
 
                                         // The standard resume is rebuilt only when the new
                                         // candidate is put on a project. A new candidate without a
@@ -314,7 +314,7 @@ namespace SelsaRio.Logic
                                                 strSql = " insert into keyprojectprnote (flag,pid,rid,type,modifyuser,modifydate) values (1," + projectId + "," + objResumeID.ToString() + ",'Shortlist',-99,getdate())";
                                                 strSql += " update ZPResumeInfo set ProCnt=isnull(ProCnt,0)+1 where ID=" + objResumeID.ToString();
                                                 DataAccess.ExecuteNonQuery(strSql);
-                                                this.RefreshProjectCVCnt(projectId.ToString());
+                                                RefreshProjectCVCnt(projectId.ToString());
                                             }
                                         }
 
@@ -498,7 +498,7 @@ namespace SelsaRio.Logic
                                         strSql = " insert into keyprojectprnote (flag,pid,rid,type,modifyuser,modifydate) values (1," + strKeyPJID + "," + objResumeID.ToString() + ",'Shortlist',-99,getdate())";
                                         strSql += " update ZPResumeInfo set ProCnt=1 where ID=" + objResumeID.ToString();
                                         DataAccess.ExecuteNonQuery(strSql);
-                                        this.RefreshProjectCVCnt(strKeyPJID);
+                                        RefreshProjectCVCnt(strKeyPJID);
 
                                         this.CreA(objResumeID.ToString());
 
@@ -523,7 +523,7 @@ namespace SelsaRio.Logic
                                                 strSql = " insert into keyprojectprnote (flag,pid,rid,type,modifyuser,modifydate) values (1," + strKeyPJID + "," + objResumeID.ToString() + ",'Shortlist',-99,getdate())";
                                                 strSql += " update ZPResumeInfo set ProCnt=isnull(ProCnt,0)+1 where ID=" + objResumeID.ToString();
                                                 DataAccess.ExecuteNonQuery(strSql);
-                                                this.RefreshProjectCVCnt(strKeyPJID.ToString());
+                                                RefreshProjectCVCnt(strKeyPJID.ToString());
                                             }
                                         }
 
