@@ -58,6 +58,19 @@ namespace SelsaRio.Logic.WebReference {
         [SoapDocumentMethod(A + "GetProjectIDRight", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetProjectIDRight(string systemGuid) => (string)Invoke("GetProjectIDRight", new object[] { systemGuid })[0];
 
+        [SoapDocumentMethod(A + "GetAIRight", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public string GetAIRight(string systemGuid) => (string)Invoke("GetAIRight", new object[] { systemGuid })[0];
+
+        [SoapDocumentMethod(A + "GetTGRight", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public string GetTGRight(string systemGuid) => (string)Invoke("GetTGRight", new object[] { systemGuid })[0];
+
+        [SoapDocumentMethod(A + "GetAppRight", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public string GetAppRight(string systemGuid) => (string)Invoke("GetAppRight", new object[] { systemGuid })[0];
+
+        [SoapDocumentMethod(A + "LoginDetailAndDBNameAndLocalIP", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public string LoginDetailAndDBNameAndLocalIP(string systemGuid, string vers, string flag, string customNum, string userAndIp, string dbName, string localIp) =>
+            (string)Invoke("LoginDetailAndDBNameAndLocalIP", new object[] { systemGuid, vers, flag, customNum, userAndIp, dbName, localIp })[0];
+
         [SoapDocumentMethod(A + "GetOpenID", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetOpenID(string systemGuid, string userId, string type) => (string)Invoke("GetOpenID", new object[] { systemGuid, userId, type })[0];
 
