@@ -3798,6 +3798,11 @@ CREATE TABLE [ySysFuncframe] (
   [func_name] nvarchar(500) NULL,
   [func_parent] nvarchar(500) NULL
 );
+-- Functions given to a role (TWebUser.HaveRight, Role.GetFunctionPermission).
+CREATE TABLE [ySysFuncAssign] (
+  [ActorID] int NULL,
+  [Func_Code] nvarchar(500) NULL
+);
 CREATE TABLE [ySysmoduleinfo] (
   [moduleId] int NULL,
   [moduleName] nvarchar(500) NULL

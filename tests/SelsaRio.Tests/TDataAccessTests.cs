@@ -63,6 +63,17 @@ namespace SelsaRio.Tests
             Assert.Equal(new[] { 9001, 9002 }, new[] { (int)t.Rows[0][0], (int)t.Rows[1][0] });
             Assert.Equal(2, t.Rows.Count);
         }
+
+        [Fact]
+        public void RightsComeFromTheUsersRoles()
+        {
+            Assert.True(new TDataAccess().ExecuteNonQuery("insert into ySysActorAssign (A0188,ActorID) values (9011,77) insert into ySysFuncAssign (ActorID,Func_Code) values (77,'231001')"));
+            Assert.True(SelsaRio.Core.TWebUser.HaveRight("231001", 9011));
+            Assert.False(SelsaRio.Core.TWebUser.HaveRight("2310", 9011));
+            Assert.True(SelsaRio.Core.TWebUser.HavePageRight("2310", 9011));
+            Assert.False(SelsaRio.Core.TWebUser.HaveRight("231001", 9012));
+            Assert.True(SelsaRio.Core.TWebUser.HaveRight("000103", -99));
+        }
     }
 
     public class LicenceTests

@@ -3,7 +3,7 @@ using LsDataAccess;
 
 namespace LsHrBusiness.LsPermission
 {
-    /// <summary>A role (ysysActor.ActorID) and the resume folders it is given (ySysResumeFolderAssign1).</summary>
+    /// <summary>A role (ysysActor.ActorID), the functions (ySysFuncAssign) and resume folders (ySysResumeFolderAssign1) it is given.</summary>
     public class Role
     {
         public int RoleID;
@@ -18,6 +18,23 @@ namespace LsHrBusiness.LsPermission
             cmd.Parameters.AddWithValue("@Right1", Right1);
             cmd.Parameters.AddWithValue("@Right2", Right2);
             return new TDataAccess().ExecuteNonQuery(cmd);
+        }
+
+        /// <summary>Function codes (ySysFuncframe.Func_Code) given to role RoleID, comma separated.</summary>
+        public string GetFunctionPermission(int RoleID)
+        {
+            SqlCommand cmd = new SqlCommand("select Func_Code from ySysFuncAssign where ActorID=@ActorID");
+            cmd.Parameters.AddWithValue("@ActorID", RoleID);
+            string funcs = "";
+            using (cmd.Connection = new SqlConnection(new TDataAccess().GetConnectString()))
+            {
+                cmd.Connection.Open();
+                using (SqlDataReader dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read()) funcs += (funcs == "" ? "" : ",") + dr["Func_Code"].ToString().Trim();
+                }
+            }
+            return funcs;
         }
 
         public bool DeleteResumeFolderPermission(string FolderCode)
