@@ -118,6 +118,18 @@ namespace Aspose.Cells
                 return new Cell(_book, r.GetCell(column) ?? r.CreateCell(column));
             }
         }
+
+        // Last row / column holding a cell (-1 when the sheet is empty).
+        public int MaxDataRow => _sheet.PhysicalNumberOfRows == 0 ? -1 : _sheet.LastRowNum;
+        public int MaxDataColumn
+        {
+            get
+            {
+                int max = -1;
+                for (int r = 0; r <= _sheet.LastRowNum; r++) max = Math.Max(max, (_sheet.GetRow(r)?.LastCellNum ?? 0) - 1);
+                return max;
+            }
+        }
     }
 
     public class Cell
@@ -150,6 +162,9 @@ namespace Aspose.Cells
                 }
             }
         }
+
+        // The value as the sheet shows it.
+        public string StringValue => new DataFormatter().FormatCellValue(_cell);
 
         public void PutValue(string stringValue)
         {

@@ -154,7 +154,7 @@ namespace SelsaRio.UI.Controllers.rest
                 string tokenid = SelsaRio.Core.HttpHelper.GetCookieCookie("token");
                 var EntityToken = AuthLogic.GetEntity().Get(tokenid);
 
-                if (new CompanyLogic().GetCompanyCombining(value, oldValue)) {
+                if (new CompanyLogic() { user = EntityToken }.GetCompanyCombining(value, oldValue)) {
                     outParam.status = true;
                     outParam.message = "合并成功";
                     outParam.data = "合并成功";
