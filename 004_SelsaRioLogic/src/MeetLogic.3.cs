@@ -17,7 +17,7 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public object Details(int id)
         {
-            KeyHysyd basic = GlobalMeet.GetBasicMeetByID(id,this.user.UserID);
+            SelsaRio.Entity.Basic.basic_meet basic = GlobalMeet.GetBasicMeetByID(id,this.user.UserID);
             return basic;
         }
 

@@ -3721,7 +3721,13 @@ CREATE TABLE [KeyTodo] (
   [starttime] datetime NULL,
   [OverFlag] int NULL,
   [Progress] nvarchar(500) NULL,
-  [FollowUser] nvarchar(500) NULL
+  [FollowUser] nvarchar(500) NULL,
+  [CreUser] int NULL,
+  [OtherUser] nvarchar(500) NULL,
+  [ShareUser] nvarchar(500) NULL,
+  [ReadUser] nvarchar(500) NULL,
+  [DelFlag] int NULL,
+  [Remark] nvarchar(500) NULL
 );
 CREATE TABLE [KeyEasemobUser] (
   [id] int IDENTITY(1,1) PRIMARY KEY,
