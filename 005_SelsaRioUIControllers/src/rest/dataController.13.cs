@@ -508,9 +508,9 @@ namespace SelsaRio.UI.Controllers.rest
         {
             var outParam = new BaseEntity<object, string>();
             try {
-                SelsaRio.Entity.PageParameter<SelsaRio.Entity.Tag> pageEntity = JsonConvert.DeserializeObject<SelsaRio.Entity.PageParameter<SelsaRio.Entity.Tag>>(search.ToString());
+                SelsaRio.Entity.PageParameter<SelsaRio.Entity.PageModels.Tag> pageEntity = JsonConvert.DeserializeObject<SelsaRio.Entity.PageParameter<SelsaRio.Entity.PageModels.Tag>>(search.ToString());
                 SelsaRio.Entity.FilterList[] list = Newtonsoft.Json.JsonConvert.DeserializeObject<SelsaRio.Entity.FilterList[]>(pageEntity.jsonFilter);
-                var result = DataPanel.GetManyByKey<SelsaRio.Entity.Tag>(pageEntity.searchArea.jsonData, pageEntity.orderArea.orderBy, pageEntity.pagerInfo.recordCount, false, list);
+                var result = DataPanel.GetManyByKey<SelsaRio.Entity.PageModels.Tag>(pageEntity.searchArea.jsonData, pageEntity.orderArea.orderBy, pageEntity.pagerInfo.recordCount, false, list);
 
                 outParam.status = true;
                 outParam.message = "查询成功";
@@ -544,9 +544,9 @@ namespace SelsaRio.UI.Controllers.rest
             string tokenid = SelsaRio.Core.HttpHelper.GetCookieCookie("token");
             var EntityToken = AuthLogic.GetEntity().Get(tokenid);
             try {
-                SelsaRio.Entity.PageParameter<Tag> pageEntity = Newtonsoft.Json.JsonConvert.DeserializeObject<SelsaRio.Entity.PageParameter<Tag>>(panel);
+                SelsaRio.Entity.PageParameter<SelsaRio.Entity.PageModels.Tag> pageEntity = Newtonsoft.Json.JsonConvert.DeserializeObject<SelsaRio.Entity.PageParameter<SelsaRio.Entity.PageModels.Tag>>(panel);
                 SelsaRio.Entity.FilterList[] list = Newtonsoft.Json.JsonConvert.DeserializeObject<SelsaRio.Entity.FilterList[]>(pageEntity.jsonFilter);
-                var result = new BasicLogic().CreateTag<SelsaRio.Entity.Tag>(InformaticalName, pageEntity.searchArea.jsonData, tanName);
+                var result = new BasicLogic().CreateTag<SelsaRio.Entity.PageModels.Tag>(InformaticalName, pageEntity.searchArea.jsonData, tanName);
 
                 PermissionClass pc = new PermissionClass();
 
@@ -617,7 +617,7 @@ namespace SelsaRio.UI.Controllers.rest
 
             }
             try {
-                var result = new BasicLogic().UpdateTag<SelsaRio.Entity.Tag>(tagId, label, arguments.ToArray(), tableName);
+                var result = new BasicLogic().UpdateTag<SelsaRio.Entity.PageModels.Tag>(tagId, label, arguments.ToArray(), tableName);
 
                 PermissionClass pc = new PermissionClass();
 
