@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
-using DBUtility;
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.Core;
@@ -246,7 +245,7 @@ namespace SelsaRio.Logic
                             {
                                 // KPI is refreshed only when cash rows existed and an LY id was
                                 // found.
-                                DBUtility.GlobalInvoice.ExeKeyKPIMoney1(lcyyss, QQLYID.ToString(), "");
+                                GlobalInvoice.ExeKeyKPIMoney1(lcyyss, QQLYID.ToString(), "");
                             }
                         }
                     }
@@ -531,7 +530,7 @@ namespace SelsaRio.Logic
                     {
                         rr1 = rr1.Substring(0, rr1.Length - 1);
                         //刷新KPI
-                        DBUtility.GlobalInvoice.ExeKeyKPIMoney(rr1, "0");
+                        GlobalInvoice.ExeKeyKPIMoney(rr1, "0");
                     }
                 }
                 #endregion
@@ -574,7 +573,7 @@ namespace SelsaRio.Logic
                     {
                         rr1 = rr1.Substring(0, rr1.Length - 1);
                         //刷新KPI
-                        DBUtility.GlobalInvoice.ExeKeyKPIMoney(rr1, "0");
+                        GlobalInvoice.ExeKeyKPIMoney(rr1, "0");
                     }
                 }
                 // These three counters are recounted from their tables for every step type, so
