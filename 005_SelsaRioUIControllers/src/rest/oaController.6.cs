@@ -1,5 +1,6 @@
 using System.Web;
 using System.Web.Mvc;
+using SelsaRio.Logic;
 using SelsaRio.Logic.OA;
 using SelsaRio.Core;
 using SelsaRio.UI.Model;

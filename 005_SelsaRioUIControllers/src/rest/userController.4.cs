@@ -213,7 +213,7 @@ namespace SelsaRio.UI.Controllers.rest
                     {
                         if (result == "127.0.0.1" || result.IndexOf("192.168") == 0 || result.IndexOf("172.") == 0)
                         {
-                            result = SelsaRio.UI.Controllers.dataController.getExternalIp();
+                            result = SelsaRio.UI.Controllers.rest.dataController.getExternalIp();
 
                         }
 
