@@ -3800,6 +3800,8 @@ CREATE TABLE [KeyTodo] (
   [CreUser] int NULL,
   [OtherUser] nvarchar(500) NULL,
   [ShareUser] nvarchar(500) NULL,
+  [ReadUser] nvarchar(500) NULL,
+  [DelFlag] int NULL,
   [Remark] nvarchar(500) NULL
 );
 CREATE TABLE [KeyEasemobUser] (
