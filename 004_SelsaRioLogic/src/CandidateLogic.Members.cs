@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using SelsaRio.Entity;
+using SelsaRio.KeyWinControl;
 
 namespace SelsaRio.Logic
 {

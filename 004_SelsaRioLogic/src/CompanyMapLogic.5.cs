@@ -498,7 +498,7 @@ namespace SelsaRio.Logic
             return strSql;
 
         }
-        private string ShowFields
+        internal string ShowFields
         {
             get
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using SelsaRio.Core;
 using SelsaRio.Entity;
 
 namespace SelsaRio.Logic

@@ -10,6 +10,7 @@ using System.Runtime.Caching;
 using LsDataAccess;
 using SelsaRio.Entity.Basic;
 using SelsaRio.Core;
+using SelsaRio.Entity;
 using Key.JL.Connect;
 
 namespace SelsaRio.Logic
@@ -25,11 +26,11 @@ namespace SelsaRio.Logic
 			// that message even when the feature is off.
 			if (!AIMoney())
 			{
-				return new Result<bool, string, string>(false, "", "tokens耗尽，请充值。");
+				return new BaseEntity<bool, string, string>(false, "", "tokens耗尽，请充值。");
 			}
 			else if (GlobalView.GetAIReportRightFlagParam() == "0")
 			{
-				return new Result<bool, string, string>(false, "", "大模型推荐报告未开通，请联系软件供应商。");
+				return new BaseEntity<bool, string, string>(false, "", "大模型推荐报告未开通，请联系软件供应商。");
 			}
 			string API_KEY = "Bearer <API_KEY>";
 			string url = "https://api.moonshot.cn/v1/chat/completions";
@@ -70,7 +71,7 @@ namespace SelsaRio.Logic
 			if (!Convert.IsDBNull(returnReportID) && returnReportID != null)
 			{
 				iReportID = int.Parse(returnReportID.ToString());
-				return new Result<bool, string, string>(true, "", "");
+				return new BaseEntity<bool, string, string>(true, "", "");
 			}
 			//简历原件内容
 			if (iAnnexID == 0 || iAnnexID == -1)
@@ -82,7 +83,7 @@ namespace SelsaRio.Logic
 				resume_Content = da.ExecuteScalar("select content from zpresumeinfo_5 where AnnexOtherID=" + iAnnexID.ToString());
 				if (Convert.IsDBNull(resume_Content) || resume_Content == null)
 				{
-					return new Result<bool, string, string>(false, "", "");
+					return new BaseEntity<bool, string, string>(false, "", "");
 				}
 				resume_Content = PribeTor.ClearHtml.parsehtmlHaveSpace(resume_Content.ToString());
 			}
@@ -141,7 +142,7 @@ namespace SelsaRio.Logic
 			}
 			else
 			{
-				return new Result<bool, string, string>(false, "", "简历原件出错。");
+				return new BaseEntity<bool, string, string>(false, "", "简历原件出错。");
 			}
 
 			if (resume_Content != null)
@@ -230,17 +231,17 @@ namespace SelsaRio.Logic
 							reportJson = Core.JsonParser.FormatJson(reportJson);
 							InsertReport(reportJson, iResumeID, iAnnexID, ref iReportID);
 
-							return new Result<bool, string, string>(true, "", returnjson.Replace("Moonshot AI", ""));
+							return new BaseEntity<bool, string, string>(true, "", returnjson.Replace("Moonshot AI", ""));
 						}
 					}
 				}
 				catch (Exception ex)
 				{
-					return new Result<bool, string, string>(false, "", "出错");
+					return new BaseEntity<bool, string, string>(false, "", "出错");
 				}
 			}
 			// Reached when the HTTP call returns null or there are no choices; no report is saved.
-			return new Result<bool, string, string>(false, "", "出错");
+			return new BaseEntity<bool, string, string>(false, "", "出错");
 		}
 		#endregion
 

@@ -56,13 +56,27 @@ namespace SelsaRio.Tests
     public class HostTests
     {
         [Fact]
-        public void WebApplicationAnswersThroughNginxAndFastCgi()
+        public void HomeIsTheLoginPageWhichShowsTheLicenceErrorWithoutLicence()
         {
-            using (var response = Host.Get("/index.html"))
+            using (var response = Host.Get("/"))
+            using (var reader = new StreamReader(response.GetResponseStream()))
             {
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-                Assert.NotNull(response.Headers["X-AspNet-Version"]);
+                Assert.Contains("licence-error", reader.ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void SignInIsRefusedWithoutLicence()
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Host.Url + "/user/Login");
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes("data=" + Uri.EscapeDataString("{\"email\":\"admin\",\"password\":\"x\"}"));
+            using (var stream = request.GetRequestStream()) stream.Write(body, 0, body.Length);
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                Assert.StartsWith("{\"success\":false", reader.ReadToEnd());
         }
 
         [Fact]

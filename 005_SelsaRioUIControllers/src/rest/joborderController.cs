@@ -261,7 +261,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 user = GetCurrentUser()
             };
-            var result = GlobalProject.GetProjectCntByID(id.Value);
+            var result = jobOrderLogic.GetProjectCntByID(id.Value);
 
             return Json(result, JsonRequestBehavior.AllowGet);
         }

@@ -1,6 +1,19 @@
 namespace SelsaRio.Entity
 {
     /// <summary>
+    /// A reply that carries its data only.
+    /// </summary>
+    public class BaseEntity<TData>
+    {
+        public BaseEntity(TData data)
+        {
+            this.data = data;
+        }
+
+        public TData data { get; set; }
+    }
+
+    /// <summary>
     /// The usual reply of a logic call or action: success flag, data and message.
     /// </summary>
     public class BaseEntity<TData, TMessage>
