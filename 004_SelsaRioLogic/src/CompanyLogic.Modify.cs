@@ -77,21 +77,21 @@ namespace SelsaRio.Logic
             for (int i = 0; i < 4; i++)
             {
                 var v = data["ext" + (i + 1)];
-                if (v != null) cols[ext[i]] = (v.value ?? v).ToString();
+                if (v != null) cols[ext[i]] = JsonParser.Part(v, "value").ToString();
             }
             if (data.city != null)
             {
-                string bm = (data.city.id ?? data.city).ToString();
+                string bm = JsonParser.Part(data.city, "id").ToString();
                 cols["CustomerCityBM"] = bm;
                 cols["CustomerCity"] = GlobalView.GetGlobalCityMC(bm);
             }
             if (data.industry != null)
             {
-                string bm = (data.industry.id ?? data.industry).ToString();
+                string bm = JsonParser.Part(data.industry, "id").ToString();
                 cols["CScopeBM"] = bm;
-                cols["CScope"] = data.industry.name != null ? data.industry.name.ToString() : bm;
+                cols["CScope"] = data.industry is Newtonsoft.Json.Linq.JObject && data.industry.name != null ? data.industry.name.ToString() : bm;
             }
-            if (data.status != null) cols["cusstatus"] = (data.status.code ?? data.status).ToString();
+            if (data.status != null) cols["cusstatus"] = JsonParser.Part(data.status, "code").ToString();
             if (data.ishare != null) cols["share"] = Convert.ToInt32(data.ishare.ToString());
             if (data.tags != null)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SelsaRio.Core;
 using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
@@ -74,8 +75,8 @@ namespace SelsaRio.Logic
                 cols["F2"] = names.TrimEnd(',');
                 cols["F2BMList"] = codes.TrimEnd(',');
             }
-            if (data.function != null) cols["A0204"] = (data.function.id ?? data.function).ToString();
-            if (data.industry != null) cols["F1"] = (data.industry.id ?? data.industry).ToString();
+            if (data.function != null) cols["A0204"] = JsonParser.Part(data.function, "id").ToString();
+            if (data.industry != null) cols["F1"] = JsonParser.Part(data.industry, "id").ToString();
             if (data.tags != null)
             {
                 string tags = "";
@@ -92,16 +93,16 @@ namespace SelsaRio.Logic
             Text(cols, "annualSalaryEnd", data.annualSalaryEnd);
             Text(cols, "PResponse", data.PResponse);
             Text(cols, "F4", data.gender);
-            if (data.education != null) cols["education"] = (data.education.code ?? data.education).ToString();
-            if (data.englishlevel != null) cols["F3"] = (data.englishlevel.code ?? data.englishlevel).ToString();
-            if (data.nationality != null) cols["nationality"] = (data.nationality.code ?? data.nationality).ToString();
-            if (data.bestBG != null) cols["bestBG"] = (data.bestBG.id ?? data.bestBG).ToString();
+            if (data.education != null) cols["education"] = JsonParser.Part(data.education, "code").ToString();
+            if (data.englishlevel != null) cols["F3"] = JsonParser.Part(data.englishlevel, "code").ToString();
+            if (data.nationality != null) cols["nationality"] = JsonParser.Part(data.nationality, "code").ToString();
+            if (data.bestBG != null) cols["bestBG"] = JsonParser.Part(data.bestBG, "id").ToString();
             if (data.projectSalary != null) cols["PMoney"] = NumOf(data.projectSalary);
             if (data.share != null) cols["Share"] = data.share.ToString() == "1" ? 1 : 0;
             for (int i = 1; i <= 5; i++)
             {
                 var ext = data["ext" + i];
-                if (ext != null) cols["FT" + i] = TextOf(ext.value ?? ext);
+                if (ext != null) cols["FT" + i] = TextOf(JsonParser.Part(ext, "value"));
             }
             if (moreField)
             {

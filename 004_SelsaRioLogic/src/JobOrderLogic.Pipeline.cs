@@ -17,7 +17,7 @@ namespace SelsaRio.Logic
         /// <summary>PID, RID and the candidate's name of a shortlist row, or null.</summary>
         private DataRowView GetShortlistRow(int shortlistId)
         {
-            DataView dv = ParamSql.Query("select KeyProjectResume.ID,PID,RID,isnull(zpresumeinfo.A0101,'') A0101 from KeyProjectResume left join zpresumeinfo on zpresumeinfo.ID=KeyProjectResume.RID where KeyProjectResume.ID=@p0", shortlistId);
+            DataView dv = ParamSql.Query("select KeyProjectResume.ID,KeyProjectResume.PID,KeyProjectResume.RID,isnull(zpresumeinfo.A0101,'') A0101 from KeyProjectResume left join zpresumeinfo on zpresumeinfo.ID=KeyProjectResume.RID where KeyProjectResume.ID=@p0", shortlistId);
             return dv.Count > 0 ? dv[0] : null;
         }
 

@@ -374,6 +374,7 @@ CREATE TABLE [KeyProject_LY] (
 );
 CREATE TABLE [KeyCustomer] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
+  [LastLs] datetime NULL,
   [CName] nvarchar(500) NULL,
   [CustomerType] int NULL,
   [FolderID] int NULL,

@@ -55,9 +55,9 @@ class Translator
             switch (n)
             {
                 case BooleanComparisonExpression bc:
-                    DateLit(bc.FirstExpression, bc.SecondExpression); DateLit(bc.SecondExpression, bc.FirstExpression); break;
+                    Lit(bc.FirstExpression, bc.SecondExpression); Lit(bc.SecondExpression, bc.FirstExpression); break;
                 case BooleanTernaryExpression bt:
-                    DateLit(bt.FirstExpression, bt.SecondExpression); DateLit(bt.FirstExpression, bt.ThirdExpression); break;
+                    Lit(bt.FirstExpression, bt.SecondExpression); Lit(bt.FirstExpression, bt.ThirdExpression); break;
                 case AssignmentSetClause a when a.Column != null:
                     Assign(Kind(Lookup(a.Column)), a.NewValue); break;
                 case InsertSpecification ins when ins.InsertSource is ValuesInsertSource vs && ins.Columns.Count > 0:
@@ -123,9 +123,15 @@ class Translator
         l.Add(n);
     }
 
-    void DateLit(ScalarExpression col, ScalarExpression lit)
+    /// <summary>A string literal compared with a date or number takes that type, as in SQL Server (also when the other
+    /// side is an expression such as isnull(col,''), which has no column affinity in SQLite).</summary>
+    void Lit(ScalarExpression col, ScalarExpression lit)
     {
-        if (lit is StringLiteral && col is ColumnReferenceExpression c && Kind(Lookup(c)) == K.Date) wrap[lit] = "tsql_date";
+        if (lit is not StringLiteral) return;
+        var k = Kind(TypeOf(col));
+        if (k == K.Date) wrap[lit] = "tsql_date";
+        else if (k is K.Int or K.BigInt or K.Bit) wrap[lit] = "tsql_int";
+        else if (k is K.Float or K.Dec) wrap[lit] = "tsql_num";
     }
 
     void Assign(K? k, ScalarExpression v)

@@ -15,6 +15,14 @@ namespace SelsaRio.Tests
     /// </summary>
     public static class Signed
     {
+        // The application's virtual and physical roots, as a web host sets them: System.Web reads its configuration
+        // (JavaScriptSerializer's settings, for one) only below them.
+        static Signed()
+        {
+            System.AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            System.AppDomain.CurrentDomain.SetData(".appPath", System.AppDomain.CurrentDomain.BaseDirectory);
+        }
+
         public static T As<T>(int userId = -99, string userName = "admin") where T : Controller, new()
         {
             var controller = new T();

@@ -26,8 +26,8 @@ namespace SelsaRio.Logic.OA
                 var v = data[ContactFields[i, 0]];
                 if (v != null) cols[ContactFields[i, 1]] = v.ToString();
             }
-            if (data.CSex != null) cols["CSex"] = (data.CSex.value ?? data.CSex).ToString();
-            if (data.type != null) cols["CF3"] = (data.type.value ?? data.type).ToString();
+            if (data.CSex != null) cols["CSex"] = JsonParser.Part(data.CSex, "value").ToString();
+            if (data.type != null) cols["CF3"] = JsonParser.Part(data.type, "value").ToString();
             if (data.fid != null) cols["FID"] = Convert.ToInt32(data.fid.ToString());
             if (data.ishare != null) cols["share"] = Convert.ToInt32(data.ishare.ToString());
             int id = data.id == null ? 0 : Convert.ToInt32(data.id.ToString());

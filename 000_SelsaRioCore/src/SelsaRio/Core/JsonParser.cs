@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace SelsaRio.Core
 {
@@ -16,6 +17,14 @@ namespace SelsaRio.Core
                 return null;
             }
             return JsonConvert.DeserializeObject(json);
+        }
+
+        /// <summary>A form field sent either as an object ({id: …}, {code: …}, {value: …}) or as the plain value: the member
+        /// <paramref name="name"/> of an object, else the value itself.</summary>
+        public static object Part(object field, string name)
+        {
+            JObject o = field as JObject;
+            return o != null ? o[name] ?? field : field;
         }
     }
 }

@@ -1,0 +1,68 @@
+using LsDataAccess;
+using Newtonsoft.Json.Linq;
+using SelsaRio.Entity.Query;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    [Collection("Database")]
+    public class ClientJobTests
+    {
+        internal static int Seed(string sql) => System.Convert.ToInt32(new TDataAccess().ExecuteScalar(sql + "; SELECT @@IDENTITY"));
+
+        internal static int Client(string name) => Seed("insert into KeyCustomer (CName,CustomerType,CTime,LastDate) values ('" + name + "',1,getdate(),getdate())");
+
+        static int Id(string json) => (int)JObject.Parse(json)["data"];
+
+        [Fact] // J17
+        public void ListAndDetailsShowASeededClient()
+        {
+            int id = Client("Seeded Client A");
+            var c = Signed.As<clientController>();
+            Assert.Contains("Seeded Client A", Signed.Json(c.list(new ClientQuery { company_name = "Seeded Client A" })));
+            Assert.Contains("Seeded Client A", Signed.Json(c.details(id)));
+        }
+
+        [Fact] // J18
+        public void AddedClientShowsInDetails()
+        {
+            var c = Signed.As<clientController>();
+            int id = Id(Signed.Json(c.add("{\"name\":\"Added Client B\",\"ext1\":\"021-555\"}")));
+            string json = Signed.Json(c.details(id));
+            Assert.Contains("Added Client B", json);
+            Assert.Contains("021-555", json);
+            Assert.Contains("\"status\":false", Signed.Json(c.add("{\"name\":\"Added Client B\"}")));
+        }
+
+        [Fact] // J19
+        public void MergeMovesContactsAndDeleteRecyclesTheClient()
+        {
+            int main = Client("Merge Main C"), other = Client("Merge Other C");
+            Seed("insert into KeyConnect (FID,CName) values (" + other + ",'Contact Of Other')");
+            var c = Signed.As<clientController>();
+            Assert.Contains("\"status\":true", Signed.Json(c.mergecompany("{\"mainid\":" + main + ",\"otherid\":[" + other + "]}")));
+            Assert.Contains("Contact Of Other", Signed.Json(c.getContracts(main)));
+            Assert.Contains("\"status\":true", Signed.Json(c.delete("{\"ids\":[" + main + "]}")));
+            Assert.DoesNotContain("Merge Main C", Signed.Json(c.list(new ClientQuery { company_name = "Merge Main C" })));
+        }
+
+        [Fact] // J20
+        public void AddedContractIsListed()
+        {
+            int id = Client("Contract Client D");
+            var c = Signed.As<clientController>();
+            c.contractadd("{\"client\":{\"id\":" + id + "},\"contractName\":\"Frame 2024\",\"startDate\":\"2024-01-01\",\"expireDate\":\"2025-01-01\"}");
+            Assert.Contains("\"contractName\":\"Frame 2024\"", Signed.Json(c.contracts(id)));
+        }
+
+        [Fact] // J21
+        public void CompanyMapAddsAndListsATargetCompany()
+        {
+            var c = Signed.As<companymapController>();
+            int id = Id(Signed.Json(c.add("{\"name\":\"Map Company E\"}")));
+            Assert.Contains("Map Company E", Signed.Json(c.list(new ClientQuery { company_name = "Map Company E" })));
+            Assert.Contains("Map Company E", Signed.Json(c.details(id)));
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using LsDataAccess;
+using SelsaRio.Entity.Query;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+using static SelsaRio.Tests.ClientJobTests;
+
+namespace SelsaRio.Tests
+{
+    [Collection("Database")]
+    public class JobOrderJobTests
+    {
+        static int Job(string title, int client) => Seed("insert into KeyProject (PName,PCustomer,PStatus,PCreater,PCreateTime,lastUpdateDate) values ('" + title + "','" + client + "',0,'-99',getdate(),getdate())");
+
+        static int Candidate(string name) => Seed("insert into zpresumeinfo (A0101,CreUser) values ('" + name + "',-99)");
+
+        static object Scalar(string sql) => new TDataAccess().ExecuteScalar(sql);
+
+        [Fact] // J22
+        public void ListFindsASeededJob()
+        {
+            Job("Seeded Job A", Client("Job Client A"));
+            string json = Signed.Json(Signed.As<joborderController>().list(new JoborderQuery { jobTitle__icontains = "Seeded Job A" }));
+            Assert.Contains("Seeded Job A", json);
+        }
+
+        [Fact] // J23
+        public void DetailsShowTheJobAndItsClient()
+        {
+            int id = Job("Seeded Job B", Client("Job Client B"));
+            string json = Signed.Json(Signed.As<joborderController>().details(id));
+            Assert.Contains("Seeded Job B", json);
+            Assert.Contains("Job Client B", json);
+        }
+
+        [Fact] // J24
+        public void AddedJobShowsInDetails()
+        {
+            int client = Client("Job Client C");
+            var c = Signed.As<joborderController>();
+            string added = Signed.Json(c.add("{\"jobTitle\":\"Added Job C\",\"client\":{\"id\":" + client + "},\"totalCount\":2}", null, null));
+            int id = (int)Newtonsoft.Json.Linq.JObject.Parse(added)["data"];
+            Assert.Contains("Added Job C", Signed.Json(c.details(id)));
+            Assert.Equal(1, System.Convert.ToInt32(Scalar("select ProCnt from KeyCustomer where ID=" + client)));
+        }
+
+        [Fact] // J25
+        public void ShortlistListsTheAddedCandidate()
+        {
+            int job = Job("Shortlist Job D", Client("Job Client D")), rid = Candidate("Candidate D");
+            var c = Signed.As<joborderController>();
+            c.add("{\"candidate_ids\":[" + rid + "]}", job, "shortlist");
+            Assert.Contains("Candidate D", ((System.Web.Mvc.ContentResult)c.shortlist(job)).Content);
+        }
+
+        [Fact] // J26
+        public void PipelineStepsMoveTheShortlistRow()
+        {
+            int job = Job("Pipeline Job E", Client("Job Client E")), rid = Candidate("Candidate E");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + rid + ",1,getdate())");
+            var c = Signed.As<joborderController>();
+            string status = "select Status from KeyProjectResume where ID=" + sid;
+            c.sendcvstoclient(job, "{\"sids\":[" + sid + "],\"note\":\"fits\"}");
+            Assert.Equal(4, Scalar(status));
+            c.arrangeclientinterview("{\"round\":1,\"date\":\"2024-05-02 10:00\"}", sid);
+            Assert.Equal(5, Scalar(status));
+            c.offersign("{\"signDate\":\"2024-05-10\",\"annualSalary\":300000,\"fee\":60000}", sid);
+            Assert.Equal(7, Scalar(status));
+            c.onboard("{\"onboardDate\":\"2024-06-01\"}", sid);
+            Assert.Equal(77, Scalar(status));
+        }
+
+        [Fact] // J27
+        public void TargetCompanyAddedToAJobIsListed()
+        {
+            int job = Job("Target Job F", Client("Job Client F")), target = Client("Target Company F");
+            var c = Signed.As<joborderController>();
+            c.add("{\"client_ids\":[" + target + "]}", job, "targetcompany");
+            Assert.Contains("Target Company F", Signed.Json(c.targetcompany(job)));
+        }
+    }
+}
