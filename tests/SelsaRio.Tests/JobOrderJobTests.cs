@@ -1,8 +1,13 @@
+using System.Data.SqlClient;
+using System.IO;
+using System.Web.Mvc;
+using DocumentFormat.OpenXml.Packaging;
 using LsDataAccess;
 using SelsaRio.Entity.Query;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
 using static SelsaRio.Tests.ClientJobTests;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace SelsaRio.Tests
 {
@@ -49,7 +54,7 @@ namespace SelsaRio.Tests
             int job = Job("Shortlist Job D", Client("Job Client D")), rid = Candidate("Candidate D");
             var c = Signed.As<joborderController>();
             c.add("{\"candidate_ids\":[" + rid + "]}", job, "shortlist");
-            Assert.Contains("Candidate D", ((System.Web.Mvc.ContentResult)c.shortlist(job)).Content);
+            Assert.Contains("Candidate D", ((ContentResult)c.shortlist(job)).Content);
         }
 
         [Fact] // J26
@@ -67,6 +72,18 @@ namespace SelsaRio.Tests
             Assert.Equal(7, Scalar(status));
             c.onboard("{\"onboardDate\":\"2024-06-01\"}", sid);
             Assert.Equal(77, Scalar(status));
+            // The invoice request (请款单) export fills a Word template with the candidate and the onboard date.
+            var doc = new MemoryStream();
+            using (var d = WordprocessingDocument.Create(doc, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                d.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("<%=候选人%> <%=入职日期%>")))));
+            var cmd = new SqlCommand("insert into ZPResumeRDModule (FileType,Annex) values ('docx',@a)");
+            cmd.Parameters.AddWithValue("@a", doc.ToArray());
+            new TDataAccess().ExecuteNonQuery(cmd);
+            int pay = Seed("insert into KeyCusHT_Pay (PID,ResumeID) values (" + job + "," + rid + ")");
+            var file = (FileContentResult)Signed.As<fileController>().exportRecommendation("{\"type\":\"rf\",\"projectid\":" + job
+                + ",\"candidate_ids\":[" + pay + "],\"modal\":" + Scalar("select max(ID) from ZPResumeRDModule") + "}");
+            using (var d = WordprocessingDocument.Open(new MemoryStream(file.FileContents), false))
+                Assert.Equal("Candidate E 2024-06-01", d.MainDocumentPart.Document.InnerText);
         }
 
         [Fact] // J27
