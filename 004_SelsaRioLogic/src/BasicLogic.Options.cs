@@ -23,7 +23,7 @@ namespace SelsaRio.Logic
         private static List<object> CodeOptions(string sql, string type, params object[] values)
         {
             List<object> list = new List<object>();
-            foreach (DataRowView row in BasicSql.Query(sql, values))
+            foreach (DataRowView row in ParamSql.Query(sql, values))
             {
                 string code = row[0].ToString().Trim();
                 list.Add(NewOption(ObjectExtend.TryInt(code), code, row[1].ToString().Trim(), type));
@@ -88,11 +88,11 @@ namespace SelsaRio.Logic
         private static List<KeyValuePair<int, string[]>> SelfNoteCategories(int moduleType)
         {
             List<KeyValuePair<int, string[]>> result = new List<KeyValuePair<int, string[]>>();
-            foreach (DataRowView row in BasicSql.Query("select id,code from KeyNoteCategory where isnull(ModuleType,1)=@p0 order by id", moduleType))
+            foreach (DataRowView row in ParamSql.Query("select id,code from KeyNoteCategory where isnull(ModuleType,1)=@p0 order by id", moduleType))
             {
                 int id = (int)row["id"];
                 List<object> fields = new List<object>();
-                foreach (DataRowView item in BasicSql.Query("select ID,Field,isnull(Required,0) Required,isnull(Prompt,'') Prompt from KeyNoteCategoryItem where FID=@p0 order by ID", id))
+                foreach (DataRowView item in ParamSql.Query("select ID,Field,isnull(Required,0) Required,isnull(Prompt,'') Prompt from KeyNoteCategoryItem where FID=@p0 order by ID", id))
                     fields.Add(new { itemid = item["ID"], field = item["Field"].ToString(), required = item["Required"].ToString() == "1", Prompt = item["Prompt"].ToString() });
                 result.Add(new KeyValuePair<int, string[]>(id, new[] { row["code"].ToString(), JsonConvert.SerializeObject(fields) }));
             }

@@ -24,7 +24,7 @@ namespace SelsaRio.Logic
         /// <summary>The first free child code of parentBM: two digits (10–98), or three (100–998) under FrameworkRightFlag=1.</summary>
         private static string NextBM(string table, string parentBM)
         {
-            DataView dv = BasicSql.Query("select BM0000 from " + table + " where isnull(ParentBM,'')=@p0", parentBM);
+            DataView dv = ParamSql.Query("select BM0000 from " + table + " where isnull(ParentBM,'')=@p0", parentBM);
             HashSet<string> used = new HashSet<string>();
             foreach (DataRowView row in dv) used.Add(row[0].ToString().Trim());
             bool wide = GlobalView.GetFrameworkRightFlagParam() == "1";
@@ -45,14 +45,14 @@ namespace SelsaRio.Logic
                 if (parent == "0") parent = "";
                 string bm = NextBM(table, parent);
                 if (bm == null) return new BaseEntity<string, string> { status = false, data = "", message = "该级编码已用完" };
-                BasicSql.Execute("insert into " + table + " (BM0000,MC0000,ParentBM) values (@p0,@p1,@p2)", bm, mc, parent);
+                ParamSql.Exec("insert into " + table + " (BM0000,MC0000,ParentBM) values (@p0,@p1,@p2)", bm, mc, parent);
                 return new BaseEntity<string, string> { status = true, data = bm, message = "操作成功" };
             }
             string code = Convert.ToString((object)data.bm);
             if (flag == "2")
-                BasicSql.Execute("update " + table + " set MC0000=@p0 where BM0000=@p1", mc, code);
+                ParamSql.Exec("update " + table + " set MC0000=@p0 where BM0000=@p1", mc, code);
             else if (flag == "3" && !string.IsNullOrEmpty(code))
-                BasicSql.Execute("delete from " + table + " where BM0000 like @p0", code + "%");
+                ParamSql.Exec("delete from " + table + " where BM0000 like @p0", code + "%");
             return new BaseEntity<string, string> { status = true, data = code, message = "操作成功" };
         }
 
@@ -67,11 +67,11 @@ namespace SelsaRio.Logic
                 return new BaseEntity<string, string> { status = false, data = "", message = "不能移到自身或下级" };
             string bm = NextBM(table, parent);
             if (bm == null) return new BaseEntity<string, string> { status = false, data = "", message = "该级编码已用完" };
-            foreach (DataRowView row in BasicSql.Query("select BM0000,isnull(ParentBM,'') ParentBM from " + table + " where BM0000 like @p0", old + "%"))
+            foreach (DataRowView row in ParamSql.Query("select BM0000,isnull(ParentBM,'') ParentBM from " + table + " where BM0000 like @p0", old + "%"))
             {
                 string code = row[0].ToString().Trim();
                 string newParent = code == old ? parent : bm + row[1].ToString().Trim().Substring(old.Length);
-                BasicSql.Execute("update " + table + " set BM0000=@p0,ParentBM=@p1 where BM0000=@p2", bm + code.Substring(old.Length), newParent, code);
+                ParamSql.Exec("update " + table + " set BM0000=@p0,ParentBM=@p1 where BM0000=@p2", bm + code.Substring(old.Length), newParent, code);
             }
             return new BaseEntity<string, string> { status = true, data = bm, message = "操作成功" };
         }
@@ -85,7 +85,7 @@ namespace SelsaRio.Logic
             {
                 order++;
                 object o = item.order;
-                BasicSql.Execute("update " + table + " set ColOrder=@p0 where BM0000=@p1", o == null ? order : Convert.ToInt32(o), Convert.ToString((object)item.id));
+                ParamSql.Exec("update " + table + " set ColOrder=@p0 where BM0000=@p1", o == null ? order : Convert.ToInt32(o), Convert.ToString((object)item.id));
             }
             return new bl<bool, string>(true, "操作成功");
         }
@@ -102,10 +102,10 @@ namespace SelsaRio.Logic
             if (flag == "1")
                 CreResumeRelationship(ResumeID.ToString(), Convert.ToString((object)data.otherresumeid), Convert.ToString((object)data.title), user.UserID);
             else if (flag == "2")
-                BasicSql.Execute("update BM_ResumeAll set Remark=@p0,Tags=@p1 where ResumeID=@p2 and BM0000=@p3", Convert.ToString((object)data.note) ?? "", (Convert.ToString((object)data.tags) ?? "").Replace(",", ";"), ResumeID, bm);
+                ParamSql.Exec("update BM_ResumeAll set Remark=@p0,Tags=@p1 where ResumeID=@p2 and BM0000=@p3", Convert.ToString((object)data.note) ?? "", (Convert.ToString((object)data.tags) ?? "").Replace(",", ";"), ResumeID, bm);
             else if (flag == "3" && !string.IsNullOrEmpty(bm))
             {
-                BasicSql.Execute("delete from BM_ResumeAll where ResumeID=@p0 and BM0000 like @p1", ResumeID, bm + "%");
+                ParamSql.Exec("delete from BM_ResumeAll where ResumeID=@p0 and BM0000 like @p1", ResumeID, bm + "%");
                 ComputeResumeFCnt(ResumeID);
             }
             return new BaseEntity<string, string> { status = true, data = bm, message = "操作成功" };
@@ -116,9 +116,9 @@ namespace SelsaRio.Logic
         {
             ListID = Convert.ToInt32(data.projectid);
             string bm = Convert.ToString((object)data.bm);
-            object o = BasicSql.Scalar("select isnull(HighFlag,0) from BM_DocumentMapAll where ListID=@p0 and BM0000=@p1", ListID, bm);
-            BasicSql.Execute("update BM_DocumentMapAll set HighFlag=@p0 where ListID=@p1 and BM0000=@p2", o != null && o.ToString() != "0" ? 0 : 1, ListID, bm);
-            object id = BasicSql.Scalar("select id from BM_DocumentMapAll where ListID=@p0 and BM0000=@p1", ListID, bm);
+            object o = ParamSql.ScalarOrNull("select isnull(HighFlag,0) from BM_DocumentMapAll where ListID=@p0 and BM0000=@p1", ListID, bm);
+            ParamSql.Exec("update BM_DocumentMapAll set HighFlag=@p0 where ListID=@p1 and BM0000=@p2", o != null && o.ToString() != "0" ? 0 : 1, ListID, bm);
+            object id = ParamSql.ScalarOrNull("select id from BM_DocumentMapAll where ListID=@p0 and BM0000=@p1", ListID, bm);
             if (id == null) return new c<bool, object, string>(false, null, "条目不存在");
             return new c<bool, object, string>(true, GetOneNodeForDocumentMap(id.ToString(), ListID), "操作成功");
         }
@@ -126,7 +126,7 @@ namespace SelsaRio.Logic
         /// <summary>Sets the display style of document-map entry id.</summary>
         public object StyleDocumentMapTable(int id, int style)
         {
-            BasicSql.Execute("update BM_DocumentMapAll set Style=@p0 where id=@p1", style, id);
+            ParamSql.Exec("update BM_DocumentMapAll set Style=@p0 where id=@p1", style, id);
             return new bl<bool, string>(true, "操作成功");
         }
 
@@ -135,7 +135,7 @@ namespace SelsaRio.Logic
         {
             int userId = Convert.ToInt32(data.userid);
             object[] v = { Convert.ToString((object)data.level1) ?? "0", Convert.ToString((object)data.level2) ?? "0", Convert.ToString((object)data.level3) ?? "0", Convert.ToString((object)data.level4) ?? "0", userId };
-            BasicSql.Execute("delete from TSA0188Params where A0188=@p4 insert into TSA0188Params (A0188_2,A0188_3,A0188_4,A0188_5,A0188) values (@p0,@p1,@p2,@p3,@p4)", v);
+            ParamSql.Exec("delete from TSA0188Params where A0188=@p4 insert into TSA0188Params (A0188_2,A0188_3,A0188_4,A0188_5,A0188) values (@p0,@p1,@p2,@p3,@p4)", v);
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
         }
 
@@ -145,14 +145,14 @@ namespace SelsaRio.Logic
             foreach (var item in data.list)
             {
                 object[] v = { Convert.ToInt32(item.itemflag), Convert.ToInt32(item.level), Convert.ToInt32(item.level1), Convert.ToInt32(item.level2), Convert.ToInt32(item.level3), Convert.ToInt32(item.level4) };
-                BasicSql.Execute("delete from TSTiemParams where Flag=@p0 insert into TSTiemParams (Flag,TSTime1,TSTime2,TSTime3,TSTime4,TSTime5) values (@p0,@p1,@p2,@p3,@p4,@p5)", v);
+                ParamSql.Exec("delete from TSTiemParams where Flag=@p0 insert into TSTiemParams (Flag,TSTime1,TSTime2,TSTime3,TSTime4,TSTime5) values (@p0,@p1,@p2,@p3,@p4,@p5)", v);
             }
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
         }
 
         private static bool HasFullTextIndex(string table)
         {
-            object o = BasicSql.Scalar("select count(1) from sys.fulltext_indexes where object_id=object_id(@p0)", table);
+            object o = ParamSql.Scalar("select count(1) from sys.fulltext_indexes where object_id=object_id(@p0)", table);
             return o != null && Convert.ToInt32(o) > 0;
         }
 
@@ -161,7 +161,7 @@ namespace SelsaRio.Logic
         {
             try
             {
-                bool installed = Convert.ToString(BasicSql.Scalar("select FULLTEXTSERVICEPROPERTY('IsFullTextInstalled')")) == "1";
+                bool installed = Convert.ToString(ParamSql.Scalar("select FULLTEXTSERVICEPROPERTY('IsFullTextInstalled')")) == "1";
                 bool indexed = installed && HasFullTextIndex("ZPResumeInfo_3");
                 return new BaseEntity<object, string> { status = indexed, data = new { installed, indexed }, message = indexed ? "全文检索正常" : "全文检索未安装或未建立索引" };
             }
@@ -209,7 +209,7 @@ namespace SelsaRio.Logic
         {
             string table = BMTable(tablename);
             List<TDBField> list = new List<TDBField>();
-            foreach (DataRowView item in BasicSql.Query("select ColName,ColType,ColNull,DisplayLabel,EditFormat,ColVisible from ysyscolumns where tablename=@p0 order by colorder", table))
+            foreach (DataRowView item in ParamSql.Query("select ColName,ColType,ColNull,DisplayLabel,EditFormat,ColVisible from ysyscolumns where tablename=@p0 order by colorder", table))
                 list.Add(new TDBField { ColName = item["ColName"].ToString(), ColType = item["ColType"].ToString(), ColNull = item["ColNull"].ToString(), DisplayLabel = item["DisplayLabel"].ToString(), EditFormat = item["EditFormat"].ToString(), ColVisible = item["ColVisible"].ToString() });
             return new { Model = list, ID = 0, StrTable = table };
         }

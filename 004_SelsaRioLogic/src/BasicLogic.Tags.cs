@@ -25,7 +25,7 @@ namespace SelsaRio.Logic
 
         private static List<string> RecordTags(string[] t, int id)
         {
-            object o = BasicSql.Scalar("select " + t[1] + " from " + t[0] + " where ID=@p0", id);
+            object o = ParamSql.ScalarOrNull("select " + t[1] + " from " + t[0] + " where ID=@p0", id);
             return o == null ? new List<string>() : GlobalCandidate.GetTagsList(o.ToString().Replace(",", ";"));
         }
 
@@ -33,12 +33,12 @@ namespace SelsaRio.Logic
         {
             // The candidate's change time (A0117) is kept as text, the client's (LastDate) as a date.
             object now = t[2] == "A0117" ? (object)DateTime.Now.ToString("yyyy-MM-dd HH:mm") : DateTime.Now;
-            BasicSql.Execute("update " + t[0] + " set " + t[1] + "=@p0," + t[2] + "=@p2 where ID=@p1", string.Join(";", names.Distinct()), id, now);
+            ParamSql.Exec("update " + t[0] + " set " + t[1] + "=@p0," + t[2] + "=@p2 where ID=@p1", string.Join(";", names.Distinct()), id, now);
         }
 
         private static string TagName(int tagId)
         {
-            object o = BasicSql.Scalar("select MC0000 from BM_A9901 where BM0000=@p0", tagId.ToString());
+            object o = ParamSql.ScalarOrNull("select MC0000 from BM_A9901 where BM0000=@p0", tagId.ToString());
             return o == null ? null : o.ToString().Trim();
         }
 
@@ -48,7 +48,7 @@ namespace SelsaRio.Logic
             List<Tag> list = new List<Tag>();
             foreach (string name in RecordTags(TagColumn(ct), id))
             {
-                object code = BasicSql.Scalar("select BM0000 from BM_A9901 where MC0000=@p0", name);
+                object code = ParamSql.ScalarOrNull("select BM0000 from BM_A9901 where MC0000=@p0", name);
                 list.Add(new Tag { id = code == null ? 0 : ObjectExtend.TryInt(code.ToString()), value = name });
             }
             return list;
@@ -78,10 +78,10 @@ namespace SelsaRio.Logic
             if (!string.IsNullOrWhiteSpace(name))
             {
                 name = name.Trim();
-                if (BasicSql.Scalar("select BM0000 from BM_A9901 where MC0000=@p0", name) == null)
+                if (ParamSql.ScalarOrNull("select BM0000 from BM_A9901 where MC0000=@p0", name) == null)
                 {
-                    object max = BasicSql.Scalar("select max(cast(BM0000 as int)) from BM_A9901 where isnull(ParentBM,'')=''");
-                    BasicSql.Execute("insert into BM_A9901 (BM0000,MC0000,ParentBM) values (@p0,@p1,'')", ((max == null ? 0 : Convert.ToInt32(max)) + 1).ToString(), name);
+                    object max = ParamSql.ScalarOrNull("select max(cast(BM0000 as int)) from BM_A9901 where isnull(ParentBM,'')=''");
+                    ParamSql.Exec("insert into BM_A9901 (BM0000,MC0000,ParentBM) values (@p0,@p1,'')", ((max == null ? 0 : Convert.ToInt32(max)) + 1).ToString(), name);
                 }
                 names.Add(name);
             }
@@ -91,7 +91,7 @@ namespace SelsaRio.Logic
         /// <summary>Removes tag tagId (and the tags below it) from the tag table.</summary>
         public bool DeleteTag(int tagId)
         {
-            return BasicSql.Execute("delete from BM_A9901 where BM0000 like @p0", tagId + "%");
+            return ParamSql.Exec("delete from BM_A9901 where BM0000 like @p0", tagId + "%");
         }
 
         /// <summary>Gives every record of idList (kind "company" or "candidate") the tags in extend (tag ids or names).</summary>

@@ -46,7 +46,7 @@ namespace SelsaRio.Logic
         private List<Tree> FlatTree(string sql)
         {
             List<Tree> trees = new List<Tree>();
-            foreach (DataRowView row in BasicSql.Query(sql))
+            foreach (DataRowView row in ParamSql.Query(sql))
                 trees.Add(new Tree { id = row[0].ToString(), label = row[1].ToString() });
             return trees;
         }
@@ -91,7 +91,7 @@ namespace SelsaRio.Logic
             int ownerId = (int)values[0];
             List<TreeMore> tv1 = new List<TreeMore>();
             Dictionary<string, TreeMore> nodes = new Dictionary<string, TreeMore>();
-            DataView view = BasicSql.Query(sql, values);
+            DataView view = ParamSql.Query(sql, values);
             foreach (DataRowView row in view)
             {
                 string bm = row["BM0000"].ToString().Trim();
@@ -168,7 +168,7 @@ namespace SelsaRio.Logic
         {
             List<Tree> tv1 = new List<Tree>();
             Dictionary<string, Tree> depts = new Dictionary<string, Tree>();
-            foreach (DataRowView row in BasicSql.Query("select rtrim(ltrim(dept_code)) Code,Content,rtrim(ltrim(isnull(parentcode,''))) ParentCode from B01 order by len(dept_code),dept_code"))
+            foreach (DataRowView row in ParamSql.Query("select rtrim(ltrim(dept_code)) Code,Content,rtrim(ltrim(isnull(parentcode,''))) ParentCode from B01 order by len(dept_code),dept_code"))
             {
                 Tree node = new Tree { id = row["Code"].ToString(), label = row["Content"].ToString(), parent_id = ObjectExtend.TryInt(row["ParentCode"].ToString()), count = 5 };
                 Tree parent;
@@ -176,7 +176,7 @@ namespace SelsaRio.Logic
                 depts[node.id] = node;
             }
             string sql = "select A0188,A0101,rtrim(ltrim(isnull(Dept_Code,''))) Dept_Code,(select count(1) from ySysActorAssign s where s.A0188=A01.A0188 and s.ActorID=@p0) Assigned from A01 where A0188<>-99 and isnull(Deleted,0)=0 and " + staffFilter + " order by A0188";
-            foreach (DataRowView row in BasicSql.Query(sql, roleid))
+            foreach (DataRowView row in ParamSql.Query(sql, roleid))
             {
                 Tree node = new Tree { id = "u" + row["A0188"], label = row["A0101"].ToString(), bossname = "user", count = Convert.ToInt32(row["Assigned"]) > 0 ? 3 : 5 };
                 Tree dept;
@@ -221,7 +221,7 @@ namespace SelsaRio.Logic
             // Every folder is shown, as to the superuser; the folder trees prefix each code with "1".
             List<SelsaRio.Entity.PageModels.Folder> tree = (List<SelsaRio.Entity.PageModels.Folder>)new FolderLogic { user = new User { UserID = -99, UserName = user.UserName } }.GetFolderListByUserId(-99, type);
             HashSet<string> assigned = new HashSet<string>();
-            foreach (DataRowView row in BasicSql.Query(sql, id)) assigned.Add("1" + row[0].ToString().Trim());
+            foreach (DataRowView row in ParamSql.Query(sql, id)) assigned.Add("1" + row[0].ToString().Trim());
             Stack<SelsaRio.Entity.PageModels.Folder> todo = new Stack<SelsaRio.Entity.PageModels.Folder>(tree);
             while (todo.Count > 0)
             {

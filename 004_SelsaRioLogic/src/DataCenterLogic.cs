@@ -20,8 +20,8 @@ namespace SelsaRio.Logic
             if (!string.IsNullOrEmpty(query.keyword)) sql += " and (A0101 like @kw or A0202 like @kw or A0206 like @kw)";
             if (!string.IsNullOrEmpty(query.company)) sql += " and A0202 like @company";
             if (!string.IsNullOrEmpty(query.title)) sql += " and A0206 like @title";
-            DataView dv = SqlArgs.Query(sql + " order by ID desc", "@kw", "%" + query.keyword + "%", "@company", "%" + query.company + "%", "@title", "%" + query.title + "%");
-            return SqlArgs.Page(dv, query.page, query.paginate_by, r => (object)new
+            DataView dv = ParamSql.Table(ParamSql.Cmd(sql + " order by ID desc", "@kw", "%" + query.keyword + "%", "@company", "%" + query.company + "%", "@title", "%" + query.title + "%")).DefaultView;
+            return ParamSql.Page(dv, query.page, query.paginate_by, r => (object)new
             {
                 id = Convert.ToInt32(r["ID"]),
                 name = r["A0101"].ToString(),
@@ -36,8 +36,8 @@ namespace SelsaRio.Logic
         {
             string sql = "select A0202,count(*) Cnt" + People + " and isnull(A0202,'')<>''";
             if (!string.IsNullOrEmpty(query.keyword)) sql += " and A0202 like @kw";
-            DataView dv = SqlArgs.Query(sql + " group by A0202 order by count(*) desc,A0202", "@kw", "%" + query.keyword + "%");
-            return SqlArgs.Page(dv, query.page, query.paginate_by, r => (object)new { name = r["A0202"].ToString(), people_count = Convert.ToInt32(r["Cnt"]) });
+            DataView dv = ParamSql.Table(ParamSql.Cmd(sql + " group by A0202 order by count(*) desc,A0202", "@kw", "%" + query.keyword + "%")).DefaultView;
+            return ParamSql.Page(dv, query.page, query.paginate_by, r => (object)new { name = r["A0202"].ToString(), people_count = Convert.ToInt32(r["Cnt"]) });
         }
     }
 }

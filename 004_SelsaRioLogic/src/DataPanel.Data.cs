@@ -20,12 +20,12 @@ namespace SelsaRio.Logic
             string code = Convert.ToString((object)cd.code);
             if (string.IsNullOrWhiteSpace(code)) return new bl<bool, string>(false, "名称不能为空");
             int id = cd.id == null ? 0 : Convert.ToInt32(cd.id);
-            if (Convert.ToInt32(BasicSql.Scalar("select count(1) from KeyNoteCategory where isnull(ModuleType,1)=@p0 and code=@p1 and id<>@p2", module, code, id)) > 0)
+            if (Convert.ToInt32(ParamSql.Scalar("select count(1) from KeyNoteCategory where isnull(ModuleType,1)=@p0 and code=@p1 and id<>@p2", module, code, id)) > 0)
                 return new bl<bool, string>(false, "已经存在同名项");
             if (id == 0)
-                BasicSql.Execute("insert into KeyNoteCategory (ModuleType,code) values (@p0,@p1)", module, code);
+                ParamSql.Exec("insert into KeyNoteCategory (ModuleType,code) values (@p0,@p1)", module, code);
             else
-                BasicSql.Execute("update KeyNoteCategory set code=@p0 where id=@p1", code, id);
+                ParamSql.Exec("update KeyNoteCategory set code=@p0 where id=@p1", code, id);
             return new bl<bool, string>(true, "");
         }
 
@@ -33,7 +33,7 @@ namespace SelsaRio.Logic
         public void UserCollection(int userId, string favorName, object favorOption, object panel)
         {
             string p = Convert.ToString(panel);
-            BasicSql.Execute("delete from KeyFavorSearch where A0188=@p0 and Panel=@p1 and FavorName=@p2 insert into KeyFavorSearch (A0188,Panel,FavorName,FavorOption,CreTime) values (@p0,@p1,@p2,@p3,getdate())",
+            ParamSql.Exec("delete from KeyFavorSearch where A0188=@p0 and Panel=@p1 and FavorName=@p2 insert into KeyFavorSearch (A0188,Panel,FavorName,FavorOption,CreTime) values (@p0,@p1,@p2,@p3,getdate())",
                 userId, p, favorName, Convert.ToString(favorOption));
         }
 
@@ -41,7 +41,7 @@ namespace SelsaRio.Logic
         public object GetUserCollection(int userId, object panel)
         {
             List<object> list = new List<object>();
-            foreach (DataRowView row in BasicSql.Query("select ID,FavorName,FavorOption,CreTime from KeyFavorSearch where A0188=@p0 and Panel=@p1 order by ID desc", userId, Convert.ToString(panel)))
+            foreach (DataRowView row in ParamSql.Query("select ID,FavorName,FavorOption,CreTime from KeyFavorSearch where A0188=@p0 and Panel=@p1 order by ID desc", userId, Convert.ToString(panel)))
             {
                 string option = row["FavorOption"].ToString();
                 object parsed;

@@ -14,12 +14,12 @@ namespace SelsaRio.Logic
         /// <summary>The candidate's floatings (all the user's when candidate_id is 0), newest first, one page.</summary>
         public object GetFloatingList(FloatingQuery query)
         {
-            DataView dv = SqlArgs.Query("select F.ID,F.ResumeID,isnull(R.A0101,'') ResumeName,isnull(F.CustomerID,0) CustomerID,isnull(C.CName,'') CustomerName,"
+            DataView dv = ParamSql.Table(ParamSql.Cmd("select F.ID,F.ResumeID,isnull(R.A0101,'') ResumeName,isnull(F.CustomerID,0) CustomerID,isnull(C.CName,'') CustomerName,"
                 + "isnull(F.ConnectID,0) ConnectID,isnull(K.CName,'') ConnectName,isnull(F.Feedback,'未知') Feedback,isnull(F.Remark,'') Remark,F.A0188,isnull(A01.A0101,'') UserName,F.CreDate,F.LastDate"
                 + " from KeyFloating F left join zpresumeinfo R on R.ID=F.ResumeID left join KeyCustomer C on C.ID=F.CustomerID"
                 + " left join keyconnect K on K.ID=F.ConnectID left join A01 on A01.A0188=F.A0188"
-                + " where (F.ResumeID=@rid or (@rid=0 and F.A0188=@user)) order by F.CreDate desc", "@rid", query.candidate_id, "@user", user.UserID);
-            return SqlArgs.Page(dv, query.page, query.paginate_by, r => new
+                + " where (F.ResumeID=@rid or (@rid=0 and F.A0188=@user)) order by F.CreDate desc", "@rid", query.candidate_id, "@user", user.UserID)).DefaultView;
+            return ParamSql.Page(dv, query.page, query.paginate_by, r => new
             {
                 id = Convert.ToInt32(r["ID"]),
                 candidate = new { id = r["ResumeID"], name = r["ResumeName"] },
@@ -41,9 +41,9 @@ namespace SelsaRio.Logic
             {
                 return new BaseEntity<int, string> { status = false, data = 0, message = "请选择候选人和客户" };
             }
-            object id = SqlArgs.Scalar("insert into KeyFloating (ResumeID,CustomerID,ConnectID,Feedback,Remark,A0188,CreDate,LastDate) values (@rid,@cid,@kid,@fb,@note,@user,getdate(),getdate()); select @@IDENTITY",
+            object id = ParamSql.Scalar(ParamSql.Cmd("insert into KeyFloating (ResumeID,CustomerID,ConnectID,Feedback,Remark,A0188,CreDate,LastDate) values (@rid,@cid,@kid,@fb,@note,@user,getdate(),getdate()); select @@IDENTITY",
                 "@rid", rid, "@cid", cid, "@kid", Convert.ToInt32(data.clientcontact_id ?? 0), "@fb", Convert.ToString(data.feedback ?? "未知"),
-                "@note", Convert.ToString(data.note ?? ""), "@user", user.UserID);
+                "@note", Convert.ToString(data.note ?? ""), "@user", user.UserID));
             return new BaseEntity<int, string> { status = true, data = Convert.ToInt32(id), message = "添加成功" };
         }
 
@@ -51,8 +51,8 @@ namespace SelsaRio.Logic
         public BaseEntity<int, string> EditFloating(dynamic data)
         {
             int id = Convert.ToInt32(data.id ?? 0);
-            bool ok = SqlArgs.Run("update KeyFloating set Feedback=isnull(@fb,Feedback),Remark=isnull(@note,Remark),LastDate=getdate() where ID=@id",
-                "@fb", (object)(string)data.feedback, "@note", (object)(string)data.note, "@id", id);
+            bool ok = ParamSql.Run(ParamSql.Cmd("update KeyFloating set Feedback=isnull(@fb,Feedback),Remark=isnull(@note,Remark),LastDate=getdate() where ID=@id",
+                "@fb", (object)(string)data.feedback, "@note", (object)(string)data.note, "@id", id));
             return new BaseEntity<int, string> { status = ok, data = id, message = ok ? "修改成功" : "修改失败" };
         }
     }

@@ -51,7 +51,7 @@ namespace SelsaRio.Logic
         /// <summary>The user's own folders of a table (ZPResumeInfoSCFolder, KeyToDoSCFolder ...), parents before children.</summary>
         public void LoadTree(string strTableName, List<Folder> tv1)
         {
-            DataView dv = BasicSql.Query("select replace(BM0000,' ','') Dept_Code,MC0000 Content,isnull(ParentBM,'') ParentCode,1 EndMark,isnull(CVCount,0) Grade from [" + strTableName.Replace("]", "]]") + "] where CreUser=@p0 order by len(BM0000),isnull(ColOrder,999)", user.UserID);
+            DataView dv = ParamSql.Query("select replace(BM0000,' ','') Dept_Code,MC0000 Content,isnull(ParentBM,'') ParentCode,1 EndMark,isnull(CVCount,0) Grade from [" + strTableName.Replace("]", "]]") + "] where CreUser=@p0 order by len(BM0000),isnull(ColOrder,999)", user.UserID);
             Load(dv, tv1, "", "Grade");
         }
 
@@ -94,13 +94,13 @@ namespace SelsaRio.Logic
             string parent = Code(f.parent_id);
             string name = Convert.ToString((object)f.name);
             if (string.IsNullOrWhiteSpace(name)) return new { result = false, message = "名称不能为空" };
-            object max = BasicSql.Scalar("select max(BM0000) from [" + t[0] + "] where isnull(ParentBM,'')=@p0 and len(BM0000)=@p1", parent, parent.Length + 4);
+            object max = ParamSql.ScalarOrNull("select max(BM0000) from [" + t[0] + "] where isnull(ParentBM,'')=@p0 and len(BM0000)=@p1", parent, parent.Length + 4);
             int next = max == null ? 1 : ObjectExtend.TryInt(max.ToString().Substring(parent.Length)) + 1;
             if (next > 9999) return new { result = false, message = "该级文件夹已满" };
             string code = parent + next.ToString("0000");
             bool ok = t[1] == "1"
-                ? BasicSql.Execute("insert into [" + t[0] + "] (BM0000,MC0000,ParentBM,CreUser) values (@p0,@p1,@p2,@p3)", code, name, parent, user.UserID)
-                : BasicSql.Execute("insert into [" + t[0] + "] (BM0000,MC0000,ParentBM) values (@p0,@p1,@p2)", code, name, parent);
+                ? ParamSql.Exec("insert into [" + t[0] + "] (BM0000,MC0000,ParentBM,CreUser) values (@p0,@p1,@p2,@p3)", code, name, parent, user.UserID)
+                : ParamSql.Exec("insert into [" + t[0] + "] (BM0000,MC0000,ParentBM) values (@p0,@p1,@p2)", code, name, parent);
             return new { result = ok, message = ok ? "成功" : "失败", id = code, name = name, parent_id = parent };
         }
 
@@ -115,10 +115,10 @@ namespace SelsaRio.Logic
             {
                 int id = Convert.ToInt32(item);
                 string where = " where " + t[3] + "=@p0 and " + t[4] + "=@p1";
-                if (Convert.ToInt32(BasicSql.Scalar("select count(1) from " + t[2] + where, id, folder)) > 0) continue;
+                if (Convert.ToInt32(ParamSql.Scalar("select count(1) from " + t[2] + where, id, folder)) > 0) continue;
                 string sql = t[2] == "KeyPipeline_SC" ? "insert into KeyPipeline_SC (ProjectResumeID,FolderID) values (@p0,@p1)"
                     : "insert into " + t[2] + " (" + t[3] + "," + t[4] + ",SCUser) values (@p0,@p1,@p2)";
-                if (BasicSql.Execute(sql, id, folder, user.UserID.ToString())) count++;
+                if (ParamSql.Exec(sql, id, folder, user.UserID.ToString())) count++;
             }
             return new { result = true, message = "成功", count = count };
         }
@@ -129,8 +129,8 @@ namespace SelsaRio.Logic
             string[] t = TableOf(f);
             string code = Code(f.id);
             if (code == "") return new { result = false, message = "不能删除根文件夹" };
-            if (t[2] != "") BasicSql.Execute("delete from " + t[2] + " where " + t[4] + " like @p0", code + "%");
-            bool ok = BasicSql.Execute("delete from [" + t[0] + "] where BM0000 like @p0", code + "%");
+            if (t[2] != "") ParamSql.Exec("delete from " + t[2] + " where " + t[4] + " like @p0", code + "%");
+            bool ok = ParamSql.Exec("delete from [" + t[0] + "] where BM0000 like @p0", code + "%");
             return new { result = ok, message = ok ? "成功" : "失败" };
         }
     }

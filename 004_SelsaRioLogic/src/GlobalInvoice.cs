@@ -97,14 +97,9 @@ namespace SelsaRio.Logic
 
         private static DataTable Run(string sql, params SqlParameter[] parameters)
         {
-            using (SqlConnection connection = new SqlConnection(new LsDataAccess.TDataAccess().GetConnectString()))
-            {
-                SqlCommand cmd = new SqlCommand(sql, connection);
-                cmd.Parameters.AddRange(parameters);
-                DataTable table = new DataTable();
-                new SqlDataAdapter(cmd).Fill(table);
-                return table;
-            }
+            SqlCommand cmd = new SqlCommand(sql);
+            cmd.Parameters.AddRange(parameters);
+            return ParamSql.Table(cmd);
         }
 
         private static int Count(string sql, int id)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using SelsaRio.Entity.Basic;
 
 namespace SelsaRio.Logic
@@ -27,14 +26,7 @@ namespace SelsaRio.Logic
 
         private static DataView Query(string sql, int id)
         {
-            using (SqlConnection connection = new SqlConnection(new LsDataAccess.TDataAccess().GetConnectString()))
-            {
-                SqlCommand cmd = new SqlCommand(sql, connection);
-                cmd.Parameters.AddWithValue("@id", id);
-                DataTable table = new DataTable();
-                new SqlDataAdapter(cmd).Fill(table);
-                return table.DefaultView;
-            }
+            return ParamSql.Table(ParamSql.Cmd(sql, "@id", id)).DefaultView;
         }
 
         public static string GetTaskTitleByID(string id)

@@ -21,8 +21,8 @@ namespace SelsaRio.Logic
                 id = (int)i;
                 break;
             }
-            SqlArgs.Run("insert into zpzsinfo_r_n (ZSID,NewContent,LastUser,LastDate) values (@id,@note,@user,getdate())",
-                "@id", id, "@note", (string)data.note, "@user", user.UserID);
+            ParamSql.Run(ParamSql.Cmd("insert into zpzsinfo_r_n (ZSID,NewContent,LastUser,LastDate) values (@id,@note,@user,getdate())",
+                "@id", id, "@note", (string)data.note, "@user", user.UserID));
             GlobalKnowledge.UpdateZPZSInfoRemarkCount(id);
             return new BaseEntity<string, string> { status = true, message = "添加备注成功", data = "" };
         }
@@ -35,7 +35,7 @@ namespace SelsaRio.Logic
             {
                 return new BaseEntity<string, string> { status = false, message = "名称不能为空", data = "" };
             }
-            SqlArgs.Run("update ZPZSInfo set Title=@title,LastDate=getdate() where ID=@id", "@title", name.Trim(), "@id", (int)data.id);
+            ParamSql.Run(ParamSql.Cmd("update ZPZSInfo set Title=@title,LastDate=getdate() where ID=@id", "@title", name.Trim(), "@id", (int)data.id));
             return new BaseEntity<string, string> { status = true, message = "操作成功", data = "" };
         }
 
@@ -75,10 +75,10 @@ namespace SelsaRio.Logic
                 {
                     sql += " and A0188=@owner";
                 }
-                dv = SqlArgs.Query(sql + " order by CreDate desc", "@text", "%" + text + "%",
-                    "@folder", folder + "%", "@sc", sc + "%", "@owner", queryParams.user_id);
+                dv = ParamSql.Table(ParamSql.Cmd(sql + " order by CreDate desc", "@text", "%" + text + "%",
+                    "@folder", folder + "%", "@sc", sc + "%", "@owner", queryParams.user_id)).DefaultView;
             }
-            return SqlArgs.Page(dv, queryParams.page, queryParams.paginate_by, drv => GlobalKnowledge.GetBasicCandidateByDataRowView(drv, null, user.UserID));
+            return ParamSql.Page(dv, queryParams.page, queryParams.paginate_by, drv => GlobalKnowledge.GetBasicCandidateByDataRowView(drv, null, user.UserID));
         }
 
         /// <summary>Takes data.ids out of the list (Active=0); only the author's documents, any for -99.</summary>
@@ -86,7 +86,7 @@ namespace SelsaRio.Logic
         {
             foreach (dynamic id in data.ids)
             {
-                SqlArgs.Run("update ZPZSInfo set Active=0,LastDate=getdate() where ID=@id and (A0188=@user or @user=-99)", "@id", (int)id, "@user", user.UserID);
+                ParamSql.Run(ParamSql.Cmd("update ZPZSInfo set Active=0,LastDate=getdate() where ID=@id and (A0188=@user or @user=-99)", "@id", (int)id, "@user", user.UserID));
             }
             return new BaseEntity<string, string> { status = true, message = "操作成功", data = "" };
         }
@@ -99,7 +99,7 @@ namespace SelsaRio.Logic
                 if (folderid.Trim() == "") continue;
                 foreach (dynamic id in data.ids)
                 {
-                    SqlArgs.Run("delete from ZPZSInfo_SC where ZSID=@id and FolderID=@folder", "@id", (int)id, "@folder", folderid);
+                    ParamSql.Run(ParamSql.Cmd("delete from ZPZSInfo_SC where ZSID=@id and FolderID=@folder", "@id", (int)id, "@folder", folderid));
                 }
             }
             return new BaseEntity<string, string> { status = true, message = "操作成功", data = "" };
@@ -114,7 +114,7 @@ namespace SelsaRio.Logic
             }
             foreach (dynamic id in data.ids)
             {
-                SqlArgs.Run("update ZPZSInfo set NoCopyRight=@flag where ID=@id", "@flag", Convert.ToInt32(data.nocopyright), "@id", (int)id);
+                ParamSql.Run(ParamSql.Cmd("update ZPZSInfo set NoCopyRight=@flag where ID=@id", "@flag", Convert.ToInt32(data.nocopyright), "@id", (int)id));
             }
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
-using LsDataAccess;
 using SelsaRio.Core;
 
 namespace SelsaRio.Logic
@@ -23,31 +21,12 @@ namespace SelsaRio.Logic
 
         private static DataTable Query(string sql, params object[] nameValues)
         {
-            using (SqlConnection connection = new SqlConnection(new TDataAccess().GetConnectString()))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-                }
-                DataTable table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
+            return ParamSql.Table(ParamSql.Cmd(sql, nameValues));
         }
 
         private static void Execute(string sql, params object[] nameValues)
         {
-            using (SqlConnection connection = new SqlConnection(new TDataAccess().GetConnectString()))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-                }
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            ParamSql.On(ParamSql.Cmd(sql, nameValues), c => c.ExecuteNonQuery());
         }
 
         private static bool SmsCodeValid(string phone, string code)

@@ -30,7 +30,7 @@ namespace SelsaRio.Logic
             {
                 return new BaseEntity<string, string> { status = false, data = "", message = "手机号和内容不能为空" };
             }
-            DataView dv = SqlArgs.Query("select isnull(URL,'') URL,isnull(userid,0) userid,isnull(account,'') account,isnull(pw,'') pw,isnull(autograph,'') autograph from MSGLoginCenter");
+            DataView dv = ParamSql.Query("select isnull(URL,'') URL,isnull(userid,0) userid,isnull(account,'') account,isnull(pw,'') pw,isnull(autograph,'') autograph from MSGLoginCenter");
             if (dv.Count == 0 || dv[0]["URL"].ToString() == "")
             {
                 return new BaseEntity<string, string> { status = false, data = "", message = "短信服务未配置" };

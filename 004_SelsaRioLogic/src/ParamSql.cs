@@ -1,5 +1,5 @@
-// Parameterised reads for the new members: TDataAccess takes SqlParameters only for non-queries, so scalar and table
-// reads open their own connection on the same connection string.
+// Parameterised SQL for the members written in this project: TDataAccess takes SqlParameters only for non-queries, so
+// scalar and table reads open their own connection on the same connection string.
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -10,38 +10,34 @@ namespace SelsaRio.Logic
     /// <summary>SQL whose values go as SqlParameter: @p0, @p1 … in argument order, or name/value pairs on a command.</summary>
     internal static class ParamSql
     {
-        private static SqlCommand Cmd(string sql, object[] v, SqlConnection cn)
+        private static SqlCommand Positional(string sql, object[] v)
         {
-            SqlCommand c = new SqlCommand(sql, cn);
+            SqlCommand c = new SqlCommand(sql);
             for (int i = 0; i < v.Length; i++)
-            {
                 c.Parameters.AddWithValue("@p" + i, v[i] ?? DBNull.Value);
-            }
             return c;
         }
 
         public static bool Exec(string sql, params object[] v)
         {
-            return new TDataAccess().ExecuteNonQuery(Cmd(sql, v, null));
+            return Run(Positional(sql, v));
         }
 
         public static object Scalar(string sql, params object[] v)
         {
-            using (SqlConnection cn = new SqlConnection(new TDataAccess().GetConnectString()))
-            {
-                cn.Open();
-                return Cmd(sql, v, cn).ExecuteScalar();
-            }
+            return Scalar(Positional(sql, v));
+        }
+
+        /// <summary>As Scalar, but a NULL value reads as null, like no row.</summary>
+        public static object ScalarOrNull(string sql, params object[] v)
+        {
+            object o = Scalar(sql, v);
+            return Convert.IsDBNull(o) ? null : o;
         }
 
         public static DataView Query(string sql, params object[] v)
         {
-            using (SqlConnection cn = new SqlConnection(new TDataAccess().GetConnectString()))
-            {
-                DataTable t = new DataTable();
-                new SqlDataAdapter(Cmd(sql, v, cn)).Fill(t);
-                return t.DefaultView;
-            }
+            return Table(Positional(sql, v)).DefaultView;
         }
 
         /// <summary>Recounts KeyKPIMoney.Month1R..Month12R (revenue per month) of the offer's year for the users
@@ -76,25 +72,36 @@ namespace SelsaRio.Logic
             return cmd;
         }
 
-        internal static object Scalar(SqlCommand cmd)
+        /// <summary>Runs the command on its own open connection (errors are thrown).</summary>
+        internal static T On<T>(SqlCommand cmd, Func<SqlCommand, T> run)
         {
-            using (SqlConnection cn = new SqlConnection(new LsDataAccess.TDataAccess().GetConnectString()))
+            using (SqlConnection cn = new SqlConnection(new TDataAccess().GetConnectString()))
             {
                 cmd.Connection = cn;
                 cn.Open();
-                return cmd.ExecuteScalar();
+                return run(cmd);
             }
+        }
+
+        internal static object Scalar(SqlCommand cmd)
+        {
+            return On(cmd, c => c.ExecuteScalar());
         }
 
         internal static DataTable Table(SqlCommand cmd)
         {
-            using (SqlConnection cn = new SqlConnection(new LsDataAccess.TDataAccess().GetConnectString()))
+            return On(cmd, c =>
             {
-                cmd.Connection = cn;
                 DataTable dt = new DataTable();
-                new SqlDataAdapter(cmd).Fill(dt);
+                new SqlDataAdapter(c).Fill(dt);
                 return dt;
-            }
+            });
+        }
+
+        /// <summary>Non-query through TDataAccess: false (and its LastException) on an error.</summary>
+        internal static bool Run(SqlCommand cmd)
+        {
+            return new TDataAccess().ExecuteNonQuery(cmd);
         }
 
         /// <summary>Runs an insert followed by "; select @@IDENTITY" and returns the new id (0 when none).</summary>
@@ -130,6 +137,17 @@ namespace SelsaRio.Logic
                 if (long.TryParse(p.Trim(), out n)) s += n + ",";
             }
             return s == "" ? "0" : s.TrimEnd(',');
+        }
+
+        /// <summary>Page window (1-based page, paginate_by rows, 10 when 0) of a view, as the list members return it.</summary>
+        public static SelsaRio.Entity.BaseList<T> Page<T>(DataView dv, int page, int paginate_by, Func<DataRowView, T> map)
+        {
+            if (paginate_by <= 0) paginate_by = 10;
+            if (page <= 0) page = 1;
+            var list = new System.Collections.Generic.List<T>();
+            for (int i = (page - 1) * paginate_by; i < dv.Count && i < page * paginate_by; i++)
+                list.Add(map(dv[i]));
+            return new SelsaRio.Entity.BaseList<T> { list = list, current = page, count = dv.Count, pages = (dv.Count + paginate_by - 1) / paginate_by };
         }
     }
 }

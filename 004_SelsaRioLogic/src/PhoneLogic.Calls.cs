@@ -23,17 +23,7 @@ namespace SelsaRio.Logic
     {
         private static DataTable QueryTable(string sql, params object[] nameValues)
         {
-            using (SqlConnection connection = new SqlConnection(new TDataAccess().GetConnectString()))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-                }
-                DataTable table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
+            return ParamSql.Table(ParamSql.Cmd(sql, nameValues));
         }
 
         private static List<Dictionary<string, object>> Rows(DataTable table)

@@ -18,9 +18,9 @@ namespace SelsaRio.Logic
         public List<basicUpdateLog> getChangeLogs(string type, int external_id, int top)
         {
             if (external_id == 0) external_id = user.UserID;
-            DataView dv = SqlArgs.Query("select L.ID,L.Type,L.ExternalID,isnull(L.Field,'') Field,isnull(L.OldValue,'') OldValue,isnull(L.NewValue,'') NewValue,"
+            DataView dv = ParamSql.Table(ParamSql.Cmd("select L.ID,L.Type,L.ExternalID,isnull(L.Field,'') Field,isnull(L.OldValue,'') OldValue,isnull(L.NewValue,'') NewValue,"
                 + "isnull(L.A0188,0) A0188,isnull(A01.A0101,'') UserName,L.LogDate from KeyUpdateLog L left join A01 on A01.A0188=L.A0188"
-                + " where L.Type=@type and L.ExternalID=@id order by L.LogDate desc,L.ID desc", "@type", type ?? "", "@id", external_id);
+                + " where L.Type=@type and L.ExternalID=@id order by L.LogDate desc,L.ID desc", "@type", type ?? "", "@id", external_id)).DefaultView;
             List<basicUpdateLog> list = new List<basicUpdateLog>();
             foreach (DataRowView r in dv)
             {
@@ -49,11 +49,11 @@ namespace SelsaRio.Logic
         {
             DataView dv;
             if (type == "candidate")
-                dv = SqlArgs.Query("select ID,isnull(A0101,'') Name,isnull(A0118,'') Mobile,'' Phone from zpresumeinfo where ID=@id", "@id", external_id);
+                dv = ParamSql.Table(ParamSql.Cmd("select ID,isnull(A0101,'') Name,isnull(A0118,'') Mobile,'' Phone from zpresumeinfo where ID=@id", "@id", external_id)).DefaultView;
             else if (type == "client" || type == "company")
-                dv = SqlArgs.Query("select ID,isnull(CName,'') Name,isnull(CMobile,'') Mobile,isnull(CPhone,'') Phone from keyconnect where FID=@id", "@id", external_id);
+                dv = ParamSql.Table(ParamSql.Cmd("select ID,isnull(CName,'') Name,isnull(CMobile,'') Mobile,isnull(CPhone,'') Phone from keyconnect where FID=@id", "@id", external_id)).DefaultView;
             else
-                dv = SqlArgs.Query("select ID,isnull(CName,'') Name,isnull(CMobile,'') Mobile,isnull(CPhone,'') Phone from keyconnect where ID=@id", "@id", external_id);
+                dv = ParamSql.Table(ParamSql.Cmd("select ID,isnull(CName,'') Name,isnull(CMobile,'') Mobile,isnull(CPhone,'') Phone from keyconnect where ID=@id", "@id", external_id)).DefaultView;
             List<onephonelist> list = new List<onephonelist>();
             foreach (DataRowView r in dv)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Xml;
 using LsDataAccess;
 using SelsaRio.Core;
@@ -17,27 +16,12 @@ namespace SelsaRio.Logic
         /// <summary>Runs a query whose values are given as name/value pairs (SqlParameter).</summary>
         private static DataTable QueryTable(string sql, params object[] nameValues)
         {
-            using (SqlConnection connection = new SqlConnection(new TDataAccess().GetConnectString()))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < nameValues.Length; i += 2)
-                {
-                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-                }
-                DataTable table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
+            return ParamSql.Table(ParamSql.Cmd(sql, nameValues));
         }
 
         private static bool ExecuteSql(string sql, params object[] nameValues)
         {
-            SqlCommand command = new SqlCommand(sql);
-            for (int i = 0; i < nameValues.Length; i += 2)
-            {
-                command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value);
-            }
-            return new TDataAccess().ExecuteNonQuery(command);
+            return ParamSql.Run(ParamSql.Cmd(sql, nameValues));
         }
 
         /// <summary>
