@@ -3,17 +3,8 @@ namespace SelsaRio.Core
     /// <summary>
     /// Reply of a controller action: success flag, data and message.
     /// </summary>
-    public class bq<T1, T2, T3>
+    public class bq<T1, T2, T3> : TResult<T1, T2, T3>
     {
-        public bq(T1 status, T2 data, T3 message)
-        {
-            this.status = status;
-            this.data = data;
-            this.message = message;
-        }
-
-        public T1 status { get; set; }
-        public T2 data { get; set; }
-        public T3 message { get; set; }
+        public bq(T1 status, T2 data, T3 message) : base(status, data, message) { }
     }
 }

@@ -26,17 +26,8 @@ namespace SelsaRio.Entity
     /// <summary>
     /// The same reply built in one go: flag, data and message.
     /// </summary>
-    public class BaseEntity<TStatus, TData, TMessage>
+    public class BaseEntity<TStatus, TData, TMessage> : SelsaRio.Core.TResult<TStatus, TData, TMessage>
     {
-        public BaseEntity(TStatus status, TData data, TMessage message)
-        {
-            this.status = status;
-            this.data = data;
-            this.message = message;
-        }
-
-        public TStatus status { get; set; }
-        public TData data { get; set; }
-        public TMessage message { get; set; }
+        public BaseEntity(TStatus status, TData data, TMessage message) : base(status, data, message) { }
     }
 }
