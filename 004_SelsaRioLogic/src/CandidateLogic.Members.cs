@@ -143,16 +143,7 @@ namespace SelsaRio.Logic
         public object GetCandidate(object search, ref int rowCount, string ct, string fields, string ip, string panel, int recordCount)
         {
             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
-            DataTable schema = ParamSql.Table(new System.Data.SqlClient.SqlCommand("select top 0 * from ZPResumeInfo"));
-            string where = "active=1";
-            Newtonsoft.Json.Linq.JObject s = search as Newtonsoft.Json.Linq.JObject ?? (search is string && ((string)search).Trim().StartsWith("{") ? Newtonsoft.Json.Linq.JObject.Parse((string)search) : null);
-            if (s != null)
-                foreach (Newtonsoft.Json.Linq.JProperty p in s.Properties())
-                    if (schema.Columns.Contains(p.Name))
-                    {
-                        where += " and " + schema.Columns[p.Name].ColumnName + "=@p" + cmd.Parameters.Count;
-                        cmd.Parameters.AddWithValue("@p" + cmd.Parameters.Count, ParamSql.Str(p.Value));
-                    }
+            string where = "active=1" + ParamSql.SearchWhere(cmd, search, "ZPResumeInfo");
             if (user != null && user.UserID != -99)
                 where += " and (CreUser=" + user.UserID + " or CreUser in (select A0188 from A01 where " + SelsaRio.Core.TWebUser.GetTableFilter("", "A01", user.UserID) + "))";
             cmd.CommandText = "select count(1) from ZPResumeInfo where " + where;
@@ -161,15 +152,7 @@ namespace SelsaRio.Logic
             rowCount = total;
             if (ct == "count") return total;
             cmd.CommandText = "select " + ShowFields + " from ZPResumeInfo where " + where + " order by ID desc";
-            DataTable dt = ParamSql.Table(cmd);
-            List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
-            for (int i = Math.Max(recordCount, 0); i < dt.Rows.Count && (take < 0 || list.Count < take); i++)
-            {
-                Dictionary<string, object> row = new Dictionary<string, object>();
-                foreach (DataColumn c in dt.Columns) row[c.ColumnName] = dt.Rows[i][c];
-                list.Add(row);
-            }
-            return list;
+            return ParamSql.Rows(ParamSql.Table(cmd), recordCount, take);
         }
     }
 }

@@ -81,6 +81,18 @@ namespace SelsaRio.Logic
             cmd.Parameters.AddWithValue("@" + col, value);
         }
 
+        /// <summary>Replaces the work rows of resume id in table (description into column remark) by the JSON
+        /// experiences, and sets WorkCount on the resume's row in info.</summary>
+        internal static void SaveWorkRows(LsDataAccess.TDataAccess da, int id, JArray work, string table, string remark, string info)
+        {
+            da.ExecuteNonQuery(ParamSql.Cmd("delete from " + table + " where ResumeID=@id", "@id", id));
+            foreach (JToken w in work)
+                da.ExecuteNonQuery(ParamSql.Cmd("insert into " + table + " (ResumeID,YearB,YearE,IsCur,Company,F1,Dept," + remark + ") values (@id,@b,@e,@cur,@c,@t,@d,@r)",
+                    "@id", id, "@b", ParamSql.Str(w["start"]), "@e", ParamSql.Str(w["end"]), "@cur", ParamSql.Str(w["is_current"]).ToLower() == "true" ? 1 : 0,
+                    "@c", ParamSql.Str(w["client"]), "@t", ParamSql.Str(w["title"]), "@d", ParamSql.Str(w["dept"]), "@r", ParamSql.Str(w["description"])));
+            da.ExecuteNonQuery(ParamSql.Cmd("update " + info + " set WorkCount=@n where ID=@id", "@n", work.Count, "@id", id));
+        }
+
         /// <summary>Replaces the work/education/project rows given in the form (a list not sent is left alone).</summary>
         private static void SaveCandidateRows(int id, JObject cd)
         {
@@ -88,12 +100,7 @@ namespace SelsaRio.Logic
             JArray work = cd["experiences"] as JArray, edu = cd["educationexperiences"] as JArray, pro = cd["projectexperiences"] as JArray;
             if (work != null)
             {
-                da.ExecuteNonQuery(ParamSql.Cmd("delete from ZPResumeWork where ResumeID=@id", "@id", id));
-                foreach (JToken w in work)
-                    da.ExecuteNonQuery(ParamSql.Cmd("insert into ZPResumeWork (ResumeID,YearB,YearE,IsCur,Company,F1,dept,CRemark) values (@id,@b,@e,@cur,@c,@t,@d,@r)",
-                        "@id", id, "@b", ParamSql.Str(w["start"]), "@e", ParamSql.Str(w["end"]), "@cur", ParamSql.Str(w["is_current"]).ToLower() == "true" ? 1 : 0,
-                        "@c", ParamSql.Str(w["client"]), "@t", ParamSql.Str(w["title"]), "@d", ParamSql.Str(w["dept"]), "@r", ParamSql.Str(w["description"])));
-                da.ExecuteNonQuery(ParamSql.Cmd("update ZPResumeInfo set WorkCount=@n where ID=@id", "@n", work.Count, "@id", id));
+                SaveWorkRows(da, id, work, "ZPResumeWork", "CRemark", "ZPResumeInfo");
             }
             if (edu != null)
             {

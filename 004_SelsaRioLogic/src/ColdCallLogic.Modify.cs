@@ -52,13 +52,7 @@ namespace SelsaRio.Logic
             JArray work = cd["experiences"] as JArray;
             if (work != null)
             {
-                LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
-                da.ExecuteNonQuery(ParamSql.Cmd("delete from ZPResumeWorkAutoSave where ResumeID=@id", "@id", id));
-                foreach (JToken w in work)
-                    da.ExecuteNonQuery(ParamSql.Cmd("insert into ZPResumeWorkAutoSave (ResumeID,YearB,YearE,IsCur,Company,F1,Dept,F5) values (@id,@b,@e,@cur,@c,@t,@d,@r)",
-                        "@id", id, "@b", ParamSql.Str(w["start"]), "@e", ParamSql.Str(w["end"]), "@cur", ParamSql.Str(w["is_current"]).ToLower() == "true" ? 1 : 0,
-                        "@c", ParamSql.Str(w["client"]), "@t", ParamSql.Str(w["title"]), "@d", ParamSql.Str(w["dept"]), "@r", ParamSql.Str(w["description"])));
-                da.ExecuteNonQuery(ParamSql.Cmd("update ZPResumeInfoAutoSave set WorkCount=@n where ID=@id", "@n", work.Count, "@id", id));
+                CandidateLogic.SaveWorkRows(new LsDataAccess.TDataAccess(), id, work, "ZPResumeWorkAutoSave", "F5", "ZPResumeInfoAutoSave");
             }
             return new BaseEntity<string, string>() { status = true, data = id.ToString(), message = "保存成功" };
         }

@@ -28,33 +28,16 @@ namespace SelsaRio.Logic
         private List<Dictionary<string, object>> PanelCompanies(object search, ref int rowCount, string ct, int recordCount, string more, string logo)
         {
             SqlCommand cmd = new SqlCommand();
-            DataTable schema = ParamSql.Table(new SqlCommand("select top 0 * from KeyCustomer"));
-            string where = "(isnull(FolderID,'')<>'-1' or CustomerType is not null)" + more;
             if (logo != null) cmd.Parameters.AddWithValue("@logo", logo);
-            Newtonsoft.Json.Linq.JObject s = search as Newtonsoft.Json.Linq.JObject ?? (search is string && ((string)search).Trim().StartsWith("{") ? Newtonsoft.Json.Linq.JObject.Parse((string)search) : null);
-            if (s != null)
-                foreach (Newtonsoft.Json.Linq.JProperty p in s.Properties())
-                    if (schema.Columns.Contains(p.Name))
-                    {
-                        where += " and " + schema.Columns[p.Name].ColumnName + "=@p" + cmd.Parameters.Count;
-                        cmd.Parameters.AddWithValue("@p" + cmd.Parameters.Count, ParamSql.Str(p.Value));
-                    }
+            string where = "(isnull(FolderID,'')<>'-1' or CustomerType is not null)" + more + ParamSql.SearchWhere(cmd, search, "KeyCustomer");
             if (user != null) where += " and " + GetCustomerAssign();
             cmd.CommandText = "select count(1) from KeyCustomer where " + where;
             int total = Convert.ToInt32(ParamSql.Scalar(cmd));
             int take = rowCount;
             rowCount = total;
-            List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
-            if (ct == "count") return list;
+            if (ct == "count") return new List<Dictionary<string, object>>();
             cmd.CommandText = "select * from KeyCustomer where " + where + " order by ID desc";
-            DataTable dt = ParamSql.Table(cmd);
-            for (int i = Math.Max(recordCount, 0); i < dt.Rows.Count && (take < 0 || list.Count < take); i++)
-            {
-                Dictionary<string, object> row = new Dictionary<string, object>();
-                foreach (DataColumn c in dt.Columns) row[c.ColumnName] = dt.Rows[i][c];
-                list.Add(row);
-            }
-            return list;
+            return ParamSql.Rows(ParamSql.Table(cmd), recordCount, take);
         }
 
         /// <summary>Merges client oldValue into client value (MergeCompany: jobs, contacts, contracts, invoices move over).</summary>

@@ -1,6 +1,7 @@
 // Parameterised SQL for the members written in this project: TDataAccess takes SqlParameters only for non-queries, so
 // scalar and table reads open their own connection on the same connection string.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using LsDataAccess;
@@ -139,12 +140,42 @@ namespace SelsaRio.Logic
             return s == "" ? "0" : s.TrimEnd(',');
         }
 
+        /// <summary>" and column=@pN" for each property of search (a JObject or its JSON text) that is a column of table,
+        /// its value (Str) added to cmd as @pN.</summary>
+        internal static string SearchWhere(SqlCommand cmd, object search, string table)
+        {
+            DataTable schema = Table(new SqlCommand("select top 0 * from " + table));
+            string where = "";
+            Newtonsoft.Json.Linq.JObject s = search as Newtonsoft.Json.Linq.JObject ?? (search is string && ((string)search).Trim().StartsWith("{") ? Newtonsoft.Json.Linq.JObject.Parse((string)search) : null);
+            if (s != null)
+                foreach (Newtonsoft.Json.Linq.JProperty p in s.Properties())
+                    if (schema.Columns.Contains(p.Name))
+                    {
+                        where += " and " + schema.Columns[p.Name].ColumnName + "=@p" + cmd.Parameters.Count;
+                        cmd.Parameters.AddWithValue("@p" + cmd.Parameters.Count, Str(p.Value));
+                    }
+            return where;
+        }
+
+        /// <summary>The rows of dt from skip on (take of them, all when take is negative) as column → value.</summary>
+        internal static List<Dictionary<string, object>> Rows(DataTable dt, int skip, int take)
+        {
+            var list = new List<Dictionary<string, object>>();
+            for (int i = Math.Max(skip, 0); i < dt.Rows.Count && (take < 0 || list.Count < take); i++)
+            {
+                var row = new Dictionary<string, object>();
+                foreach (DataColumn c in dt.Columns) row[c.ColumnName] = dt.Rows[i][c];
+                list.Add(row);
+            }
+            return list;
+        }
+
         /// <summary>Page window (1-based page, paginate_by rows, 10 when 0) of a view, as the list members return it.</summary>
         public static SelsaRio.Entity.BaseList<T> Page<T>(DataView dv, int page, int paginate_by, Func<DataRowView, T> map)
         {
             if (paginate_by <= 0) paginate_by = 10;
             if (page <= 0) page = 1;
-            var list = new System.Collections.Generic.List<T>();
+            var list = new List<T>();
             for (int i = (page - 1) * paginate_by; i < dv.Count && i < page * paginate_by; i++)
                 list.Add(map(dv[i]));
             return new SelsaRio.Entity.BaseList<T> { list = list, current = page, count = dv.Count, pages = (dv.Count + paginate_by - 1) / paginate_by };
