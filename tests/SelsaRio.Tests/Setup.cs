@@ -12,10 +12,16 @@ namespace SelsaRio.Tests
     internal static class Setup
     {
         /// <summary>
-        /// Reads the connection string before any test touches System.Web: under Mono, HttpUtility switches the
-        /// process to the web configuration system, which has no App.config outside a web host.
+        /// Reads the connection string and WebRequest's settings before any test touches System.Web: under Mono,
+        /// HttpUtility switches the process to the web configuration system, which has no App.config outside a web host.
         /// </summary>
         [ModuleInitializer]
-        internal static void ReadConnectionString() => new LsDataAccess.TDataAccess().GetConnectString();
+        internal static void ReadConfiguration()
+        {
+            new LsDataAccess.TDataAccess().GetConnectString();
+            System.Net.WebRequest.Create("http://127.0.0.1/");
+            _ = System.Net.WebRequest.DefaultWebProxy;
+            _ = System.Net.ServicePointManager.DefaultConnectionLimit;
+        }
     }
 }

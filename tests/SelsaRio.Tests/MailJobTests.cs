@@ -1,0 +1,30 @@
+using LsDataAccess;
+using SelsaRio.Entity;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    [Collection("Database")]
+    public class MailJobTests
+    {
+        [Fact]
+        public void MailSentToOneselfIsFetchedIntoTheInbox()
+        {
+            var db = new TDataAccess();
+            db.ExecuteNonQuery("delete from KeySmtpList where A0188=-99");
+            db.ExecuteNonQuery("insert into KeySmtpList (A0188,SmtpUserEmail,SmtpUserName,SmtpPassword,SmptServer,SmtpPort,PopServer,PopPort) "
+                + "values (-99,'admin@localhost','admin@localhost','any','127.0.0.1','12525','127.0.0.1','11110')");
+            using (new MailServer.MailServer(12525, 11110))
+            {
+                var mail = Signed.As<mailController>();
+                string sent = Signed.Json(mail.send("{\"to\":\"admin@localhost\",\"subject\":\"Interview\",\"content\":\"<p>Monday 10:00</p>\",\"individually\":false}"));
+                mail.check1(new User { UserID = -99, UserName = "admin" });
+
+                Assert.Contains("true", sent);
+                Assert.Equal("Interview", db.ExecuteScalar("select Subject from KeyMailNote where A0188=-99 and BoxType=1"));
+                Assert.Contains("Monday 10:00", (string)db.ExecuteScalar("select Body from KeyMailNote where A0188=-99 and BoxType=1"));
+            }
+        }
+    }
+}
