@@ -58,6 +58,25 @@ namespace SelsaRio.Tests
             public override NameValueCollection Headers { get; } = new NameValueCollection();
             public override NameValueCollection ServerVariables { get; } = new NameValueCollection();
             public override HttpCookieCollection Cookies { get; } = new HttpCookieCollection();
+            public override HttpFileCollectionBase Files { get; } = new Uploads();
+        }
+
+        /// <summary>The files of a multipart upload: add them through controller.Request.Files.</summary>
+        public class Uploads : HttpFileCollectionBase
+        {
+            readonly List<HttpPostedFileBase> files = new List<HttpPostedFileBase>();
+            public void Add(string name, byte[] content) => files.Add(new Upload { name = name, content = content });
+            public override int Count => files.Count;
+            public override HttpPostedFileBase this[int index] => files[index];
+        }
+
+        class Upload : HttpPostedFileBase
+        {
+            internal string name;
+            internal byte[] content;
+            public override string FileName => name;
+            public override int ContentLength => content.Length;
+            public override Stream InputStream => new MemoryStream(content);
         }
 
         class Response : HttpResponseBase

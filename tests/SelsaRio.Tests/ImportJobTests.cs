@@ -1,0 +1,32 @@
+using System.IO;
+using LsDataAccess;
+using NPOI.HSSF.UserModel;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    [Collection("Database")]
+    public class ImportJobTests
+    {
+        [Fact]
+        public void UploadedExcelTemplateAddsOneCandidatePerRow()
+        {
+            var book = new HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            string[][] rows = { new[] { "姓名", "手机", "邮箱" }, new[] { "Li Lei", "13700001111", "lilei@example.com" } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < 3; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            var xls = new MemoryStream();
+            book.Write(xls);
+            var importer = Signed.As<importerController>();
+            ((Signed.Uploads)importer.Request.Files).Add("candidates.xls", xls.ToArray());
+
+            Assert.Contains("\"data\":\"1\"", Signed.Json(importer.upload("{}")));
+            Assert.Equal("Li Lei", new TDataAccess().ExecuteScalar("select A0101 from zpresumeinfo where A0118='13700001111'"));
+        }
+    }
+}
