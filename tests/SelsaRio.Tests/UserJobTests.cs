@@ -1,3 +1,5 @@
+using LsDataAccess;
+using SelsaRio.Entity.Query;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
 
@@ -12,6 +14,25 @@ namespace SelsaRio.Tests
             string json = Signed.Json(Signed.As<userController>().context());
             Assert.Contains("\"uid\":-99", json);
             Assert.Contains("\"chineseName\":\"Administrator\"", json);
+        }
+
+        [Fact]
+        public void ChangePasswordNeedsTheOldOne()
+        {
+            TDataAccess da = new TDataAccess();
+            da.ExecuteNonQuery("insert into A01 (A0188,Password,A0191,Deleted) values (9201,'old111',1,0)");
+            var c = Signed.As<userController>(9201, "U9201");
+            Assert.Contains("\"status\":false", Signed.Json(c.changepassword("{\"oldpw\":\"bad\",\"newpw\":\"new222\"}")));
+            Assert.Contains("\"status\":true", Signed.Json(c.changepassword("{\"oldpw\":\"old111\",\"newpw\":\"new222\"}")));
+            Assert.Equal("new222", da.ExecuteScalar("select Password from A01 where A0188=9201"));
+        }
+
+        [Fact]
+        public void AddedUserIsListed()
+        {
+            var c = Signed.As<userController>();
+            Assert.Contains("\"status\":true", Signed.Json(c.addUser("{\"chineseName\":\"Han Meimei\",\"email\":\"han@x\"}")));
+            Assert.Contains("Han Meimei", Signed.Json(c.fulllist(new UserQuery { name = "Meimei" })));
         }
     }
 }
