@@ -3320,7 +3320,7 @@ CREATE TABLE [KeyMsgMode] (
 );
 CREATE TABLE [DayWorkDetail] (
   [A0188] int NULL,
-  [WeekFlag] int NULL,
+  [WeekFlag] nvarchar(10) NULL,
   [D1] nvarchar(500) NULL,
   [D2] nvarchar(500) NULL,
   [D3] nvarchar(500) NULL,
@@ -3540,10 +3540,10 @@ CREATE TABLE [KeyCompanyInfo] (
   [Content] ntext NULL
 );
 CREATE TABLE [ySysResumeFolderAssign1] (
+  [ActorID] int NULL,
   [BM0000] nvarchar(100) NULL,
   [AllowView] int NULL,
-  [AllowEdit] int NULL,
-  [ActorID] int NULL
+  [AllowEdit] int NULL
 );
 CREATE TABLE [ZPSCShare] (
   [SA0188] int NULL,

@@ -40,6 +40,7 @@ namespace SelsaRio.Tests
             int sum = 0;
             foreach (dynamic id in d.ids) sum += (int)id;
             Assert.Equal(15, sum + (int)d.roleid);
+            Assert.Equal(3, int.Parse(d.ids[0])); // text binds as a string
             Assert.Null(JsonParser.FormatJson(" "));
         }
     }
