@@ -32,10 +32,10 @@ namespace SelsaRio.Logic
         {
             if (!TWebUser.HaveRight("000103", user.UserID)) return Refused();
             int roleid = (int)data.roleid;
-            BasicSql.Execute("delete from ySysFuncAssign where ActorID=@p0", roleid);
+            ParamSql.Exec("delete from ySysFuncAssign where ActorID=@p0", roleid);
             if (data.ids != null)
                 foreach (dynamic id in data.ids)
-                    BasicSql.Execute("insert into ySysFuncAssign (ActorID,Func_Code) select distinct @p0,Func_Code from ySysFuncframe where Func_Code=@p1", roleid, ((string)id.ToString()).Trim());
+                    ParamSql.Exec("insert into ySysFuncAssign (ActorID,Func_Code) select distinct @p0,Func_Code from ySysFuncframe where Func_Code=@p1", roleid, ((string)id.ToString()).Trim());
             return new BaseEntity<string, string>() { status = true, data = "", message = "操作成功" };
         }
 
@@ -48,7 +48,7 @@ namespace SelsaRio.Logic
             if (!OtherRights.TryGetValue(type, out t))
                 return new BaseEntity<string, string>() { status = false, data = "", message = "参数错误" };
             int roleid = (int)data.roleid;
-            BasicSql.Execute("delete from " + t[0] + " where " + t[1] + "=@p0", roleid);
+            ParamSql.Exec("delete from " + t[0] + " where " + t[1] + "=@p0", roleid);
             if (data.ids != null)
                 foreach (dynamic id in data.ids)
                 {
@@ -56,11 +56,11 @@ namespace SelsaRio.Logic
                     if (!code.StartsWith(t[3]) || code.Length == t[3].Length) continue;
                     code = code.Substring(t[3].Length);
                     string columns = t[1] + "," + t[2] + (t[0] == "ySysResumeFolderAssign1" ? ",AllowView,AllowEdit" : "");
-                    BasicSql.Execute("insert into " + t[0] + " (" + columns + ") values (@p0,@p1" + (t[0] == "ySysResumeFolderAssign1" ? ",1,0)" : ")"), roleid, code);
+                    ParamSql.Exec("insert into " + t[0] + " (" + columns + ") values (@p0,@p1" + (t[0] == "ySysResumeFolderAssign1" ? ",1,0)" : ")"), roleid, code);
                 }
             if (t[0] == "ySysActorAssign")
             {
-                BasicSql.Execute("update ySysActor set AssignCount=(select count(*) from ySysActorAssign where ActorID=@p0) where ActorID=@p0", roleid);
+                ParamSql.Exec("update ySysActor set AssignCount=(select count(*) from ySysActorAssign where ActorID=@p0) where ActorID=@p0", roleid);
                 GlobalView.GlobaldvA01OnWork = null;
             }
             if (t[0] == "ySysResumeFolderAssign1") GlobalView._ResumeFolderAssign1 = "(1=1)";
@@ -74,7 +74,7 @@ namespace SelsaRio.Logic
             foreach (KeyValuePair<string, string[]> right in OtherRights)
             {
                 List<string> codes = new List<string>();
-                foreach (DataRowView row in BasicSql.Query("select " + right.Value[2] + " from " + right.Value[0] + " where " + right.Value[1] + "=@p0", id))
+                foreach (DataRowView row in ParamSql.Query("select " + right.Value[2] + " from " + right.Value[0] + " where " + right.Value[1] + "=@p0", id))
                     codes.Add(right.Value[3] + row[0].ToString().Trim());
                 result[right.Key] = codes;
             }

@@ -33,7 +33,6 @@ namespace SelsaRio.Tests
             Assert.StartsWith("{\"status\":false", Signed.Json(c.Login("", "admin", "wrong")));
             c.RouteData.Values["action"] = "GetData";
             var call = new ActionExecutingContext(c.ControllerContext, new ReflectedActionDescriptor(typeof(serviceController).GetMethod("GetData"), "GetData", new ReflectedControllerDescriptor(typeof(serviceController))), new System.Collections.Generic.Dictionary<string, object> { { "token", "nosuchtoken" } });
-            System.Web.HttpContext.Current = null; // MemoryCache reads its settings from App.config, not a web site, here
             new serviceFilter().OnActionExecuting(call);
             Assert.Contains("\"message\":\"required login\"", Signed.Json(call.Result));
         }

@@ -76,5 +76,13 @@ namespace SelsaRio.Core
                 public override IEnumerable<string> GetDynamicMemberNames() => m_Value.GetDynamicMemberNames();
             }
         }
+
+        /// <summary>A form field sent either as an object ({id: …}, {code: …}, {value: …}) or as the plain value: the member
+        /// <paramref name="name"/> of an object, else the value itself.</summary>
+        public static object Part(object field, string name)
+        {
+            JObject o = field as JObject;
+            return o != null ? o[name] ?? field : field;
+        }
     }
 }
