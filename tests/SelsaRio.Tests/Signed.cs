@@ -17,6 +17,9 @@ namespace SelsaRio.Tests
     {
         public static T As<T>(int userId = -99, string userName = "admin") where T : Controller, new()
         {
+            // The application's root, as the host gives it (System.Web reads its settings from there).
+            System.AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            System.AppDomain.CurrentDomain.SetData(".appPath", System.AppDomain.CurrentDomain.BaseDirectory);
             var controller = new T();
             var context = new Context();
             context.Session["user_id"] = new User { UserID = userId, UserName = userName };
@@ -24,6 +27,9 @@ namespace SelsaRio.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
             return controller;
         }
+
+        /// <summary>Posts a file with the request (Request.Files), as a browser upload does.</summary>
+        public static void Post(Controller c, string name, byte[] bytes) => ((PostedFiles)c.Request.Files).Add(new Posted(name, bytes));
 
         /// <summary>The JSON the action sends to the browser.</summary>
         public static string Json(ActionResult result) => JsonConvert.SerializeObject(((JsonResult)result).Data);
@@ -58,6 +64,24 @@ namespace SelsaRio.Tests
             public override NameValueCollection Headers { get; } = new NameValueCollection();
             public override NameValueCollection ServerVariables { get; } = new NameValueCollection();
             public override HttpCookieCollection Cookies { get; } = new HttpCookieCollection();
+            public override HttpFileCollectionBase Files { get; } = new PostedFiles();
+        }
+
+        class PostedFiles : HttpFileCollectionBase
+        {
+            readonly List<HttpPostedFileBase> list = new List<HttpPostedFileBase>();
+            public override int Count => list.Count;
+            public override HttpPostedFileBase this[int index] => list[index];
+            public void Add(HttpPostedFileBase f) => list.Add(f);
+        }
+
+        class Posted : HttpPostedFileBase
+        {
+            readonly string name; readonly byte[] bytes;
+            public Posted(string name, byte[] bytes) { this.name = name; this.bytes = bytes; }
+            public override string FileName => name;
+            public override int ContentLength => bytes.Length;
+            public override Stream InputStream => new MemoryStream(bytes);
         }
 
         class Response : HttpResponseBase

@@ -17,7 +17,11 @@ namespace PribeTor
             }
             string b = Regex.Replace(html, @"<(script|style|head)[^>]*>.*?</\1\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             b = Regex.Replace(b, @"<!--.*?-->", "", RegexOptions.Singleline);
-            b = Regex.Replace(b, @"[\r\n]+", " ");
+            // In HTML a line break is white space; plain text (stored résumé text) keeps its lines.
+            if (Regex.IsMatch(b, @"<[a-zA-Z/!]"))
+            {
+                b = Regex.Replace(b, @"[\r\n]+", " ");
+            }
             b = Regex.Replace(b, @"<(br|p|div|tr|li|h[1-6]|table|ul|ol|dl|dt|dd|section|title)\b[^>]*>|</(p|div|tr|li|h[1-6]|table|ul|ol|dl|dt|dd|section|title)\s*>", "\n", RegexOptions.IgnoreCase);
             b = Regex.Replace(b, @"</t[dh]\s*>", " ", RegexOptions.IgnoreCase);
             b = Regex.Replace(b, @"<[^>]*>", "");
@@ -68,15 +72,16 @@ namespace PribeTor
         public string parsehtmlEnglish1(string html) { return ToLines(html); }
         public string parsehtmlForEnglish(string html) { return ToLines(html); }
 
-        /// <summary>Single-line text; line breaks become spaces.</summary>
+        /// <summary>Text keeping its spaces and lines: the résumé text stored (ZPResumeInfo_3) and parsed again line by line.</summary>
         public static string parsehtmlHaveSpace(string html)
         {
-            return ToLines(html).Replace("\r\n", " ");
+            return ToLines(html);
         }
 
+        /// <summary>Single-line text; line breaks become spaces.</summary>
         public string parsehtmlHaveSpace1(string html)
         {
-            return parsehtmlHaveSpace(html);
+            return ToLines(html).Replace("\r\n", " ");
         }
     }
 

@@ -1,0 +1,43 @@
+using LsDataAccess;
+using SelsaRio.Core;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>J35 documents library, J36 knowledge base, J37 folders.</summary>
+    [Collection("Database")]
+    public class LibraryJobTests
+    {
+        static int Row(string sql) => System.Convert.ToInt32(new TDataAccess().ExecuteScalar(sql + "; select @@IDENTITY"));
+
+        [Fact]
+        public void DocumentNoteIsCountedInTheList()
+        {
+            int id = Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'行业报告',getdate(),1,-99)");
+            var c = Signed.As<documentController>();
+            c.addnote("{\"ids\":[" + id + "],\"note\":\"已读\"}");
+            string json = Signed.Json(c.list(new DocumentQuery { page = 1, paginate_by = 10 }));
+            Assert.Contains("\"originname\":\"行业报告\",\"external_id\":0,\"id\":" + id + ",\"note_count\":1", json);
+        }
+
+        [Fact]
+        public void KnowledgeDocumentNoteIsCountedInTheList()
+        {
+            int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'面试技巧',getdate(),1,-99)");
+            var c = Signed.As<knowledgeController>();
+            c.addnote("{\"ids\":[" + id + "],\"note\":\"有用\"}");
+            string json = Signed.Json(c.list(new DocumentQuery { page = 1, paginate_by = 10 }));
+            Assert.Contains("\"originname\":\"面试技巧\"", json);
+            Assert.Contains("\"id\":" + id + ",\"note_count\":1", json);
+        }
+
+        [Fact]
+        public void FolderAddedIsInTheUsersTree()
+        {
+            var c = Signed.As<folderController>();
+            Assert.Contains("\"id\":\"0001\"", Signed.Json(c.add("{\"external_type\":\"candidate\",\"name\":\"热门人选\",\"parent_id\":\"0\"}")));
+            Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using LsDataAccess;
+using SelsaRio.Entity.Query;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>J28 notes, J29 todo/calendar, J31 e-mail/SMS templates.</summary>
+    [Collection("Database")]
+    public class NoteJobTests
+    {
+        internal static int Candidate(string name) =>
+            System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into zpresumeinfo (active,A0101) values (1,N'" + name + "'); select @@IDENTITY"));
+
+        [Fact]
+        public void NoteAddedToACandidateIsListed()
+        {
+            int id = Candidate("赵六");
+            var c = Signed.As<noteController>();
+            Assert.Contains("\"success\":true", Signed.Json(c.add("{\"external_type\":\"candidate\",\"external_id\":" + id + ",\"category\":\"remark\",\"content\":[\"约了周五面谈\"]}")));
+            Assert.Contains("约了周五面谈", Signed.Json(c.list(new NoteQuery { external_type = "candidate", external_id = id })));
+        }
+
+        [Fact]
+        public void ReminderAddedToACandidateIsListed()
+        {
+            int id = Candidate("钱七");
+            var c = Signed.As<todoController>();
+            Assert.Contains("\"success\":true", Signed.Json(c.add("{\"external_type\":\"candidate\",\"external_id\":" + id + ",\"users\":[-99],\"category\":\"call\",\"content\":\"回电话\",\"date\":\"2024-05-06 09:00\",\"delta\":30}")));
+            string json = Signed.Json(c.list(new TodoQuery { external_type = "candidate", external_id = id }));
+            Assert.Contains("\"content\":\"回电话\"", json);
+            Assert.Contains("\"name\":\"钱七\"", json);
+        }
+
+        [Fact]
+        public void InterviewTemplateAddedIsOffered()
+        {
+            var c = Signed.As<dataController>();
+            c.emailtemplate("add", "{\"type\":\"candidate_interview\",\"name\":\"面试通知\",\"title\":\"面试邀请\",\"content\":\"请于周一到访\",\"share\":0}");
+            string json = ((System.Web.Mvc.ContentResult)c.emailtemplate("candidate_interview", null)).Content;
+            Assert.Contains("\"name\":\"面试通知\"", json);
+            Assert.Contains("\"title\":\"面试邀请\"", json);
+        }
+    }
+}
