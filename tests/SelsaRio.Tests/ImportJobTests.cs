@@ -23,7 +23,7 @@ namespace SelsaRio.Tests
             var xls = new MemoryStream();
             book.Write(xls);
             var importer = Signed.As<importerController>();
-            ((Signed.Uploads)importer.Request.Files).Add("candidates.xls", xls.ToArray());
+            Signed.Post(importer, "candidates.xls", xls.ToArray());
 
             Assert.Contains("\"data\":\"1\"", Signed.Json(importer.upload("{}")));
             Assert.Equal("Li Lei", new TDataAccess().ExecuteScalar("select A0101 from zpresumeinfo where A0118='13700001111'"));

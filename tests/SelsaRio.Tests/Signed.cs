@@ -33,6 +33,9 @@ namespace SelsaRio.Tests
             return controller;
         }
 
+        /// <summary>Posts a file with the request (Request.Files), as a browser upload does.</summary>
+        public static void Post(Controller c, string name, byte[] bytes) => ((Uploads)c.Request.Files).Add(name, bytes);
+
         /// <summary>The JSON the action sends to the browser.</summary>
         public static string Json(ActionResult result) => JsonConvert.SerializeObject(((JsonResult)result).Data);
 
