@@ -12,7 +12,7 @@ namespace SelsaRio.UI.Controllers.page
     {
         public FileResult GetLanguage()
         {
-            return this.File(@"/locales/zh_CN/translation.json", "application/json");
+            return this.File(Server.MapPath("~/locales/zh_CN/translation.json"), "application/json");
         }
     }
 }
