@@ -88,6 +88,50 @@ namespace SelsaRio.Logic
             SetRecordTags(t, id, names);
         }
 
+        private static string TagTable(object tableName)
+        {
+            string t = (Convert.ToString(tableName) ?? "").Trim().Trim('"');
+            if (t == "") return "BM_A9901";
+            if (!System.Text.RegularExpressions.Regex.IsMatch(t, @"^BM_\w+$")) throw new ArgumentException("无效的表名：" + t);
+            return t;
+        }
+
+        /// <summary>
+        /// Adds tag name to code table tableName (BM_A9901 when empty) under parent (the top for id 0): a top tag takes
+        /// the next number, a child its parent's code followed by the next four digits. Returns the new tag.
+        /// </summary>
+        public T CreateTag<T>(string name, T parent, string tableName) where T : Tag, new()
+        {
+            string t = TagTable(tableName);
+            string p = parent == null || parent.id == 0 ? "" : parent.id.ToString();
+            if (string.IsNullOrWhiteSpace(name)) throw new ArgumentException("名称不能为空");
+            object max = BasicSql.Scalar("select max(cast(BM0000 as bigint)) from " + t + " where isnull(ParentBM,'')=@p0", p);
+            string code = p == "" ? ((max == null ? 0 : Convert.ToInt64(max)) + 1).ToString()
+                : p + ((max == null ? 0 : Convert.ToInt64(max.ToString().Substring(p.Length))) + 1).ToString("0000");
+            BasicSql.Execute("insert into " + t + " (BM0000,MC0000,ParentBM) values (@p0,@p1,@p2)", code, name.Trim(), p);
+            return new T { id = ObjectExtend.TryInt(code), value = name.Trim() };
+        }
+
+        /// <summary>
+        /// Renames tag tagId of code table tableName to label and sets the columns named in arguments ("properties[col]" = value,
+        /// columns of that table only).
+        /// </summary>
+        public bool UpdateTag<T>(int tagId, string label, Dictionary<string, object>[] arguments, object tableName) where T : Tag
+        {
+            string t = TagTable(tableName);
+            DataTable schema = BasicSql.Query("select top 0 * from " + t).Table;
+            List<object> values = new List<object> { tagId.ToString(), label };
+            string set = "MC0000=@p1";
+            foreach (Dictionary<string, object> a in arguments ?? new Dictionary<string, object>[0])
+            {
+                string col = System.Text.RegularExpressions.Regex.Match(Convert.ToString(a["name"]), @"properties\[(\w+)\]").Groups[1].Value;
+                if (!schema.Columns.Contains(col) || col == "BM0000") continue;
+                set += "," + schema.Columns[col].ColumnName + "=@p" + values.Count;
+                values.Add(a["value"]);
+            }
+            return BasicSql.Execute("update " + t + " set " + set + " where BM0000=@p0", values.ToArray());
+        }
+
         /// <summary>Removes tag tagId (and the tags below it) from the tag table.</summary>
         public bool DeleteTag(int tagId)
         {
