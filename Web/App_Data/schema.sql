@@ -53,7 +53,7 @@ CREATE TABLE [zpresumeinfo] (
   [A0122] nvarchar(500) NULL,
   [F4] nvarchar(500) NULL,
   [RDate] datetime NULL,
-  [A0103] datetime NULL,
+  [A0103] nvarchar(500) NULL,
   [A0102] nvarchar(500) NULL,
   [A0206] nvarchar(500) NULL,
   [A0112] nvarchar(500) NULL,

@@ -3,7 +3,7 @@
 // …/chat/completions: an OpenAI-style chat reply whose answer is the last user message; …/embeddings: a 1024-value vector
 // per input text (hashed character pairs, normalised); /vector/addVectorPoints and /vector/searchList/content: an in-memory
 // vector store searched by cosine similarity with the searchMap filters; anything else (SMS, telephony, WeChat message …)
-// is acknowledged with {"success":true, "meta":{"success":true}}.
+// is acknowledged with {"success":true, "meta":{"success":true}}, unless Replies names an answer for the path's start.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +32,9 @@ namespace OutsideServices
 
         public event Action<string, string> Received;
 
+        // Answers the caller gives for paths starting with the key (say a call service's list of approved numbers).
+        public Dictionary<string, JObject> Replies { get; } = new Dictionary<string, JObject>();
+
         private void OnRequest(IAsyncResult ar)
         {
             HttpListenerContext context;
@@ -55,6 +58,7 @@ namespace OutsideServices
 
         private JObject Answer(string path, string body)
         {
+            foreach (var reply in Replies) if (path.StartsWith(reply.Key)) return reply.Value;
             JObject request = body.TrimStart().StartsWith("{") ? JObject.Parse(body) : new JObject();
             if (path.EndsWith("/chat/completions"))
             {

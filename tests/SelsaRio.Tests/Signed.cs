@@ -15,6 +15,9 @@ namespace SelsaRio.Tests
     /// </summary>
     public static class Signed
     {
+        static readonly System.Reflection.FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+        static readonly object PlainConfig = System.Activator.CreateInstance(typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+
         public static T As<T>(int userId = -99, string userName = "admin") where T : Controller, new()
         {
             var controller = new T();
@@ -22,6 +25,8 @@ namespace SelsaRio.Tests
             context.Session["user_id"] = new User { UserID = userId, UserName = userName };
             controller.ControllerContext = new ControllerContext(context, new RouteData(), controller);
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            // System.Web (Mono) swaps in its own configuration system, which outside a web host cannot read appSettings: keep the plain one.
+            ConfigSystem.SetValue(null, PlainConfig);
             return controller;
         }
 

@@ -1,0 +1,87 @@
+using System.Linq;
+using LsDataAccess;
+using SelsaRio.Entity.PageModels;
+using SelsaRio.Logic;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>Jobs of dataController and queryfilter: panels, panel data API, parameters, quick search, KPI types, saved filters.</summary>
+    [Collection("Database")]
+    public class DataJobTests
+    {
+        static bool Sql(string sql) => new TDataAccess().ExecuteNonQuery(sql);
+
+        [Fact] // J40
+        public void PanelShowsARecordWithItsFields()
+        {
+            Sql("insert into ySysColumns (colname,tablename,ColVisible,DisplayLabel,colorder,ColType,ColNull) values ('code','KeyNoteCategory',1,'类别',1,'nvarchar','1')"
+                + " insert into KeyNoteCategory (ModuleType,code) values (1,'面板类别')");
+            object id = new TDataAccess().ExecuteScalar("select ID from KeyNoteCategory where code='面板类别'");
+            string json = Signed.Json(Signed.As<dataController>().initdatapanelnew("KeyNoteCategory", (int)id));
+            Assert.Contains("\"DisplayLabel\":\"类别\"", json);
+            Assert.Contains("\"Text\":\"面板类别\"", json);
+        }
+
+        [Fact] // J41
+        public void PanelDataGivesTheMatchingRowsWithThePanelFields()
+        {
+            Sql("insert into ySysTables (tablename) values ('KeyMatchingItem') insert into ySysColumns (colname,tablename,ColVisible,colorder) values ('ItemName','KeyMatchingItem',1,1)"
+                + " insert into KeyMatchingItem (ItemName,PID) values ('匹配一',41) insert into KeyMatchingItem (ItemName,PID) values ('匹配二',42)");
+            var c = Signed.As<dataController>();
+            Assert.Contains("\"data\":[{\"ItemName\":\"匹配一\"}]", Signed.Json(c.GetData("list", "KeyMatchingItem", "{\"PID\":\"41\"}")));
+            Assert.Contains("未知的面板", Signed.Json(c.GetData("list", "A01", "{}")));
+        }
+
+        [Fact] // J41: the tag combotree
+        public void ATagMadeUnderAnotherIsAmongItsChildren()
+        {
+            Tag top = new BasicLogic().CreateTag("树根", new Tag(), "");
+            new BasicLogic().CreateTag("树枝", top, "");
+            var children = DataPanel.GetManyByKey(new Tag { id = top.id }, "", 0, false, null);
+            Assert.Equal(top.id + "0001 树枝", string.Join(",", children.Select(t => t.id + " " + t.value)));
+        }
+
+        [Fact] // J42
+        public void ASystemParameterSetIsReadBack()
+        {
+            Sql("insert into ySysParams (ParamName,ParamValue) values ('J42Flag','0')");
+            var c = Signed.As<dataController>();
+            c.setysysparams("{\"paramname\":\"J42Flag\",\"value\":\"1\"}");
+            Assert.Contains("\"ControlParams\":\"1\"", Signed.Json(c.getysysparams("{\"paramname\":\"J42Flag\"}")));
+        }
+
+        [Fact] // J43
+        public void QuickSearchFindsACandidateByName()
+        {
+            Sql("insert into ZPResumeInfo (A0101,active,CreUser) values ('快搜候选',1,-99)");
+            Assert.Contains("快搜候选", Signed.Json(Signed.As<dataController>().quick_search("快搜")));
+        }
+
+        [Fact] // J44
+        public void CallSetupListsOnlyTheNumbersTheServiceApproved()
+        {
+            using (var s = new OutsideServices.OutsideServer("http://127.0.0.1:19102/"))
+            {
+                s.Replies["/management/list/WhiteList/"] = Newtonsoft.Json.Linq.JObject.Parse("{\"meta\":{\"success\":true},\"data\":[{\"userRegisterPhone\":\"13800000001\",\"status\":\"0\"},{\"userRegisterPhone\":\"13800000002\",\"status\":\"1\"}]}");
+                Assert.Equal("{\"success\":true,\"result\":\"13800000001,\",\"msg\":\"\"}", Signed.Json(Signed.As<dataController>().phoneCallSet()));
+            }
+        }
+
+        [Fact] // J47
+        public void KpiTypesAreListed()
+        {
+            Sql("insert into KeyKPIItemType (TypeName) values ('猎头积分')");
+            Assert.Contains("猎头积分", Signed.Json(Signed.As<dataController>().tzkpitype()));
+        }
+
+        [Fact] // J45
+        public void ASavedFilterIsAmongTheUsersFilters()
+        {
+            var c = Signed.As<queryfilterController>();
+            c.add("absence", "{\"name\":\"本组事假\",\"query\":\"absencetype=事假\"}");
+            Assert.Contains("本组事假", Signed.Json(c.list("absence")));
+        }
+    }
+}

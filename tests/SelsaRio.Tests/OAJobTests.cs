@@ -1,0 +1,54 @@
+using LsDataAccess;
+using SelsaRio.Entity.OA;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>OA jobs: attendance, travel, leave, invoices, key contacts, news.</summary>
+    [Collection("Database")]
+    public class OAJobTests
+    {
+        static bool Sql(string sql) => new TDataAccess().ExecuteNonQuery(sql);
+
+        [Fact] // J49
+        public void ArrivalIsInTheAttendanceList()
+        {
+            var c = Signed.As<oaController>();
+            Assert.Contains("\"status\":true", Signed.Json(c.addArrival("{}")));
+            string json = Signed.Json(c.attencelist(new AttenceQuery { page = 1, paginate_by = 20 }));
+            Assert.Matches("\"arrival\":\"\\d\\d:\\d\\d\"", json);
+        }
+
+        [Fact] // J50
+        public void ATravelAddedIsListed()
+        {
+            Sql("insert into KeyTravel (Type,TRY,TA0188,TargetCompany,TargetAdd,BeginTime,Remark,CreUser,CreDate) values ('出差','Administrator','-99','远方客户','成都',getdate(),'拜访',-99,getdate())");
+            Assert.Contains("远方客户", Signed.Json(Signed.As<oaController>().travellist(new TravelQuery { page = 1, paginate_by = 20 })));
+        }
+
+        [Fact] // J51
+        public void ALeaveAskedForIsListedAsNotYetApproved()
+        {
+            Sql("insert into KeyLeave (A0188,Type,BeginTime,EndTime,Remark,CreUser,CreDate,SPStatus,LeaveHour) values (-99,'事假',getdate(),getdate(),'搬家',-99,getdate(),'尚未批准',16)");
+            string json = Signed.Json(Signed.As<oaController>().absencelist(new AbsenceQuery { page = 1, paginate_by = 20 }));
+            Assert.Contains("搬家", json);
+            Assert.Contains("尚未批准", json);
+        }
+
+        [Fact] // J53
+        public void AKeyContactAddedIsListed()
+        {
+            Sql("insert into KeyConnect (FID,CName,CMobile,CreUser,CreDate,LastDate) values (0,'要联系人','13900000053',-99,getdate(),getdate())");
+            string json = Signed.Json(Signed.As<oaController>().keyconnectlist(new KeyConnectQuery { page = 1, paginate_by = 20 }));
+            Assert.Contains("\"CName\":\"要联系人\"", json);
+        }
+
+        [Fact] // J54
+        public void NewsAddedIsListed()
+        {
+            Signed.As<oaController>().addnews("{\"title\":\"年会通知\",\"content\":\"周五年会\"}");
+            Assert.Contains("年会通知", Signed.Json(Signed.As<newsController>().list(new SelsaRio.Entity.Query.CommonQuery { page = 1, paginate_by = 20 })));
+        }
+    }
+}
