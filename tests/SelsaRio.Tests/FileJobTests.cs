@@ -26,15 +26,24 @@ namespace SelsaRio.Tests
         [InlineData("<html><head><title>智联招聘-张三的简历</title></head><body><a href=\"https://www.zhaopin.com\">智联招聘</a><div>张三<br>男|32岁|现居上海|本科|8年工作经验<br>手机：13800138000<br>邮箱：zhangsan@example.com<br>工作经历<br>2018.03-至今<br>上海星辰科技有限公司<br>高级Java工程师<br>工作描述：订单系统<br>教育经历<br>2010.09 - 2014.06<br>南京大学<br>计算机科学与技术 | 本科</div></body></html>",
             "张三", "13800138000", "上海星辰科技有限公司")]
         [InlineData("<html><body><div>姓名：李雷<br>性别：男<br>出生日期：1990年5月<br>手机：13912345678<br>邮箱：lilei@example.com<br>工作经历<br>2015/07-2018/06 北京某某贸易有限公司 销售经理<br>2018/07-至今 北京某某科技有限公司 大客户总监<br>教育经历<br>2011/09-2015/06 北京理工大学 市场营销 本科</div></body></html>",
-            "李雷", "13912345678", "北京某某贸易有限公司")]
-        public void CapturedResumePageIsParsedIntoACandidate(string html, string name, string phone, string company)
+            "李雷", "13912345678", "\"title\":\"大客户总监\"")]
+        [InlineData("<html><body><a href=\"https://www.liepin.com\">猎聘</a><div>王芳 女 35岁 上海 本科<br>手机：13911112222<br>邮箱：wangfang@example.com<br>工作经历<br>2016.05-至今 某某医药集团 人力资源总监<br>所在地区：上海 所在部门：人力资源部 汇报对象：CEO<br>教育经历<br>复旦大学 人力资源管理 硕士 2008.09-2011.06</div></body></html>",
+            "王芳", "13911112222", "某某医药集团")]
+        [InlineData("<html><body><a href=\"https://www.linkedin.com/in/jane-doe\">领英</a><h1 class=\"pv-top-card-section__name Sans-26px-black-85% mb1\">Jane Doe</h1><h3>Shanghai, China</h3><h2>Experience</h2><div><h3 class=\"Sans-17px-black-85%-semibold\">Senior Product Manager</h3><h4>Company Name</h4><span>Acme Corp</span><h4>Dates Employed</h4><span>Jan 2019 – Present</span><h4>Employment Duration</h4><span>5 yrs</span></div><h2 class=\"Sans-21px-black-85%\">Education</h2><div><h3>Fudan University</h3></div></body></html>",
+            "Jane Doe", "\"name\":\"上海\"", "Acme Corp")]
+        [InlineData("<html><head><title>前程无忧-李四的简历</title></head><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：李四</td></tr><tr><td>性别：男</td><td>出生日期：1994年3月</td></tr><tr><td>手机：13700001111</td><td>E-mail：lisi@example.com</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华南理工大学 软件工程 本科</td></tr></table></body></html>",
+            "李四", "13700001111", "广州某某网络有限公司")]
+        [InlineData("<html><body><div>Resume<br>Name: John Smith<br>Male<br>Email: john@example.com  Phone: +86 139 0000 0000<br>Education<br>2008 - 2012 University of Toronto, Bachelor, Computer Science<br>Work Experience<br>2015 - Now  Globex Co Ltd.  Software Engineer<br>2012 - 2015  Initech CoLtd.  Developer</div></body></html>",
+            "John Smith", "13900000000", "Globex Co.,Ltd.")] // English text: its parser runs only with AnalysisFlag 5 (read on each call)
+        public void CapturedResumePageIsParsedIntoACandidate(string html, string name, string contact, string company)
         {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ySysParams where ParamName='AnalysisFlag' insert into ySysParams (ParamName,ParamValue) values ('AnalysisFlag','5')");
             var c = Signed.As<fileController>();
             string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { html } })));
             string media = System.Text.RegularExpressions.Regex.Match(link, "NV[0-9]+").Value;
             string json = Signed.Json(c.temp(media));
             Assert.Contains("\"chineseName\":\"" + name + "\"", json);
-            Assert.Contains(phone, json);
+            Assert.Contains(contact, json);
             Assert.Contains(company, json);
         }
 

@@ -75,18 +75,18 @@ namespace PribeTor
             }
         }
 
-        /// <summary>Work (TJAnalysis) and education lists of a plain-text résumé, the current company/title and school from them, and the project text.</summary>
+        /// <summary>Work and education lists of a plain-text résumé, the current company (PF4)/title (PA0206) and school from them, and the project text.</summary>
         private void GetSections(string getTxt)
         {
             string work = GetSection(getTxt, "工作经历|工作经验");
             if (work != "")
             {
-                alWork = new TJAnalysis().AnalysisMain(getTxt);
+                alWork = GetWorkEntries(work);
                 if (alWork.Count > 0)
                 {
                     TWork last = (TWork)alWork[0];
-                    PA0204 = last.strCompany;
-                    PA0202 = last.strTitle;
+                    PF4 = last.strCompany;
+                    PA0206 = last.strTitle;
                 }
             }
             string edu = GetSection(getTxt, "教育经历|教育背景");
@@ -103,6 +103,49 @@ namespace PribeTor
             PA0110 = GetSection(getTxt, "项目经历|项目经验");
         }
 
+        private static readonly Regex DateRange = new Regex("([12][09][0-9]{2}[年\\.\\-/][0-9]{1,2}月?)\\s*[\\-–—~至到]+\\s*([12][09][0-9]{2}[年\\.\\-/][0-9]{1,2}月?|至今|现在)");
+
+        /// <summary>
+        /// Work section: a line with a date range opens an entry; the rest of that line gives the
+        /// company and the title (or the next lines do), labelled or further lines the detail.
+        /// </summary>
+        private static ArrayList GetWorkEntries(string work)
+        {
+            ArrayList list = new ArrayList();
+            TWork tw = null;
+            foreach (string line in work.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                Match m = DateRange.Match(line);
+                if (m.Success)
+                {
+                    tw = new TWork();
+                    tw.strBegin = m.Groups[1].Value;
+                    tw.strEnd = m.Groups[2].Value;
+                    string[] parts = line.Remove(m.Index, m.Length).Split(new[] { ' ', '|', '｜' }, StringSplitOptions.RemoveEmptyEntries);
+                    tw.strCompany = parts.Length > 0 ? parts[0] : "";
+                    tw.strTitle = parts.Length > 1 ? string.Join(" ", parts, 1, parts.Length - 1) : "";
+                    list.Add(tw);
+                }
+                else if (tw == null)
+                {
+                    continue;
+                }
+                else if (tw.strCompany == "")
+                {
+                    tw.strCompany = line.Trim();
+                }
+                else if (tw.strTitle == "" && !Regex.IsMatch(line, "[:：]"))
+                {
+                    tw.strTitle = line.Trim();
+                }
+                else
+                {
+                    tw.strDetail += line.Trim() + "\r\n";
+                }
+            }
+            return list;
+        }
+
         public bool FlagFoxmailInfoFor51Job(string sourceHtml, string getTxt, string getUser, int fromFlag, string strFileName, bool blAnanlyProject)
         {
             // Personal data from the class's 51job parser (it fills no lists), the lists as in the
@@ -113,6 +156,9 @@ namespace PribeTor
             }
             try
             {
+                // Its values run up to the next label, line break included.
+                Pusernamejob = Pusernamejob.Trim();
+                PbirthDay = PbirthDay.Trim();
                 PCVSource = fromFlag;
                 GetSections(getTxt);
                 ArrayList edu = alEducation;
@@ -217,11 +263,10 @@ namespace PribeTor
         private void GetProjectExperienceForOtherAll(string strProject, int iFlag, string strFileName, string getTxt)
         {
             alProject = new ArrayList();
-            Regex range = new Regex("([12][09][0-9]{2}[年\\.\\-/][0-9]{1,2}月?)\\s*[\\-–—~至到]+\\s*([12][09][0-9]{2}[年\\.\\-/][0-9]{1,2}月?|至今|现在)");
             TWork tw = null;
             foreach (string line in (strProject ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                Match m = range.Match(line);
+                Match m = DateRange.Match(line);
                 if (m.Success)
                 {
                     tw = new TWork();
