@@ -8,7 +8,8 @@ namespace SelsaRio.Logic
     /// <summary>WeChat binding links (self, contact, candidate), a message to oneself, withdrawing a job from WeChat; call events.</summary>
     public partial class FileLogic : BaseLogic
     {
-        private const string WXBindPage = "http://wx.example/webApp/wechatIndex.html#/bind?type=";
+        // The WeChat web app's page: appSettings "WXWebApp".
+        private static string WXBindPage => System.Configuration.ConfigurationManager.AppSettings["WXWebApp"] + "#/bind?type=";
 
         public dynamic GetSelfWX()
         {

@@ -3,7 +3,8 @@
 // …/chat/completions: an OpenAI-style chat reply whose answer is the last user message; …/embeddings: a 1024-value vector
 // per input text (hashed character pairs, normalised); /vector/addVectorPoints and /vector/searchList/content: an in-memory
 // vector store searched by cosine similarity with the searchMap filters; anything else (SMS, telephony, WeChat message …)
-// is acknowledged with {"success":true, "meta":{"success":true}}, unless Replies names an answer for the path's start.
+// is acknowledged with {"success":true, "meta":{"success":true}}, unless Replies names an answer for the path's start;
+// the vendor's account service (/management/…, /ai/…: number rights, balances, charges) grants nothing: success false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,6 +60,8 @@ namespace OutsideServices
         private JObject Answer(string path, string body)
         {
             foreach (var reply in Replies) if (path.StartsWith(reply.Key)) return reply.Value;
+            if (path.StartsWith("/management/") || path.StartsWith("/ai/"))
+                return new JObject { ["success"] = false, ["meta"] = new JObject { ["success"] = false } };
             JObject request = body.TrimStart().StartsWith("{") ? JObject.Parse(body) : new JObject();
             if (path.EndsWith("/chat/completions"))
             {
