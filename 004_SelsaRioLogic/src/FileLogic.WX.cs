@@ -1,6 +1,4 @@
 using System;
-using System.Text;
-using SelsaRio.Core;
 using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
@@ -31,8 +29,7 @@ namespace SelsaRio.Logic
         {
             string openid = GlobalView.GetWXOpenID(user.UserID);
             if (string.IsNullOrEmpty(openid)) return new BaseEntity<string, string>() { status = false, data = "", message = "未绑定微信" };
-            string body = Newtonsoft.Json.JsonConvert.SerializeObject(new { touser = openid, msgtype = "text", text = new { content = user.UserName + "：微信消息测试" } });
-            string ret = WeixinHttps.PostHttpResponse("https://api.weixin.qq.com/cgi-bin/message/custom/send?access_token=" + WXLogic.getToken(), body, Encoding.UTF8, "POST");
+            string ret = WXLogic.SendMSGSelfWX(openid, user.UserName + "：微信消息测试");
             return new BaseEntity<string, string>() { status = ret != null && ret.IndexOf("\"errcode\":0") >= 0, data = ret ?? "", message = "" };
         }
 

@@ -131,7 +131,7 @@ namespace SelsaRio.Logic
         }
 
         /// <summary>Sums each person's KeyLYMoneyCash revenue per month of the year into table.MonthN{suffix}.</summary>
-        private static void Refresh(string table, string suffix, string dateColumn, int year, string a0188List)
+        internal static void Refresh(string table, string suffix, string dateColumn, int year, string a0188List)
         {
             string users = Users(a0188List);
             string sql = "insert into " + table + " (A0188,YearID) select distinct A0188,@y from KeyLYMoneyCash where " + dateColumn + ">=@yb and " + dateColumn + "<@ye" + users

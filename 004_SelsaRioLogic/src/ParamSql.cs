@@ -42,26 +42,12 @@ namespace SelsaRio.Logic
         }
 
         /// <summary>Recounts KeyKPIMoney.Month1R..Month12R (revenue per month) of the offer's year for the users
-        /// in a0188List ("12,15") from KeyLYMoneyCash, as ReportLogic's ExeKeyKPIMoneyDetail does for everyone.</summary>
+        /// in a0188List ("12,15") from KeyLYMoneyCash, as GlobalInvoice.ExeKeyKPIMoney does for this year.</summary>
         public static void ExeKeyKPIMoney(string a0188List, string lyid)
         {
             object d = Scalar("select LYDate from KeyProject_LY where ID=@p0", lyid);
             int year = (d == null || Convert.IsDBNull(d)) ? DateTime.Now.Year : Convert.ToDateTime(d).Year;
-            foreach (string s in a0188List.Split(','))
-            {
-                int a0188;
-                if (!int.TryParse(s.Trim(), out a0188)) continue;
-                if (Scalar("select count(1) from KeyKPIMoney where YearID=@p0 and A0188=@p1", year, a0188).ToString() == "0")
-                {
-                    Exec("insert into KeyKPIMoney (YearID,A0188) values (@p0,@p1)", year, a0188);
-                }
-                for (int m = 1; m <= 12; m++)
-                {
-                    DateTime b = new DateTime(year, m, 1);
-                    Exec("update KeyKPIMoney set Month" + m + "R=(select isnull(sum(isnull(Revenue,0)),0) from KeyLYMoneyCash where A0188=@p1 and OfferDate>=@p2 and OfferDate<@p3) where YearID=@p0 and A0188=@p1",
-                        year, a0188, b, b.AddMonths(1));
-                }
-            }
+            GlobalInvoice.Refresh("KeyKPIMoney", "R", "OfferDate", year, a0188List);
         }
 
         /// <summary>Command with parameters given as name, value pairs (null becomes DBNull).</summary>
