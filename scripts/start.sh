@@ -10,7 +10,6 @@ http_port=${SELSARIO_HTTP_PORT:-8080}
 fcgi_port=${SELSARIO_FASTCGI_PORT:-9000}
 sql_port=${SELSARIO_SQL_PORT:-14330}
 mkdir -p "$run/tmp" "$root/Web/App_Data/logs"
-export MONO_IOMAP=all
 
 [ "${SELSARIO_NO_BUILD:-}" = 1 ] || dotnet build "$root/SelsaRio.slnx" -nologo -v q
 
