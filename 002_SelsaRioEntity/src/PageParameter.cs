@@ -34,10 +34,4 @@ namespace SelsaRio.Entity
         public string op { get; set; }
         public string value { get; set; }
     }
-
-    /// <summary>Rows a list query matched.</summary>
-    public class RecordCount
-    {
-        public int count { get; set; }
-    }
 }

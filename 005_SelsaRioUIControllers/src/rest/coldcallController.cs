@@ -46,8 +46,7 @@ namespace SelsaRio.UI.Controllers.rest
                 }
 
                 CandidateLogic logic = new CandidateLogic() { user = GetCurrentUser() };
-                RecordCount count;
-                result = logic.GetQueryListForContact(queryParam, ref dv,out count);
+                result = logic.GetQueryListForContact(queryParam, ref dv);
                 if (queryParam.page == 1)
                 {
                     Session["CandidateLogicAutoSave"] = dv;
@@ -121,8 +120,7 @@ namespace SelsaRio.UI.Controllers.rest
 
                 bool isReAllPageCount = false;
                 ColdCallLogic logic = new ColdCallLogic() { user = GetCurrentUser() };
-                RecordCount count;
-                result = logic.GetQueryList(queryParam, ref dv, ref strSql, ref strCV, ref strAllRowCount, ref isReAllPageCount,out count);
+                result = logic.GetQueryList(queryParam, ref dv, ref strSql, ref strCV, ref strAllRowCount, ref isReAllPageCount);
                 if (queryParam.folder_id != null && queryParam.folder_id != "")
                 {
                     Session["GlobalcandidateAutoSave"] = null;
@@ -193,8 +191,7 @@ namespace SelsaRio.UI.Controllers.rest
             string strAllRowCount2 = "0";
             bool isReAllPageCount = false;
             ColdCallLogic logic = new ColdCallLogic() { user = user };
-            RecordCount count;
-            result = logic.GetQueryListOpen(queryParam, ref dv2, ref strSql2, ref strCV2, ref strAllRowCount2, ref isReAllPageCount,out count);
+            result = logic.GetQueryListOpen(queryParam, ref dv2, ref strSql2);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
