@@ -1,0 +1,44 @@
+using System.Configuration;
+using System.Linq;
+using OutsideServices;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>AI jobs; their outside calls go to the stand-in stubs/OutsideServices where App.config points them.</summary>
+    [Collection("Database")]
+    public class AIJobTests
+    {
+        static OutsideServer Services() => new OutsideServer(ConfigurationManager.AppSettings["url:https://api.moonshot.cn"] + "/");
+
+        // The stand-in's chat answer echoes the prompt, which is no JSON: the search ends on its own error path.
+        [Fact]
+        public void J14AISearchAsksTheChatServiceAndReportsAnAnswerItCannotRead()
+        {
+            using (var ai = Services())
+            {
+                string json = Signed.Json(Signed.As<candidateController>().aiservicesearch("{\"content\":\"招聘Java工程师，上海\"}"));
+                System.IO.File.WriteAllText("/tmp/t2/j14.json", json);
+                Assert.Contains("出错", json);
+                Assert.Contains(ai.Requests, r => r.Key == "/v1/chat/completions" && r.Value.Contains("招聘Java工程师"));
+            }
+        }
+
+        // An answer without scripts keeps the list as it is.
+        [Fact]
+        public void J15ScriptsAddedStayWhenTheCallServiceSendsNone()
+        {
+            var c = Signed.As<oaController>();
+            Assert.Contains("操作成功", Signed.Json(c.addscript("{\"id\":0,\"scriptId\":\"S1\",\"scriptName\":\"邀约面试\"}")));
+            using (var ai = Services())
+            {
+                string refreshed = Signed.Json(c.refreshscriptList());
+                System.IO.File.WriteAllText("/tmp/t2/j15.json", refreshed);
+                Assert.Contains("无合适话术", refreshed);
+                Assert.Contains(ai.Requests, r => r.Key.StartsWith("/aicallapi/partner/call/script/variable/list/"));
+            }
+            Assert.Contains("邀约面试", Signed.Json(c.getscriptList()));
+        }
+    }
+}
