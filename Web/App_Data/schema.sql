@@ -1577,7 +1577,8 @@ CREATE TABLE [ZPResumeInfoAutoSave] (
   [ProCnt] int NULL,
   [emailcnt] int NULL,
   [LastRemark] ntext NULL,
-  [Status] nvarchar(500) NULL
+  [Status] nvarchar(500) NULL,
+  [SCCount] int NULL
 );
 CREATE TABLE [keyly_pay] (
   [id] int IDENTITY(1,1) PRIMARY KEY,

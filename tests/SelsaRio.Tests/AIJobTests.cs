@@ -19,7 +19,6 @@ namespace SelsaRio.Tests
             using (var ai = Services())
             {
                 string json = Signed.Json(Signed.As<candidateController>().aiservicesearch("{\"content\":\"招聘Java工程师，上海\"}"));
-                System.IO.File.WriteAllText("/tmp/t2/j14.json", json);
                 Assert.Contains("出错", json);
                 Assert.Contains(ai.Requests, r => r.Key == "/v1/chat/completions" && r.Value.Contains("招聘Java工程师"));
             }
@@ -33,9 +32,7 @@ namespace SelsaRio.Tests
             Assert.Contains("操作成功", Signed.Json(c.addscript("{\"id\":0,\"scriptId\":\"S1\",\"scriptName\":\"邀约面试\"}")));
             using (var ai = Services())
             {
-                string refreshed = Signed.Json(c.refreshscriptList());
-                System.IO.File.WriteAllText("/tmp/t2/j15.json", refreshed);
-                Assert.Contains("无合适话术", refreshed);
+                Assert.Contains("无合适话术", Signed.Json(c.refreshscriptList()));
                 Assert.Contains(ai.Requests, r => r.Key.StartsWith("/aicallapi/partner/call/script/variable/list/"));
             }
             Assert.Contains("邀约面试", Signed.Json(c.getscriptList()));

@@ -17,7 +17,6 @@ namespace SelsaRio.Tests
         {
             Seed("列表张三");
             string json = Signed.Json(Signed.As<candidateController>().list(new QueryParams { page = 1, paginate_by = 10 }));
-            System.IO.File.WriteAllText("/tmp/t2/j9.json", json);
             Assert.Contains("列表张三", json);
         }
 
@@ -25,7 +24,6 @@ namespace SelsaRio.Tests
         public void J10DetailsShowTheCandidate()
         {
             string json = Signed.Json(Signed.As<candidateController>().details(Seed("详情李四")));
-            System.IO.File.WriteAllText("/tmp/t2/j10.json", json);
             Assert.Contains("详情李四", json);
         }
 
@@ -34,7 +32,6 @@ namespace SelsaRio.Tests
         {
             var c = Signed.As<candidateController>();
             string added = Signed.Json(c.add("{\"chineseName\":\"新增王五\",\"mobile\":\"13900000011\"}"));
-            System.IO.File.WriteAllText("/tmp/t2/j11.json", added);
             int id = int.Parse(Newtonsoft.Json.Linq.JObject.Parse(added)["data"].ToString());
             Assert.Contains("13900000011", Signed.Json(c.details(id)));
         }
@@ -44,8 +41,7 @@ namespace SelsaRio.Tests
         {
             int main = Seed("合并甲"), other = Seed("合并乙");
             new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_R_N (ResumeID) values (" + other + ")");
-            string json = Signed.Json(Signed.As<candidateController>().mergecandidate("{\"mainid\":" + main + ",\"otherid\":[" + other + "]}"));
-            System.IO.File.WriteAllText("/tmp/t2/j12m.json", json);
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<candidateController>().mergecandidate("{\"mainid\":" + main + ",\"otherid\":[" + other + "]}")));
             var da = new TDataAccess();
             Assert.Equal("0", da.ExecuteScalar("select count(1) from ZPResumeInfo where ID=" + other).ToString());
             Assert.Equal("1", da.ExecuteScalar("select count(1) from ZPResumeInfo_R_N where ResumeID=" + main).ToString());
@@ -54,8 +50,7 @@ namespace SelsaRio.Tests
         [Fact]
         public void J13SelfServiceFormAddsTheCandidateAsAdminWithoutSession()
         {
-            string json = Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}"));
-            System.IO.File.WriteAllText("/tmp/t2/j13.json", json);
+            Assert.Contains("\"status\":true", Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}")));
             Assert.Equal("-99", new TDataAccess().ExecuteScalar("select CreUser from ZPResumeInfo where A0118='13900000013'").ToString());
         }
     }
