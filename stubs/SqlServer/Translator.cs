@@ -1,5 +1,5 @@
 // T-SQL -> SQLite translation: ScriptDom parses the batch; each statement is re-emitted token by token, with the
-// nodes whose meaning differs rewritten (isnull typed by its first argument, '+' concatenation, TOP -> LIMIT,
+// nodes whose meaning differs rewritten (isnull typed by its first argument, '+' concatenation, TOP -> LIMIT (a subquery when a UNION member),
 // UPDATE ... FROM, CONTAINS, CAST/CONVERT, date parts, @@identity, datetime literals and assignments).
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
@@ -19,6 +19,7 @@ class Translator
     readonly Dictionary<TSqlFragment, string> wrap = new(ReferenceEqualityComparer.Instance);
     readonly Dictionary<string, string> aliases = new(StringComparer.OrdinalIgnoreCase);
     readonly List<string> scope = new();
+    readonly HashSet<TSqlFragment> unionParts = new(ReferenceEqualityComparer.Instance);
     public Translator(Db d) { db = d; }
 
     class All : TSqlFragmentVisitor { public readonly List<TSqlFragment> N = new(); public override void Visit(TSqlFragment n) => N.Add(n); }
@@ -43,7 +44,7 @@ class Translator
     IEnumerable<Stmt> One(TSqlStatement st)
     {
         var all = new All(); st.Accept(all);
-        cands.Clear(); wrap.Clear(); aliases.Clear(); scope.Clear();
+        cands.Clear(); wrap.Clear(); aliases.Clear(); scope.Clear(); unionParts.Clear();
         foreach (var n in all.N.OfType<NamedTableReference>())
         {
             var t = n.SchemaObject.BaseIdentifier.Value;
@@ -54,6 +55,8 @@ class Translator
         {
             switch (n)
             {
+                case BinaryQueryExpression bq:
+                    unionParts.Add(bq.FirstQueryExpression); unionParts.Add(bq.SecondQueryExpression); break;
                 case BooleanComparisonExpression bc:
                     Lit(bc.FirstExpression, bc.SecondExpression); Lit(bc.SecondExpression, bc.FirstExpression); break;
                 case BooleanTernaryExpression bt:
@@ -249,7 +252,9 @@ class Translator
             case QuerySpecification q:
                 var top = q.TopRowFilter;
                 var lim = E(top.Expression);
-                return Own(q, top.FirstTokenIndex, top.LastTokenIndex) + " LIMIT " + lim;
+                var limited = Own(q, top.FirstTokenIndex, top.LastTokenIndex) + " LIMIT " + lim;
+                // A UNION member may not carry LIMIT in SQLite: it becomes a subquery.
+                return unionParts.Contains(q) ? "SELECT * FROM (" + limited + ")" : limited;
             case UpdateSpecification u: return Update(u);
             case InsertSpecification i when i.InsertOption != InsertOption.Into:
                 return "INSERT INTO " + Range(i.FirstTokenIndex + 1, i.LastTokenIndex, i);

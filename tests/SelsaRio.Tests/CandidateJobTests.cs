@@ -36,6 +36,14 @@ namespace SelsaRio.Tests
             Assert.Contains("13900000011", Signed.Json(c.details(id)));
         }
 
+        // The lookup is "select top 10 … union select …" over candidates and staff.
+        [Fact]
+        public void J11EmailAutocompleteOffersACandidateAddress()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0122,active) values (N'邮箱吴九','wu9@example.cn',1)");
+            Assert.Contains("wu9@example.cn", Signed.Json(Signed.As<candidateController>().email_autocomplete("candidate", "wu9")));
+        }
+
         [Fact]
         public void J12MergeKeepsTheMainCandidate()
         {
