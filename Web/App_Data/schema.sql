@@ -53,7 +53,7 @@ CREATE TABLE [zpresumeinfo] (
   [A0122] nvarchar(500) NULL,
   [F4] nvarchar(500) NULL,
   [RDate] datetime NULL,
-  [A0103] datetime NULL,
+  [A0103] nvarchar(500) NULL,
   [A0102] nvarchar(500) NULL,
   [A0206] nvarchar(500) NULL,
   [A0112] nvarchar(500) NULL,
@@ -3322,7 +3322,7 @@ CREATE TABLE [KeyMsgMode] (
 );
 CREATE TABLE [DayWorkDetail] (
   [A0188] int NULL,
-  [WeekFlag] int NULL,
+  [WeekFlag] nvarchar(10) NULL,
   [D1] nvarchar(500) NULL,
   [D2] nvarchar(500) NULL,
   [D3] nvarchar(500) NULL,
@@ -3542,10 +3542,10 @@ CREATE TABLE [KeyCompanyInfo] (
   [Content] ntext NULL
 );
 CREATE TABLE [ySysResumeFolderAssign1] (
+  [ActorID] int NULL,
   [BM0000] nvarchar(100) NULL,
   [AllowView] int NULL,
-  [AllowEdit] int NULL,
-  [ActorID] int NULL
+  [AllowEdit] int NULL
 );
 CREATE TABLE [ZPSCShare] (
   [SA0188] int NULL,

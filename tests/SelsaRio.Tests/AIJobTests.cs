@@ -10,13 +10,13 @@ namespace SelsaRio.Tests
     [Collection("Database")]
     public class AIJobTests
     {
-        static OutsideServer Services() => new OutsideServer(ConfigurationManager.AppSettings["url:https://api.moonshot.cn"] + "/");
+        static OutsideServer Services(string origin) => new OutsideServer(ConfigurationManager.AppSettings["url:" + origin] + "/");
 
         // The stand-in's chat answer echoes the prompt, which is no JSON: the search ends on its own error path.
         [Fact]
         public void J14AISearchAsksTheChatServiceAndReportsAnAnswerItCannotRead()
         {
-            using (var ai = Services())
+            using (var ai = Services("https://api.moonshot.cn"))
             {
                 string json = Signed.Json(Signed.As<candidateController>().aiservicesearch("{\"content\":\"招聘Java工程师，上海\"}"));
                 Assert.Contains("出错", json);
@@ -30,7 +30,7 @@ namespace SelsaRio.Tests
         {
             var c = Signed.As<oaController>();
             Assert.Contains("操作成功", Signed.Json(c.addscript("{\"id\":0,\"scriptId\":\"S1\",\"scriptName\":\"邀约面试\"}")));
-            using (var ai = Services())
+            using (var ai = Services("http://203.0.113.10:8087"))
             {
                 Assert.Contains("无合适话术", Signed.Json(c.refreshscriptList()));
                 Assert.Contains(ai.Requests, r => r.Key.StartsWith("/aicallapi/partner/call/script/variable/list/"));

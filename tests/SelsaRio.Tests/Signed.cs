@@ -22,6 +22,8 @@ namespace SelsaRio.Tests
             System.AppDomain.CurrentDomain.SetData(".appVPath", "/");
             System.AppDomain.CurrentDomain.SetData(".appPath", System.AppDomain.CurrentDomain.BaseDirectory);
         }
+        static readonly System.Reflection.FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+        static readonly object PlainConfig = System.Activator.CreateInstance(typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
 
         public static T As<T>(int userId = -99, string userName = "admin") where T : Controller, new()
         {
@@ -30,8 +32,13 @@ namespace SelsaRio.Tests
             context.Session["user_id"] = new User { UserID = userId, UserName = userName };
             controller.ControllerContext = new ControllerContext(context, new RouteData(), controller);
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            // System.Web (Mono) swaps in its own configuration system, which outside a web host cannot read appSettings: keep the plain one.
+            ConfigSystem.SetValue(null, PlainConfig);
             return controller;
         }
+
+        /// <summary>Posts a file with the request (Request.Files), as a browser upload does.</summary>
+        public static void Post(Controller c, string name, byte[] bytes) => ((Uploads)c.Request.Files).Add(name, bytes);
 
         /// <summary>The JSON the action sends to the browser.</summary>
         public static string Json(ActionResult result) => JsonConvert.SerializeObject(((JsonResult)result).Data);
@@ -66,6 +73,25 @@ namespace SelsaRio.Tests
             public override NameValueCollection Headers { get; } = new NameValueCollection();
             public override NameValueCollection ServerVariables { get; } = new NameValueCollection();
             public override HttpCookieCollection Cookies { get; } = new HttpCookieCollection();
+            public override HttpFileCollectionBase Files { get; } = new Uploads();
+        }
+
+        /// <summary>The files of a multipart upload: add them through controller.Request.Files.</summary>
+        public class Uploads : HttpFileCollectionBase
+        {
+            readonly List<HttpPostedFileBase> files = new List<HttpPostedFileBase>();
+            public void Add(string name, byte[] content) => files.Add(new Upload { name = name, content = content });
+            public override int Count => files.Count;
+            public override HttpPostedFileBase this[int index] => files[index];
+        }
+
+        class Upload : HttpPostedFileBase
+        {
+            internal string name;
+            internal byte[] content;
+            public override string FileName => name;
+            public override int ContentLength => content.Length;
+            public override Stream InputStream => new MemoryStream(content);
         }
 
         class Response : HttpResponseBase

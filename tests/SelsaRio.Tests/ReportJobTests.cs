@@ -1,0 +1,51 @@
+using System.IO;
+using System.Linq;
+using System.Web.Mvc;
+using LsDataAccess;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using SelsaRio.Entity.Query;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    /// <summary>Jobs of reportController: reports and charts, their Excel export, plans.</summary>
+    [Collection("Database")]
+    public class ReportJobTests
+    {
+        [Fact]
+        public void KpiReportExportsItsRowsAsAnXlsWorkbook()
+        {
+            var db = new TDataAccess();
+            object cid = db.ExecuteScalar("insert into KeyCustomer (CName) values ('Acme'); select @@IDENTITY");
+            object pid = db.ExecuteScalar("insert into KeyProject (PName,PCustomer,POrder,PResponse) values ('Engineer','" + cid + "',3,'Li'); select @@IDENTITY");
+            db.ExecuteNonQuery("insert into KeyProjectReport1 (ProjectID,F1,CreUser) values (" + pid + ",'4',-99)");
+
+            var file = (FileContentResult)Signed.As<reportController>().kpi(new ReportQuery { output = "csv", table_type = "ZPReport1" });
+
+            ISheet sheet = new HSSFWorkbook(new MemoryStream(file.FileContents)).GetSheetAt(0);
+            Assert.Equal("职位负责人", sheet.GetRow(0).GetCell(0).StringCellValue);
+            IRow row = sheet.GetRow(1);
+            Assert.Equal(new[] { "Li", "★★★", "Acme", "Engineer", "4" },
+                new[] { 0, 1, 2, 4, 9 }.Select(c => row.GetCell(c).StringCellValue).ToArray());
+        }
+
+        [Fact] // J46
+        public void CandidatesAreCountedByDecadeOfBirth()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0103,active) values ('五十年代','1955',1)");
+            Assert.Contains("{\"groupname\":\"1950-1959\",\"groupvalue\":1}", Signed.Json(Signed.As<reportController>().getresumegroupcnt("a0103")));
+        }
+
+        [Fact] // J48
+        public void APlanSavedIsInTheReportOfItsPeriod()
+        {
+            var c = Signed.As<reportController>();
+            Assert.Contains("true", Signed.Json(c.saveplanfordesktopone("{\"type\":\"推荐\",\"planvalue\":\"12\",\"startDate\":\"2031-03-01\",\"endDate\":\"2031-03-31\",\"remark\":\"三月\"}")));
+            string json = Signed.Json(c.getplanforreport("2031-03-01", "2031-03-31"));
+            Assert.Contains("推荐", json);
+            Assert.Contains("12", json);
+        }
+    }
+}
