@@ -1,0 +1,65 @@
+using System;
+using LsDataAccess;
+using SelsaRio.Entity;
+using SelsaRio.UI.Controllers.rest;
+using Xunit;
+
+namespace SelsaRio.Tests
+{
+    [Collection("Database")]
+    public class CandidateJobTests
+    {
+        static int Seed(string name) => Convert.ToInt32(new TDataAccess().ExecuteScalar(
+            "insert into ZPResumeInfo (A0101,active,CreUser,RDate,A0117,CVType) values (N'" + name + "',1,-99,getdate(),getdate(),1) select @@IDENTITY"));
+
+        [Fact]
+        public void J9ListFindsTheCandidate()
+        {
+            Seed("列表张三");
+            string json = Signed.Json(Signed.As<candidateController>().list(new QueryParams { page = 1, paginate_by = 10 }));
+            Assert.Contains("列表张三", json);
+        }
+
+        [Fact]
+        public void J10DetailsShowTheCandidate()
+        {
+            string json = Signed.Json(Signed.As<candidateController>().details(Seed("详情李四")));
+            Assert.Contains("详情李四", json);
+        }
+
+        [Fact]
+        public void J11AddedCandidateShowsInDetails()
+        {
+            var c = Signed.As<candidateController>();
+            string added = Signed.Json(c.add("{\"chineseName\":\"新增王五\",\"mobile\":\"13900000011\"}"));
+            int id = int.Parse(Newtonsoft.Json.Linq.JObject.Parse(added)["data"].ToString());
+            Assert.Contains("13900000011", Signed.Json(c.details(id)));
+        }
+
+        // The lookup is "select top 10 … union select …" over candidates and staff.
+        [Fact]
+        public void J11EmailAutocompleteOffersACandidateAddress()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0122,active) values (N'邮箱吴九','wu9@example.cn',1)");
+            Assert.Contains("wu9@example.cn", Signed.Json(Signed.As<candidateController>().email_autocomplete("candidate", "wu9")));
+        }
+
+        [Fact]
+        public void J12MergeKeepsTheMainCandidate()
+        {
+            int main = Seed("合并甲"), other = Seed("合并乙");
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_R_N (ResumeID) values (" + other + ")");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<candidateController>().mergecandidate("{\"mainid\":" + main + ",\"otherid\":[" + other + "]}")));
+            var da = new TDataAccess();
+            Assert.Equal("0", da.ExecuteScalar("select count(1) from ZPResumeInfo where ID=" + other).ToString());
+            Assert.Equal("1", da.ExecuteScalar("select count(1) from ZPResumeInfo_R_N where ResumeID=" + main).ToString());
+        }
+
+        [Fact]
+        public void J13SelfServiceFormAddsTheCandidateAsAdminWithoutSession()
+        {
+            Assert.Contains("\"status\":true", Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}")));
+            Assert.Equal("-99", new TDataAccess().ExecuteScalar("select CreUser from ZPResumeInfo where A0118='13900000013'").ToString());
+        }
+    }
+}
