@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts SelsaRio on this machine: the SQL Server stand-in (stubs/SqlServer), mono-fastcgi-server4 hosting Web/,
+# Starts SelsaRio on this machine: the SQL Server stand-in (stubs/SqlServer), the other stand-ins of stubs/,
+# mono-fastcgi-server4 hosting Web/,
 # and nginx in front of it, all on 127.0.0.1. Ports are settings (environment):
 #   SELSARIO_HTTP_PORT (8080), SELSARIO_FASTCGI_PORT (9000), SELSARIO_SQL_PORT (14330, as in Web/Web.config).
 # SELSARIO_NO_BUILD=1 skips the build. Stop everything with scripts/stop.sh.
@@ -16,6 +17,12 @@ mkdir -p "$run/tmp" "$root/Web/App_Data/logs"
 nohup dotnet "$root/stubs/SqlServer/bin/SqlServerStandIn.dll" --port "$sql_port" --data "$run/selsario.db" --schema "$root/Web/App_Data/schema.sql" \
   > "$run/sqlserver.log" 2>&1 & echo $! > "$run/sqlserver.pid"
 for _ in $(seq 1 100); do grep -q listening "$run/sqlserver.log" && break; sleep 0.2; done
+
+# The outside services the code calls, as Web.config's url: settings point them: stubs/OutsideServices (19100),
+# stubs/VendorSoap (19101), stubs/MailServer (SMTP 2525, POP3 1110).
+for stub in OutsideServices VendorSoap MailServer; do
+  nohup mono "$root/stubs/$stub/bin/Debug/$stub.exe" > "$run/$stub.log" 2>&1 & echo $! > "$run/$stub.pid"
+done
 
 nohup fastcgi-mono-server4 /applications=/:"$root/Web" /socket=tcp:127.0.0.1:"$fcgi_port" /printlog=false \
   > "$run/fastcgi.log" 2>&1 & echo $! > "$run/fastcgi.pid"

@@ -67,5 +67,15 @@ namespace VendorSoap
         }
 
         public void Dispose() => _listener.Close();
+
+        // Run alone: mono VendorSoap.exe [prefix], until the process is ended.
+        public static void Main(string[] args)
+        {
+            using (new VendorSoapServer(args.Length > 0 ? args[0] : "http://127.0.0.1:19101/"))
+            {
+                Console.WriteLine("listening");
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            }
+        }
     }
 }
