@@ -1,16 +1,22 @@
 // Stand-in for the outside HTTP services the code calls (their origins are pointed here by appSettings "url:<origin>" and
 // "SmsUrl"), served on 127.0.0.1 over HttpListener. Every request is recorded (Requests; printed when run as a program).
-// …/chat/completions: an OpenAI-style chat reply whose answer is the last user message; …/embeddings: a 1024-value vector
+// …/chat/completions: an OpenAI-style chat reply whose answer is the last user message, or, when response_format asks for a
+// json_object, a JSON object with the keys of the format a message gives ({"key": <描述>, …}), each value the first word of
+// the other messages that names a city (描述 ending 城市) or a degree (ending 学历), else empty; …/embeddings: a 1024-value vector
 // per input text (hashed character pairs, normalised); /vector/addVectorPoints and /vector/searchList/content: an in-memory
-// vector store searched by cosine similarity with the searchMap filters; anything else (SMS, telephony, WeChat message …)
-// is acknowledged with {"success":true, "meta":{"success":true}}, unless Replies names an answer for the path's start;
-// the vendor's account service (/management/…, /ai/…: number rights, balances, charges) grants nothing: success false.
+// vector store searched by cosine similarity with the searchMap filters; …/sms.aspx (the SMS gateway's
+// action=send&account&mobile&content): <returnstatus>Success</returnstatus> with the count of numbers, or Faild with a
+// <message> when the account, mobile or content is missing; anything else (SMS, telephony, WeChat message …) is
+// acknowledged with {"success":true, "meta":{"success":true}}, unless Replies names an answer for the path's start;
+// the vendor's account service (/management/…, /ai/…: number rights, balances, charges) grants nothing: success false,
+// with a meta.message naming what is not granted (the path, and the seat or number asked for).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
 namespace OutsideServices
@@ -45,14 +51,14 @@ namespace OutsideServices
             using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
             lock (Requests) Requests.Add(new KeyValuePair<string, string>(path, body));
             Received?.Invoke(path, body);
-            JObject answer;
+            string answer;
             lock (_collections)
             {
-                try { answer = Answer(context.Request.Url.AbsolutePath, body); }
-                catch (Exception e) { answer = new JObject { ["success"] = false, ["meta"] = new JObject { ["success"] = false, ["message"] = e.Message } }; }
+                try { answer = context.Request.Url.AbsolutePath.EndsWith("/sms.aspx") ? Sms(context.Request.Url.Query) : Answer(context.Request.Url.AbsolutePath, body).ToString(Newtonsoft.Json.Formatting.None); }
+                catch (Exception e) { answer = new JObject { ["success"] = false, ["meta"] = new JObject { ["success"] = false, ["message"] = e.Message } }.ToString(Newtonsoft.Json.Formatting.None); }
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(answer.ToString(Newtonsoft.Json.Formatting.None));
-            context.Response.ContentType = "application/json;charset=utf-8";
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
+            context.Response.ContentType = answer.StartsWith("<") ? "text/xml;charset=utf-8" : "application/json;charset=utf-8";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
@@ -60,13 +66,17 @@ namespace OutsideServices
         private JObject Answer(string path, string body)
         {
             foreach (var reply in Replies) if (path.StartsWith(reply.Key)) return reply.Value;
-            if (path.StartsWith("/management/") || path.StartsWith("/ai/"))
-                return new JObject { ["success"] = false, ["meta"] = new JObject { ["success"] = false } };
             JObject request = body.TrimStart().StartsWith("{") ? JObject.Parse(body) : new JObject();
+            if (path.StartsWith("/management/") || path.StartsWith("/ai/"))
+            {
+                string asked = (string)request["userRegisterPhone"] ?? "";
+                return new JObject { ["success"] = false, ["meta"] = new JObject { ["success"] = false, ["message"] = "未开通：" + path + (asked == "" ? "" : " " + asked) } };
+            }
             if (path.EndsWith("/chat/completions"))
             {
                 var messages = (JArray)request["messages"] ?? new JArray();
-                string reply = (string)messages.LastOrDefault(m => (string)m["role"] == "user")?["content"] ?? "";
+                string reply = (string)request["response_format"]?["type"] == "json_object" ? JsonReply(messages.Select(m => (string)m["content"] ?? "").ToList())
+                    : (string)messages.LastOrDefault(m => (string)m["role"] == "user")?["content"] ?? "";
                 int prompt = messages.Sum(m => ((string)m["content"] ?? "").Length);
                 return new JObject
                 {
@@ -110,6 +120,40 @@ namespace OutsideServices
                 return Success(new JArray(hits));
             }
             return Success(null);
+        }
+
+        private static readonly string[] Cities = "北京 上海 天津 重庆 广州 深圳 杭州 南京 苏州 武汉 成都 西安 长沙 郑州 青岛 厦门 大连 沈阳 宁波 合肥 济南 福州 无锡 东莞 佛山 珠海 昆明 哈尔滨 长春 石家庄 太原 南昌 南宁 贵阳 香港 澳门 台北 新加坡".Split(' ');
+        private static readonly string[] Degrees = "博士 硕士 研究生 本科 大专 专科 中专 高中".Split(' ');
+
+        // The JSON object a json_object request asks for: the keys of the format in the messages, valued from the other messages.
+        private static string JsonReply(List<string> contents)
+        {
+            string format = contents.LastOrDefault(c => Regex.IsMatch(c, "\\{\\s*\"\\w+\"\\s*:")) ?? "";
+            string text = string.Join("\n", contents.Where(c => c != format));
+            var answer = new JObject();
+            foreach (Match key in Regex.Matches(format, "\"(\\w+)\"\\s*:\\s*(?:<([^>]*)>)?"))
+            {
+                string hint = key.Groups[2].Value;
+                string[] words = hint.EndsWith("城市") ? Cities : hint.EndsWith("学历") ? Degrees : new string[0];
+                answer[key.Groups[1].Value] = words.Where(w => text.Contains(w)).OrderBy(w => text.IndexOf(w)).FirstOrDefault() ?? "";
+            }
+            return answer.ToString(Newtonsoft.Json.Formatting.None);
+        }
+
+        // The gateway's XML answer to sms.aspx?action=send&userid&account&password&mobile&content (mobile: numbers joined by ",").
+        private static string Sms(string query)
+        {
+            var q = new Dictionary<string, string>();
+            foreach (string pair in query.TrimStart('?').Split('&'))
+            {
+                string[] kv = pair.Split(new[] { '=' }, 2);
+                q[kv[0]] = kv.Length > 1 ? Uri.UnescapeDataString(kv[1].Replace('+', ' ')).Trim() : "";
+            }
+            string Get(string name) => q.TryGetValue(name, out var v) ? v : "";
+            string[] mobiles = Get("mobile").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string refusal = Get("account") == "" ? "账号不能为空" : mobiles.Length == 0 ? "手机号码不能为空" : Get("content") == "" ? "短信内容不能为空" : null;
+            return "<?xml version=\"1.0\" encoding=\"utf-8\" ?><returnsms><returnstatus>" + (refusal == null ? "Success" : "Faild")
+                + "</returnstatus><message>" + (refusal ?? "ok") + "</message><successCounts>" + (refusal == null ? mobiles.Length : 0) + "</successCounts></returnsms>";
         }
 
         private static JObject Success(JToken data) => new JObject { ["success"] = true, ["meta"] = new JObject { ["success"] = true }, ["data"] = data };
