@@ -12,15 +12,15 @@ namespace SelsaRio.Tests
     {
         static OutsideServer Services(string origin) => new OutsideServer(ConfigurationManager.AppSettings["url:" + origin] + "/");
 
-        // The stand-in's chat answer echoes the prompt, which is no JSON: the search ends on its own error path.
+        // The chat service answers the JSON format the prompt gives, valued from the JD: the search is titled and kept in the history.
         [Fact]
-        public void J14AISearchAsksTheChatServiceAndReportsAnAnswerItCannotRead()
+        public void J14AISearchTitlesTheJDFromTheChatServicesAnswerAndKeepsIt()
         {
-            using (var ai = Services("https://api.moonshot.cn"))
+            using (Services("https://api.moonshot.cn"))
             {
-                string json = Signed.Json(Signed.As<candidateController>().aiservicesearch("{\"content\":\"招聘Java工程师，上海\"}"));
-                Assert.Contains("出错", json);
-                Assert.Contains(ai.Requests, r => r.Key == "/v1/chat/completions" && r.Value.Contains("招聘Java工程师"));
+                var c = Signed.As<candidateController>();
+                Assert.Equal("{\"status\":true,\"data\":\"上海 本科\"}", Signed.Json(c.aiservicesearch("{\"content\":\"招聘Java工程师，上海，本科及以上\"}")));
+                Assert.Contains("招聘Java工程师，上海，本科及以上", Signed.Json(c.aisearchlist(1)));
             }
         }
 

@@ -83,5 +83,13 @@ namespace SelsaRio.Tests
             c.add("absence", "{\"name\":\"本组事假\",\"query\":\"absencetype=事假\"}");
             Assert.Contains("本组事假", Signed.Json(c.list("absence")));
         }
+
+        [Fact] // J44: click-to-call
+        public void ACallFromARefusedSeatShowsTheServicesReason()
+        {
+            Sql("insert into A01 (A0188,A0101,A01108,PhonePort,A0191,Deleted) values (9441,'座席用户','13900000001','PP9441',1,0)");
+            using (new OutsideServices.OutsideServer("http://127.0.0.1:19102/"))
+                Assert.Contains("未开通：/management/customer/number/isallow PP9441", Signed.Json(Signed.As<dataController>(9441).phoneCallLine("13800000009", "010")));
+        }
     }
 }

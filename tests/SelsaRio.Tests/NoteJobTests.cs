@@ -41,5 +41,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"面试通知\"", json);
             Assert.Contains("\"title\":\"面试邀请\"", json);
         }
+
+        [Fact]
+        public void SmsSentReachesTheGatewaySigned()
+        {
+            using (var gateway = new OutsideServices.OutsideServer(System.Configuration.ConfigurationManager.AppSettings["url:http://203.0.113.10:8868"] + "/"))
+            {
+                Signed.As<dataController>().setmsginfo("{\"userid\":\"101\",\"username\":\"8001\",\"userpw\":\"pw\",\"usertag\":\"猎头中心\"}");
+                Assert.Contains("发送成功", Signed.Json(Signed.As<messageController>().send("{\"mobile\":[\"13800000001\",\"13800000002\"],\"content\":\"周一面试\"}")));
+                Assert.Contains(gateway.Requests, r => System.Uri.UnescapeDataString(r.Key).Contains("mobile=13800000001,13800000002&content=【猎头中心】周一面试"));
+            }
+        }
     }
 }
