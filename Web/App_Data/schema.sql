@@ -78,7 +78,7 @@ CREATE TABLE [zpresumeinfo] (
   [A0204BM] nvarchar(500) NULL,
   [AnnexCount] int NULL,
   [CVSource] nvarchar(500) NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [A0209] nvarchar(500) NULL,
   [School] nvarchar(500) NULL,
   [CVStatus] nvarchar(500) NULL,
@@ -106,7 +106,7 @@ CREATE TABLE [zpresumeinfo] (
   [advantage] ntext NULL,
   [Major] nvarchar(500) NULL,
   [share] int NULL,
-  [YearMonth] datetime NULL,
+  [YearMonth] nvarchar(500) NULL,
   [recommend] nvarchar(500) NULL,
   [SPFlag] int NULL,
   [WeiXin] nvarchar(500) NULL,
@@ -299,7 +299,8 @@ CREATE TABLE [KeyProject] (
   [IsHaoLieYou] nvarchar(500) NULL,
   [clientPID] int NULL,
   [A0188] int NULL,
-  [PMCnt] int NULL
+  [PMCnt] int NULL,
+  [FullText] ntext NULL
 );
 CREATE TABLE [keyprojectgroup] (
   [A0188] int NULL,
@@ -377,7 +378,7 @@ CREATE TABLE [KeyCustomer] (
   [LastLs] datetime NULL,
   [CName] nvarchar(500) NULL,
   [CustomerType] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [CCreater] nvarchar(500) NULL,
   [CTime] datetime NULL,
   [lasta0101] nvarchar(500) NULL,
@@ -487,7 +488,8 @@ CREATE TABLE [KeyCustomer] (
   [IsTop] int NULL,
   [F1] nvarchar(500) NULL,
   [MapShareList] nvarchar(500) NULL,
-  [MapShare] nvarchar(500) NULL
+  [MapShare] nvarchar(500) NULL,
+  [FullText] ntext NULL
 );
 CREATE TABLE [KeyRYResultTZ] (
   [CreUser] int NULL,
@@ -853,13 +855,13 @@ CREATE TABLE [huaweirecord] (
   [sessionID] nvarchar(500) NULL,
   [duration] nvarchar(500) NULL,
   [recordfiledownloadurl] nvarchar(500) NULL,
-  [calleeNum] int NULL,
+  [calleeNum] nvarchar(500) NULL,
   [createtime] datetime NULL,
   [callEndTime] datetime NULL,
   [callmin] nvarchar(500) NULL,
   [ResumeID] int NULL,
   [direction] nvarchar(500) NULL,
-  [callerNum] int NULL,
+  [callerNum] nvarchar(500) NULL,
   [callOutAnswerTime] datetime NULL,
   [recordFlag] int NULL,
   [ConnectID] int NULL,
@@ -1383,7 +1385,7 @@ CREATE TABLE [ZPListInfo] (
   [Title] nvarchar(500) NULL,
   [CreDate] datetime NULL,
   [A0188] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [Active] int NULL,
   [MapMaintenanceUser] nvarchar(500) NULL,
   [LastDate] datetime NULL,
@@ -1529,7 +1531,7 @@ CREATE TABLE [ZPResumeInfoAutoSave] (
   [A0122] nvarchar(500) NULL,
   [CreUser] int NULL,
   [active] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [RDate] datetime NULL,
   [A0203] nvarchar(500) NULL,
   [A0204] nvarchar(500) NULL,
@@ -1623,7 +1625,7 @@ CREATE TABLE [BM_DEPTProjectAll] (
 );
 CREATE TABLE [zpresumeinfo_sc] (
   [Resumeid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL,
   [SCDate] datetime NULL
 );
@@ -1736,7 +1738,7 @@ CREATE TABLE [KeyCVPRCUCnt] (
 );
 CREATE TABLE [KeyCustomer_SC] (
   [Customerid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [keycustomer_ht] (
@@ -1759,6 +1761,17 @@ CREATE TABLE [keycustomer_ht] (
 );
 CREATE TABLE [KeyKPIMoney1] (
   [Month1V] float NULL,
+  [Month2V] float NULL,
+  [Month3V] float NULL,
+  [Month4V] float NULL,
+  [Month5V] float NULL,
+  [Month6V] float NULL,
+  [Month7V] float NULL,
+  [Month8V] float NULL,
+  [Month9V] float NULL,
+  [Month10V] float NULL,
+  [Month11V] float NULL,
+  [Month12V] float NULL,
   [A0188] int NULL,
   [YearID] int NULL,
   [YearTotal] float NULL,
@@ -1961,7 +1974,7 @@ CREATE TABLE [KeyCustomerEfficiencyTZ] (
 );
 CREATE TABLE [KeyFunctionEfficiencyTZ] (
   [CreUser] int NULL,
-  [FunctionID] int NULL,
+  [FunctionID] nvarchar(500) NULL,
   [F3] nvarchar(500) NULL,
   [F1] nvarchar(500) NULL,
   [F2] nvarchar(500) NULL,
@@ -2139,7 +2152,7 @@ CREATE TABLE [ZPResume_M_Note] (
 );
 CREATE TABLE [KeyCustomer_OtherFolder] (
   [CID] int NULL,
-  [FolderID] int NULL
+  [FolderID] nvarchar(500) NULL
 );
 CREATE TABLE [KeyRYAirTZ] (
   [CreUser] int NULL,
@@ -2860,7 +2873,7 @@ CREATE TABLE [KeyDelCustomerOldID] (
 );
 CREATE TABLE [ZPResumeInfoAutoSave_sc] (
   [Resumeid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [KeyCCCount8889] (
@@ -3027,7 +3040,7 @@ CREATE TABLE [ZPZSInfo] (
   [CreDate] datetime NULL,
   [LastDate] datetime NULL,
   [Status] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [RemarkCount] int NULL,
   [FileSize] int NULL,
   [NoCopyRight] int NULL
@@ -3211,7 +3224,7 @@ CREATE TABLE [KeyCustomerDel] (
 );
 CREATE TABLE [zplistinfo_sc] (
   [Listid] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [ZPListInfo_Annex_Other2] (
@@ -3415,7 +3428,7 @@ CREATE TABLE [KeyBD] (
   [BDContent] nvarchar(500) NULL,
   [CreUser] int NULL,
   [CreDate] datetime NULL,
-  [active] int NULL
+  [active] int NULL DEFAULT 1
 );
 CREATE TABLE [KeyCustomerList] (
   [CustomerID] int NULL,
@@ -3619,7 +3632,7 @@ CREATE TABLE [KeyPhoneRemark] (
   [remark] ntext NULL
 );
 CREATE TABLE [KeyBD_SC] (
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [BDid] int NULL,
   [Customerid] int NULL,
   [SCUser] nvarchar(500) NULL
@@ -3768,7 +3781,7 @@ CREATE TABLE [KeyRecommendC] (
 );
 CREATE TABLE [KeyPipeline_SC] (
   [ProjectResumeID] int NULL,
-  [FolderID] int NULL
+  [FolderID] nvarchar(500) NULL
 );
 CREATE TABLE [keyproject_cc_r_n] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
@@ -3855,7 +3868,7 @@ CREATE TABLE [KeyJK_5] (
 );
 CREATE TABLE [ySysFuncframe] (
   [Func_Code] nvarchar(500) NULL,
-  [moduleid] int NULL,
+  [moduleid] nvarchar(500) NULL,
   [func_name] nvarchar(500) NULL,
   [func_parent] nvarchar(500) NULL
 );
@@ -3865,7 +3878,7 @@ CREATE TABLE [ySysFuncAssign] (
   [Func_Code] nvarchar(500) NULL
 );
 CREATE TABLE [ySysmoduleinfo] (
-  [moduleId] int NULL,
+  [moduleId] nvarchar(500) NULL,
   [moduleName] nvarchar(500) NULL
 );
 CREATE TABLE [ySysTableType] (
@@ -4034,7 +4047,7 @@ CREATE TABLE [KeyProject_CC] (
   [SCCount] int NULL
 );
 CREATE TABLE [KeyProject_CC_SC] (
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [CCID] int NULL
 );
 CREATE TABLE [ySysListFolderAssign] (

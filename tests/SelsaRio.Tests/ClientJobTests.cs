@@ -64,5 +64,21 @@ namespace SelsaRio.Tests
             Assert.Contains("Map Company E", Signed.Json(c.list(new ClientQuery { company_name = "Map Company E" })));
             Assert.Contains("Map Company E", Signed.Json(c.details(id)));
         }
+
+        [Fact]
+        public void KeywordSearchFindsTheClient()
+        {
+            Seed("insert into KeyCustomer (CName,CustomerType,CTime,LastDate,FullText) values ('Keyword Client G',1,getdate(),getdate(),'Keyword Client G Shanghai')");
+            Assert.Contains("Keyword Client G", Signed.Json(Signed.As<clientController>().list(new ClientQuery { keyword = "Client G" })));
+        }
+
+        [Fact]
+        public void AddedBdLeadIsInTheBdList()
+        {
+            int rid = Seed("insert into zpresumeinfo (A0101,CreUser) values ('BD Lead H',-99)");
+            var c = Signed.As<clientController>();
+            c.addbd("{\"rid\":" + rid + ",\"username\":\"BD Lead H\",\"company\":\"Lead Company H\",\"source\":\"\",\"note\":\"wants a CFO\"}");
+            Assert.Contains("Lead Company H", Signed.Json(c.bdlist(new ClientQuery())));
+        }
     }
 }

@@ -14,5 +14,12 @@ namespace SelsaRio.Tests
             c.savedayrepor("{\"daytype\":\"0\",\"day1\":\"called Li\",\"day2\":\"\",\"day3\":\"\",\"day4\":\"\",\"day5\":\"\",\"day6\":\"\"}");
             Assert.Contains("\"D1\":\"called Li\"", Signed.Json(c.getdayreport("{\"daytype\":\"0\",\"userid\":-99}")));
         }
+
+        [Fact]
+        public void RankingListsTheUsersYearRank()
+        {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into KeyKPIMoney1 (A0188,YearID,YearOrder,YearTotalV) values (-99," + System.DateTime.Now.Year + ",7,'100')");
+            Assert.Contains("\"yearRank\":\"7\"", Signed.Json(Signed.As<rankingController>().list(new SelsaRio.Entity.Query.CommonQuery())));
+        }
     }
 }

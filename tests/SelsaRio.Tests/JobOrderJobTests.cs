@@ -94,5 +94,13 @@ namespace SelsaRio.Tests
             c.add("{\"client_ids\":[" + target + "]}", job, "targetcompany");
             Assert.Contains("Target Company F", Signed.Json(c.targetcompany(job)));
         }
+
+        [Fact]
+        public void KeywordSearchFindsTheJob()
+        {
+            int job = Job("Keyword Job G", Client("Job Client G"));
+            Scalar("update KeyProject set FullText='Keyword Job G Java' where ID=" + job);
+            Assert.Contains("Keyword Job G", Signed.Json(Signed.As<joborderController>().list(new JoborderQuery { keyword = "Java" })));
+        }
     }
 }

@@ -39,5 +39,12 @@ namespace SelsaRio.Tests
             Assert.Contains("\"id\":\"0001\"", Signed.Json(c.add("{\"external_type\":\"candidate\",\"name\":\"热门人选\",\"parent_id\":\"0\"}")));
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
         }
+
+        [Fact]
+        public void AFoldersDocumentsAreListed()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188,FolderID) values (N'文件夹文档',getdate(),1,-99,'0077')");
+            Assert.Contains("文件夹文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, folder_id = "F0077" })));
+        }
     }
 }

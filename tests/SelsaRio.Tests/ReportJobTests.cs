@@ -47,5 +47,13 @@ namespace SelsaRio.Tests
             Assert.Contains("推荐", json);
             Assert.Contains("12", json);
         }
+
+        [Fact]
+        public void NewCandidatesAreCountedByMonth()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0117,CreUser) values ('本月新人',getdate(),9401)");
+            string month = System.DateTime.Now.ToString("yyyyMM");
+            Assert.Contains("\"YM\":\"" + month + "\",\"Cnt\":1", Signed.Json(Signed.As<reportController>().kpinewcvtu("{\"type2\":\"user\",\"ids\":[9401]}")));
+        }
     }
 }
