@@ -26,5 +26,12 @@ namespace SelsaRio.Tests
             c.assignotherright("{\"roleid\":79,\"type\":\"list\",\"ids\":[\"105\"]}");
             Assert.Equal("{\"team\":[\"u9303\"],\"customer\":[],\"resume\":[],\"list\":[\"105\"]}", Signed.Json(c.getassignotherright(79)));
         }
+
+        [Fact]
+        public void FunctionTreeShowsModule03AndItsFunctions()
+        {
+            var tree = Newtonsoft.Json.Linq.JArray.Parse(Signed.Json(Signed.As<dataController>().loadfuncframe(80)));
+            Assert.Equal("0301", (string)tree.SelectToken("$[0].children[?(@.id=='03')].children[?(@.id=='0301')].id"));
+        }
     }
 }
