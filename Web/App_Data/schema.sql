@@ -78,7 +78,7 @@ CREATE TABLE [zpresumeinfo] (
   [A0204BM] nvarchar(500) NULL,
   [AnnexCount] int NULL,
   [CVSource] nvarchar(500) NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [A0209] nvarchar(500) NULL,
   [School] nvarchar(500) NULL,
   [CVStatus] nvarchar(500) NULL,
@@ -106,7 +106,7 @@ CREATE TABLE [zpresumeinfo] (
   [advantage] ntext NULL,
   [Major] nvarchar(500) NULL,
   [share] int NULL,
-  [YearMonth] datetime NULL,
+  [YearMonth] nvarchar(500) NULL,
   [recommend] nvarchar(500) NULL,
   [SPFlag] int NULL,
   [WeiXin] nvarchar(500) NULL,
@@ -299,7 +299,8 @@ CREATE TABLE [KeyProject] (
   [IsHaoLieYou] nvarchar(500) NULL,
   [clientPID] int NULL,
   [A0188] int NULL,
-  [PMCnt] int NULL
+  [PMCnt] int NULL,
+  [FullText] ntext NULL
 );
 CREATE TABLE [keyprojectgroup] (
   [A0188] int NULL,
@@ -377,7 +378,7 @@ CREATE TABLE [KeyCustomer] (
   [LastLs] datetime NULL,
   [CName] nvarchar(500) NULL,
   [CustomerType] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [CCreater] nvarchar(500) NULL,
   [CTime] datetime NULL,
   [lasta0101] nvarchar(500) NULL,
@@ -487,7 +488,8 @@ CREATE TABLE [KeyCustomer] (
   [IsTop] int NULL,
   [F1] nvarchar(500) NULL,
   [MapShareList] nvarchar(500) NULL,
-  [MapShare] nvarchar(500) NULL
+  [MapShare] nvarchar(500) NULL,
+  [FullText] ntext NULL
 );
 CREATE TABLE [KeyRYResultTZ] (
   [CreUser] int NULL,
@@ -853,13 +855,13 @@ CREATE TABLE [huaweirecord] (
   [sessionID] nvarchar(500) NULL,
   [duration] nvarchar(500) NULL,
   [recordfiledownloadurl] nvarchar(500) NULL,
-  [calleeNum] int NULL,
+  [calleeNum] nvarchar(500) NULL,
   [createtime] datetime NULL,
   [callEndTime] datetime NULL,
   [callmin] nvarchar(500) NULL,
   [ResumeID] int NULL,
   [direction] nvarchar(500) NULL,
-  [callerNum] int NULL,
+  [callerNum] nvarchar(500) NULL,
   [callOutAnswerTime] datetime NULL,
   [recordFlag] int NULL,
   [ConnectID] int NULL,
@@ -1383,7 +1385,7 @@ CREATE TABLE [ZPListInfo] (
   [Title] nvarchar(500) NULL,
   [CreDate] datetime NULL,
   [A0188] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [Active] int NULL,
   [MapMaintenanceUser] nvarchar(500) NULL,
   [LastDate] datetime NULL,
@@ -1529,7 +1531,7 @@ CREATE TABLE [ZPResumeInfoAutoSave] (
   [A0122] nvarchar(500) NULL,
   [CreUser] int NULL,
   [active] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [RDate] datetime NULL,
   [A0203] nvarchar(500) NULL,
   [A0204] nvarchar(500) NULL,
@@ -1623,7 +1625,7 @@ CREATE TABLE [BM_DEPTProjectAll] (
 );
 CREATE TABLE [zpresumeinfo_sc] (
   [Resumeid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL,
   [SCDate] datetime NULL
 );
@@ -1736,7 +1738,7 @@ CREATE TABLE [KeyCVPRCUCnt] (
 );
 CREATE TABLE [KeyCustomer_SC] (
   [Customerid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [keycustomer_ht] (
@@ -1759,6 +1761,17 @@ CREATE TABLE [keycustomer_ht] (
 );
 CREATE TABLE [KeyKPIMoney1] (
   [Month1V] float NULL,
+  [Month2V] float NULL,
+  [Month3V] float NULL,
+  [Month4V] float NULL,
+  [Month5V] float NULL,
+  [Month6V] float NULL,
+  [Month7V] float NULL,
+  [Month8V] float NULL,
+  [Month9V] float NULL,
+  [Month10V] float NULL,
+  [Month11V] float NULL,
+  [Month12V] float NULL,
   [A0188] int NULL,
   [YearID] int NULL,
   [YearTotal] float NULL,
@@ -1961,7 +1974,7 @@ CREATE TABLE [KeyCustomerEfficiencyTZ] (
 );
 CREATE TABLE [KeyFunctionEfficiencyTZ] (
   [CreUser] int NULL,
-  [FunctionID] int NULL,
+  [FunctionID] nvarchar(500) NULL,
   [F3] nvarchar(500) NULL,
   [F1] nvarchar(500) NULL,
   [F2] nvarchar(500) NULL,
@@ -2139,7 +2152,7 @@ CREATE TABLE [ZPResume_M_Note] (
 );
 CREATE TABLE [KeyCustomer_OtherFolder] (
   [CID] int NULL,
-  [FolderID] int NULL
+  [FolderID] nvarchar(500) NULL
 );
 CREATE TABLE [KeyRYAirTZ] (
   [CreUser] int NULL,
@@ -2860,7 +2873,7 @@ CREATE TABLE [KeyDelCustomerOldID] (
 );
 CREATE TABLE [ZPResumeInfoAutoSave_sc] (
   [Resumeid] int NULL,
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [KeyCCCount8889] (
@@ -3027,7 +3040,7 @@ CREATE TABLE [ZPZSInfo] (
   [CreDate] datetime NULL,
   [LastDate] datetime NULL,
   [Status] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [RemarkCount] int NULL,
   [FileSize] int NULL,
   [NoCopyRight] int NULL
@@ -3211,7 +3224,7 @@ CREATE TABLE [KeyCustomerDel] (
 );
 CREATE TABLE [zplistinfo_sc] (
   [Listid] int NULL,
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [SCUser] nvarchar(500) NULL
 );
 CREATE TABLE [ZPListInfo_Annex_Other2] (
@@ -3415,7 +3428,7 @@ CREATE TABLE [KeyBD] (
   [BDContent] nvarchar(500) NULL,
   [CreUser] int NULL,
   [CreDate] datetime NULL,
-  [active] int NULL
+  [active] int NULL DEFAULT 1
 );
 CREATE TABLE [KeyCustomerList] (
   [CustomerID] int NULL,
@@ -3619,7 +3632,7 @@ CREATE TABLE [KeyPhoneRemark] (
   [remark] ntext NULL
 );
 CREATE TABLE [KeyBD_SC] (
-  [folderid] int NULL,
+  [folderid] nvarchar(500) NULL,
   [BDid] int NULL,
   [Customerid] int NULL,
   [SCUser] nvarchar(500) NULL
@@ -3768,7 +3781,7 @@ CREATE TABLE [KeyRecommendC] (
 );
 CREATE TABLE [KeyPipeline_SC] (
   [ProjectResumeID] int NULL,
-  [FolderID] int NULL
+  [FolderID] nvarchar(500) NULL
 );
 CREATE TABLE [keyproject_cc_r_n] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
@@ -3855,7 +3868,7 @@ CREATE TABLE [KeyJK_5] (
 );
 CREATE TABLE [ySysFuncframe] (
   [Func_Code] nvarchar(500) NULL,
-  [moduleid] int NULL,
+  [moduleid] nvarchar(500) NULL,
   [func_name] nvarchar(500) NULL,
   [func_parent] nvarchar(500) NULL
 );
@@ -3865,9 +3878,134 @@ CREATE TABLE [ySysFuncAssign] (
   [Func_Code] nvarchar(500) NULL
 );
 CREATE TABLE [ySysmoduleinfo] (
-  [moduleId] int NULL,
+  [moduleId] nvarchar(500) NULL,
   [moduleName] nvarchar(500) NULL
 );
+-- Modules and functions LoadFuncFrameTree (BasicLogic.22.cs) lists, and the rights the code checks (TWebUser.HaveRight,
+-- HavePageRight) under them: a function's parent is its code less the last two digits; names as the code gives them, else the code.
+INSERT INTO [ySysmoduleinfo] ([moduleId], [moduleName]) VALUES ('00', '00'), ('03', '03'), ('04', '04'), ('11', '11'), ('12', '12'), ('19', '19'), ('23', '23'), ('24', '24'), ('25', '25'), ('26', '26');
+INSERT INTO [ySysFuncframe] ([Func_Code], [moduleid], [func_name], [func_parent]) VALUES
+  ('0001', '00', '0001', '00'),
+  ('000102', '00', N'角色定义', '0001'),
+  ('000103', '00', N'权限管理', '0001'),
+  ('0002', '00', '0002', '00'),
+  ('000202', '00', '000202', '0002'),
+  ('00020201', '00', '00020201', '000202'),
+  ('00020202', '00', '00020202', '000202'),
+  ('00020203', '00', '00020203', '000202'),
+  ('000206', '00', '000206', '0002'),
+  ('0004', '00', '0004', '00'),
+  ('000401', '00', '000401', '0004'),
+  ('0301', '03', '0301', '03'),
+  ('030101', '03', '030101', '0301'),
+  ('0401', '04', '0401', '04'),
+  ('040101', '04', '040101', '0401'),
+  ('1105', '11', '1105', '11'),
+  ('110502', '11', '110502', '1105'),
+  ('11050205', '11', '11050205', '110502'),
+  ('11050230', '11', N'修改呈现资料', '110502'),
+  ('11050233', '11', N'生成报告文件', '110502'),
+  ('11050282', '11', '11050282', '110502'),
+  ('11050286', '11', N'所有人才', '110502'),
+  ('11050289', '11', '11050289', '110502'),
+  ('11050290', '11', '11050290', '110502'),
+  ('11050291', '11', N'行业搜索过滤', '110502'),
+  ('110503', '11', '110503', '1105'),
+  ('11050307', '11', '11050307', '110503'),
+  ('11050323', '11', '11050323', '110503'),
+  ('11050325', '11', '11050325', '110503'),
+  ('110505', '11', '110505', '1105'),
+  ('1120', '11', '1120', '11'),
+  ('112002', '11', '112002', '1120'),
+  ('112003', '11', '112003', '1120'),
+  ('112006', '11', '112006', '1120'),
+  ('1220', '12', '1220', '12'),
+  ('1222', '12', '1222', '12'),
+  ('1224', '12', '1224', '12'),
+  ('1226', '12', '1226', '12'),
+  ('1228', '12', '1228', '12'),
+  ('1230', '12', '1230', '12'),
+  ('1232', '12', '1232', '12'),
+  ('1250', '12', '1250', '12'),
+  ('1280', '12', '1280', '12'),
+  ('1901', '19', '1901', '19'),
+  ('190102', '19', '190102', '1901'),
+  ('2310', '23', '2310', '23'),
+  ('231001', '23', '231001', '2310'),
+  ('23100101', '23', '23100101', '231001'),
+  ('23100103', '23', '23100103', '231001'),
+  ('23100104', '23', N'退票', '231001'),
+  ('23100108', '23', '23100108', '231001'),
+  ('23100110', '23', '23100110', '231001'),
+  ('23100197', '23', '23100197', '231001'),
+  ('23100198', '23', '23100198', '231001'),
+  ('23100199', '23', '23100199', '231001'),
+  ('2401', '24', '2401', '24'),
+  ('240101', '24', '240101', '2401'),
+  ('24010103', '24', '24010103', '240101'),
+  ('24010106', '24', '24010106', '240101'),
+  ('2401010606', '24', N'删除客户联系人', '24010106'),
+  ('2401010608', '24', '2401010608', '24010106'),
+  ('24010108', '24', '24010108', '240101'),
+  ('2401010806', '24', '2401010806', '24010108'),
+  ('24010112', '24', '24010112', '240101'),
+  ('2401011203', '24', N'删除合同', '24010112'),
+  ('24010132', '24', '24010132', '240101'),
+  ('24010140', '24', '24010140', '240101'),
+  ('24010150', '24', '24010150', '240101'),
+  ('24010155', '24', N'修改节点记录', '240101'),
+  ('24010156', '24', N'删除节点记录', '240101'),
+  ('24010157', '24', '24010157', '240101'),
+  ('24010160', '24', '24010160', '240101'),
+  ('240102', '24', '240102', '2401'),
+  ('24010202', '24', N'编辑项目', '240102'),
+  ('24010203', '24', '24010203', '240102'),
+  ('24010208', '24', '24010208', '240102'),
+  ('24010209', '24', '24010209', '240102'),
+  ('24010212', '24', '24010212', '240102'),
+  ('2401021202', '24', '2401021202', '24010212'),
+  ('2401021204', '24', '2401021204', '24010212'),
+  ('2401021206', '24', '2401021206', '24010212'),
+  ('2401021208', '24', '2401021208', '24010212'),
+  ('24010215', '24', '24010215', '240102'),
+  ('2401021506', '24', '2401021506', '24010215'),
+  ('24010229', '24', '24010229', '240102'),
+  ('24010230', '24', '24010230', '240102'),
+  ('24010240', '24', '24010240', '240102'),
+  ('24010251', '24', '24010251', '240102'),
+  ('24010260', '24', '24010260', '240102'),
+  ('24010264', '24', '24010264', '240102'),
+  ('24010275', '24', '24010275', '240102'),
+  ('24010278', '24', '24010278', '240102'),
+  ('24010282', '24', '24010282', '240102'),
+  ('24010285', '24', N'操作高亮', '240102'),
+  ('2501', '25', '2501', '25'),
+  ('2502', '25', '2502', '25'),
+  ('250202', '25', '250202', '2502'),
+  ('25020205', '25', '25020205', '250202'),
+  ('250203', '25', '250203', '2502'),
+  ('25020315', '25', '25020315', '250203'),
+  ('2601', '26', '2601', '26'),
+  ('260107', '26', '260107', '2601'),
+  ('26010701', '26', '26010701', '260107'),
+  ('26010702', '26', '26010702', '260107'),
+  ('26010703', '26', N'删除公告', '260107'),
+  ('260108', '26', '260108', '2601'),
+  ('26010805', '26', '26010805', '260108'),
+  ('260114', '26', '260114', '2601'),
+  ('26011402', '26', '26011402', '260114'),
+  ('26011404', '26', '26011404', '260114'),
+  ('260116', '26', '260116', '2601'),
+  ('26011602', '26', N'审批请假', '260116'),
+  ('26011604', '26', '26011604', '260116'),
+  ('260130', '26', '260130', '2601'),
+  ('260155', '26', '260155', '2601'),
+  ('26015502', '26', '26015502', '260155'),
+  ('26015503', '26', '26015503', '260155'),
+  ('260159', '26', N'导出候选人信息', '2601'),
+  ('260161', '26', '260161', '2601'),
+  ('260170', '26', '260170', '2601'),
+  ('260179', '26', '260179', '2601');
 CREATE TABLE [ySysTableType] (
   [TableTypeID] int NULL
 );
@@ -4034,7 +4172,7 @@ CREATE TABLE [KeyProject_CC] (
   [SCCount] int NULL
 );
 CREATE TABLE [KeyProject_CC_SC] (
-  [FolderID] int NULL,
+  [FolderID] nvarchar(500) NULL,
   [CCID] int NULL
 );
 CREATE TABLE [ySysListFolderAssign] (
