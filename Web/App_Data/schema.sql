@@ -46,7 +46,7 @@ CREATE TABLE [A01] (
 );
 CREATE TABLE [zpresumeinfo] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
-  [active] int NULL,
+  [active] int NULL DEFAULT 1,
   [A0101] nvarchar(500) NULL,
   [CreUser] int NULL,
   [A0118] nvarchar(500) NULL,
