@@ -2401,7 +2401,7 @@ CREATE TABLE [AICallAssignJobTask] (
   [rid] int NULL,
   [AICallScriptInfoID] int NULL,
   [statusName] nvarchar(500) NULL,
-  [scriptId] int NULL,
+  [scriptId] nvarchar(500) NULL,
   [jobGroupId] int NULL,
   [createUserid] int NULL,
   [updateTime] datetime NULL,
@@ -2472,7 +2472,7 @@ CREATE TABLE [KeyTodoDetails] (
 );
 CREATE TABLE [AICallScriptInfo] (
   [scriptName] nvarchar(500) NULL,
-  [scriptId] int NULL,
+  [scriptId] nvarchar(500) NULL,
   [id] int IDENTITY(1,1) PRIMARY KEY,
   [instanceID] int NULL,
   [scriptType] nvarchar(500) NULL,
@@ -3171,7 +3171,7 @@ CREATE TABLE [MSGLoginCenter] (
   [CreUser] int NULL,
   [LastDate] datetime NULL,
   [userid] int NULL,
-  [account] int NULL,
+  [account] nvarchar(500) NULL,
   [pw] nvarchar(500) NULL,
   [autograph] nvarchar(500) NULL,
   [MSGName] nvarchar(500) NULL,
@@ -4198,7 +4198,7 @@ CREATE TABLE [KeyRegisterSMS] (
 CREATE TABLE [AICallJobTaskInfo] (
   [AICallScriptInfoID] int NULL,
   [pid] int NULL,
-  [scriptId] int NULL,
+  [scriptId] nvarchar(500) NULL,
   [jobGroupId] int NULL,
   [createUserid] int NULL,
   [createTime] datetime NULL,

@@ -19,7 +19,9 @@ class Db
         Funcs.Register(c, dbName);
         Exec(c, "PRAGMA busy_timeout=30000;" +
             "CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, name COLLATE TSQL AS name, 'U' AS xtype, 'U' AS type FROM main.sqlite_master WHERE type='table';" +
-            "CREATE TEMP VIEW syscolumns AS SELECT m.rowid AS id, p.name COLLATE TSQL AS name, p.cid + 1 AS colid FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type='table'");
+            "CREATE TEMP VIEW syscolumns AS SELECT m.rowid AS id, p.name COLLATE TSQL AS name, p.cid + 1 AS colid FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type='table';" +
+            // Full-text search is installed and every table indexed: CONTAINS runs on any column (tsql_contains).
+            "CREATE TEMP VIEW fulltext_indexes AS SELECT id AS object_id, 1 AS is_enabled, 1 AS has_crawl_completed FROM sysobjects");
         return c;
     }
 
@@ -137,6 +139,8 @@ class Session : IDisposable
         if (m.Contains("syntax error")) return (102, m);
         if (m.Contains("UNIQUE constraint")) return (2627, m);
         if (m.Contains("duplicate column name")) return (2705, m);
+        var cv = System.Text.RegularExpressions.Regex.Match(m, "在将 .+? 时失败。|从数据类型 .+? 时出错。");
+        if (cv.Success) return (cv.Value.StartsWith("在将") ? 245 : 8114, cv.Value);
         if (m.Contains("转换失败")) return (241, "从字符串转换日期和/或时间时，转换失败。");
         return (50000, m);
     }
@@ -383,6 +387,10 @@ static class Funcs
         c.CreateFunction("tsql_date", (object a) => Null(a) ? null : Val.DateText(Val.Date(a)), true);
         c.CreateFunction("tsql_int", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(long)d : a, true);
         c.CreateFunction("tsql_num", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(double)d : a, true);
+        c.CreateFunction("tsql_to_int", (object a, string type) => Null(a) ? null : Val.IsNum(a, out var d) && d == Math.Truncate(d) ? (object)(long)d
+            : type == "bit" && bool.TryParse(Val.Text(a).Trim(), out var b) ? (b ? 1L : 0L) : throw new FormatException($"在将 varchar 值 '{Val.Text(a)}' 转换成数据类型 {type} 时失败。"), true);
+        c.CreateFunction("tsql_to_num", (object a, string type) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(double)d : throw new FormatException($"从数据类型 varchar 转换为 {type} 时出错。"), true);
+        c.CreateFunction("fulltextserviceproperty", (string p) => p?.Trim().Equals("IsFullTextInstalled", StringComparison.OrdinalIgnoreCase) == true ? (object)1L : null, true);
         c.CreateFunction("tsql_fmt", (object a, long style) => Null(a) ? null : Val.ParseDate(a) is DateTime d ? d.ToString(style switch
         {
             23 => "yyyy-MM-dd", 112 => "yyyyMMdd", 111 => "yyyy/MM/dd", 108 or 8 => "HH:mm:ss", 121 or 25 => "yyyy-MM-dd HH:mm:ss.fff", 102 => "yyyy.MM.dd", _ => "yyyy-MM-dd HH:mm:ss"

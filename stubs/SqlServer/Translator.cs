@@ -1,6 +1,7 @@
 // T-SQL -> SQLite translation: ScriptDom parses the batch; each statement is re-emitted token by token, with the
 // nodes whose meaning differs rewritten (isnull typed by its first argument, '+' concatenation, TOP -> LIMIT (a subquery when a UNION member),
-// UPDATE ... FROM, CONTAINS, CAST/CONVERT, date parts, @@identity, datetime literals and assignments).
+// UPDATE ... FROM, CONTAINS, CAST/CONVERT, date parts, @@identity, object_id, schema-qualified names, datetime literals and assignments,
+// text compared with numbers).
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 class Stmt
@@ -60,7 +61,12 @@ class Translator
                 case BooleanComparisonExpression bc:
                     Lit(bc.FirstExpression, bc.SecondExpression); Lit(bc.SecondExpression, bc.FirstExpression); break;
                 case BooleanTernaryExpression bt:
-                    Lit(bt.FirstExpression, bt.SecondExpression); Lit(bt.FirstExpression, bt.ThirdExpression); break;
+                    Lit(bt.FirstExpression, bt.SecondExpression); Lit(bt.FirstExpression, bt.ThirdExpression);
+                    Lit(bt.SecondExpression, bt.FirstExpression); break;
+                case InPredicate ip:
+                    foreach (var v in ip.Values.Concat(Specs(ip.Subquery?.QueryExpression).Select(q => (q.SelectElements.FirstOrDefault() as SelectScalarExpression)?.Expression).Where(x => x != null)))
+                    { Lit(ip.Expression, v); Lit(v, ip.Expression); }
+                    break;
                 case AssignmentSetClause a when a.Column != null:
                     Assign(Kind(Lookup(a.Column)), a.NewValue); break;
                 case InsertSpecification ins when ins.InsertSource is ValuesInsertSource vs && ins.Columns.Count > 0:
@@ -68,6 +74,12 @@ class Translator
                     foreach (var row in vs.RowValues)
                         for (int i = 0; i < row.ColumnValues.Count && i < ins.Columns.Count; i++)
                             Assign(Kind(db.ColType(tn, Last(ins.Columns[i]))), row.ColumnValues[i]);
+                    break;
+                case InsertSpecification ins when ins.InsertSource is SelectInsertSource si && ins.Columns.Count > 0:
+                    var tsel = (ins.Target as NamedTableReference)?.SchemaObject.BaseIdentifier.Value;
+                    foreach (var q in Specs(si.Select))
+                        for (int i = 0; i < q.SelectElements.Count && i < ins.Columns.Count; i++)
+                            if (q.SelectElements[i] is SelectScalarExpression se) Assign(Kind(db.ColType(tsel, Last(ins.Columns[i]))), se.Expression);
                     break;
             }
             if (Needs(n) || wrap.ContainsKey(n)) Add(n);
@@ -118,6 +130,15 @@ class Translator
         return s;
     }
 
+    /// <summary>The SELECTs of a query expression (each member of a UNION).</summary>
+    static IEnumerable<QuerySpecification> Specs(QueryExpression q) => q switch
+    {
+        QuerySpecification qs => new[] { qs },
+        BinaryQueryExpression bq => Specs(bq.FirstQueryExpression).Concat(Specs(bq.SecondQueryExpression)),
+        QueryParenthesisExpression qp => Specs(qp.QueryExpression),
+        _ => Enumerable.Empty<QuerySpecification>()
+    };
+
     static string Last(ColumnReferenceExpression c) => c.MultiPartIdentifier.Identifiers.Last().Value;
 
     void Add(TSqlFragment n)
@@ -126,27 +147,42 @@ class Translator
         l.Add(n);
     }
 
-    /// <summary>A string literal compared with a date or number takes that type, as in SQL Server (also when the other
-    /// side is an expression such as isnull(col,''), which has no column affinity in SQLite).</summary>
+    /// <summary>A string literal compared with a date or number takes that type, and a text column or expression compared
+    /// with a number is converted to the number, as in SQL Server (also when a side is an expression such as
+    /// isnull(col,''), which has no column affinity in SQLite).</summary>
     void Lit(ScalarExpression col, ScalarExpression lit)
     {
-        if (lit is not StringLiteral) return;
-        var k = Kind(TypeOf(col));
+        var k = Kind(LitType(col));
+        if (lit is not StringLiteral)
+        {
+            if (k is K.Int or K.BigInt or K.Bit or K.Float or K.Dec && Kind(TypeOf(lit)) == K.Str) wrap[lit] = "tsql_num";
+            return;
+        }
         if (k == K.Date) wrap[lit] = "tsql_date";
         else if (k is K.Int or K.BigInt or K.Bit) wrap[lit] = "tsql_int";
         else if (k is K.Float or K.Dec) wrap[lit] = "tsql_num";
     }
 
+    string LitType(ScalarExpression e) => e switch
+    {
+        IntegerLiteral => "int",
+        NumericLiteral or RealLiteral or MoneyLiteral => "float",
+        UnaryExpression u => LitType(u.Expression),
+        _ => TypeOf(e)
+    };
+
+    /// <summary>A value put into a date or number column takes its type; text that is not a number is refused.</summary>
     void Assign(K? k, ScalarExpression v)
     {
         if (k == K.Date && v is not NullLiteral) wrap[v] = "tsql_date";
-        else if (k is K.Int or K.BigInt or K.Bit && v is StringLiteral) wrap[v] = "tsql_int";
-        else if (k is K.Float or K.Dec && v is StringLiteral) wrap[v] = "tsql_num";
+        else if (k is K.Int or K.BigInt or K.Bit && v is StringLiteral) wrap[v] = "tsql_to_int({0}, '" + k.ToString().ToLowerInvariant() + "')";
+        else if (k is K.Float or K.Dec && v is StringLiteral) wrap[v] = "tsql_to_num({0}, '" + (k == K.Dec ? "numeric" : "float") + "')";
     }
 
     static bool Needs(TSqlFragment n) => n switch
     {
-        FunctionCall f => f.FunctionName.Value.ToLowerInvariant() is "isnull" or "datediff" or "dateadd" or "datename" or "datepart",
+        FunctionCall f => f.FunctionName.Value.ToLowerInvariant() is "isnull" or "datediff" or "dateadd" or "datename" or "datepart" or "object_id",
+        NamedTableReference t => t.SchemaObject.SchemaIdentifier != null,
         BinaryExpression b => b.BinaryExpressionType == BinaryExpressionType.Add,
         QuerySpecification q => q.TopRowFilter != null,
         UpdateSpecification or InsertSpecification or DeleteSpecification or FullTextPredicate or CastCall or ConvertCall or GlobalVariableExpression => true,
@@ -228,7 +264,7 @@ class Translator
     string Produce(TSqlFragment n, bool plain)
     {
         var s = plain || !Needs(n) ? Range(n.FirstTokenIndex, n.LastTokenIndex, n) : Rewrite(n);
-        return wrap.TryGetValue(n, out var f) && !plain ? $"{f}({s})" : s;
+        return wrap.TryGetValue(n, out var f) && !plain ? (f.Contains("{0}") ? string.Format(f, s) : $"{f}({s})") : s;
     }
 
     string Own(TSqlFragment n, int skipFrom = -1, int skipTo = -1) => Range(n.FirstTokenIndex, n.LastTokenIndex, n, skipFrom, skipTo);
@@ -246,7 +282,10 @@ class Translator
                     return $"ifnull({E(ps[0])}, {conv}({E(ps[1])}))";
                 }
                 if (name == "isnull") return Own(n);
+                if (name == "object_id") return $"(SELECT id FROM sysobjects WHERE name = {E(ps[0])})";
                 return $"{name}('{Raw(ps[0]).Trim()}'{string.Concat(ps.Skip(1).Select(p => ", " + E(p)))})";
+            case NamedTableReference t: // sys.fulltext_indexes, dbo.T: the catalog views are temp views, the tables are in main
+                return "[" + t.SchemaObject.BaseIdentifier.Value + "]" + (t.Alias != null ? " AS " + t.Alias.Value : "");
             case BinaryExpression b:
                 return $"tsql_add({E(b.FirstExpression)}, {E(b.SecondExpression)})";
             case QuerySpecification q:

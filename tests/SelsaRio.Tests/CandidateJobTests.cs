@@ -61,5 +61,13 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}")));
             Assert.Equal("-99", new TDataAccess().ExecuteScalar("select CreUser from ZPResumeInfo where A0118='13900000013'").ToString());
         }
+
+        [Fact] // isnull(folderid,'') in (select bm0000 …): the open-résumé folder's candidates
+        public void OpenPortalListsACandidateOfTheOpenFolder()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ySysParams (ParamName,ParamValue) values ('HRAndSelfLoginFlag','1') insert into zpresumeinfofolder (bm0000,mc0000) values ('0901','开放简历')");
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,active,CreUser,FolderID) values (N'开放赵六',1,-99,'0901')");
+            Assert.Contains("开放赵六", Signed.Json(Signed.As<candidateController>().listselfopen(new QueryParams { page = 1, paginate_by = 10 })));
+        }
     }
 }

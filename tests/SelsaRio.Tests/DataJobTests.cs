@@ -83,5 +83,17 @@ namespace SelsaRio.Tests
             c.add("absence", "{\"name\":\"本组事假\",\"query\":\"absencetype=事假\"}");
             Assert.Contains("本组事假", Signed.Json(c.list("absence")));
         }
+
+        [Fact]
+        public void SmsSettingsRefuseAUserIdThatIsNotANumber()
+        {
+            Assert.Contains("用户ID只能输入数字", Signed.Json(Signed.As<dataController>().setmsginfo("{\"userid\":\"abc\",\"username\":\"sms\"}")));
+        }
+
+        [Fact]
+        public void FullTextSearchIsInstalledAndIndexed()
+        {
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<dataController>().checkfulltext()));
+        }
     }
 }

@@ -94,5 +94,13 @@ namespace SelsaRio.Tests
             c.add("{\"client_ids\":[" + target + "]}", job, "targetcompany");
             Assert.Contains("Target Company F", Signed.Json(c.targetcompany(job)));
         }
+
+        [Fact] // OpenNet is text: isnull(OpenNet,0)=1 compares it as a number
+        public void OpenJobIsListedOnThePortal()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ySysParams (ParamName,ParamValue) values ('ProjectOpenFlag','1')");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,OpenNet,PCreater,PCreateTime,lastUpdateDate) values ('Open Job G','0',0,'1','-99',getdate(),getdate())");
+            Assert.Contains("Open Job G", Signed.Json(Signed.As<joborderController>().listopen(new JoborderQueryMoreField { page = 1, paginate_by = 20 })));
+        }
     }
 }

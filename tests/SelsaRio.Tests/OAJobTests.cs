@@ -64,5 +64,15 @@ namespace SelsaRio.Tests
             Signed.As<oaController>().addnews("{\"title\":\"年会通知\",\"content\":\"周五年会\"}");
             Assert.Contains("年会通知", Signed.Json(Signed.As<newsController>().list(new SelsaRio.Entity.Query.CommonQuery { page = 1, paginate_by = 20 })));
         }
+
+        [Fact] // a second clock-in and the closing land on the day's row, which today's filter finds
+        public void ClockInTwiceThenClosingIsOneRowForToday()
+        {
+            var c = Signed.As<oaController>();
+            c.addArrival("{}"); c.addArrival("{}"); c.addClosing("{}");
+            string json = Signed.Json(c.attencelist(new AttenceQuery { page = 1, paginate_by = 20, byfilter = -8885 }));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(json, "\"arrival\":\"\\d\\d:\\d\\d\"[^}]*\"closing\":\"\\d\\d:\\d\\d\""));
+            Assert.Equal("1", new TDataAccess().ExecuteScalar("select count(1) from KeyKQ where A0188=-99").ToString());
+        }
     }
 }
