@@ -91,5 +91,17 @@ namespace SelsaRio.Tests
             using (new OutsideServices.OutsideServer("http://127.0.0.1:19102/"))
                 Assert.Contains("未开通：/management/customer/number/isallow PP9441", Signed.Json(Signed.As<dataController>(9441).phoneCallLine("13800000009", "010")));
         }
+
+        [Fact]
+        public void SmsSettingsRefuseAUserIdThatIsNotANumber()
+        {
+            Assert.Contains("用户ID只能输入数字", Signed.Json(Signed.As<dataController>().setmsginfo("{\"userid\":\"abc\",\"username\":\"sms\"}")));
+        }
+
+        [Fact]
+        public void FullTextSearchIsInstalledAndIndexed()
+        {
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<dataController>().checkfulltext()));
+        }
     }
 }
