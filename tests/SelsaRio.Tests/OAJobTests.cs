@@ -64,5 +64,13 @@ namespace SelsaRio.Tests
             Signed.As<oaController>().addnews("{\"title\":\"年会通知\",\"content\":\"周五年会\"}");
             Assert.Contains("年会通知", Signed.Json(Signed.As<newsController>().list(new SelsaRio.Entity.Query.CommonQuery { page = 1, paginate_by = 20 })));
         }
+
+        [Fact] // J49: a staff member's list keeps his department (A01 and B01 both hold Dept_Code)
+        public void AStaffMemberSeesTheAttendanceOfHisDepartment()
+        {
+            Sql("insert into A01 (A0188,A0101,Dept_Code,A0191,Deleted) values (9301,'考勤员工','01',1,0) insert into KeyKQ (A0188,KQDate,remark) values (-99,'" + System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "','同部门考勤')");
+            string json = Signed.Json(Signed.As<oaController>(9301, "U9301").attencelist(new AttenceQuery { page = 1, paginate_by = 1000 }));
+            Assert.Contains("同部门考勤", json);
+        }
     }
 }

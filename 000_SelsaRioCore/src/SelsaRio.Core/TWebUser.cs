@@ -8,7 +8,7 @@ namespace SelsaRio.Core
     {
         /// <summary>
         /// Predicate over TableName (A01) keeping the staff the user may see: his department and every
-        /// department below it (" (Dept_Code like '0102%')"); all for the Administrator (-99), none for an
+        /// department below it (" (A01.Dept_Code like '0102%')"); all for the Administrator (-99), none for an
         /// unknown user. Starts with a space, as callers append it right after "where".
         /// </summary>
         public static string GetTableFilter(string Prefix, string TableName, int UserID)
@@ -21,7 +21,7 @@ namespace SelsaRio.Core
                 cmd.Connection.Open();
                 object dept = cmd.ExecuteScalar();
                 if (dept == null || dept is System.DBNull) return " (1=2)";
-                return " (" + Prefix + "Dept_Code like '" + dept.ToString().Trim().Replace("'", "''") + "%')";
+                return " (" + Prefix + TableName + ".Dept_Code like '" + dept.ToString().Trim().Replace("'", "''") + "%')";
             }
         }
     }
