@@ -161,7 +161,7 @@ namespace SelsaRio.Logic
             bool isNew = !int.TryParse(Field(o, "id"), out id) || id == 0;
             if (isNew)
             {
-                id = Convert.ToInt32(QueryTable("select isnull(max(A0188),0)+1 from A01").Rows[0][0]);
+                id = Convert.ToInt32(QueryTable("select isnull(max(A0188),0)+1 from A01 where A0188>0").Rows[0][0]);
                 if (!ExecuteSql("insert into A01 (A0188,A0191,Deleted,LoginErrCnt,Password) values (@id,1,0,0,@pw)", "@id", id, "@pw", Field(o, "password") ?? ""))
                 {
                     return new BaseEntity<string, string>() { status = false, data = "", message = "操作失败" };

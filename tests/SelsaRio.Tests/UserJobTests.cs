@@ -34,5 +34,12 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(c.addUser("{\"chineseName\":\"Han Meimei\",\"email\":\"han@x\"}")));
             Assert.Contains("Han Meimei", Signed.Json(c.fulllist(new UserQuery { name = "Meimei" })));
         }
+
+        [Fact]
+        public void AddedUserGetsAnIdSignInAccepts()
+        {
+            string json = Signed.Json(Signed.As<userController>().addUser("{\"chineseName\":\"Li Lei\"}"));
+            Assert.True(int.Parse(Newtonsoft.Json.Linq.JObject.Parse(json)["data"].ToString()) > -1);
+        }
     }
 }
