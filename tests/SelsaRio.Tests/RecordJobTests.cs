@@ -37,9 +37,9 @@ namespace SelsaRio.Tests
         [Fact] // J58
         public void DataCenterFindsPeopleWithAProfileAndCountsTheirCompanies()
         {
-            Sql("insert into ZPResumeInfo (A0101,A0202,A0206,linkedinurl,active) values ('领英甲','数据中心公司','经理','https://in/a',1)"
-                + " insert into ZPResumeInfo (A0101,A0202,A0206,linkedinurl,active) values ('领英乙','数据中心公司','总监','https://in/b',1)"
-                + " insert into ZPResumeInfo (A0101,A0202,active) values ('无档案','数据中心公司',1)");
+            Sql("insert into ZPResumeInfo (A0101,F4,A0206,linkedinurl,active) values ('领英甲','数据中心公司','经理','https://in/a',1)"
+                + " insert into ZPResumeInfo (A0101,F4,A0206,linkedinurl,active) values ('领英乙','数据中心公司','总监','https://in/b',1)"
+                + " insert into ZPResumeInfo (A0101,F4,active) values ('无档案','数据中心公司',1)");
             var c = Signed.As<linkedin_searchController>();
             string people = Signed.Json(c.list(new LinkedQuery { company = "数据中心", page = 1, paginate_by = 20 }));
             Assert.Contains("领英甲", people);
