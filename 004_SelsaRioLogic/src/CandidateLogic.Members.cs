@@ -123,12 +123,14 @@ namespace SelsaRio.Logic
             return list;
         }
 
-        /// <summary>Panel data API: merges the candidates pidsList (or pid) into candidateID (else the first of them).</summary>
+        /// <summary>Panel data API: merges the candidates pidsList (or pid) into candidateID (else the first of them);
+        /// created without a user (dataController.13), it merges as the Administrator, as the session-less actions do.</summary>
         public void mergeCandidate(List<string> pidsList, string pid, int? candidateID)
         {
             List<string> ids = new List<string>(pidsList ?? new List<string>());
             if (!string.IsNullOrEmpty(pid) && !ids.Contains(pid)) ids.Add(pid);
             int main = candidateID ?? Convert.ToInt32(ids[0]);
+            if (user == null) user = new User { UserID = -99, UserName = "admin" };
             Newtonsoft.Json.Linq.JArray other = new Newtonsoft.Json.Linq.JArray();
             foreach (string s in ids) if (Convert.ToInt32(s) != main) other.Add(Convert.ToInt32(s));
             dynamic data = new Newtonsoft.Json.Linq.JObject(new Newtonsoft.Json.Linq.JProperty("mainid", main), new Newtonsoft.Json.Linq.JProperty("otherid", other));

@@ -83,5 +83,16 @@ namespace SelsaRio.Tests
             c.add("absence", "{\"name\":\"本组事假\",\"query\":\"absencetype=事假\"}");
             Assert.Contains("本组事假", Signed.Json(c.list("absence")));
         }
+
+        [Fact] // J12 through the panel data API, which has no signed-in user
+        public void PanelMergeKeepsTheMainCandidate()
+        {
+            int main = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active) values ('面板合并甲',1) select @@IDENTITY"));
+            int other = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active) values ('面板合并乙',1) select @@IDENTITY"));
+            string json = Signed.Json(Signed.As<dataController>().mergeCandidate(new System.Collections.Generic.List<string> { main.ToString(), other.ToString() }, null, main));
+            Assert.Contains("\"status\":true", json);
+            Assert.Equal("0", new TDataAccess().ExecuteScalar("select count(1) from ZPResumeInfo where ID=" + other).ToString());
+        }
+
     }
 }
