@@ -91,7 +91,7 @@ namespace SelsaRio.Logic
                     {
                         if (item.coltype == "int")
                         {
-                            sql += "" + QuoteName(item.colname) + "=" + NumberLiteral(cd.recommend) + ",";
+                            sql += "" + QuoteName(item.colname) + "=" + NumberLiteral(item.text) + ",";
                         }
                         else
                         {

@@ -94,5 +94,12 @@ namespace SelsaRio.Tests
             Assert.Equal("0", new TDataAccess().ExecuteScalar("select count(1) from ZPResumeInfo where ID=" + other).ToString());
         }
 
+        [Fact] // J40: saving a panel record writes each int field's own value
+        public void PanelSaveWritesTheIntFieldsValue()
+        {
+            object id = new TDataAccess().ExecuteScalar("insert into KeyNoteCategory (ModuleType,code) values (1,'面板保存') select @@IDENTITY");
+            Signed.As<dataController>().svaedatapanelnew("{\"tablename\":\"KeyNoteCategory\",\"id\":" + id + ",\"list\":[{\"colname\":\"ModuleType\",\"coltype\":\"int\",\"text\":\"7\"}]}");
+            Assert.Equal("7", new TDataAccess().ExecuteScalar("select ModuleType from KeyNoteCategory where code='面板保存'").ToString());
+        }
     }
 }
