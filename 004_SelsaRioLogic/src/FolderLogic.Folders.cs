@@ -26,7 +26,7 @@ namespace SelsaRio.Logic
             { "pipeline", new[] { "KeyPipelineSCFolder", "1", "KeyPipeline_SC", "ProjectResumeID", "FolderID" } },
             { "email", new[] { "KeyMailNoteSCFolder", "1", "KeyMailNote_SC", "EMailID", "FolderBM" } },
             { "document", new[] { "ZPListInfoSCFolder", "1", "zplistinfo_sc", "Listid", "FolderID" } },
-            { "knowledge", new[] { "ZPZSInfoSCFolder", "1", "", "", "" } },
+            { "knowledge", new[] { "ZPZSInfoSCFolder", "1", "ZPZSInfo_SC", "ZSID", "FolderID" } },
             { "custom_candidate_folder", new[] { "ZPResumeInfoFolder", "0", "", "", "" } },
             { "custom_list_folder", new[] { "ZPListInfoFolder", "1", "", "", "" } },
             { "custom_knowledge_folder", new[] { "ZPZSInfoFolder", "1", "", "", "" } },

@@ -39,5 +39,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"id\":\"0001\"", Signed.Json(c.add("{\"external_type\":\"candidate\",\"name\":\"热门人选\",\"parent_id\":\"0\"}")));
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
         }
+
+        [Fact]
+        public void KnowledgeDocumentFiledInAFavouritesFolderIsListedThere()
+        {
+            int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'谈判要点',getdate(),1,-99)");
+            var f = Signed.As<folderController>();
+            string folder = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(f.add("{\"external_type\":\"knowledge\",\"name\":\"收藏知识\",\"parent_id\":\"0\"}")))["id"].ToString();
+            Assert.Contains("\"result\":true", Signed.Json(f.addto("{\"external_type\":\"knowledge\",\"id\":\"" + folder + "\",\"ids\":[" + id + "]}")));
+            Assert.Contains("谈判要点", Signed.Json(Signed.As<knowledgeController>().list(new DocumentQuery { folder_id = folder, page = 1, paginate_by = 10 })));
+        }
     }
 }
