@@ -87,9 +87,9 @@ namespace SelsaRio.Logic
         {
             da.ExecuteNonQuery(ParamSql.Cmd("delete from " + table + " where ResumeID=@id", "@id", id));
             foreach (JToken w in work)
-                da.ExecuteNonQuery(ParamSql.Cmd("insert into " + table + " (ResumeID,YearB,YearE,IsCur,Company,F1,Dept," + remark + ") values (@id,@b,@e,@cur,@c,@t,@d,@r)",
+                da.ExecuteNonQuery(ParamSql.Cmd("insert into " + table + " (ResumeID,YearB,YearE,IsCur,Company,CompanyID,F1,Dept," + remark + ") values (@id,@b,@e,@cur,@c,@co,@t,@d,@r)",
                     "@id", id, "@b", ParamSql.Str(w["start"]), "@e", ParamSql.Str(w["end"]), "@cur", ParamSql.Str(w["is_current"]).ToLower() == "true" ? 1 : 0,
-                    "@c", ParamSql.Str(w["client"]), "@t", ParamSql.Str(w["title"]), "@d", ParamSql.Str(w["dept"]), "@r", ParamSql.Str(w["description"])));
+                    "@c", ParamSql.Str(w["client"]), "@co", SelsaRio.Core.ObjectExtend.TryInt((w["client"] as JObject)?["id"]), "@t", ParamSql.Str(w["title"]), "@d", ParamSql.Str(w["dept"]), "@r", ParamSql.Str(w["description"])));
             da.ExecuteNonQuery(ParamSql.Cmd("update " + info + " set WorkCount=@n where ID=@id", "@n", work.Count, "@id", id));
         }
 
@@ -100,7 +100,7 @@ namespace SelsaRio.Logic
             JArray work = cd["experiences"] as JArray, edu = cd["educationexperiences"] as JArray, pro = cd["projectexperiences"] as JArray;
             if (work != null)
             {
-                SaveWorkRows(da, id, work, "ZPResumeWork", "CRemark", "ZPResumeInfo");
+                SaveWorkRows(da, id, work, "ZPResumeWork", "F5", "ZPResumeInfo");
             }
             if (edu != null)
             {

@@ -61,5 +61,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}")));
             Assert.Equal("-99", new TDataAccess().ExecuteScalar("select CreUser from ZPResumeInfo where A0118='13900000013'").ToString());
         }
+
+        [Fact]
+        public void J11AddedWorkExperienceIsListed()
+        {
+            var c = Signed.As<candidateController>();
+            string added = Signed.Json(c.add("{\"chineseName\":\"经历赵六\",\"experiences\":[{\"client\":\"经历公司\",\"title\":\"经理\",\"start\":\"2019-01\",\"end\":\"2021-12\",\"description\":\"带团队\"}]}"));
+            int id = int.Parse(Newtonsoft.Json.Linq.JObject.Parse(added)["data"].ToString());
+            Assert.Contains("\"name\":\"经历公司\"", Signed.Json(c.experience(id)));
+            Assert.Contains("\"description\":\"带团队\"", Signed.Json(c.details(id)));
+        }
     }
 }
