@@ -69,5 +69,15 @@ namespace SelsaRio.Tests
             new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,active,CreUser,FolderID) values (N'开放赵六',1,-99,'0901')");
             Assert.Contains("开放赵六", Signed.Json(Signed.As<candidateController>().listselfopen(new QueryParams { page = 1, paginate_by = 10 })));
         }
+
+        [Fact]
+        public void J11AddedWorkExperienceIsListed()
+        {
+            var c = Signed.As<candidateController>();
+            string added = Signed.Json(c.add("{\"chineseName\":\"经历赵六\",\"experiences\":[{\"client\":\"经历公司\",\"title\":\"经理\",\"start\":\"2019-01\",\"end\":\"2021-12\",\"description\":\"带团队\"}]}"));
+            int id = int.Parse(Newtonsoft.Json.Linq.JObject.Parse(added)["data"].ToString());
+            Assert.Contains("\"name\":\"经历公司\"", Signed.Json(c.experience(id)));
+            Assert.Contains("\"description\":\"带团队\"", Signed.Json(c.details(id)));
+        }
     }
 }

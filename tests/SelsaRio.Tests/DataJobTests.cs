@@ -103,5 +103,23 @@ namespace SelsaRio.Tests
         {
             Assert.Contains("\"status\":true", Signed.Json(Signed.As<dataController>().checkfulltext()));
         }
+
+        [Fact] // J12 through the panel data API, which has no signed-in user
+        public void PanelMergeKeepsTheMainCandidate()
+        {
+            int main = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active) values ('面板合并甲',1) select @@IDENTITY"));
+            int other = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active) values ('面板合并乙',1) select @@IDENTITY"));
+            string json = Signed.Json(Signed.As<dataController>().mergeCandidate(new System.Collections.Generic.List<string> { main.ToString(), other.ToString() }, null, main));
+            Assert.Contains("\"status\":true", json);
+            Assert.Equal("0", new TDataAccess().ExecuteScalar("select count(1) from ZPResumeInfo where ID=" + other).ToString());
+        }
+
+        [Fact] // J40: saving a panel record writes each int field's own value
+        public void PanelSaveWritesTheIntFieldsValue()
+        {
+            object id = new TDataAccess().ExecuteScalar("insert into KeyNoteCategory (ModuleType,code) values (1,'面板保存') select @@IDENTITY");
+            Signed.As<dataController>().svaedatapanelnew("{\"tablename\":\"KeyNoteCategory\",\"id\":" + id + ",\"list\":[{\"colname\":\"ModuleType\",\"coltype\":\"int\",\"text\":\"7\"}]}");
+            Assert.Equal("7", new TDataAccess().ExecuteScalar("select ModuleType from KeyNoteCategory where code='面板保存'").ToString());
+        }
     }
 }

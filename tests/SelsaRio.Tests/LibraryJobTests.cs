@@ -46,5 +46,14 @@ namespace SelsaRio.Tests
             Row("insert into ZPListInfo (Title,CreDate,active,a0188,FolderID) values (N'文件夹文档',getdate(),1,-99,'0077')");
             Assert.Contains("文件夹文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, folder_id = "F0077" })));
         }
+
+        public void KnowledgeDocumentFiledInAFavouritesFolderIsListedThere()
+        {
+            int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'谈判要点',getdate(),1,-99)");
+            var f = Signed.As<folderController>();
+            string folder = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(f.add("{\"external_type\":\"knowledge\",\"name\":\"收藏知识\",\"parent_id\":\"0\"}")))["id"].ToString();
+            Assert.Contains("\"result\":true", Signed.Json(f.addto("{\"external_type\":\"knowledge\",\"id\":\"" + folder + "\",\"ids\":[" + id + "]}")));
+            Assert.Contains("谈判要点", Signed.Json(Signed.As<knowledgeController>().list(new DocumentQuery { folder_id = folder, page = 1, paginate_by = 10 })));
+        }
     }
 }
