@@ -11,6 +11,10 @@ http_port=${SELSARIO_HTTP_PORT:-8080}
 fcgi_port=${SELSARIO_FASTCGI_PORT:-9000}
 sql_port=${SELSARIO_SQL_PORT:-14330}
 mkdir -p "$run/tmp" "$root/Web/App_Data/logs"
+# The code page the code was written for (Chinese, 936): Mono's Encoding.Default follows LC_CTYPE's charset (locale from
+# Debian's locales; made here once, as root).
+locale -a | grep -x zh_CN.gbk >/dev/null || localedef -i zh_CN -f GBK zh_CN.GBK
+export LC_CTYPE=zh_CN.GBK; unset LC_ALL
 
 [ "${SELSARIO_NO_BUILD:-}" = 1 ] || dotnet build "$root/SelsaRio.slnx" -nologo -v q
 

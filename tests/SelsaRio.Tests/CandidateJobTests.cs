@@ -61,5 +61,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(new candidateController().addselfopen("{\"chineseName\":\"自助孙七\",\"mobile\":\"13900000013\"}")));
             Assert.Equal("-99", new TDataAccess().ExecuteScalar("select CreUser from ZPResumeInfo where A0118='13900000013'").ToString());
         }
+
+        // Saved as GB2312, read back in the system's code page (936 under scripts/test.sh's locale).
+        [Fact]
+        public void EditedResumeTextReadsBackUnchanged()
+        {
+            int id = Seed("简历周八");
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_Annex (ZPResumeInfo_ID,AnnexType) values (" + id + ",'htm')");
+            var c = Signed.As<candidateController>();
+            c.saveresumehtmltext("{\"id\":\"" + id + "\",\"content\":\"<p>求职意向：销售经理</p>\"}");
+            Assert.StartsWith("\"<p>求职意向：销售经理</p>", Signed.Json(c.modifyresumehtmltext(id)));
+        }
     }
 }
