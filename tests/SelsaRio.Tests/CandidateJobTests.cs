@@ -79,5 +79,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"经历公司\"", Signed.Json(c.experience(id)));
             Assert.Contains("\"description\":\"带团队\"", Signed.Json(c.details(id)));
         }
+
+        // Saved as GB2312, read back in the system's code page (936 under scripts/test.sh's locale).
+        [Fact]
+        public void EditedResumeTextReadsBackUnchanged()
+        {
+            int id = Seed("简历周八");
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_Annex (ZPResumeInfo_ID,AnnexType) values (" + id + ",'htm')");
+            var c = Signed.As<candidateController>();
+            c.saveresumehtmltext("{\"id\":\"" + id + "\",\"content\":\"<p>求职意向：销售经理</p>\"}");
+            Assert.StartsWith("\"<p>求职意向：销售经理</p>", Signed.Json(c.modifyresumehtmltext(id)));
+        }
     }
 }
