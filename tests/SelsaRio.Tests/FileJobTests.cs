@@ -55,5 +55,16 @@ namespace SelsaRio.Tests
             Assert.Equal("image/png", file.ContentType);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, System.Linq.Enumerable.Take(System.IO.File.ReadAllBytes(file.FileName), 4));
         }
+
+        [Fact]
+        public void CapturedPageBoundToACandidateGivesItThePageText()
+        {
+            int id = NoteJobTests.Candidate("吴十");
+            var c = Signed.As<fileController>();
+            string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><div>姓名：吴十<br>手机：13600001234<br>工作经历<br>2019/07-至今 杭州某某电子有限公司 硬件工程师</div></body></html>" } })));
+            string media = System.Text.RegularExpressions.Regex.Match(link, "NV[0-9]+").Value;
+            c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + "}");
+            Assert.Contains("杭州某某电子有限公司", (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + id));
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace SelsaRio.Tests
             dynamic d = JsonParser.FormatJson("{\"roleid\":7,\"ids\":[\"3\",5]}");
             Assert.Null(d.missing);
             int sum = 0;
-            foreach (dynamic id in d.ids) sum += (int)id;
+            foreach (dynamic id in d.ids) sum += System.Convert.ToInt32(id);
             Assert.Equal(15, sum + (int)d.roleid);
             Assert.Equal(3, int.Parse(d.ids[0])); // text binds as a string
             Assert.Null(JsonParser.FormatJson(" "));

@@ -41,5 +41,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"面试通知\"", json);
             Assert.Contains("\"title\":\"面试邀请\"", json);
         }
+
+        [Fact]
+        public void NoteAddedToAJobOrderIsListedOnIt()
+        {
+            int job = ClientJobTests.Seed("insert into KeyProject (PName,PStatus,PCreater,PCreateTime,lastUpdateDate) values ('Java架构师',0,'-99',getdate(),getdate())");
+            var c = Signed.As<noteController>();
+            c.add("{\"external_type\":\"joborder\",\"external_id\":" + job + ",\"category\":\"remark\",\"content\":[\"客户要求三天内推荐\"]}");
+            Assert.Contains("客户要求三天内推荐", Signed.Json(c.list(new NoteQuery { external_type = "joborder", external_id = job })));
+            Assert.DoesNotContain("客户要求三天内推荐", Signed.Json(c.list(new NoteQuery { external_type = "candidate", external_id = job })));
+        }
     }
 }

@@ -63,6 +63,7 @@ namespace SelsaRio.Tests
                 set { values[name] = value; }
             }
             public override void Remove(string name) => values.Remove(name);
+            public override void Add(string name, object value) => values[name] = value;
         }
 
         class Request : HttpRequestBase

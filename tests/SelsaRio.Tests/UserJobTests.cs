@@ -34,5 +34,25 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(c.addUser("{\"chineseName\":\"Han Meimei\",\"email\":\"han@x\"}")));
             Assert.Contains("Han Meimei", Signed.Json(c.fulllist(new UserQuery { name = "Meimei" })));
         }
+
+        [Fact]
+        public void ListViewSavesTheCandidateListFlag()
+        {
+            TDataAccess da = new TDataAccess();
+            da.ExecuteNonQuery("insert into A01 (A0188,A0191,Deleted,CandidateListViewFlag) values (9202,1,0,0)");
+            Signed.As<userController>(9202, "U9202").ListView("{\"list\":\"candidate\",\"key\":\"list\",\"value\":false}");
+            Assert.Equal(1, da.ExecuteScalar("select CandidateListViewFlag from A01 where A0188=9202"));
+        }
+
+        [Fact]
+        public void SelfParamsTakeANumberAfterText()
+        {
+            TDataAccess da = new TDataAccess();
+            da.ExecuteNonQuery("insert into A01 (A0188,A0191,Deleted,OpenNameShowFlag) values (9203,1,0,1)");
+            var c = Signed.As<userController>(9203, "U9203");
+            c.setselfparams("{\"paramname\":\"OpenNameShowFlag\",\"value\":\"x\"}");
+            c.setselfparams("{\"paramname\":\"OpenNameShowFlag\",\"value\":0}");
+            Assert.Equal(0, da.ExecuteScalar("select OpenNameShowFlag from A01 where A0188=9203"));
+        }
     }
 }

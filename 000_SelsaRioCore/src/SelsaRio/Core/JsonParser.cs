@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
@@ -11,10 +12,9 @@ namespace SelsaRio.Core
     /// <summary>
     /// Turns the JSON text a request sends (the "data" field) into a dynamic object: an object
     /// gives a JObject whose members read as para.name (a missing key reads as null), an array a
-    /// JArray. Blank text gives null. Text values stay text (no date parsing). Each value is a
-    /// JsonValue, so that it can be used as the callers do: passed where a string is expected,
-    /// tested with if/&amp;&amp;/||, and a text value answers the string's own members
-    /// (para.name.Replace("'", "''"), int.Parse(para.name)).
+    /// JArray. Blank text gives null. Text values stay text (no date parsing). Read through
+    /// dynamic (para.name, para["name"], para.list[0], foreach), a value is the plain value a JSON
+    /// deserialiser gives: text a string, a whole number an int (long when larger), true/false a bool, null.
     /// </summary>
     public static class JsonParser
     {
@@ -24,22 +24,31 @@ namespace SelsaRio.Core
             {
                 return null;
             }
-            return Values(JsonConvert.DeserializeObject<JToken>(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }));
+            return Plain(Values(JsonConvert.DeserializeObject<JToken>(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None })));
         }
 
-        // A copy whose values are JsonValue (JToken.Replace would keep a value equal to the old one).
+        // A copy whose objects and arrays read their values as plain values.
         private static JToken Values(JToken token)
         {
             switch (token.Type)
             {
                 case JTokenType.Object:
-                    return new JObject(((JObject)token).Properties().Select(p => new JProperty(p.Name, Values(p.Value))));
+                    return new JsonObject(((JObject)token).Properties().Select(p => new JProperty(p.Name, Values(p.Value))));
                 case JTokenType.Array:
-                    return new JArray(token.Children().Select(Values));
+                    return new JsonArray(token.Children().Select(Values));
                 default:
-                    return new JsonValue((JValue)token);
+                    return token;
             }
         }
+
+        /// <summary>A value as its plain value (a whole number that fits as an int); an object or array as it is.</summary>
+        internal static object Plain(JToken token)
+        {
+            object value = token is JValue ? ((JValue)token).Value : token;
+            return value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue ? (int)(long)value : value;
+        }
+
+        internal static IEnumerable Plains(JArray array) => array.Select(Plain).ToList();
 
         /// <summary>A form field sent either as an object ({id: …}, {code: …}, {value: …}) or as the plain value: the member
         /// <paramref name="name"/> of an object, else the value itself.</summary>
@@ -50,51 +59,60 @@ namespace SelsaRio.Core
         }
     }
 
-    /// <summary>A JSON value that reads as its text where a string is expected, as true/false in a condition, and, when it
-    /// holds text, answers the members of that string; everything else is JValue's own dynamic behaviour.</summary>
-    public sealed class JsonValue : JValue
+    /// <summary>A request object: para.name and para["name"] read the member's plain value; all else is JObject's own.</summary>
+    public sealed class JsonObject : JObject
     {
-        public JsonValue(JValue other) : base(other) { }
+        public JsonObject(object content) : base(content) { }
 
-        public static implicit operator string(JsonValue v) => (string)(JValue)v;
+        protected override DynamicMetaObject GetMetaObject(Expression parameter) => new PlainMeta(parameter, this, base.GetMetaObject(parameter));
+    }
 
-        public static bool operator true(JsonValue v) => Convert.ToBoolean(v.Value);
+    /// <summary>A request array: list[i] and foreach read plain values; all else (Count ...) is JArray's own.</summary>
+    public sealed class JsonArray : JArray
+    {
+        public JsonArray(object content) : base(content) { }
 
-        public static bool operator false(JsonValue v) => !Convert.ToBoolean(v.Value);
+        protected override DynamicMetaObject GetMetaObject(Expression parameter) => new PlainMeta(parameter, this, base.GetMetaObject(parameter));
+    }
 
-        protected override DynamicMetaObject GetMetaObject(Expression parameter) => new Meta(parameter, this, base.GetMetaObject(parameter));
+    internal sealed class PlainMeta : DynamicMetaObject
+    {
+        private readonly DynamicMetaObject m_Inner;
 
-        private sealed class Meta : DynamicMetaObject
+        public PlainMeta(Expression parameter, JToken value, DynamicMetaObject inner) : base(parameter, BindingRestrictions.Empty, value)
         {
-            private readonly DynamicMetaObject m_Value;
-
-            public Meta(Expression parameter, JsonValue value, DynamicMetaObject inner) : base(parameter, BindingRestrictions.Empty, value)
-            {
-                m_Value = inner;
-            }
-
-            // Members the string has go to the text, the rest (Value, Type ...) to the JValue.
-            private bool OfString(string name) => ((JValue)Value).Value is string && typeof(string).GetMember(name).Length > 0;
-
-            private DynamicMetaObject AsString() => new DynamicMetaObject(
-                Expression.Convert(Expression.Property(Expression.Convert(Expression, typeof(JValue)), "Value"), typeof(string)),
-                BindingRestrictions.GetExpressionRestriction(Expression.TypeIs(Expression.Property(Expression.Convert(Expression, typeof(JValue)), "Value"), typeof(string)))
-                    .Merge(BindingRestrictions.GetTypeRestriction(Expression, typeof(JsonValue))),
-                ((JValue)Value).Value);
-
-            public override DynamicMetaObject BindInvokeMember(InvokeMemberBinder binder, DynamicMetaObject[] args) =>
-                OfString(binder.Name) ? binder.FallbackInvokeMember(AsString(), args) : m_Value.BindInvokeMember(binder, args);
-
-            public override DynamicMetaObject BindGetMember(GetMemberBinder binder) =>
-                OfString(binder.Name) ? binder.FallbackGetMember(AsString()) : m_Value.BindGetMember(binder);
-
-            public override DynamicMetaObject BindConvert(ConvertBinder binder) => m_Value.BindConvert(binder);
-
-            public override DynamicMetaObject BindBinaryOperation(BinaryOperationBinder binder, DynamicMetaObject arg) => m_Value.BindBinaryOperation(binder, arg);
-
-            public override DynamicMetaObject BindUnaryOperation(UnaryOperationBinder binder) => m_Value.BindUnaryOperation(binder);
-
-            public override IEnumerable<string> GetDynamicMemberNames() => m_Value.GetDynamicMemberNames();
+            m_Inner = inner;
         }
+
+        private Expression Token => Expression.Convert(Expression, typeof(JToken));
+
+        private DynamicMetaObject Result(Expression body) => new DynamicMetaObject(body, BindingRestrictions.GetTypeRestriction(Expression, LimitType));
+
+        // The item the key names, through JToken's indexer, as a plain value.
+        private DynamicMetaObject Item(Expression key) => Result(Expression.Call(typeof(JsonParser).GetMethod("Plain", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic),
+            Expression.Property(Token, "Item", Expression.Convert(key, typeof(object)))));
+
+        public override DynamicMetaObject BindGetMember(GetMemberBinder binder) =>
+            Value is JObject ? Item(Expression.Constant(binder.Name)) : m_Inner.BindGetMember(binder);
+
+        public override DynamicMetaObject BindGetIndex(GetIndexBinder binder, DynamicMetaObject[] indexes) =>
+            indexes.Length == 1 ? Item(indexes[0].Expression) : m_Inner.BindGetIndex(binder, indexes);
+
+        public override DynamicMetaObject BindConvert(ConvertBinder binder) =>
+            Value is JArray && binder.Type == typeof(IEnumerable)
+                ? Result(Expression.Call(typeof(JsonParser).GetMethod("Plains", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic), Expression.Convert(Expression, typeof(JArray))))
+                : m_Inner.BindConvert(binder);
+
+        public override DynamicMetaObject BindSetMember(SetMemberBinder binder, DynamicMetaObject value) => m_Inner.BindSetMember(binder, value);
+
+        public override DynamicMetaObject BindSetIndex(SetIndexBinder binder, DynamicMetaObject[] indexes, DynamicMetaObject value) => m_Inner.BindSetIndex(binder, indexes, value);
+
+        public override DynamicMetaObject BindInvokeMember(InvokeMemberBinder binder, DynamicMetaObject[] args) => m_Inner.BindInvokeMember(binder, args);
+
+        public override DynamicMetaObject BindBinaryOperation(BinaryOperationBinder binder, DynamicMetaObject arg) => m_Inner.BindBinaryOperation(binder, arg);
+
+        public override DynamicMetaObject BindUnaryOperation(UnaryOperationBinder binder) => m_Inner.BindUnaryOperation(binder);
+
+        public override IEnumerable<string> GetDynamicMemberNames() => m_Inner.GetDynamicMemberNames();
     }
 }
