@@ -47,6 +47,7 @@ namespace SelsaRio.Tests
             Assert.Contains("文件夹文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, folder_id = "F0077" })));
         }
 
+        [Fact]
         public void KnowledgeDocumentFiledInAFavouritesFolderIsListedThere()
         {
             int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'谈判要点',getdate(),1,-99)");
