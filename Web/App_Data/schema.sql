@@ -300,7 +300,7 @@ CREATE TABLE [KeyProject] (
   [clientPID] int NULL,
   [A0188] int NULL,
   [PMCnt] int NULL,
-  [FullText] ntext NULL
+  [FullText] AS (isnull([PName],'') + ' ' + isnull([PCustomerName],'') + ' ' + isnull([F2],'') + ' ' + isnull([A0204MC],'') + ' ' + isnull([F1MC],'') + ' ' + isnull([PResponse],'') + ' ' + isnull([Tags],''))
 );
 CREATE TABLE [keyprojectgroup] (
   [A0188] int NULL,
@@ -489,7 +489,7 @@ CREATE TABLE [KeyCustomer] (
   [F1] nvarchar(500) NULL,
   [MapShareList] nvarchar(500) NULL,
   [MapShare] nvarchar(500) NULL,
-  [FullText] ntext NULL
+  [FullText] AS (isnull([CName],'') + ' ' + isnull([CAllName],'') + ' ' + isnull([AnotherNames],'') + ' ' + isnull([CustomerCity],'') + ' ' + isnull([CScope],'') + ' ' + isnull([CDress],'') + ' ' + isnull([Tags],'') + ' ' + isnull(CAST([cremark] AS nvarchar(max)),''))
 );
 CREATE TABLE [KeyRYResultTZ] (
   [CreUser] int NULL,

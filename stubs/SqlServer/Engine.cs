@@ -19,7 +19,7 @@ class Db
         Funcs.Register(c, dbName);
         Exec(c, "PRAGMA busy_timeout=30000;" +
             "CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, name COLLATE TSQL AS name, 'U' AS xtype, 'U' AS type FROM main.sqlite_master WHERE type='table';" +
-            "CREATE TEMP VIEW syscolumns AS SELECT m.rowid AS id, p.name COLLATE TSQL AS name, p.cid + 1 AS colid FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type='table';" +
+            "CREATE TEMP VIEW syscolumns AS SELECT m.rowid AS id, p.name COLLATE TSQL AS name, p.cid + 1 AS colid FROM main.sqlite_master m JOIN pragma_table_xinfo(m.name) p WHERE m.type='table';" +
             // Full-text search is installed and every table indexed: CONTAINS runs on any column (tsql_contains).
             "CREATE TEMP VIEW fulltext_indexes AS SELECT id AS object_id, 1 AS is_enabled, 1 AS has_crawl_completed FROM sysobjects");
         return c;
@@ -53,7 +53,7 @@ class Db
     {
         var cols = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         using var cmd = c.CreateCommand();
-        cmd.CommandText = "SELECT name, type FROM pragma_table_info($t)";
+        cmd.CommandText = "SELECT name, type FROM pragma_table_xinfo($t)";
         cmd.Parameters.AddWithValue("$t", table);
         using (var r = cmd.ExecuteReader()) while (r.Read()) cols[r.GetString(0)] = r.GetString(1);
         lock (tables) tables[table] = cols;

@@ -1,7 +1,7 @@
 // T-SQL -> SQLite translation: ScriptDom parses the batch; each statement is re-emitted token by token, with the
 // nodes whose meaning differs rewritten (isnull typed by its first argument, '+' concatenation, TOP -> LIMIT (a subquery when a UNION member),
 // UPDATE ... FROM, CONTAINS, CAST/CONVERT, date parts, @@identity, object_id, schema-qualified names, datetime literals and assignments,
-// text compared with numbers).
+// text compared with numbers, computed columns as generated columns).
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 class Stmt
@@ -20,6 +20,7 @@ class Translator
     readonly Dictionary<TSqlFragment, string> wrap = new(ReferenceEqualityComparer.Instance);
     readonly Dictionary<string, string> aliases = new(StringComparer.OrdinalIgnoreCase);
     readonly List<string> scope = new();
+    readonly Dictionary<string, string> created = new(StringComparer.OrdinalIgnoreCase);
     readonly HashSet<TSqlFragment> unionParts = new(ReferenceEqualityComparer.Instance);
     public Translator(Db d) { db = d; }
 
@@ -45,7 +46,9 @@ class Translator
     IEnumerable<Stmt> One(TSqlStatement st)
     {
         var all = new All(); st.Accept(all);
-        cands.Clear(); wrap.Clear(); aliases.Clear(); scope.Clear(); unionParts.Clear();
+        cands.Clear(); wrap.Clear(); aliases.Clear(); scope.Clear(); unionParts.Clear(); created.Clear();
+        if (st is CreateTableStatement cts) // its computed columns read its own columns
+            foreach (var cd in cts.Definition.ColumnDefinitions.Where(d => d.DataType != null)) created[cd.ColumnIdentifier.Value] = Raw(cd.DataType);
         foreach (var n in all.N.OfType<NamedTableReference>())
         {
             var t = n.SchemaObject.BaseIdentifier.Value;
@@ -121,6 +124,8 @@ class Translator
     string ColDef(ColumnDefinition cd)
     {
         var n = "[" + cd.ColumnIdentifier.Value + "]";
+        // A computed column (name AS (expr)) is a generated column: INSERT and UPDATE can't write it, and its type comes from its values.
+        if (cd.ComputedColumnExpression != null) return n + " GENERATED ALWAYS AS (" + E(cd.ComputedColumnExpression) + ") VIRTUAL";
         if (cd.IdentityOptions != null) return n + " INTEGER PRIMARY KEY AUTOINCREMENT";
         var ty = Raw(cd.DataType);
         var s = n + " " + ty + (Kind(ty) == K.Str ? " COLLATE TSQL" : "");
@@ -208,6 +213,7 @@ class Translator
         if (c.MultiPartIdentifier == null) return null;
         var ids = c.MultiPartIdentifier.Identifiers; var col = ids.Last().Value;
         if (ids.Count >= 2) return aliases.TryGetValue(ids[^2].Value, out var t) ? db.ColType(t, col) : null;
+        if (created.TryGetValue(col, out var own)) return own;
         foreach (var t in scope) if (db.ColType(t, col) is string ty) return ty;
         return db.AnyColType(col);
     }

@@ -68,8 +68,9 @@ namespace SelsaRio.Tests
         [Fact]
         public void KeywordSearchFindsTheClient()
         {
-            Seed("insert into KeyCustomer (CName,CustomerType,CTime,LastDate,FullText) values ('Keyword Client G',1,getdate(),getdate(),'Keyword Client G Shanghai')");
-            Assert.Contains("Keyword Client G", Signed.Json(Signed.As<clientController>().list(new ClientQuery { keyword = "Client G" })));
+            var c = Signed.As<clientController>();
+            c.add("{\"name\":\"Keyword Client G\",\"ext2\":\"Pudong Road 9\"}");
+            Assert.Contains("Keyword Client G", Signed.Json(c.list(new ClientQuery { keyword = "Pudong" })));
         }
 
         [Fact]

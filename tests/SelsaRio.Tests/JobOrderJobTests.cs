@@ -98,9 +98,9 @@ namespace SelsaRio.Tests
         [Fact]
         public void KeywordSearchFindsTheJob()
         {
-            int job = Job("Keyword Job G", Client("Job Client G"));
-            Scalar("update KeyProject set FullText='Keyword Job G Java' where ID=" + job);
-            Assert.Contains("Keyword Job G", Signed.Json(Signed.As<joborderController>().list(new JoborderQuery { keyword = "Java" })));
+            var c = Signed.As<joborderController>();
+            c.add("{\"jobTitle\":\"Keyword Job G\",\"client\":{\"id\":" + Client("Job Client G") + "},\"PResponse\":\"Java backend\"}", null, null);
+            Assert.Contains("Keyword Job G", Signed.Json(c.list(new JoborderQuery { keyword = "Java" })));
         }
 
         [Fact] // OpenNet is text: isnull(OpenNet,0)=1 compares it as a number
