@@ -1351,7 +1351,7 @@ CREATE TABLE [KeyInterviewNew] (
   [creuser7] nvarchar(500) NULL,
   [creuser8] nvarchar(500) NULL,
   [Type] int NULL,
-  [IVA01881] int NULL,
+  [IVA01881] nvarchar(500) NULL,
   [A0101] nvarchar(500) NULL,
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [CreTime3] datetime NULL,
@@ -2408,7 +2408,7 @@ CREATE TABLE [KeyCustomerStatusChangeLog] (
   [ChangeDate] datetime NULL
 );
 CREATE TABLE [AICallAssignJobTask] (
-  [referenceId] int NULL,
+  [referenceId] nvarchar(500) NULL,
   [DownCnt] int NULL,
   [pid] int NULL,
   [rid] int NULL,
@@ -2418,7 +2418,7 @@ CREATE TABLE [AICallAssignJobTask] (
   [jobGroupId] int NULL,
   [createUserid] int NULL,
   [updateTime] datetime NULL,
-  [instanceId] int NULL,
+  [instanceId] nvarchar(500) NULL,
   [AICallScriptInfoName] nvarchar(500) NULL,
   [id] int IDENTITY(1,1) PRIMARY KEY,
   [resumeName] nvarchar(500) NULL,
@@ -2487,7 +2487,7 @@ CREATE TABLE [AICallScriptInfo] (
   [scriptName] nvarchar(500) NULL,
   [scriptId] nvarchar(500) NULL,
   [id] int IDENTITY(1,1) PRIMARY KEY,
-  [instanceID] int NULL,
+  [instanceID] nvarchar(500) NULL,
   [scriptType] nvarchar(500) NULL,
   [InnerID] int NULL
 );
@@ -2585,7 +2585,7 @@ CREATE TABLE [KeyTravel] (
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [SPRY] nvarchar(500) NULL,
   [EndTime] datetime NULL,
-  [TA0188] int NULL,
+  [TA0188] nvarchar(500) NULL,
   [IsAllDay] nvarchar(500) NULL,
   [SPResult] nvarchar(500) NULL,
   [CreUser] int NULL,
