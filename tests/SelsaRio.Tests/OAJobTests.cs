@@ -39,9 +39,9 @@ namespace SelsaRio.Tests
         [Fact] // J52
         public void AnInvoiceRequestedForAPlacementIsListedAsApplying()
         {
-            int pid = ClientJobTests.Seed("insert into KeyProject (PCustomer) values ('7')");
+            int cid = ClientJobTests.Client("Invoice Client J52"), pid = ClientJobTests.Seed("insert into KeyProject (PCustomer) values ('" + cid + "')");
             int note = ClientJobTests.Seed("insert into KeyProjectPRNote (PID,RID) values (" + pid + ",52)");
-            int ht = ClientJobTests.Seed("insert into keycustomer_ht (CustomerID,invoiceTitle) values (7,'发票抬头公司')");
+            int ht = ClientJobTests.Seed("insert into keycustomer_ht (CustomerID,invoiceTitle) values (" + cid + ",'发票抬头公司')");
             Sql("insert into KeyProject_LY (PID,ResumeID,ProjectMoney) values (" + pid + ",52,36000)");
             Signed.As<invoiceController>().sendinvoice("{\"clientContract\":" + ht + ",\"estimatepaymentReceivedDate\":\"2025-01-31\",\"note\":\"首款\",\"finance\":0,\"customReceiver\":\"王会计\"}", note);
             string json = Signed.Json(Signed.As<oaController>().invoicelist(new InvoiceQuery { page = 1, paginate_by = 20, status = "applying" }));
