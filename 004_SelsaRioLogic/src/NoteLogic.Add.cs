@@ -106,6 +106,8 @@ namespace SelsaRio.Logic
                     cols += ",F" + i; vals += ",@f" + i; sets += ",F" + i + "=@f" + i;
                     cmd.Parameters.AddWithValue("@f" + i, v);
                 }
+            if (i > 0) sets += ",NewContent=@n";
+            cmd.Parameters.AddWithValue("@n", DateTime.Now.ToString("yyyy-MM-dd HH:mm") + user.UserName + ":" + text);
             if (statusCol != null && data.status != null)
             {
                 cols += "," + statusCol; vals += ",@s"; sets += "," + statusCol + "=@s";
@@ -123,7 +125,6 @@ namespace SelsaRio.Logic
             if (pid != 0) { cols += ",PID"; vals += ",@pid"; cmd.Parameters.AddWithValue("@pid", pid); }
             cmd.CommandText = "insert into " + table + " (" + keyCol + ",NewContent,LastUser,LastDate,Type" + cols + ") values (@k,@n,@u,getdate(),@t" + vals + ")";
             cmd.Parameters.AddWithValue("@k", keyId);
-            cmd.Parameters.AddWithValue("@n", DateTime.Now.ToString("yyyy-MM-dd HH:mm") + user.UserName + ":" + text);
             cmd.Parameters.AddWithValue("@u", user.UserID);
             cmd.Parameters.AddWithValue("@t", type);
             int newId = ParamSql.Insert(cmd);

@@ -22,6 +22,20 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void NoteEditedInACustomCategoryListsTheNewText()
+        {
+            int id = Candidate("孙八");
+            new TDataAccess().ExecuteNonQuery("insert into KeyNoteCategory (ModuleType,code) values (1,N'背调记录')");
+            var c = Signed.As<noteController>();
+            string note = "\"external_type\":\"candidate\",\"external_id\":" + id + ",\"category\":\"背调记录\",\"content\":[\"李经理(前主管)\",\"执行力";
+            c.add("{" + note + "强\"]}");
+            c.add("{\"id\":" + new TDataAccess().ExecuteScalar("select ID from ZPResumeInfo_R_N where ResumeID=" + id) + "," + note + "一般\"]}");
+            string json = Signed.Json(c.list(new NoteQuery { external_type = "candidate", external_id = id }));
+            Assert.Contains("执行力一般", json);
+            Assert.DoesNotContain("执行力强", json);
+        }
+
+        [Fact]
         public void ReminderAddedToACandidateIsListed()
         {
             int id = Candidate("钱七");
