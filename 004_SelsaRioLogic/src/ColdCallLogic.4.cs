@@ -44,7 +44,7 @@ namespace SelsaRio.Logic
             string sqls = "";
             // Commas in the tag list are stored as semicolons. The edit time in A0117 is refreshed
             // along with the tags.
-            sqls = "update ZPResumeInfo set A9901='" + tags.Replace(",", ";").Replace("'", "''") + "',A0117='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "' where id=" + coldcallId.ToString();
+            sqls = "update ZPResumeInfoAutoSave set A9901='" + tags.Replace(",", ";").Replace("'", "''") + "',A0117='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "' where id=" + coldcallId.ToString();
             tps.ExecuteNonQuery(sqls);
             List<Entity.PageModels.Tag> tags1 = new List<Entity.PageModels.Tag>();
             //添加返回值

@@ -1,3 +1,4 @@
+using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
@@ -13,6 +14,18 @@ namespace SelsaRio.Tests
             var c = Signed.As<coldcallController>();
             Assert.Contains("\"status\":true", Signed.Json(c.add("{\"chineseName\":\"冷呼周八\",\"mobile\":\"13900000016\"}")));
             Assert.Contains("冷呼周八", Signed.Json(c.list(new QueryParams { page = 1, paginate_by = 10 })));
+        }
+
+        [Fact]
+        public void AddTagTagsTheColdCallNotTheLibraryCandidateWithItsId()
+        {
+            var db = new TDataAccess();
+            int id = System.Convert.ToInt32(db.ExecuteScalar("select isnull(max(ID),0)+1 from (select ID from ZPResumeInfo union select ID from ZPResumeInfoAutoSave) t"));
+            db.ExecuteNonQuery("insert into ZPResumeInfo (ID,A0101,active) values (" + id + ",N'库中同号',1) insert into ZPResumeInfoAutoSave (ID,A0101,CreUser) values (" + id + ",N'冷呼同号',-99)");
+            var c = Signed.As<coldcallController>();
+            c.addtag(id, "冷呼标签");
+            Assert.Contains("冷呼标签", Signed.Json(c.details(id)));
+            Assert.Equal("", db.ExecuteScalar("select isnull(A9901,'') from ZPResumeInfo where ID=" + id).ToString());
         }
     }
 }
