@@ -26,5 +26,16 @@ namespace SelsaRio.Tests
                 Assert.Contains("Monday 10:00", (string)db.ExecuteScalar("select Body from KeyMailNote where A0188=-99 and BoxType=1"));
             }
         }
+
+        [Fact]
+        public void CandidateInterviewListsOnlyInterviewTemplates()
+        {
+            var data = Signed.As<dataController>();
+            data.emailtemplate("add", "{\"type\":\"candidate_interview\",\"name\":\"面试模板甲\",\"title\":\"面试\",\"content\":\"周二到访\",\"share\":0}");
+            data.emailtemplate("add", "{\"type\":\"candidate_email\",\"name\":\"邮件模板乙\",\"title\":\"问候\",\"content\":\"你好\",\"share\":0}");
+            string json = ((System.Web.Mvc.ContentResult)Signed.As<emailtemplateController>().candidate_interview()).Content;
+            Assert.Contains("面试模板甲", json);
+            Assert.DoesNotContain("邮件模板乙", json);
+        }
     }
 }

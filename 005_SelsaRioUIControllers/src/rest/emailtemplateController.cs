@@ -39,7 +39,7 @@ namespace SelsaRio.UI.Controllers.rest
         {
             MailLogic mlogic = new MailLogic();
             mlogic.user = GetCurrentUser();
-            PageEmailTemplete pet = mlogic.GetTemplate("candidate_email");
+            PageEmailTemplete pet = mlogic.GetTemplate("candidate_interview");
             return new ContentResult { Content = new System.Web.Script.Serialization.JavaScriptSerializer { MaxJsonLength = Int32.MaxValue }.Serialize(pet), ContentType = "application/json" };
 
         }
