@@ -608,9 +608,9 @@ namespace SelsaRio.Logic
                     {
                         if (IsModify)
                         {
-                            if (item.Trim().Length >= 9)
+                            if (item.Trim().Length >= 8)
                             {
-                                // In modify mode only items of nine or more digits are treated as
+                                // In modify mode only items of eight or more digits are treated as
                                 // temporary résumé ids, and shorter numbers are skipped. The
                                 // newest attachment this user made under the temporary id is the
                                 // one re-pointed to iID.

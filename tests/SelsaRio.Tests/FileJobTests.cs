@@ -66,5 +66,15 @@ namespace SelsaRio.Tests
             c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + "}");
             Assert.Contains("杭州某某电子有限公司", (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + id));
         }
+
+        [Fact]
+        public void CapturedPageWithAnEightDigitIdBindsToACandidate()
+        {
+            int id = NoteJobTests.Candidate("郑一");
+            var c = Signed.As<fileController>();
+            c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { id = 12345678, html = new[] { "<html><body><div>姓名：郑一<br>手机：13600005678<br>工作经历<br>2020/07-至今 宁波某某光电有限公司 光学工程师</div></body></html>" } }));
+            c.bind_candidate("{\"uuidname\":[\"NV12345678\"],\"candidate_id\":" + id + "}");
+            Assert.Contains("宁波某某光电有限公司", (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + id));
+        }
     }
 }
