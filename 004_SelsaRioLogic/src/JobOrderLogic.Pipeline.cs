@@ -86,7 +86,7 @@ namespace SelsaRio.Logic
                 {
                     return new { result = false, data = "", message = "已经推荐，不能重复推荐." };
                 }
-                object rec = ParamSql.Scalar("insert into KeyPR_Recommend (SType,PID,RID,Remark,A0101,Type,Status,RA0188,RDate,YearMonth,RNo,ClientRemark,CF1) values ('CV',@p0,@p1,@p2,@p3,1,4,@p4,getdate(),getdate(),@p5,'',''); SELECT @@IDENTITY",
+                object rec = ParamSql.Scalar("insert into KeyPR_Recommend (SType,PID,RID,Remark,A0101,Type,Status,RA0188,RDate,YearMonth,RNo,ClientRemark,CF1) values ('CV',@p0,@p1,@p2,@p3,1,4,@p4,getdate(),convert(varchar(6),getdate(),112),@p5,'',''); SELECT @@IDENTITY",
                     id, rid, note, pr["A0101"].ToString(), kpiUser, rid.ToString());
                 ParamSql.Exec("insert into KeyProjectPRNote (FID,Flag,PID,RID,Type,ModifyUser,ModifyDate,Remark,ProjectResumeID) values (@p0,1,@p1,@p2,'CVSent',@p3,getdate(),@p4,@p5)",
                     rec, id, rid, kpiUser, note, pr["ID"]);
@@ -116,7 +116,7 @@ namespace SelsaRio.Logic
                     + "values (1,@p0,@p1,'ClientInterview',@p2,getdate(),@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,1,@p14)",
                     pr["PID"], pr["RID"], user.UserID, IntOf(data.round).ToString(), ivDate, IntOf(data.delta).ToString(), IntOf(data.interviewer).ToString(), IntOf(data.interviewer1).ToString(), IntOf(data.interviewer2).ToString(),
                     TextOf(data.customInterviewer), TextOf(data.note), IntOf(data.final) == 1 ? "Final" : "", TextOf(data.contact), TextOf(data.address), sid);
-                ParamSql.Exec("insert into KeyInterviewNew (PID,RID,Type,A0101,IVDate3,creuser3,YearMonth3,CreTime3) values (@p0,@p1,3,@p2,@p3,@p4,getdate(),getdate())",
+                ParamSql.Exec("insert into KeyInterviewNew (PID,RID,Type,A0101,IVDate3,creuser3,YearMonth3,CreTime3) values (@p0,@p1,3,@p2,@p3,@p4,convert(varchar(6),@p3,112),getdate())",
                     pr["PID"], pr["RID"], pr["A0101"].ToString(), ivDate, user.UserID.ToString());
                 ParamSql.Exec("update KeyProjectResume set lastupdatedate=getdate(),LastDate=getdate(),LastA0188=@p1,InterviewUser=@p1,InterviewCnt=isnull(InterviewCnt,0)+1,status=5 where ID=@p0", sid, user.UserID);
                 ParamSql.Exec("update zpresumeinfo set cvstatus='客户面试' where ID=@p0", pr["RID"]);
@@ -147,7 +147,7 @@ namespace SelsaRio.Logic
                     lyid = ParamSql.Scalar("insert into KeyProject_LY (PID,ResumeID,CustomerID,A0101,LYStatus,LastUser,LastTime) select ID,@p1,PCustomer,@p2,7,@p3,getdate() from KeyProject where ID=@p0; SELECT @@IDENTITY",
                         pr["PID"], pr["RID"], pr["A0101"].ToString(), user.UserID);
                 }
-                ParamSql.Exec("update KeyProject_LY set LYDate=@p1,YearMonth=@p1,WorkDate1=@p2,YearMoney=@p3,ProjectMoney=@p4,Remark=@p5,LastUser=@p6,LastTime=getdate() where ID=@p0",
+                ParamSql.Exec("update KeyProject_LY set LYDate=@p1,YearMonth=convert(varchar(6),@p1,112),WorkDate1=@p2,YearMoney=@p3,ProjectMoney=@p4,Remark=@p5,LastUser=@p6,LastTime=getdate() where ID=@p0",
                     lyid, signDate, DateOrNull(data.onboardDate), NumOf(data.annualSalary), NumOf(data.fee), TextOf(data.salaryStructure), user.UserID);
                 ParamSql.Exec("delete from KeyProjectLYItem where LYID=@p0", lyid);
                 if (data.details != null)
@@ -184,7 +184,7 @@ namespace SelsaRio.Logic
                     return new BaseEntity<string, string> { status = false, data = sid.ToString(), message = "请先签订Offer." };
                 }
                 object workDate = DateOrNull(data.onboardDate) ?? DateTime.Now;
-                ParamSql.Exec("update KeyProject_LY set WorkDate2=@p1,YearMonthOnboard=@p1,TSDate2=@p2,ProjectMoney=case when @p3>0 then @p3 else ProjectMoney end,tax=@p4,invoice=@p5,TSInterval=@p6,LYStatus=77,LastUser=@p7,LastTime=getdate() where ID=@p0",
+                ParamSql.Exec("update KeyProject_LY set WorkDate2=@p1,YearMonthOnboard=convert(varchar(6),@p1,112),TSDate2=@p2,ProjectMoney=case when @p3>0 then @p3 else ProjectMoney end,tax=@p4,invoice=@p5,TSInterval=@p6,LYStatus=77,LastUser=@p7,LastTime=getdate() where ID=@p0",
                     lyid, workDate, DateOrNull(data.probationDate), NumOf(data.charge), NumOf(data.tax), NumOf(data.invoice), TextOf(data.remindInterval), user.UserID);
                 ParamSql.Exec("delete from KeyProjectPRNote where FID=@p0 and Type='Onboard'", lyid);
                 ParamSql.Exec("insert into KeyProjectPRNote (FID,Flag,PID,RID,Type,ModifyUser,ModifyDate,NoteStatus,Remark,active,ProjectResumeID) values (@p0,1,@p1,@p2,'Onboard',@p3,getdate(),'77',@p4,1,@p5)",

@@ -7,6 +7,7 @@ using NPOI.SS.UserModel;
 using SelsaRio.Entity.Query;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
+using static SelsaRio.Tests.ClientJobTests;
 
 namespace SelsaRio.Tests
 {
@@ -54,6 +55,31 @@ namespace SelsaRio.Tests
             new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0117,CreUser) values ('本月新人',getdate(),9401)");
             string month = System.DateTime.Now.ToString("yyyyMM");
             Assert.Contains("\"YM\":\"" + month + "\",\"Cnt\":1", Signed.Json(Signed.As<reportController>().kpinewcvtu("{\"type2\":\"user\",\"ids\":[9401]}")));
+        }
+
+        [Fact]
+        public void ACvSentThroughThePipelineIsCountedInItsMonth()
+        {
+            int sid = Shortlisted(out int job);
+            Signed.As<joborderController>().sendcvstoclient(job, "{\"sids\":[" + sid + "],\"kpiuser\":9402}");
+            Assert.Contains("\"YM\":\"" + System.DateTime.Now.ToString("yyyyMM") + "\",\"Cnt\":1", Signed.Json(Signed.As<reportController>().kpirecommendtu("{\"type2\":\"user\",\"ids\":[9402]}")));
+        }
+
+        [Fact]
+        public void AnOnboardThroughThePipelineIsCountedInItsMonth()
+        {
+            int sid = Shortlisted(out _);
+            var c = Signed.As<joborderController>(9403);
+            c.offersign("{}", sid);
+            c.onboard("{}", sid);
+            Assert.Contains("\"YM\":\"" + System.DateTime.Now.ToString("yyyyMM") + "\",\"Cnt\":1", Signed.Json(Signed.As<reportController>().kpionboardtu("{\"type2\":\"user\",\"ids\":[9403]}")));
+        }
+
+        // A job with one candidate on its shortlist; returns the shortlist row's id.
+        static int Shortlisted(out int job)
+        {
+            job = Seed("insert into KeyProject (PName,PCustomer,PStatus) values ('KPI Job','" + Client("KPI Client") + "',0)");
+            return Seed("insert into KeyProjectResume (PID,RID,Status) values (" + job + "," + Seed("insert into zpresumeinfo (A0101) values ('KPI Candidate')") + ",1)");
         }
     }
 }
