@@ -724,7 +724,7 @@ CREATE TABLE [zpresumework] (
   [IsCur] int NULL,
   [YearE] nvarchar(500) NULL,
   [F1] nvarchar(500) NULL,
-  [CompanyID] int NULL,
+  [CompanyID] int NULL DEFAULT 0,
   [ID] int IDENTITY(1,1) PRIMARY KEY,
   [F5] nvarchar(500) NULL,
   [F4] nvarchar(500) NULL,
