@@ -636,7 +636,7 @@ namespace SelsaRio.Entity.AllNetSearch
             joCompanyTemp1.type = "candidate";
             try
             {
-                joCompanyTemp1.experience_count = rd.WorkExp.Count;
+                joCompanyTemp1.experience_count = rd.WorkExp != null ? rd.WorkExp.Count : 0;
 
                 joCompanyTemp1.note_count = 0;
                 joCompanyTemp1.shortlist_count = 0;
