@@ -36,8 +36,8 @@ namespace SelsaRio.Entity.Basic
             }
             set
             {
-                // Each set appends to the existing QueryItem rather than replacing it, and a key
-                // already present makes Add throw. A null value throws on Split.
+                // Each set merges into the existing QueryItem rather than replacing it, and a key
+                // already present takes the new value. A null value throws on Split.
                 string[] querys = value.Split('&');
                 foreach (var kvp in querys)
                 {
@@ -47,7 +47,7 @@ namespace SelsaRio.Entity.Basic
                     // the getter wrote numbers.
                     if (item.Count() == 2)
                     {
-                        _queryItem.Add(item[0], item[1]);
+                        _queryItem[item[0]] = item[1];
                     }
                 }
             }
