@@ -33,8 +33,9 @@ namespace SelsaRio.Entity.Basic
             }
             set
             {
-                // A pair must contain exactly one '=', and repeated keys throw, because Add is
-                // used on a dictionary that is never cleared.
+                // A pair must contain exactly one '=', and a key repeated within the text throws,
+                // because Add is used; the assigned text replaces any earlier items.
+                _queryItem = new Dictionary<string, object>();
                 string[] items = value.Split('&');
                 foreach(var i in items)
                 {
