@@ -50,9 +50,9 @@ namespace SelsaRio.Entity.Basic
                     // added.
                     if (paras.Count() == 2)
                     {
-                        // Dictionary.Add throws on a key already present, including one added by
-                        // an earlier set.
-                        _queryItem.Add(paras[0], paras[1]);
+                        // A key already present is overwritten, including one added by an
+                        // earlier set.
+                        _queryItem[paras[0]] = paras[1];
                     }
                 }
             }
