@@ -67,9 +67,9 @@ namespace SelsaRio.Entity.Basic
                     // without an error.
                     if (_tmp.Count() == 2)
                     {
-                        // Dictionary.Add throws ArgumentException if the key is already present,
-                        // whether it was added earlier or repeats within this string.
-                        _queryItem.Add(_tmp[0], _tmp[1]);
+                        // A key that is already present, whether added earlier or repeated within
+                        // this string, takes the later value.
+                        _queryItem[_tmp[0]] = _tmp[1];
                     }
                 }
             }
