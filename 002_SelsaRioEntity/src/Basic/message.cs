@@ -38,12 +38,13 @@ namespace SelsaRio.Entity.Basic
             set
             {
                 string[] keyValues = value.Split('&');
+                _queryItem = new Dictionary<string, object>();
                 string[] paras;
                 foreach (var item in keyValues)
                 {
                     paras = item.Split('=');
                     // Pieces without exactly one '=' are skipped, so from a=1&b&c=2=3 only a is
-                    // kept. A key already present makes Add throw.
+                    // kept. A key repeated within the text makes Add throw.
                     if (paras.Count() == 2)
                     {
                         _queryItem.Add(paras[0], paras[1]);
