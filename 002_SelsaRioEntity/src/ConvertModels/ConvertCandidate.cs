@@ -177,9 +177,9 @@ namespace SelsaRio.Entity.ConvertModels
         {
             // Only null is short-circuited here; an empty string still goes to the deserializer.
             if (obj == null) return null;
-            // The JSON is read as a list of Folder and then cast to List<int>, so any non-null
-            // input reaches this cast.
-            return (List<int>)JsonConvert.DeserializeObject(obj.TryString(), typeof(List<Folder>));
+            // The JSON is read as a list of Folder and each folder's id is kept.
+            List<Folder> folderList = JsonConvert.DeserializeObject<List<Folder>>(obj.TryString());
+            return folderList == null ? null : folderList.Select(f => f.id.TryInt()).ToList();
         }
 
         //转换标签
