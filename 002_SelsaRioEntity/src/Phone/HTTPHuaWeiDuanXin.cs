@@ -11,7 +11,7 @@ namespace SelsaRio.Entity.Phone
 
         private static bool CheckValidationResult(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors errors)
         {
-                return true;
+                return errors == System.Net.Security.SslPolicyErrors.None;
         }
 
         public static string PostHttpResponse(string url, string parameters, Encoding charset, string method, string authorization, string WSSE)
