@@ -14,7 +14,7 @@ namespace SelsaRio.Entity.Phone
             byte[] PasswordDigestBase64;
             string PasswordDigest;
 
-            DateTime now = DateTime.Now;
+            DateTime now = DateTime.UtcNow;
             Created = now.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
             Guid guid = Guid.NewGuid();
@@ -39,7 +39,7 @@ namespace SelsaRio.Entity.Phone
             string templateParas = "[\"376985\"]";
             try
             {
-                string body = "form=" + System.Web.HttpUtility.UrlEncode(sender) + "&to=" + System.Web.HttpUtility.UrlEncode(receiver)
+                string body = "from=" + System.Web.HttpUtility.UrlEncode(sender) + "&to=" + System.Web.HttpUtility.UrlEncode(receiver)
                         + "&templateId=" + System.Web.HttpUtility.UrlEncode(templateId)
                         + "&templateParas=" + System.Web.HttpUtility.UrlEncode(templateParas);
 
