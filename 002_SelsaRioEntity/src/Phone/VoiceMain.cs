@@ -25,8 +25,8 @@ namespace SelsaRio.Entity.Phone
         private static string app_secret = "<app-secret>";
         private static string Authorization = "<password>";
         /// <summary>
-        /// Rebuilt before each use by Call, Call010, Call1013 and GetVoiceAccess_Token, and
-        /// extended by fastlogin and refresh. Being static, it is shared by all instances.
+        /// Rebuilt before each use by Call, Call010, Call1013, GetVoiceAccess_Token and refresh, and
+        /// extended by fastlogin. Being static, it is shared by all instances.
         /// </summary>
         public static string urlLogin;
         public static string BASE_URL = "https://rtccall.cn-north-1.myhuaweicloud.cn:443";
@@ -918,8 +918,8 @@ namespace SelsaRio.Entity.Phone
         public bool Call0971KP(string strCallerNbr, string strCalleeNbr, string strBindNbr, ref string strMessages,
             int iUserID, string strHWToken, string strGUID, string strRecordFlag, string strIP)
         {
-            // Reset to the bare path here because doVoiceCall0971KP appends its query to this same
-            // static field.
+            // Set to the bare path here because doVoiceCall0971KP appends its query to a copy of
+            // this static field.
             urlLogin0971KP = BASE_URL0971KP + "/rest/httpsessions/click2Call/v2.0";
             strCallerNbr = strCallerNbr.Trim();
             if (strCallerNbr.Length >= 11 && strCallerNbr.Substring(0, 1) == "0")
@@ -1267,13 +1267,12 @@ namespace SelsaRio.Entity.Phone
         //0971新节点号码线路
         private string doVoiceCall0971KP(VoiceCallParam param,string access_token)
         {
-            // The query string is appended to the static field itself. Call0971KP must therefore
-            // reset urlLogin0971KP to the bare path right before this call, or the previous
-            // app_key and access_token would be carried again.
-            urlLogin0971KP = urlLogin0971KP + "?app_key=" + APP_KEY0971KP + "&access_token=" + access_token;
+            // The query string is appended to a local copy, so the static urlLogin0971KP keeps the
+            // bare path that Call0971KP sets.
+            string requestUrl0971KP = urlLogin0971KP + "?app_key=" + APP_KEY0971KP + "&access_token=" + access_token;
             //获取呼叫参数
             string jsonPost = JsonConvert.SerializeObject(param);
-            string jsonPost1 = HttpsConnect.CreatePostHttpResponseNew(urlLogin0971KP, jsonPost,
+            string jsonPost1 = HttpsConnect.CreatePostHttpResponseNew(requestUrl0971KP, jsonPost,
                                 System.Text.Encoding.UTF8, "POST", Authorization0971KP);
             return jsonPost1;
         }
@@ -1333,6 +1332,7 @@ namespace SelsaRio.Entity.Phone
             // start.
             do
             {
+                urlLogin = BASE_URL + "/rest/fastlogin/v1.0";
                 string results = fastlogin(username, Authorization);
                 if (results != null)
                 {
@@ -1343,7 +1343,7 @@ namespace SelsaRio.Entity.Phone
                         access_tokenTime = System.DateTime.Now;
                         blnFlag = false;
                         _access_token = jsonData["access_token"].ToString();
-                        jsonData["refresh_token"].ToString();
+                        refresh_token = jsonData["refresh_token"].ToString();
                     }
                     else
                     {
@@ -1361,7 +1361,7 @@ namespace SelsaRio.Entity.Phone
         public void RefreshVoiceAccess_Token()
         {
             bool blnFlag = false;
-            string refreshtoken = "";
+            string refreshtoken = refresh_token;
             do
             {
                 // Repeats only when refresh returns null. A reply with a non-zero resultcode ends
@@ -1374,7 +1374,7 @@ namespace SelsaRio.Entity.Phone
                     {
                         blnFlag = false;
                         _access_token = jsonData["access_token"].ToString();
-                        refreshtoken = jsonData["refresh_token"].ToString();
+                        refreshtoken = refresh_token = jsonData["refresh_token"].ToString();
                         // A non-integer expires_in throws here after the access token has already
                         // been replaced.
                         expires_in = Convert.ToInt32(jsonData["expires_in"].ToString());
@@ -1418,8 +1418,8 @@ namespace SelsaRio.Entity.Phone
             dic.Add("grant_type", "refresh_token");
             dic.Add("refresh_token", refresh_token);
             string jsonString = JsonConvert.SerializeObject(dic);
-            // The refresh path is appended to whatever urlLogin holds at this moment.
-            urlLogin = urlLogin+ "/omp/oauth/refresh";
+            // The refresh path is appended to BASE_URL.
+            urlLogin = BASE_URL + "/omp/oauth/refresh";
             string jsonPost1 = HttpsConnect.CreatePostHttpResponse(urlLogin, jsonString, System.Text.Encoding.UTF8, "POST", null);
             return jsonPost1;
         }
