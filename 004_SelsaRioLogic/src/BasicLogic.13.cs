@@ -173,6 +173,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                return new SelsaRio.Entity.BaseEntity<string, string>() { status = false, data = dataval, message = "操作失败" };
             }
             return new SelsaRio.Entity.BaseEntity<string, string>() { status = true, data = dataval, message = "操作成功" };
         }
