@@ -160,7 +160,10 @@ namespace SelsaRio.Logic
                     dataAccess.ExecuteNonQuery(sql);
                 }
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                return new BaseEntity<string, string>{status = false, data = bm, message = "操作失败"};
+            }
             return new BaseEntity<string, string>{status = true, data = bm, message = "操作成功"};
         }
 
