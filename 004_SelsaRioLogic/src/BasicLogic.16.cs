@@ -183,6 +183,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                return new SelsaRio.Entity.BaseEntity<string, string>() { status = false, data = bm, message = "操作失败" };
             }
 
             return new SelsaRio.Entity.BaseEntity<string, string>() { status = true, data = bm, message = "操作成功" };
