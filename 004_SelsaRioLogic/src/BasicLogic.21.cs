@@ -26,11 +26,11 @@ namespace SelsaRio.Logic
 
                 itemtype = data.type.ToString();
 
-                // The delete runs on its own before any insert, so if every detail is skipped or
-                // the insert batch throws, the type is left with no items and the method still
-                // reports success.
+                // The delete runs in one transaction with the inserts, so if a detail cannot be
+                // read or the insert batch throws, the type keeps its items and the method
+                // reports failure.
                 sql = "delete from KeyKPIItem where itemtype=" + SqlNumber(itemtype);
-                DataAccess.ExecuteNonQuery(sql);
+                string batch = sql;
 
                 if (data.details != null)
                 {
@@ -42,8 +42,7 @@ namespace SelsaRio.Logic
                         foreach (var item in data.details)
                         {
                             // A detail that throws here, for example a non-numeric value rejected
-                            // by SqlNumber, is dropped silently while the other details are still
-                            // saved.
+                            // by SqlNumber, fails the whole save.
                             try
                             {
                                 string dayTarget = "0";
@@ -72,19 +71,29 @@ namespace SelsaRio.Logic
                             }
                             catch (Exception ex)
                             {
+                                throw;
                             }
                         }
 
                         if (sql.Trim() != "")
                         {
-                            DataAccess.ExecuteNonQuery(sql);
+                            batch += sql;
                         }
                        
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
+
+                DataAccess.BeginTransaction();
+                if (!DataAccess.ExecuteNonQuery(batch))
+                {
+                    DataAccess.RollBack();
+                    return new { success = false, message = "" };
+                }
+                DataAccess.Commit();
 
 
                 return new { success = true, message = "" };
