@@ -415,10 +415,10 @@ namespace SelsaRio.Logic
                 dataHash.Add(strTmp, CurNode);
             }
 
-            // The "unfilled industry" node goes under whatever ParentNode the last row left set,
-            // or becomes a root when that was null. It does not necessarily go at the top level.
+            // The "unfilled industry" node is always added at the top level, as a root.
             if (strTableName == "BM_A0203")
             {
+                ParentNode = null;
                 SelsaRio.Entity.Tree CurNode1 = new SelsaRio.Entity.Tree();
                 string strTemp1 = "9999";
                 CurNode1.id = strTemp1;
@@ -574,6 +574,7 @@ namespace SelsaRio.Logic
 
             if (strTableName == "BM_A0203")
             {
+                ParentNode = null;
                 SelsaRio.Entity.Tree CurNode1 = new SelsaRio.Entity.Tree();
                 string strTemp1 = "9999";
                 CurNode1.id = strTemp1;
