@@ -20,7 +20,6 @@ namespace SelsaRio.Logic
             string sql = "", fields = "";
             string vlaues = "";
             sql = "delete from MSGLoginCenter";
-            da.ExecuteNonQuery(sql);
             fields += "CreUser,LastDate,URL";
             vlaues += user.UserID + ",getdate()," + "'http://203.0.113.10:8868/sms.aspx'";
             if (data.userid != null)
@@ -41,9 +40,11 @@ namespace SelsaRio.Logic
                 fields += ",autograph"; vlaues += ",'" + SqlText(data.usertag) + "'";
             }
 
-            sql = "insert into MSGLoginCenter (" + fields + ") values (" + vlaues + ")";
+            sql = sql + "; insert into MSGLoginCenter (" + fields + ") values (" + vlaues + ")";
+            da.BeginTransaction();
             if (da.ExecuteNonQuery(sql))
             {
+                da.Commit();
                 return new BaseEntity<object, string>
                 {
                     status = true,
@@ -52,6 +53,7 @@ namespace SelsaRio.Logic
             }
             else
             {
+                da.RollBack();
                 return new BaseEntity<object, string>
                 {
                     status = false,
