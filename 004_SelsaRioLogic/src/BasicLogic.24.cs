@@ -139,10 +139,11 @@ namespace SelsaRio.Logic
                     sql = "select count(1) from KeyLY_Pay1 where id=" + id.ToString() + " and oldid is not null";
                     int getHtId = int.Parse(m_daccess.ExecuteScalar(sql).ToString());
                     // The split is rebuilt when nothing was stored for this pay record, or when
-                    // the record carries an oldid. In the second case the rebuilt rows are added
-                    // after the ones already in the list.
+                    // the record carries an oldid. In the second case the rebuilt rows replace
+                    // the ones already in the list.
                     if (list_assign.Count == 0 || getHtId == 1)
                     {
+                        list_assign = new List<Entity.Basic.offer_assign>();
                         sql = "select a0188,assignvalue,Revenue from KeyLYMoneyCash1 where iInvoiceID in (select oldid from KeyCusHT_Pay where oldid is not null and id=" + id.ToString() + ")";
                         var d4 = m_daccess.ExecuteReader(sql);
                         var ClientAssignId1 = false;
@@ -254,8 +255,8 @@ namespace SelsaRio.Logic
                         list_assign = new List<Entity.Basic.offer_assign>();
                         sql = "select PayMoney from KeyCusHT_Pay where id=" + id.ToString();
                         // This parse is outside the per-row try, so a null PayMoney (empty string)
-                        // or a missing pay row (null result) throws out of the whole method.
-                        var paymoney = float.Parse(m_daccess.ExecuteScalar(sql).ToString());
+                        // throws out of the whole method. A missing pay row (null result) gives 0.
+                        var paymoney = float.Parse((m_daccess.ExecuteScalar(sql) ?? "0").ToString());
                         // This branch finds the source split through assignid, while the flag "1"
                         // branch goes through oldid and iInvoiceID.
                         sql = "select a0188,assignvalue,Revenue from KeyLYMoneyCash1 where PayID in (select assignid from KeyCusHT_Pay where oldid is not null and id=" + id.ToString() + ")";
