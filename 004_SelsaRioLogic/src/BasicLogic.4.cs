@@ -67,9 +67,9 @@ namespace SelsaRio.Logic
             {
                 sql1 = "update ySysTableAssign set AllowEdit=2";
                 sql2 = "insert into ySysTableAssign(TableName,AllowEdit,Inherited,ActorID) ";
-                sql3 = sql2 + "select distinct B.tablename," + 1 + ",1,A.actorid  from ySysTables B,ysysActor A";
-                // In limited mode the role's own new rows get AllowEdit=2 while sub-role rows get
-                // 1, which differs from the update in sql1, where every row gets 2.
+                sql3 = sql2 + "select distinct B.tablename," + 2 + ",1,A.actorid  from ySysTables B,ysysActor A";
+                // In limited mode the role's own new rows and sub-role rows get AllowEdit=2, as in
+                // the update in sql1, where every row gets 2.
                 sql2 = sql2 + "select distinct B.tablename," + 2 + ",0,A.actorid  from ySysTables B,ysysActor A";
             }
             else if (mode == 3)
@@ -93,13 +93,13 @@ namespace SelsaRio.Logic
             sql2 = sql2 + " and not exists(select * from ySysTableAssign C where C.TableName=B.TableName and C.ActorId=A.ActorID)";
             sql3 = sql3 + " WHERE A.GroupId = " + CurrentRole + " and  B.TABLETYPEID in " + TableTypeID + " and A.UpdateFlag=1";
             sql3 = sql3 + " and not exists(select * from ySysTableAssign C where C.TableName=B.TableName and C.ActorId=A.ActorID)";
-            // Granting edit rights also deletes column-level assignments for the role and all its
-            // sub-roles (here without the UpdateFlag filter), on every table whose type is in the
+            // Granting edit rights also deletes column-level assignments for the role and its
+            // sub-roles that have UpdateFlag=1, on every table whose type is in the
             // list.
             if (mode == 1 || mode == 2)
             {
                 sql3 = sql3 + "   delete from ySysColumnAssign where (ActorID in (select ActorID from ySysActor where ";
-                sql3 = sql3 + " ActorID=" + CurrentRole + " or GroupID=" + CurrentRole + "))";
+                sql3 = sql3 + " ActorID=" + CurrentRole + " or (GroupID=" + CurrentRole + " and UpdateFlag=1)))";
                 sql3 = sql3 + " and ColumnID in(select a.ColumnID from ySysColumns a,ySysTables b where b.tabletypeid in ";
                 sql3 = sql3 + TableTypeID + " and a.tablename=b.tablename)";
             }
