@@ -30,7 +30,7 @@ namespace SelsaRio.Logic
                 {
                     if (GlobalView.GetEditFrameworkRightFlagParam() == "1")
                     {
-                        SQL = "select count(1) from keycustomer where id=" + CompanyID + " and isnull(MaintenancePerson,'') like '%" + user.UserID + ",%'";
+                        SQL = "select count(1) from keycustomer where id=" + CompanyID + " and ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%'";
                         if (TDA.ExecuteScalar(SQL).ToString() == "0")
                         {
                             return new BaseEntity<string, string>() { status = false, data = _data, message = "公司组织架构图,只有维护者才能新增修改" };
@@ -38,7 +38,7 @@ namespace SelsaRio.Logic
                     }                             
                     if (GlobalView.GetMappingRightFlagParam() == "1" && user.UserID != (-99))
                     {
-                        SQL = "select count(1) from keycustomer where id=" + CompanyID + " and (isnull(MapMaintenanceUser,'')='' or isnull(MapMaintenanceUser,'') like '%" + user.UserID + ",%')";
+                        SQL = "select count(1) from keycustomer where id=" + CompanyID + " and (isnull(MapMaintenanceUser,'')='' or ','+isnull(MapMaintenanceUser,'') like '%," + user.UserID + ",%')";
                         if (TDA.ExecuteScalar(SQL).ToString() == "0")
                         {
                             return new BaseEntity<string, string>() { status = false, data = _data, message = "公司组织架构图设置了维护人，只有维护人才能增加。" };
@@ -194,8 +194,9 @@ namespace SelsaRio.Logic
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return new BaseEntity<string, string>() { status = false, data = _data, message = ex.Message };
             }
             return new BaseEntity<string, string>() { status = true, data = _data,message="操作成功" };
         }
