@@ -94,8 +94,8 @@ namespace SelsaRio.Logic
                     if (queryParams.QuickResumeFilterMasterID != 0 && dv.Count > 0)
                     {
                         // In this branch dv holds only the current page, so the value written is
-                        // the number of rows on the page. A zero result is never written.
-                        strSql = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
+                        // the grand total from rowcnt. A zero result is never written.
+                        strSql = "update QuickResumeFilterMaster set CVCount=" + totalRows.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
                         dataAccess.ExecuteNonQuery(strSql);
                     }
                     else
@@ -112,27 +112,27 @@ namespace SelsaRio.Logic
                                     // cached in GlobalView, which saves a write when nothing
                                     // changed. The cache is refreshed after the write so the next
                                     // call compares against it.
-                                    if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != dv.Count)
+                                    if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != totalRows)
                                     {
-                                        strSql = "update KeyCVCount8889 set CVCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                        strSql = "update KeyCVCount8889 set CVCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                         dataAccess.ExecuteNonQuery(strSql);
-                                        GlobalView.Flag8889CVCount = dv.Count;
+                                        GlobalView.Flag8889CVCount = totalRows;
                                     }
                                     else
                                     {
-                                        if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != dv.Count)
+                                        if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != totalRows)
                                         {
-                                            strSql = "update KeyCVCount8889 set ContactCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                            strSql = "update KeyCVCount8889 set ContactCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                             dataAccess.ExecuteNonQuery(strSql);
-                                            GlobalView.GlobalContactCount = dv.Count;
+                                            GlobalView.GlobalContactCount = totalRows;
                                         }
                                         else
                                         {
-                                            if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != dv.Count)
+                                            if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != totalRows)
                                             {
-                                                strSql = "update KeyCVCount8889 set ColdCallCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                                strSql = "update KeyCVCount8889 set ColdCallCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                                 dataAccess.ExecuteNonQuery(strSql);
-                                                GlobalView.GlobalColdCallCount = dv.Count;
+                                                GlobalView.GlobalColdCallCount = totalRows;
                                             }
                                         }
                                     }
@@ -144,7 +144,7 @@ namespace SelsaRio.Logic
                     // database.
                     if (queryParams.QuickResumeFilterMasterID == 0 && queryParams.byfilter == -8888 && dv.Count > 0)
                     {
-                        GlobalView.Flag8888CVCount = dv.Count;
+                        GlobalView.Flag8888CVCount = totalRows;
                     }
                 }
 
@@ -331,7 +331,7 @@ namespace SelsaRio.Logic
                     // is not written.
                     if (queryParams.QuickResumeFilterMasterID != 0 && dv.Count > 0)
                     {
-                        strSql = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
+                        strSql = "update QuickResumeFilterMaster set CVCount=" + totalRows.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
                         dataAccess.ExecuteNonQuery(strSql);
                     }
                     else
@@ -342,27 +342,27 @@ namespace SelsaRio.Logic
                             {
                                 if (dv.Count > 0)
                                 {
-                                    if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != dv.Count)
+                                    if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != totalRows)
                                     {
-                                        strSql = "update KeyCVCount8889 set CVCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                        strSql = "update KeyCVCount8889 set CVCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                         dataAccess.ExecuteNonQuery(strSql);
-                                        GlobalView.Flag8889CVCount = dv.Count;
+                                        GlobalView.Flag8889CVCount = totalRows;
                                     }
                                     else
                                     {
-                                        if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != dv.Count)
+                                        if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != totalRows)
                                         {
-                                            strSql = "update KeyCVCount8889 set ContactCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                            strSql = "update KeyCVCount8889 set ContactCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                             dataAccess.ExecuteNonQuery(strSql);
-                                            GlobalView.GlobalContactCount = dv.Count;
+                                            GlobalView.GlobalContactCount = totalRows;
                                         }
                                         else
                                         {
-                                            if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != dv.Count)
+                                            if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != totalRows)
                                             {
-                                                strSql = "update KeyCVCount8889 set ColdCallCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                                strSql = "update KeyCVCount8889 set ColdCallCount=" + totalRows.ToString() + " where A0188=" + user.UserID.ToString();
                                                 dataAccess.ExecuteNonQuery(strSql);
-                                                GlobalView.GlobalColdCallCount = dv.Count;
+                                                GlobalView.GlobalColdCallCount = totalRows;
                                             }
                                         }
                                     }
@@ -373,7 +373,7 @@ namespace SelsaRio.Logic
                     // -8888 is cached only, and only when rows were found.
                     if (queryParams.QuickResumeFilterMasterID == 0 && queryParams.byfilter == -8888 && dv.Count > 0)
                     {
-                        GlobalView.Flag8888CVCount = dv.Count;
+                        GlobalView.Flag8888CVCount = totalRows;
                     }
                 }
 
