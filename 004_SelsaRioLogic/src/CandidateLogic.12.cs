@@ -51,9 +51,9 @@ namespace SelsaRio.Logic
 			}
 			if (queryParams.byfilter == -8884)
 			{
-				// AttentionedList holds user IDs each followed by ";". Matching "ID;" anywhere in
-				// the list means ID 12 also matches an entry "112;".
-				return " (isnull(ZPResumeInfo.AttentionedList,'') like '%" + this.user.UserID + ";%') ";
+				// AttentionedList holds user IDs each followed by ";". A ";" is put in front of
+				// the list and ";ID;" is matched, so ID 12 does not match an entry "112;".
+				return " ((';' + isnull(ZPResumeInfo.AttentionedList,'')) like '%;" + this.user.UserID + ";%') ";
 			}
 			if (queryParams.byfilter == -8811)
 			{
@@ -85,10 +85,14 @@ namespace SelsaRio.Logic
 				}
 				return " ZPResumeInfo.id IN (select RID from KeyPR_Recommend where pid in (select id from keyproject where pcustomer in (select fid from keyconnect where id=" + this.user.UserID + "))) ";
 			}
-			// -8889 means no restriction: it returns an empty filter. That empty string then goes
-			// back to the caller without the empty-filter rights check at the end.
+			// -8889 means no restriction: it returns an empty filter, subject to the same rights
+			// check as an empty filter at the end.
 			if (queryParams.byfilter == -8889)
 			{
+				if (GlobalView.GetAllCandidateShowFlagParam() == "1" && !TWebUser.HaveRight("11050286", this.user.UserID))
+				{
+					return " 1=2 ";
+				}
 				return "";
 			}
 			if (queryParams.type__eq != null)
@@ -914,7 +918,7 @@ namespace SelsaRio.Logic
 					foreach (string functionName in items)
 					{
 						// For the "未填写职能" choice with id 9999, only blank-function résumés are
-						// selected. The ID loop that follows still adds a prefix match on 9999.
+						// selected. The ID loop that follows then adds no prefix match.
 						if (functionName.Trim() != "" && queryParams.function_id != null && queryParams.function_id.ToString() == "9999" && queryParams.function_name != null && queryParams.function_name == "未填写职能")
 						{
 							filter += " and (ZPResumeInfo.A0204 is null or ZPResumeInfo.A0204='')";
@@ -922,7 +926,7 @@ namespace SelsaRio.Logic
 							break;
 						}
 					}
-					string functionIds = queryParams.function_id;
+					string functionIds = (queryParams.function_id == "9999" && queryParams.function_name == "未填写职能") ? "" : (queryParams.function_id ?? "");
 					parts = functionIds.Split(new char[1]
 					{
 						','
@@ -1117,9 +1121,9 @@ namespace SelsaRio.Logic
 			{
 				if (queryParams.birthday == "today")
 				{
-					// Assumes A0103 is stored as text ending in "-dd", and "-MM-" matches the
+					// Assumes A0103 is stored as text ending in "-MM-dd", and "-MM-" matches the
 					// month part. Both are plain LIKE patterns, not date arithmetic.
-					filter = filter + " and ZPResumeInfo.A0103 like '%-" + DateTime.Now.ToString("dd") + "'";
+					filter = filter + " and ZPResumeInfo.A0103 like '%-" + DateTime.Now.ToString("MM-dd") + "'";
 				}
 				else if (queryParams.birthday == "month")
 				{
