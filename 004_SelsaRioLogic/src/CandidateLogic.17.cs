@@ -61,6 +61,10 @@ namespace SelsaRio.Logic
                               // books this copy as the first.
                               sql = "insert into ZPSS1 (A0188,Date,PhoneCount,LookCount,CopyCount,YJCopyCount) values (" + user.UserID + ",'" + DateTime.Now.ToString("yyyy-MM-dd") + "',0,0," + flagD.ToString() + ",0)";
                               tbptemp.ExecuteNonQuery(sql);
+                              if (Convert.ToInt32(flagD) < 1)
+                              {
+                                   return new { result = false };
+                              }
                          }
                     }
                }
@@ -184,6 +188,15 @@ namespace SelsaRio.Logic
                               // kept resume has no other attachments.
                               sql = "update zpresumeinfo set annexcount=t2.f1 from (select count(1) f1,zpresumeinfo_id from zpresumeinfo_annex_other where zpresumeinfo_id=" + mainresumeid.ToString() + " group by zpresumeinfo_id) t2 where t2.zpresumeinfo_id=zpresumeinfo.id and zpresumeinfo.id=" + mainresumeid.ToString();
                               tda.ExecuteNonQuery(sql);
+                         }
+                         else
+                         {
+                              return new BaseEntity<string, string>()
+                              {
+                                   status = false,
+                                   data = "",
+                                   message = "操作失败"
+                              };
                          }
                     }
                }
