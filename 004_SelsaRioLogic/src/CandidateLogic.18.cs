@@ -241,6 +241,10 @@ namespace SelsaRio.Logic
                         sqlstr = "update zpresumeinfo set annexcount=t2.f1 from (select count(1) f1,zpresumeinfo_id from zpresumeinfo_annex_other where zpresumeinfo_id=" + mainid + " group by zpresumeinfo_id) t2 where t2.zpresumeinfo_id=zpresumeinfo.id and zpresumeinfo.id=" + mainid;
                         dbUtil.ExecuteNonQuery(sqlstr);
                     }
+                    else
+                    {
+                        return new BaseEntity<string, string> { status = false, data = "", message = "合并简历失败。" };
+                    }
                 }
             }
 
