@@ -446,8 +446,15 @@ namespace SelsaRio.Logic
                         {
                             if (queryParams.Title == null || queryParams.Title == "")
                             {
+                                string strKeyword = queryParams.keyword;
+                                queryParams.keyword = null;
+                                string strTitleSubsql = GetQuickFilter(queryParams);
+                                queryParams.keyword = strKeyword;
+                                if (strTitleSubsql.Trim() == "")
+                                    strTitleSubsql = "1=1";
+                                string sqlTitle = sql.Substring(0, sql.LastIndexOf(" order by ")).Replace(" and (" + strSubsql + ") ", " and (" + strTitleSubsql + ") ") + " and A0206 like '%" + queryParams.keyword.Replace("'", "''") + "%'";
                                 sql = sql.Replace("select ID from ZPResumeInfo where active =1", "select ID,A0117 from ZPResumeInfo where active =1");
-                                sql = "select ID,A0117 from ZPResumeInfo where active =1 and A0206 like '%" + queryParams.keyword.Replace("'", "''") + "%' union " + sql;
+                                sql = sqlTitle.Replace("select ID from ZPResumeInfo where active =1", "select ID,A0117 from ZPResumeInfo where active =1") + " union " + sql;
                             }
                         }
                         dv = oda.ExecuteWithQuery(sql).Tables[0].DefaultView;
