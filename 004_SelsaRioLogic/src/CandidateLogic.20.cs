@@ -185,7 +185,7 @@ namespace SelsaRio.Logic
                                         int intresumeid = int.Parse(objorid.ToString());
 
                                         strsql = "select count(1) from keyprojectresume where pid=" + xpid + " and rid=" + intresumeid;
-                                        if (int.Parse(dataAccess.ExecuteScalar(strsql).ToString()) == 0)
+                                        if (xpid != "" && xpid != "0" && int.Parse(dataAccess.ExecuteScalar(strsql).ToString()) == 0)
                                         {
                                             //RD，添加项目CV
                                             strsql = "insert into keyprojectresume (pid,rid,status,lastdate,lasta0188,lastupdatedate) values (" + xpid + "," + intresumeid + ",1,getdate(),-99,getdate()) ; SELECT @@IDENTITY";
@@ -424,7 +424,7 @@ namespace SelsaRio.Logic
                                         int intresumeid = int.Parse(objorid.ToString());
 
                                         strsql = "select count(1) from keyprojectresume where pid=" + xpid + " and rid=" + intresumeid;
-                                        if (int.Parse(dataAccess.ExecuteScalar(strsql).ToString()) == 0)
+                                        if (xpid != "" && xpid != "0" && int.Parse(dataAccess.ExecuteScalar(strsql).ToString()) == 0)
                                         {
                                             //RD，添加项目CV
                                             strsql = "insert into keyprojectresume (pid,rid,status,lastdate,lasta0188,lastupdatedate) values (" + xpid + "," + intresumeid + ",1,getdate(),-99,getdate()) ; SELECT @@IDENTITY";
