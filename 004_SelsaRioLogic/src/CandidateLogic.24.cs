@@ -174,7 +174,7 @@ namespace SelsaRio.Logic
                 }
                 else
                 {
-                    if (!Convert.IsDBNull(objTemp) || objTemp == null)
+                    if (Convert.IsDBNull(objTemp) || objTemp == null)
                     {
                         objIsCopy = "0";
                         strSQL = "select isnull(max(isnull(CopyCountWeb,0)),0) from ZPActorResumeAssign where  ActorID in (select ActorID from ySysActorAssign where A0188=" + user.UserID + ")";
