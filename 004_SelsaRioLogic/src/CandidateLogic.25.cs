@@ -71,6 +71,14 @@ namespace SelsaRio.Logic
                     if (id == "0000")
                     {
                         strsql = "select isnull(LastRemark,'') LastRemark,isnull(A0116,'') A0116,isnull(email1,'') email1,isnull(FolderID,'') FolderID,isnull(CVSource,'') CVSource,A0110,A0202,F2,ID,A0101,isnull(A0103,'') A0103,A0112,A0124,isnull(A01099,0) A01099,CVStatus,A0203,A0204,isnull(A0204BM,'0') A0204BM,A0206,F4,isnull(WorkCount,0) WorkCount,A0118,A0122,CreUser,A9901,A0117,isnull(AnnexCount,0) AnnexCount,isnull(F4ID,0) F4ID,isnull(RemarkCount,0) RemarkCount,RDate,A0102,isnull(CVType,1) CVType,isnull(Nationality,'') Nationality,isnull(School,'') School,isnull(Address,'') Address,isnull(ToDoCnt,0) ToDoCnt,isnull(ProCnt,0) ProCnt,isnull(emailcnt,0) emailcnt,datediff(day,LastCVSentTime,getdate()) cvsentdate,isnull(LastCVSentUser,0) LastCVSentUser from zpresumeinfo where isnull(active,1)=1 and (F4ID=" + param.company_id.ToString() + " or F4='" + k1.ToString().Replace("'", "''") + "') and (A0209 is null or A0209='')";
+                        if (GlobalView.GetCVShareFlagParam() == "1")
+                        {
+                            //非共享简历，开启档案共享配置，则只返回自己创建的简历和同事创建的简历
+                            if (user.UserID != -99)
+                            {
+                                strsql += " and (isnull(share,1)=1 or creuser=" + (user.UserID.ToString() + " or creuser in (select a0188 from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")") + ") ";
+                            }
+                        }
                     }
                 }
                 var dvzc = dataAccess.ExecuteWithQuery(strsql).Tables[0].DefaultView;
@@ -176,14 +184,6 @@ namespace SelsaRio.Logic
                             strsql = "select isnull(LastRemark,'') LastRemark,isnull(A0116,'') A0116,isnull(email1,'') email1,isnull(FolderID,'') FolderID,isnull(CVSource,'') CVSource,A0110,A0202,F2,ID,A0101,isnull(A0103,'') A0103,A0112,A0124,isnull(A01099,0) A01099,CVStatus,A0203,A0204,isnull(A0204BM,'0') A0204BM,A0206,F4,isnull(WorkCount,0) WorkCount,A0118,A0122,CreUser,A9901,A0117,isnull(AnnexCount,0) AnnexCount,isnull(F4ID,0) F4ID,isnull(RemarkCount,0) RemarkCount,RDate,A0102,isnull(CVType,1) CVType,isnull(Nationality,'') Nationality,isnull(School,'') School,isnull(Address,'') Address,isnull(ToDoCnt,0) ToDoCnt,isnull(ProCnt,0) ProCnt,isnull(emailcnt,0) emailcnt,datediff(day,LastCVSentTime,getdate()) cvsentdate,isnull(LastCVSentUser,0) LastCVSentUser from zpresumeinfo where isnull(active,1)=1 and  F4 in (" + sqlstr + ") and a0204bm+',' like '%" + id + ",%'";
                         }
                     }
-                    if (GlobalView.GetCVShareFlagParam() == "1")
-                    {
-                        //非共享简历，开启档案共享配置，则只返回自己创建的简历和同事创建的简历
-                        if (user.UserID != -99)
-                        {
-                            strsql += " and (isnull(share,1)=1 or creuser=" + (user.UserID.ToString() + " or creuser in (select a0188 from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")") + ") ";
-                        }
-                    }
                     if (id == "0000")
                     {
                         if (param.type != null && param.type == "all")
@@ -213,6 +213,14 @@ namespace SelsaRio.Logic
                         {
                             strsql = "select isnull(LastRemark,'') LastRemark,isnull(A0116,'') A0116,isnull(email1,'') email1,isnull(FolderID,'') FolderID,isnull(CVSource,'') CVSource,A0110,A0202,F2,ID,A0101,isnull(A0103,'') A0103,A0112,A0124,isnull(A01099,0) A01099,CVStatus,A0203,A0204,isnull(A0204BM,'0') A0204BM,A0206,F4,isnull(WorkCount,0) WorkCount,A0118,A0122,CreUser,A9901,A0117,isnull(AnnexCount,0) AnnexCount,isnull(F4ID,0) F4ID,isnull(RemarkCount,0) RemarkCount,RDate,A0102,isnull(CVType,1) CVType,isnull(Nationality,'') Nationality,isnull(School,'') School,isnull(Address,'') Address,isnull(ToDoCnt,0) ToDoCnt,isnull(ProCnt,0) ProCnt,isnull(emailcnt,0) emailcnt,datediff(day,LastCVSentTime,getdate()) cvsentdate,isnull(LastCVSentUser,0) LastCVSentUser from zpresumeinfo where isnull(active,1)=1 and F4 in (" + sqlstr + ") and ','+a0204bm like '%," + id + "%'";
 
+                        }
+                    }
+                    if (GlobalView.GetCVShareFlagParam() == "1")
+                    {
+                        //非共享简历，开启档案共享配置，则只返回自己创建的简历和同事创建的简历
+                        if (user.UserID != -99)
+                        {
+                            strsql += " and (isnull(share,1)=1 or creuser=" + (user.UserID.ToString() + " or creuser in (select a0188 from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")") + ") ";
                         }
                     }
                 }
