@@ -90,8 +90,8 @@ namespace SelsaRio.Logic
                 }
 
                 //更新数据
-                sCheckSQL = "update " + strTableName + " set AttentionedList=replace(isnull(AttentionedList,''),'" +
-                    this.user.UserID.ToString() + ";','')+'" + this.user.UserID.ToString() + ";' where ID in (" + Ids + ")";
+                sCheckSQL = "update " + strTableName + " set AttentionedList=substring(replace(';'+isnull(AttentionedList,''),';" +
+                    this.user.UserID.ToString() + ";',';'),2,len(isnull(AttentionedList,'')))+'" + this.user.UserID.ToString() + ";' where ID in (" + Ids + ")";
                 // Removing the user's "id;" entry before appending it keeps each user listed once,
                 // however often this runs.
                 check.ExecuteNonQuery(sCheckSQL);
