@@ -105,7 +105,7 @@ namespace SelsaRio.Logic
                     if (i < startIndex)
                         continue;
 
-                    if (i > 20)
+                    if (i > endIndex)
                         break;
 
                     candidateList.Add(GlobalCandidate.GetBasicCandidateByDataRowViewForDesktop(dr));
@@ -187,7 +187,7 @@ namespace SelsaRio.Logic
                     if (i < startIndex)
                         continue;
 
-                    if (i > 20)
+                    if (i > endIndex)
                         break;
 
                     candidateList.Add(GlobalCandidate.GetBasicCandidateByDataRowViewForDesktop(dr));
@@ -271,7 +271,7 @@ namespace SelsaRio.Logic
                     if (i < startIndex)
                         continue;
 
-                    if (i > 20)
+                    if (i > endIndex)
                         break;
 
                     candidateList.Add(GlobalCandidate.GetBasicCandidateByDataRowViewForDesktop(dr));
@@ -342,35 +342,35 @@ namespace SelsaRio.Logic
                 {
                     if (queryParams.QuickResumeFilterMasterID != 0 && dv.Count > 0)
                     {
-                        sql = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
+                        sql = "update QuickResumeFilterMaster set CVCount=" + rowCount.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
                         DbHelperSQL.ExecuteNonQuery(sql);
                     }
                     else
                     {
                         if (queryParams.QuickResumeFilterMasterID == 0 && (queryParams.byfilter == -8889 || queryParams.byfilter == -8887 || queryParams.byfilter == -8886) && dv.Count > 0)
                         {
-                            if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != dv.Count)
+                            if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != rowCount)
                             {
-                                sql = "update KeyCVCount8889 set CVCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update KeyCVCount8889 set CVCount=" + rowCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 DbHelperSQL.ExecuteNonQuery(sql);
-                                GlobalView.Flag8889CVCount = dv.Count;
+                                GlobalView.Flag8889CVCount = rowCount;
                             }
-                            else if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != dv.Count)
+                            else if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != rowCount)
                             {
-                                sql = "update KeyCVCount8889 set ContactCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update KeyCVCount8889 set ContactCount=" + rowCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 DbHelperSQL.ExecuteNonQuery(sql);
-                                GlobalView.GlobalContactCount = dv.Count;
+                                GlobalView.GlobalContactCount = rowCount;
                             }
-                            else if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != dv.Count)
+                            else if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != rowCount)
                             {
-                                sql = "update KeyCVCount8889 set ColdCallCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update KeyCVCount8889 set ColdCallCount=" + rowCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 DbHelperSQL.ExecuteNonQuery(sql);
-                                GlobalView.GlobalColdCallCount = dv.Count;
+                                GlobalView.GlobalColdCallCount = rowCount;
                             }
                         }
                         else if (queryParams.QuickResumeFilterMasterID == 0 && queryParams.byfilter == -8888 && dv.Count > 0)
                         {
-                            GlobalView.Flag8888CVCount = dv.Count;
+                            GlobalView.Flag8888CVCount = rowCount;
                         }
                     }
                 }
