@@ -186,6 +186,7 @@ namespace SelsaRio.Logic
             int start = 0;
             int end = 0;
             int k_num = 0;
+            if (queryParams.paginate_by == 0) queryParams.paginate_by = 10;
             end = queryParams.page * queryParams.paginate_by;
             start = end - queryParams.paginate_by + 1;
             k_num = 0;
@@ -200,7 +201,7 @@ namespace SelsaRio.Logic
                 }
                 catch (Exception ex) { }
             }
-            sql = "update KeyCustomer set CVPassCnt=" + k_num.ToString() + " where ID=" + queryParams.company_id;
+            sql = "update KeyCustomer set CVPassCnt=" + count.ToString() + " where ID=" + queryParams.company_id;
             db.ExecuteNonQuery(sql);
             if (queryParams.paginate_by == 0)
             {
@@ -271,6 +272,7 @@ namespace SelsaRio.Logic
             int start = 0;
             int end = 0;
             int k_num = 0;
+            if (queryParams.paginate_by == 0) queryParams.paginate_by = 10;
             end = queryParams.page * queryParams.paginate_by;
             start = end - queryParams.paginate_by + 1;
             k_num = 0;
@@ -285,7 +287,7 @@ namespace SelsaRio.Logic
                 }
                 catch (Exception ex) { }
             }
-            sql = "update KeyCustomer set CVPassCnt=" + k_num.ToString() + " where ID=" + queryParams.company_id;
+            sql = "update KeyCustomer set CVPassCnt=" + count.ToString() + " where ID=" + queryParams.company_id;
             db.ExecuteNonQuery(sql);
             if (queryParams.paginate_by == 0)
             {
@@ -345,6 +347,7 @@ namespace SelsaRio.Logic
             int start = 0;
             int end = 0;
             int k_num = 0;
+            if (queryParams.paginate_by == 0) queryParams.paginate_by = 10;
             end = queryParams.page * queryParams.paginate_by;
             start = end - queryParams.paginate_by + 1;
             k_num = 0;
@@ -359,7 +362,7 @@ namespace SelsaRio.Logic
                 }
                 catch (Exception ex) { }
             }
-            sql = "update KeyCustomer set CVPassCnt=" + k_num.ToString() + " where ID=" + queryParams.company_id;
+            sql = "update KeyCustomer set CVPassCnt=" + count.ToString() + " where ID=" + queryParams.company_id;
             db.ExecuteNonQuery(sql);
             if (queryParams.paginate_by == 0)
             {
