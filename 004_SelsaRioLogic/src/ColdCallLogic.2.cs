@@ -118,7 +118,7 @@ public partial class ColdCallLogic : BaseLogic
                     num++;
                     if (num < begin)
                         continue;
-                    if (num > 20)
+                    if (num > end)
                         break;
                     retval.Add(GlobalColdCall.GetBasicColdCallByDataRowViewForDesktop(dtv));
                 }
@@ -198,7 +198,7 @@ public partial class ColdCallLogic : BaseLogic
                     {
                         if (dv.Count > 0)
                         {
-                            sql = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
+                            sql = "update QuickResumeFilterMaster set CVCount=" + intRecords.ToString() + " where ID=" + queryParams.QuickResumeFilterMasterID.ToString();
                             ta.ExecuteNonQuery(sql);
                         }
 
@@ -210,23 +210,23 @@ public partial class ColdCallLogic : BaseLogic
                         {
                             if (dv.Count > 0)
                             {
-                                if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != dv.Count)
+                                if (queryParams.byfilter == -8889 && GlobalView.Flag8889CVCount != intRecords)
                                 {
-                                    sql = "update KeyCVCount8889 set CVCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                    sql = "update KeyCVCount8889 set CVCount=" + intRecords.ToString() + " where A0188=" + user.UserID.ToString();
                                     ta.ExecuteNonQuery(sql);
-                                    GlobalView.Flag8889CVCount = dv.Count;
+                                    GlobalView.Flag8889CVCount = intRecords;
                                 }
-                                if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != dv.Count)
+                                if (queryParams.byfilter == -8887 && GlobalView.GlobalContactCount != intRecords)
                                 {
-                                    sql = "update KeyCVCount8889 set ContactCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                    sql = "update KeyCVCount8889 set ContactCount=" + intRecords.ToString() + " where A0188=" + user.UserID.ToString();
                                     ta.ExecuteNonQuery(sql);
-                                    GlobalView.GlobalContactCount = dv.Count;
+                                    GlobalView.GlobalContactCount = intRecords;
                                 }
-                                if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != dv.Count)
+                                if (queryParams.byfilter == -8886 && GlobalView.GlobalColdCallCount != intRecords)
                                 {
-                                    sql = "update KeyCVCount8889 set ColdCallCount=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                    sql = "update KeyCVCount8889 set ColdCallCount=" + intRecords.ToString() + " where A0188=" + user.UserID.ToString();
                                     ta.ExecuteNonQuery(sql);
-                                    GlobalView.GlobalColdCallCount = dv.Count;
+                                    GlobalView.GlobalColdCallCount = intRecords;
                                 }
                             }
                         }
@@ -240,7 +240,7 @@ public partial class ColdCallLogic : BaseLogic
                     {
                         if (dv.Count > 0)
                         {
-                            GlobalView.Flag8888CVCount = dv.Count;
+                            GlobalView.Flag8888CVCount = intRecords;
                         }
                     }
                 }
