@@ -15,7 +15,7 @@ namespace SelsaRio.Logic
             string filter = "";
             if (queryParams.byfilter == -8885)//是自己同意的
             {
-                return " (isnull(ZPResumeInfoAutoSave.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                return " (';' + isnull(ZPResumeInfoAutoSave.AttentionedList,'') like '%;" + user.UserID + ";%') ";
             }
             else if (queryParams.byfilter == -8811)//是自己笔记的
             {
@@ -80,7 +80,7 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.type__eq == "2")//我同意
                 {
-                    filter += " and ( (isnull(ZPResumeInfoAutoSave.AttentionedList,'') like '%" + user.UserID + ";%')) ";
+                    filter += " and ( (';' + isnull(ZPResumeInfoAutoSave.AttentionedList,'') like '%;" + user.UserID + ";%')) ";
                 }
                 else if (queryParams.type__eq == "3")//七天内浏览
                 {
@@ -1436,7 +1436,7 @@ namespace SelsaRio.Logic
             {
                 if (queryParams.birthday == "today")
                 {
-                    filter += " and ZPResumeInfoAutoSave.A0103 like '%-" + DateTime.Now.ToString("dd") + "'";
+                    filter += " and ZPResumeInfoAutoSave.A0103 like '%-" + DateTime.Now.ToString("MM-dd") + "'";
                 }
                 else if (queryParams.birthday == "month")
                 {
