@@ -88,11 +88,13 @@ namespace SelsaRio.Logic
             TDataAccess cn = new TDataAccess();
             string s = "";
             // -88 is a sentinel meaning "the newest autosaved résumé of the current user". If that
-            // user has none, max(ID) is NULL and int.Parse throws here, before the try block.
+            // user has none, max(ID) is NULL and null is returned.
             if (id == -88)
             {
                 s = "select max(ID) from ZPResumeInfoAutoSave where CreUser=" + user.UserID.ToString();
-                id = int.Parse(cn.ExecuteScalar(s).ToString());
+                object objMaxId = cn.ExecuteScalar(s);
+                if (Convert.IsDBNull(objMaxId) || objMaxId == null) return null;
+                id = int.Parse(objMaxId.ToString());
             }
             try
             {
