@@ -78,29 +78,27 @@ namespace SelsaRio.Logic
                         // to the ZPResumeInfo_5 row.
                         sql = "insert ZPResumeInfo_Annex_Other (type,ResumeContentFlag,ZPResumeInfo_ID,FileName,FileType,Annex,Share,CreUser,CreDate,FileSize,Annex1,EncodingType)  select type,ResumeContentFlag," + objexistenceID.ToString() + ",FileName,FileType,Annex,Share,CreUser,CreDate,FileSize,Annex1,EncodingType from ZPResumeInfo_Annex_OtherAutoSave where ZPResumeInfo_ID=" + zpresumeinfoautosave_id.ToString() + "; select @@IDENTITY";
                         object objnewAnnoex_ID = da.ExecuteScalar(sql);
-                        // Contents 3, 4 and 5 are copied only when at least one attachment row was
-                        // inserted and the draft has content 5. Otherwise the existing résumé gets
-                        // at most the attachments.
-                        if (!Convert.IsDBNull(objnewAnnoex_ID) && objnewAnnoex_ID != null)
+                        // Contents 3, 4 and 5 are copied when the draft has content 5. Without an
+                        // inserted attachment row, content 5 is stored with no attachment ids.
+                        if (Convert.IsDBNull(objnewAnnoex_ID) || objnewAnnoex_ID == null)
+                            objnewAnnoex_ID = "null";
+                        object objread5Content = da.ExecuteScalar("select Content from ZPResumeInfo_5AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString());
+                        if (!Convert.IsDBNull(objread5Content) && objread5Content != null)
                         {
-                            object objread5Content = da.ExecuteScalar("select Content from ZPResumeInfo_5AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString());
-                            if (!Convert.IsDBNull(objread5Content) && objread5Content != null)
-                            {
-                                sql = "insert into zpresumeinfo_3 (ResumeID,Content,TempFlag)  select " + objexistenceID.ToString() + ",content,0 from ZPResumeInfo_3AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString();
-                                da.ExecuteNonQuery(sql);
-                                // Content 4 is filled from the draft's content 5 table, not from a
-                                // content 4 table.
-                                sql = "insert into zpresumeinfo_4 (ResumeID,Content,TempFlag)  select " + objexistenceID.ToString() + ",content,0 from ZPResumeInfo_5AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString();
-                                da.ExecuteNonQuery(sql);
-                                sql = " insert into ZPResumeInfo_5 (AnnexOtherID,ResumeID,Content,ResumeAnnexOtherID) values (" + objnewAnnoex_ID.ToString() + "," + objexistenceID.ToString() + ",@Content," + objnewAnnoex_ID.ToString() + ")";
-                                SqlCommand cmdcv5QS53 = new SqlCommand(sql);
-                                SqlParameter ap = cmdcv5QS53.Parameters.Add("@Content", SqlDbType.Text);
-                                // The content is cleaned of HTML and straight single quotes are
-                                // turned into typographic ones before storing. It is passed as a
-                                // parameter, so the replacement is not needed for quoting.
-                                ap.Value = lch.parsehtml1((string)objread5Content.ToString()).Replace("'", "’");
-                                da.ExecuteNonQuery(cmdcv5QS53);
-                            }
+                            sql = "insert into zpresumeinfo_3 (ResumeID,Content,TempFlag)  select " + objexistenceID.ToString() + ",content,0 from ZPResumeInfo_3AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString();
+                            da.ExecuteNonQuery(sql);
+                            // Content 4 is filled from the draft's content 5 table, not from a
+                            // content 4 table.
+                            sql = "insert into zpresumeinfo_4 (ResumeID,Content,TempFlag)  select " + objexistenceID.ToString() + ",content,0 from ZPResumeInfo_5AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString();
+                            da.ExecuteNonQuery(sql);
+                            sql = " insert into ZPResumeInfo_5 (AnnexOtherID,ResumeID,Content,ResumeAnnexOtherID) values (" + objnewAnnoex_ID.ToString() + "," + objexistenceID.ToString() + ",@Content," + objnewAnnoex_ID.ToString() + ")";
+                            SqlCommand cmdcv5QS53 = new SqlCommand(sql);
+                            SqlParameter ap = cmdcv5QS53.Parameters.Add("@Content", SqlDbType.Text);
+                            // The content is cleaned of HTML and straight single quotes are
+                            // turned into typographic ones before storing. It is passed as a
+                            // parameter, so the replacement is not needed for quoting.
+                            ap.Value = lch.parsehtml1((string)objread5Content.ToString()).Replace("'", "’");
+                            da.ExecuteNonQuery(cmdcv5QS53);
                         }
                     }
                     else//最早保存的简历，原来简历库里没有简历，直接保存zpresume相关表
@@ -166,10 +164,10 @@ namespace SelsaRio.Logic
                             {
                                 sql = "insert into zpresumeinfo_4 (ResumeID,Content,TempFlag)  select " + objnewZPResumeInfoID.ToString() + ",content,0 from ZPResumeInfo_5AutoSave where ResumeID=" + zpresumeinfoautosave_id.ToString();
                                 da.ExecuteNonQuery(sql);
-                                // objnewAnnoex_ID is not checked here, unlike in the
-                                // existing-résumé branch. If the draft had no attachments,
-                                // ToString on it throws, the exception is swallowed, and the new
-                                // résumé stays without contents 4 and 5.
+                                // As in the existing-résumé branch, content 5 is stored with no
+                                // attachment ids when no attachment row was inserted.
+                                if (Convert.IsDBNull(objnewAnnoex_ID) || objnewAnnoex_ID == null)
+                                    objnewAnnoex_ID = "null";
                                 sql = " insert into ZPResumeInfo_5 (AnnexOtherID,ResumeID,Content,ResumeAnnexOtherID) values (" + objnewAnnoex_ID.ToString() + "," + objnewZPResumeInfoID.ToString() + ",@Content," + objnewAnnoex_ID.ToString() + ")";
                                 SqlCommand cmdcv5QS53C = new SqlCommand(sql);
                                 SqlParameter apc = cmdcv5QS53C.Parameters.Add("@Content", SqlDbType.Text);
