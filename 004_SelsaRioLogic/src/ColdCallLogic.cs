@@ -343,6 +343,10 @@ namespace SelsaRio.Logic
                 strSql = "select Resumeid,folderid from ZPResumeInfoAutoSave_SC where SCUser=" + user.UserID.ToString() + " and resumeid in (";
                 string strWork = "select ID,isnull(IsCur,0) IsCur,ResumeID,isnull(YearB,'') YearB,isnull(YearE,'') YearE,Company,isnull(CompanyID,0) CompanyID,isnull(F1,'') F1  from ZPResumeWorkAutoSave where ResumeID in (";
                 string strEdu = "select ResumeID,isnull(YearB,'') YearB,isnull(YearE,'') YearE,isnull(School,'') School,isnull(F1,'') F1,isnull(F2,'') F2,isnull(F2BM,'') F2BM,isnull(GeneralFlag,'0') GeneralFlag from ZPResumeEduAutoSave where ResumeID in (";
+                if (queryParams.paginate_by == 0)
+                {
+                    queryParams.paginate_by = 10;
+                }
                 int strS = 0;
                 int strE = 0;
                 strE = queryParams.page * queryParams.paginate_by;
