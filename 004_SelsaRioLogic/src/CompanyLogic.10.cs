@@ -504,6 +504,10 @@ namespace SelsaRio.Logic
                     sql = sql + " and CName like '%" + queryParams.company_name.ToString().Trim().Replace("'", "''") + "%'";
 
                 }
+                if (queryParams.id != null && queryParams.id != 0)
+                {
+                    sql = sql + " and KeyCustomer.ID=" + queryParams.id.ToString().Trim();
+                }
                 sql = sql + " order by CName";
                 dv = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
             }
