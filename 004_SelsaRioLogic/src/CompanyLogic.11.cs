@@ -54,7 +54,7 @@ namespace SelsaRio.Logic
             }
             else if (queryParams.byfilter != null && queryParams.byfilter == -8884)
             {
-                return " (isnull(KeyCustomer.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                return " (';' + isnull(KeyCustomer.AttentionedList,'') like '%;" + user.UserID + ";%') ";
             }
             else if (queryParams.byfilter != null && queryParams.byfilter == -8881)
             {
@@ -261,7 +261,7 @@ namespace SelsaRio.Logic
             }
             else if (queryParams.Maintenance_eq != 0)
             {
-                sqlstr += " and (isnull(KeyCustomer.MaintenancePerson,'') like '%" + queryParams.Maintenance_eq.ToString() + ",%')";
+                sqlstr += " and (',' + isnull(KeyCustomer.MaintenancePerson,'') like '%," + queryParams.Maintenance_eq.ToString() + ",%')";
             }
 
             if (queryParams.tags != null && queryParams.tags != "")
