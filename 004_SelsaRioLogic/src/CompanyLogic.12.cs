@@ -182,6 +182,10 @@ namespace SelsaRio.Logic
                     sql = "update ZPResumeWork set CompanyID=" + id.ToString() + " where id=" + galiasn.ToString() + " or Company='" + o0.ToString().Replace("'", "''") + "'";
                     da.ExecuteNonQuery(sql);
                 }
+                else
+                {
+                    id = 0;
+                }
             }
 
             if(GlobalView.GetDemoSystemFlagParam()=="1")
@@ -416,7 +420,7 @@ namespace SelsaRio.Logic
             sql = "select ID,isnull(HTCode,'') HTCode,HTBegin,HTEnd,invoiceTitle,F1,HTPay,HTName,HTRemark,isnull(AnnexCnt,0) AnnexCnt,isnull(MaintenanceUser,'') MaintenanceUser,isnull(share,1) share  from keycustomer_ht where CustomerID=" + id.ToString();
             if (user.UserID != -99)
             {
-                sql = sql + " and (keycustomer_ht.CreUser="+user.UserID.ToString() + " or isnull(keycustomer_ht.share,1) in (1,2) or keycustomer_ht.CreUser in (select A0188 from A01 where "+TWebUser.GetTableFilter("","A01",user.UserID)+ ") or isnull(keycustomer_ht.MaintenanceUser,'') like '%"+user.UserID.ToString()+ ",%')";
+                sql = sql + " and (keycustomer_ht.CreUser="+user.UserID.ToString() + " or isnull(keycustomer_ht.share,1) in (1,2) or keycustomer_ht.CreUser in (select A0188 from A01 where "+TWebUser.GetTableFilter("","A01",user.UserID)+ ") or (','+isnull(keycustomer_ht.MaintenanceUser,'')+',') like '%,"+user.UserID.ToString()+ ",%')";
             }
             sql += " order by ID desc";
             var dv = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
