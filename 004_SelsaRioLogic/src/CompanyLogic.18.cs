@@ -41,7 +41,7 @@ namespace SelsaRio.Logic
                 {
                     foreach (string item in data.CreUser)
                     {
-                        if (item.Trim() != "" && users.IndexOf(item.Trim() + ",") < 0)
+                        if (item.Trim() != "" && ("," + users).IndexOf("," + item.Trim() + ",") < 0)
                         {
                             users = users + item + ",";
                         }
