@@ -156,6 +156,10 @@ namespace SelsaRio.Logic
                     sql = " update KeyLYMoneyCash1 set CustomerID=" + maincompanyid + " where CustomerID in (" + otherids + ")";
                     da.ExecuteNonQuery(sql);
                 }
+                else
+                {
+                    return new BaseEntity<string, string> { status = false, data = "", message = "操作失败" };
+                }
             }
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
 
@@ -232,6 +236,10 @@ namespace SelsaRio.Logic
                     //删除项目
                     sql = "delete from keyproject where id in (" + otherids + ")";
                     da.ExecuteNonQuery(sql);
+                }
+                else
+                {
+                    return new BaseEntity<string, string> { status = false, data = "", message = "操作失败" };
                 }
 
             }
