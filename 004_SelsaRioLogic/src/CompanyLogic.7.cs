@@ -575,7 +575,7 @@ namespace SelsaRio.Logic
             intPageBegin = intPageEnd - queryParams.paginate_by + 1;
             DataView dv1 = null;
 
-            sql = "select Customerid,folderid from KeyBD_SC where SCUser=" + user.UserID.ToString() + " and BDid in (";
+            sql = "select BDid,folderid from KeyBD_SC where SCUser=" + user.UserID.ToString() + " and BDid in (";
             foreach (DataRowView row in dv)
             {
                 try
@@ -598,7 +598,7 @@ namespace SelsaRio.Logic
                     continue;
                 }
             }
-            if (sql != "select Customerid,folderid from KeyBD_SC where SCUser=" + user.UserID.ToString() + " and BDid in (")
+            if (sql != "select BDid,folderid from KeyBD_SC where SCUser=" + user.UserID.ToString() + " and BDid in (")
             {
                 sql = sql.Substring(0, sql.Length - 1) + ")";
             }

@@ -404,7 +404,7 @@ namespace SelsaRio.Logic
             try
             {
                 //客户自定义文件夹
-                dvSC.RowFilter = "CustomerID=" + drv["ID"].ToString();
+                dvSC.RowFilter = "BDid=" + drv["ID"].ToString();
                 foreach (System.Data.DataRowView drvSC in dvSC)
                 {
                     if (drvSC["FolderID"].ToString().Trim() != "")
