@@ -572,7 +572,7 @@ namespace SelsaRio.Logic
 
                 if (queryParams.BD != null && queryParams.BD.Trim() != "")
                 {
-                    sql = "select top 3 " + ShowFields + " from KeyCustomer where (isnull(FolderID,'')<>'-1' or CustomerType is not null) and CName like '%" + queryParams.BD.Trim().Replace("'", "''") + "%'";
+                    sql = "select top 3 " + ShowFields + " from KeyCustomer where (isnull(OpenNet,0)=1 or (isnull(folderid,'') in (select bm0000 from keycustomerfolder where mc0000='开放客户')) ) and (isnull(FolderID,'')<>'-1' or CustomerType is not null) and CName like '%" + queryParams.BD.Trim().Replace("'", "''") + "%'";
                 }
 
 
@@ -825,7 +825,7 @@ namespace SelsaRio.Logic
             BeginRowNum = EndRowNum - queryParams.paginate_by + 1;
             DataView dvSC = null;
 
-            sql = "select Customerid,folderid from KeyCustomer_SC where Customerid in (";
+            sql = "select Customerid,folderid from KeyCustomer_SC where SCUser=" + user.UserID.ToString() + " and Customerid in (";
 
             foreach (DataRowView dr in dv)
             {
@@ -850,7 +850,7 @@ namespace SelsaRio.Logic
                 }
             }
 
-            if (sql != "select Customerid,folderid from KeyCustomer_SC where Customerid in (")
+            if (sql != "select Customerid,folderid from KeyCustomer_SC where SCUser=" + user.UserID.ToString() + " and Customerid in (")
             {
                 sql = sql.Substring(0, sql.Length - 1) + ")";
             }
