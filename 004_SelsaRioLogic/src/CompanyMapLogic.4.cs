@@ -385,6 +385,7 @@ namespace SelsaRio.Logic
 
         public object GetCompanyListForDesktop(ClientQuery queryParams, ref DataView dv)
         {
+            int totalCount = 0;
             List<company_company> lit = new List<company_company>();
             TDataAccess oda = new TDataAccess();
             string sqlstr = "";
@@ -404,6 +405,7 @@ namespace SelsaRio.Logic
                     where = "1=1";
                 }
                 sqlstr += " and (" + where + ") ";
+                totalCount = Convert.ToInt32(oda.ExecuteScalar("select count(1) from KeyCustomer where (isnull(FolderID,'')<>'-1' or CustomerType is not null) and (" + where + ")"));
                 if (queryParams.ordering != null && queryParams.ordering == "LastDate")
                 {
                     sqlstr += " order by LastDate ,isnull(CStatus,9999)";
@@ -496,7 +498,7 @@ namespace SelsaRio.Logic
             {
                 if (queryParams.QuickFilterMasterID != 0)
                 {
-                    sqlstr = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickFilterMasterID.ToString();
+                    sqlstr = "update QuickResumeFilterMaster set CVCount=" + totalCount.ToString() + " where ID=" + queryParams.QuickFilterMasterID.ToString();
                     oda.ExecuteNonQuery(sqlstr);
                 }
                 else
@@ -508,29 +510,29 @@ namespace SelsaRio.Logic
                     {
                         if (queryParams.byfilter == -8889)
                         {
-                            if (GlobalView.GlobalCustomerCountF3 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF3 != totalCount)
                             {
-                                sqlstr = "update keycustomercount set F3=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sqlstr = "update keycustomercount set F3=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 oda.ExecuteNonQuery(sqlstr);
-                                GlobalView.GlobalCustomerCountF3 = dv.Count;
+                                GlobalView.GlobalCustomerCountF3 = totalCount;
                             }
                         }
                         else if (queryParams.byfilter == -8887)
                         {
-                            if (GlobalView.GlobalCustomerCountF2 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF2 != totalCount)
                             {
-                                sqlstr = "update keycustomercount set F2=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sqlstr = "update keycustomercount set F2=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 oda.ExecuteNonQuery(sqlstr);
-                                GlobalView.GlobalCustomerCountF2 = dv.Count;
+                                GlobalView.GlobalCustomerCountF2 = totalCount;
                             }
                         }
                         else if (queryParams.byfilter == -8886)
                         {
-                            if (GlobalView.GlobalCustomerCountF4 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF4 != totalCount)
                             {
-                                sqlstr = "update keycustomercount set F4=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sqlstr = "update keycustomercount set F4=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 oda.ExecuteNonQuery(sqlstr);
-                                GlobalView.GlobalCustomerCountF4 = dv.Count;
+                                GlobalView.GlobalCustomerCountF4 = totalCount;
                             }
                         }
                         
