@@ -57,6 +57,11 @@ namespace SelsaRio.Logic
                 strSQL = strSQL + " order by CName";
 
                 qx = TDA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
+
+                if (queryParams.id != null && queryParams.id.Value != 0)
+                {
+                    qx.RowFilter = "ID=" + queryParams.id.Value.ToString();
+                }
    
             }
 
@@ -102,8 +107,8 @@ namespace SelsaRio.Logic
 
                 if (queryParams.id.Value != 0)
                 {
-                    // The id filter runs after paging, so it only finds the company on the current
-                    // page. count and totalPages still reflect the unfiltered total.
+                    // The id filter is also applied to qx before paging, so count and totalPages
+                    // reflect the filtered total.
                     cL = cL.Where(p => p.id == queryParams.id.Value).ToList();
                 }
             }
@@ -134,26 +139,26 @@ namespace SelsaRio.Logic
                 {
                     // Access is granted to maintainers, the creator, the BD user, shared rows,
                     // rows with no folder, or rows whose main or additional folder is assigned to
-                    // the user. MaintenancePerson is matched as a comma-terminated id list, so
-                    // "12," also matches inside "112,".
-                    return " ( isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) + " )) ) ";
+                    // the user. MaintenancePerson is matched as a comma-terminated id list with a
+                    // leading comma added, so "12," matches only the whole id.
+                    return " ( ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) + " )) ) ";
                 }
                 else
                 {
-                    return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + user.UserID + ",%') )";
+                    return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%') )";
                 }
             }
             else
             {
                 if (GlobalView.CustomerFolderAssign(user.UserID) != "")
                 {
-                    return "  ( isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(user.UserID) + " )) ) ";
+                    return "  ( ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(user.UserID) + " )) ) ";
                 }
                 else
                 {
                     // Without folder assignments, rows created by anyone in this user's A01 filter
                     // are also visible.
-                    return "  (  (CCreater=" + user.UserID.ToString() + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' ) ) ";
+                    return "  (  (CCreater=" + user.UserID.ToString() + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' ) ) ";
 
                 }
             }
@@ -196,7 +201,7 @@ namespace SelsaRio.Logic
             {
                 // AttentionedList is a semicolon-terminated list of user ids. This preset does not
                 // apply GetCustomerAssign.
-                return " (isnull(KeyCustomer.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                return " (';'+isnull(KeyCustomer.AttentionedList,'') like '%;" + user.UserID + ";%') ";
             }
 
             if (queryParams.byfilter == -8889)//All my
@@ -857,7 +862,7 @@ namespace SelsaRio.Logic
 
             TDataAccess TDA = new TDataAccess();
 
-            string strSQL = "select replace(BM0000,' ','') ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode from BM_DEPT where MC0000 in (" +
+            string strSQL = "select replace(BM0000,' ','') ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,MC0000 DeptName from BM_DEPT where MC0000 in (" +
                  arrBM + ") order by len(BM0000),isnull(ColOrder,999)";
 
             DataView dv = TDA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
@@ -892,12 +897,11 @@ namespace SelsaRio.Logic
                 {
                     bfIfo.parent_id = strParentCode.Trim();
                 }
-                // Counts are keyed by department name from the resumes, while hs is looked up by
-                // BM0000 code. A node therefore gets a count only where a stored name equals a
-                // code.
-                if (hs[strBM] != null)
+                // Counts are keyed by department name from the resumes, so hs is looked up by
+                // the trimmed MC0000 name.
+                if (hs[dr[3].ToString().Trim()] != null)
                 {
-                    bfIfo.count = int.Parse(hs[strBM].ToString());
+                    bfIfo.count = int.Parse(hs[dr[3].ToString().Trim()].ToString());
                 }
                 if (bfIfo1 == null)
                 {
