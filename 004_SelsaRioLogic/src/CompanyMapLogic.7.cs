@@ -72,30 +72,35 @@ namespace SelsaRio.Logic
                     if (strAdUsers.Trim() != "")
                     {
                        // Any advance-notice text other than the four known options leaves the
-                       // reminder dated now. Each option counts back from now, not from the
-                       // contract end date.
+                       // reminder dated now. Each option counts back from the contract end date;
+                       // if it cannot be read, from now.
+                       DateTime dtmEnd;
+                       if (!DateTime.TryParse(Convert.ToString((object)data.expireDate), out dtmEnd))
+                       {
+                           dtmEnd = DateTime.Now;
+                       }
                        dtmTaskDate = DateTime.Now;
                        if (data.expire == "提前三个月")
                         {
-                           dtmTaskDate = DateTime.Now.AddMonths(-3);
+                           dtmTaskDate = dtmEnd.AddMonths(-3);
                         }
                         else
                         {
                             if (data.expire == "提前一个月")
                             {
-                                dtmTaskDate = DateTime.Now.AddMonths(-1);
+                                dtmTaskDate = dtmEnd.AddMonths(-1);
                             }
                             else
                             {
                                 if (data.expire == "提前半个月")
                                 {
-                                    dtmTaskDate = DateTime.Now.AddDays(-15);
+                                    dtmTaskDate = dtmEnd.AddDays(-15);
                                 }
                                 else
                                 {
                                     if (data.expire == "提前一周")
                                     {
-                                        dtmTaskDate = DateTime.Now.AddDays(-7);
+                                        dtmTaskDate = dtmEnd.AddDays(-7);
                                     }
                                 }
                             }
