@@ -109,9 +109,9 @@ namespace SelsaRio.Logic
             FromVisitor.SetAttribute("id", Convert.ToString(visitorId));
 
             XmlElement ToOuter = xmlDoc.CreateElement("outer");
-            // Here the outer target carries its number in "id". extToOuter, outerToOuter and
-            // menuToOuter put it in "to".
-            ToOuter.SetAttribute("id", outerId);
+            // Here the outer target carries its number in "to", as in extToOuter, outerToOuter and
+            // menuToOuter.
+            ToOuter.SetAttribute("to", outerId);
 
             XmlNode root = xmlDoc.SelectSingleNode("Transfer");
             if (root != null)
