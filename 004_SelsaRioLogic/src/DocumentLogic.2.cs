@@ -121,6 +121,10 @@ namespace SelsaRio.Logic
             int cnt = 0; //当前记录序号
             // The positions are 1-based and inclusive. Page 3 with 10 per page covers records 21
             // to 30.
+            if (queryParams.paginate_by == 0)
+            {
+                queryParams.paginate_by = 10;
+            }
             pageend = (queryParams.page * queryParams.paginate_by);
             pagestart = pageend - queryParams.paginate_by + 1;
             var dv2 = new DataView();
