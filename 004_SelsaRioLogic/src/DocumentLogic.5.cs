@@ -52,9 +52,9 @@ namespace SelsaRio.Logic
                 {
                     foreach (string zname in data.CreUser)
                     {
-                        // Membership is tested on the trimmed name plus ",", so a repeat is
+                        // Membership is tested on the trimmed name between commas, so a repeat is
                         // skipped and the current user is never added twice.
-                        if (zname.ToString().Trim() != "" && folderId1.IndexOf(zname.ToString().Trim() + ",") < 0)
+                        if (zname.ToString().Trim() != "" && ("," + folderId1).IndexOf("," + zname.ToString().Trim() + ",") < 0)
                         {
                             folderId1 = folderId1 + zname.ToString() + ",";
                         }
@@ -64,7 +64,7 @@ namespace SelsaRio.Logic
                 {
                     foreach (string zname in data.sharelist)
                     {//没加选人的值为""，加了选人的值为","
-                        if (zname.ToString().Trim() != "" && folderIdName1.IndexOf(zname.ToString().Trim() + ",") < 0)
+                        if (zname.ToString().Trim() != "" && ("," + folderIdName1).IndexOf("," + zname.ToString().Trim() + ",") < 0)
                         {
                             folderIdName1 = folderIdName1 + zname.ToString() + ",";
                         }
@@ -84,8 +84,8 @@ namespace SelsaRio.Logic
                 if (user.UserID != -99)
                 {
                     // An entry may be edited when it has no maintainers or when the user's ID
-                    // followed by "," occurs in the list.
-                    strSQL = "select count(1) from zplistinfo where id=" + ToSqlNumber(data.id) + " and (isnull(MapMaintenanceUser,'')='' or isnull(MapMaintenanceUser,'') like '%" + user.UserID.ToString() + ",%')";
+                    // occurs in the list as a whole comma-delimited item.
+                    strSQL = "select count(1) from zplistinfo where id=" + ToSqlNumber(data.id) + " and (isnull(MapMaintenanceUser,'')='' or ','+isnull(MapMaintenanceUser,'') like '%," + user.UserID.ToString() + ",%')";
                     if (beta.ExecuteScalar(strSQL).ToString() == "0")
                     {
                         return new SelsaRio.Entity.BaseEntity<string, string>()
