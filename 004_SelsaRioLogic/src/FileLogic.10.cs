@@ -170,9 +170,9 @@ namespace SelsaRio.Logic
             // resume is empty and Substring(0, -1) throws ArgumentOutOfRangeException.
             resume = resume.Substring( 0, resume.Length - 1);
      
-		  // Any non-null is_replace value, including false, takes the replace path; only a missing
-		  // or null flag adds the files as attachments.
-		  if(data.is_replace!=null){
+		  // A true is_replace value takes the replace path; a false, missing or null flag adds the
+		  // files as attachments.
+		  if(data.is_replace!=null && Convert.ToBoolean(data.is_replace)){
 			  GlobalCandidate.ReplaceResumeContent(data.candidate_id, resume,true,user.UserID);
 		  }else{
 			  GlobalCandidate.UpdateZPResumeInfoAnnexResumeID(data.candidate_id,resume,true,user.UserID);
