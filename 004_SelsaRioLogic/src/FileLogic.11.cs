@@ -90,9 +90,12 @@ namespace SelsaRio.Logic
             if (iDivStart > 0 && iDivEnd > iDivStart)
             {
                 str = str.Substring(0, iDivStart) + str.Substring(iDivEnd + 24, str.Length - iDivEnd - 24);
-                // This recomputes from the string as it was after the first cut, using the same
-                // indexes. It keeps the text from the right-fixed marker onward.
-                str = str.Substring(0, iDivStart) + str.Substring(iDivEnd, str.Length - iDivEnd);
+                // This recomputes the indexes on the string left after the first cut. It keeps
+                // the text from the right-fixed marker onward.
+                iDivStart = str.IndexOf("<div class=\"insights\">");
+                iDivEnd = str.IndexOf("<div class=\"right-fixed\"");
+                if (iDivStart > 0 && iDivEnd > iDivStart)
+                    str = str.Substring(0, iDivStart) + str.Substring(iDivEnd, str.Length - iDivEnd);
             }
             return str;
         }
