@@ -219,15 +219,15 @@ namespace SelsaRio.Logic
                 // end comment, similar-talent comment, footer tag.
                 if (intx > 0 && intx < inty && intq > intx)
                 {
-                    strTxt = strTxt.Substring(0, intx) + strTxt.Substring(intq-9, strTxt.Length - intq-9);
+                    strTxt = strTxt.Substring(0, intx) + strTxt.Substring(intq + 9, strTxt.Length - intq - 9);
                 }
                 else if (inty > 0 && inty < intz && intq > inty)
                 {
-                    strTxt = strTxt.Substring(0, inty) + strTxt.Substring(intq - 9, strTxt.Length - intq - 9);
+                    strTxt = strTxt.Substring(0, inty) + strTxt.Substring(intq + 9, strTxt.Length - intq - 9);
                 }
                 else if (intz > 0 && intq > intz)
                 {
-                    strTxt = strTxt.Substring(0, intz) + strTxt.Substring(intq - 9, strTxt.Length - intq - 9);
+                    strTxt = strTxt.Substring(0, intz) + strTxt.Substring(intq + 9, strTxt.Length - intq - 9);
                 }
 
                 strTxt = ExeReplaceScritp(strTxt);
@@ -567,7 +567,7 @@ namespace SelsaRio.Logic
                     pos2 = strTxt.IndexOf("</section>", pos1);
                     if (pos1 > 0 && pos2 > pos1)
                     {
-                        strTxt = strTxt.Substring(0, pos1) + strTxt.Substring(pos2-10, strTxt.Length - pos2-10);
+                        strTxt = strTxt.Substring(0, pos1) + strTxt.Substring(pos2 + 10, strTxt.Length - pos2 - 10);
 
                     }
                 }
