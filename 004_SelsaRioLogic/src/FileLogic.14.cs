@@ -242,17 +242,16 @@ namespace SelsaRio.Logic
                 // closing tag.
                 if (startPosition > 0 && startPosition < endPosition && endPosition2 > startPosition)
                 {
-                    // The kept tail begins 9 characters before "</footer>", which is the length of
-                    // that tag.
-                    strTxt = strTxt.Substring(0, startPosition) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    // The kept tail begins just after "</footer>", which is 9 characters long.
+                    strTxt = strTxt.Substring(0, startPosition) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 else if (endPosition > 0 && endPosition < endPosition1 && endPosition2 > endPosition)
                 {
-                    strTxt = strTxt.Substring(0, endPosition) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    strTxt = strTxt.Substring(0, endPosition) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 else if (endPosition1 > 0 && endPosition2 > endPosition1)
                 {
-                    strTxt = strTxt.Substring(0, endPosition1) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    strTxt = strTxt.Substring(0, endPosition1) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 strTxt = ExeReplaceScritp(strTxt);
                 #endregion
@@ -481,15 +480,15 @@ namespace SelsaRio.Logic
                 int endPosition2 = strTxt.IndexOf("</footer>");
                 if (startPosition > 0 && startPosition < endPosition && endPosition2 > startPosition)
                 {
-                    strTxt = strTxt.Substring(0, startPosition) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    strTxt = strTxt.Substring(0, startPosition) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 else if (endPosition > 0 && endPosition < endPosition1 && endPosition2 > endPosition)
                 {
-                    strTxt = strTxt.Substring(0, endPosition) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    strTxt = strTxt.Substring(0, endPosition) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 else if (endPosition1 > 0 && endPosition2 > endPosition1)
                 {
-                    strTxt = strTxt.Substring(0, endPosition1) + strTxt.Substring(endPosition2 - 9, strTxt.Length - endPosition2 - 9);
+                    strTxt = strTxt.Substring(0, endPosition1) + strTxt.Substring(endPosition2 + 9, strTxt.Length - endPosition2 - 9);
                 }
                 strTxt = ExeReplaceScritp(strTxt);
                 #endregion
