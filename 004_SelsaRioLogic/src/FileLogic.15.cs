@@ -410,11 +410,11 @@ namespace SelsaRio.Logic
                 // it falls back to cutting from "<footer".
                 if (i > 0 && i < yunSiIndex && j > i)
                 {
-                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
                 else if (k > 0 && j > k)
                 {
-                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
                 //去掉替换
                 strTxt = ExeReplaceScritp(strTxt);
@@ -476,7 +476,7 @@ namespace SelsaRio.Logic
                 int j = strTxt.IndexOf("</footer>");
                 if (k > 0 && j > k)
                 {
-                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
                 //去掉替换
                 strTxt = ExeReplaceScritp(strTxt);
@@ -530,7 +530,7 @@ namespace SelsaRio.Logic
                 int j = strTxt.IndexOf("</footer>");
                 if (k > 0 && j > k)
                 {
-                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, k) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
                 //去掉替换
                 strTxt = ExeReplaceScritp(strTxt);
@@ -587,7 +587,7 @@ namespace SelsaRio.Logic
                 int j = strTxt.IndexOf("</footer>");
                 if (i > 0 && j > i)
                 {
-                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
             }
             else if (strTxt.IndexOf("猎聘") > 0)
@@ -808,7 +808,7 @@ namespace SelsaRio.Logic
                 int j = strTxt.IndexOf("</footer>");
                 if (i > 0 && j > i)
                 {
-                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j - 9, strTxt.Length - j - 9);
+                    strTxt = strTxt.Substring(0, i) + strTxt.Substring(j + 9, strTxt.Length - j - 9);
                 }
             }
             else if (strTxt.IndexOf("51job.com") > 0)
