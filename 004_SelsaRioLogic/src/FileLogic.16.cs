@@ -527,7 +527,7 @@ namespace SelsaRio.Logic
                             if (strEdu.Trim().Length > 2 && strEdu.Substring(strEdu.Length - 1, 1) == "大")
                             {
                                 strEdu = strEdu.Substring(0, strEdu.Length - 1);
-                                strEn = strEn.Substring(0, strEdu.Length - 1);
+                                strEn = strEn.Substring(0, strEn.Length - 1);
                             }
                         }
                         else
@@ -542,7 +542,7 @@ namespace SelsaRio.Logic
                                 if (strEdu.Trim().Length > 2 && strEdu.Substring(strEdu.Length - 1, 1) == "大")
                                 {
                                     strEdu = strEdu.Substring(0, strEdu.Length - 1);
-                                    strEn = strEn.Substring(0, strEdu.Length - 1);
+                                    strEn = strEn.Substring(0, strEn.Length - 1);
                                 }
                             }
                         }
