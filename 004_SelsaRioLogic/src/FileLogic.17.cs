@@ -438,7 +438,7 @@ namespace SelsaRio.Logic
                                 Regex r = new Regex("简历编号：[0-9a-zA-Z]+|最后一次登录时间：");
                                 Match m = r.Match(strHtml);
                                 GroupCollection group = m.Groups;
-                                string strAutoSearchLiepinURLIDForNewWWW = group[0].Value;
+                                string strAutoSearchLiepinURLIDForNewWWW = group[0].Value.Replace("最后一次登录时间：", "");
                                 if (strAutoSearchLiepinURLIDForNewWWW.Trim() != "")
                                 {
                                     strAutoSearchLiepinURLIDForNewWWW = strAutoSearchLiepinURLIDForNewWWW.Replace("简历编号：", "").Replace("|最后一次登录时间：", "");
@@ -572,7 +572,7 @@ namespace SelsaRio.Logic
                                     if (judge == 5 && ((Convert.IsDBNull(data.emailStr) == false && data.emailStr != null && data.emailStr != "") || (Convert.IsDBNull(data.mobileStr) == false && data.mobileStr != null && data.mobileStr != "")))
                                     {
                                         /////取OCR
-                                        GetOCRPhoneAndEMailNew(data.mobileStr, data.email, ref strA0118, ref strA0122);
+                                        GetOCRPhoneAndEMailNew(data.mobileStr, data.emailStr, ref strA0118, ref strA0122);
                                     }
                                     else if (data.email != null)
                                     {
