@@ -623,6 +623,11 @@ namespace SelsaRio.Logic
                                 strZPItemAPP = ana.PF4.Trim();
                             }
 
+                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                            {
+                                strZPItemAPP = ToLikeCondition(strZPItemAPP);
+                            }
+
                         }
 
                         else if (strZPItemAPP.Trim() == "" && ana.PF2.Trim() != "")
@@ -666,6 +671,11 @@ namespace SelsaRio.Logic
                                     strZPItemAPP = strJB112;
 
                                 }
+                            }
+
+                            if (GlobalView.GlobalSqlServerVer() == 2000 && strZPItemAPP.Trim() != "")
+                            {
+                                strZPItemAPP = ToLikeCondition(strZPItemAPP);
                             }
 
                         }
@@ -784,6 +794,11 @@ namespace SelsaRio.Logic
                                 sqlCondition = xuekeStr; //只提取专业
 
                             }
+
+                            if (GlobalView.GlobalSqlServerVer() == 2000 && sqlCondition.Trim() != "")
+                            {
+                                sqlCondition = ToLikeCondition(sqlCondition);
+                            }
                         }
 
 
@@ -844,6 +859,10 @@ namespace SelsaRio.Logic
                                 if (GlobalView.GetCVIsExistsFlagParam() == "2")
                                 {
                                     strSQL = "select top 3 ResumeID from ZPResumeInfo_4 where isnull(TempFlag,0)=0 and contains (content,'" + strZPItemAPP.Replace("'", "''") + " and " + sqlCondition.Replace("'", "''") + "') order by resumeid ";
+                                    if (GlobalView.GlobalSqlServerVer() == 2000)
+                                    {
+                                        strSQL = "select top 3 ResumeID from ZPResumeInfo_4 where isnull(TempFlag,0)=0 and " + strZPItemAPP + " and " + sqlCondition + " order by resumeid ";
+                                    }
 
                                     dvCandiate = da.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
                                     if (dvCandiate.Count > 0)
@@ -890,6 +909,10 @@ namespace SelsaRio.Logic
                                         {
                                             //数据库一
                                             strSQL = "select top 3 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and contains (content,'" + strLorenzoAPP.Replace("'", "''") + " and " + sqlCondition.Replace("'", "''") + "') ";
+                                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                                            {
+                                                strSQL = "select top 3 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and " + strLorenzoAPP + " and " + sqlCondition + " ";
+                                            }
 
                                         }
                                         else
@@ -1207,6 +1230,17 @@ namespace SelsaRio.Logic
 
                 return new { isok = false, n = 9, data = new { } };
             }
+        }
+
+        private static string ToLikeCondition(string terms)
+        {
+            string result = "";
+            foreach (string term in terms.Split(new string[] { " and " }, StringSplitOptions.None))
+            {
+                if (term.Trim() == "") continue;
+                result += (result == "" ? " " : "and ") + "content like '%" + term.Trim().Replace("'", "''") + "%' ";
+            }
+            return result;
         }
     }
 }
