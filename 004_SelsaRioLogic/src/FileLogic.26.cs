@@ -38,7 +38,7 @@ namespace SelsaRio.Logic
         public PageFileReturn GetCandidateListFile(QueryParams query)
         {
             PageFileReturn ajaxResult = new PageFileReturn();
-            using (FileStream fs = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "/file/demo.xlsx", FileMode.Open))
+            using (FileStream fs = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "/file/demo.xlsx", FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 byte[] bytes = new byte[(int)fs.Length];
                 fs.Read(bytes, 0, (int)fs.Length);
@@ -214,7 +214,7 @@ namespace SelsaRio.Logic
                     {
                     }
                 }
-                return newtoBeInsert.SaveToStream().GetBuffer();
+                return newtoBeInsert.SaveToStream().ToArray();
             }
             if (TWebUser.HaveRight("24010229", this.user.UserID) == false)
             {
@@ -322,7 +322,7 @@ namespace SelsaRio.Logic
                 {
                 }
             }
-            return workbook.SaveToStream().GetBuffer();
+            return workbook.SaveToStream().ToArray();
         }
 
         /// <summary>
