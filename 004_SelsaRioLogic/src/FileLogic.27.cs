@@ -131,9 +131,9 @@ namespace SelsaRio.Logic
                 }
             }
 
-            // The workbook is saved in Aspose.Cells' default format, and the stream's buffer is
+            // The workbook is saved in Aspose.Cells' default format, and the stream's contents are
             // returned as the file bytes.
-            byte[] _byte = workbook.SaveToStream().GetBuffer();
+            byte[] _byte = workbook.SaveToStream().ToArray();
 
             return _byte;
         }
@@ -447,9 +447,8 @@ namespace SelsaRio.Logic
 
                         worksheet.Cells[i, 15].PutValue(GetProjectInterviewNameList(_DataRowView["ID"].ToString()));
                         worksheet.Cells[i, 16].PutValue(GetProjectLYNameList(_DataRowView["ID"].ToString()));
-                        // Column 17 passes LastUpdateDate through the same status-name lookup as
-                        // PStatus.
-                        worksheet.Cells[i, 17].PutValue(GlobalProject.GetPStatusBMToMC(_DataRowView["LastUpdateDate"].ToString()));
+                        // Column 17 writes LastUpdateDate as its text value.
+                        worksheet.Cells[i, 17].PutValue(_DataRowView["LastUpdateDate"].ToString());
                         worksheet.Cells[i, 18].PutValue(GlobalProject.GetPStatusBMToMC(_DataRowView["PStatus"].ToString()));
                         worksheet.Cells[i, 19].PutValue(GlobalView.GetChineseA0101byA0188(_DataRowView["PCreater"].ToString()));
                         // PEditTime is written with the default ToString of the value, not the
@@ -488,7 +487,7 @@ namespace SelsaRio.Logic
                     }
                 }
 
-                byte[] _byte = workbook.SaveToStream().GetBuffer();
+                byte[] _byte = workbook.SaveToStream().ToArray();
 
                 return _byte;
             }
@@ -613,7 +612,7 @@ namespace SelsaRio.Logic
                     }
                 }
 
-                byte[] _byte = workbook.SaveToStream().GetBuffer();
+                byte[] _byte = workbook.SaveToStream().ToArray();
 
                 return _byte;
             }
@@ -692,7 +691,7 @@ namespace SelsaRio.Logic
                 }
             }
 
-            byte[] _byte = workbook.SaveToStream().GetBuffer();
+            byte[] _byte = workbook.SaveToStream().ToArray();
 
             return _byte;
 
