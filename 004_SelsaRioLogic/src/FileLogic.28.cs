@@ -116,9 +116,8 @@ namespace SelsaRio.Logic
                 }
                 return strFilter;
             }
-            // Only the four listed words set a status. Any other non-null value adds neither a
-            // status nor the visibility clause, so the filter can still be empty here for a
-            // non-admin user.
+            // Only the four listed words set a status. Any other non-null value adds no status but
+            // still adds the visibility clause for a non-admin user.
             if (queryParams.jobStatus__eq != null)
             {// jobStatus
                 // Assignment rather than append is fine because strFilter is still empty at this
@@ -156,6 +155,15 @@ namespace SelsaRio.Logic
                 else if (queryParams.jobStatus__eq == "Failed")
                 {
                     strFilter = " and KeyProject.PStatus in ('7')";
+                    if (user.UserID != -99)////是sysadmin查看所有的数据
+                    {
+                        strFilter += " and (ID in (select PID from KeyProjectGroup where A0188=" + user.UserID.ToString() + ") or ID in (select PID from KeyProjectGroup "
+                        + " where A0188 in (select A0188 from A01 where A0188!=-99 and " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") ) "
+                        + "or PCreater=" + user.UserID.ToString() + " or PCreater in (select A0188 from A01 where A0188!=-99 and " + TWebUser.GetTableFilter("", "A01", user.UserID) + "))";
+                    }
+                }
+                else
+                {
                     if (user.UserID != -99)////是sysadmin查看所有的数据
                     {
                         strFilter += " and (ID in (select PID from KeyProjectGroup where A0188=" + user.UserID.ToString() + ") or ID in (select PID from KeyProjectGroup "
@@ -290,9 +298,8 @@ namespace SelsaRio.Logic
             string strFilter = "";
             strFilter = GetProjectFilter(queryParams);
 
-            // This covers a non-admin user whose filter came back empty, for example when an
-            // unknown status word is given and nothing else. Without it, that user would get every
-            // project.
+            // This covers a non-admin user whose filter came back empty. Without it, that user
+            // would get every project.
             if (strFilter.Trim() == "" && user.UserID != -99)
             {
                 strFilter += " (ID in (select PID from KeyProjectGroup where A0188=" + user.UserID.ToString() + ") or ID in (select PID from KeyProjectGroup "
