@@ -285,6 +285,8 @@ namespace SelsaRio.Logic {
                                     tempSQL2 = tempSQL2.Substring(0, tempSQL2.Length - 1) + " where ID=" + idstr;
                                     sbShortlist.Append(tempSQL2);
                                 }
+                                if (sbShortlist.Length > 0)
+                                    mydata.ExecuteNonQuery(sbShortlist.ToString());
                                 byte[] tempFileBuffer = null;
                                 if (strFile.Trim() != "")
                                     if (SelsaRio.KeyWinControl.KeyShareData.GetFileBuffer(strFile, ref tempFileBuffer))
@@ -295,7 +297,7 @@ namespace SelsaRio.Logic {
                             }
                             return false;
                         }
-                        return true;
+                        return false;
                     }
                     catch (Exception e)
                     {
