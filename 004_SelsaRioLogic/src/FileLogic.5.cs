@@ -510,7 +510,7 @@ namespace SelsaRio.Logic
                         DataAccess.ExecuteNonQuery(strSQL);
                     }
 
-                    strSQL = " insert into ZPZSInfo_3 (ListID,Content) values (" + obj1.ToString() + ",@Content)";
+                    strSQL = " insert into ZPZSInfo_3 (ZSID,Content) values (" + obj1.ToString() + ",@Content)";
                     SqlCommand cmd = new SqlCommand(strSQL);
                     SqlParameter objParam2;
                     objParam2 = cmd.Parameters.Add("@Content", SqlDbType.Text);
