@@ -342,7 +342,7 @@ namespace SelsaRio.Logic
                                 da.ExecuteNonQuery(sql);
                                 return null;
                             }
-                            sql = "update KeyCVPRCUCnt set PreviewCVCnt=isnull(PreviewCVCnt,0)+1 where a0188=" + this.user.UserID;
+                            sql = "update KeyCVPRCUCnt set PreviewCVCnt=isnull(PreviewCVCnt,0)+1 where a0188=" + this.user.UserID + " and YyyyMmDd='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
                             da.ExecuteNonQuery(sql);
                         }
                     }
@@ -709,6 +709,7 @@ namespace SelsaRio.Logic
                         else if (type == "doc" || type == "docx" || type == "wps" || type == "rtf")
                         {
                             TDataAccess daa = new TDataAccess();
+                            sql = "";
                             if (D == "CV")
                             {
                                 sql = "update ZPResumeInfo_Annex_Other set annex1=@photo where id=" + id.ToString();
@@ -757,12 +758,12 @@ namespace SelsaRio.Logic
                             SqlParameter param = comm.Parameters.Add("@photo", OleDbType.Variant);
                             param.Value = AsposeConvert.ConvertWordToHtml((byte[])reader["Annex"]);
 
-                            if (daa.ExecuteNonQuery(comm))
+                            if (sql != "" && daa.ExecuteNonQuery(comm))
                             {
                                 type = "html";
                                 path = GetAnnexOtherPathForHtml(id, D);
                             }
-                            else
+                            else if (sql != "")
                             {
                                 sql = "select tempfile from ZPResumeInfo_Annex_TempFile where ZPResumeInfo_ID=" + id.ToString();
                                 object obj = daa.ExecuteScalar(sql);
