@@ -661,7 +661,7 @@ namespace SelsaRio.Logic
             }
             else if (strFlag == "KQ")
             {
-                str = "select FileName ";
+                str = "select NULL FileName";
             }
             else if (strFlag == "US")
             {
