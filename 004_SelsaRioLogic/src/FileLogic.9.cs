@@ -153,6 +153,18 @@ namespace SelsaRio.Logic
             {
                 strSQL = "select FileName from ZPZSInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
             }
+            else if (strFlag == "CU")
+            {
+                strSQL = "select FileName from KeyCustomer_Annex_HtmlRead where AnnexOtherID=" + ID.ToString();
+            }
+            else if (strFlag == "PJ")
+            {
+                strSQL = "select FileName from KeyProject_Annex_HtmlRead where AnnexOtherID=" + ID.ToString();
+            }
+            else if (strFlag == "LS")
+            {
+                strSQL = "select FileName from ZPListInfo_Annex_HtmlRead where AnnexOtherID=" + ID.ToString();
+            }
 
             Object objT = da.ExecuteScalar(strSQL);
             string strPath = "";
@@ -162,6 +174,18 @@ namespace SelsaRio.Logic
                 if (strFlag == "CV")
                 {
                     strSQL = "select FileType,Annex from ZPResumeInfo_Annex_Other where id=" + ID.ToString();
+                }
+                else if (strFlag == "CU")
+                {
+                    strSQL = "select FileType,Annex from KeyCustomer_Annex where id=" + ID.ToString();
+                }
+                else if (strFlag == "PJ")
+                {
+                    strSQL = "select FileType,Annex from KeyProject_Annex where id=" + ID.ToString();
+                }
+                else if (strFlag == "LS")
+                {
+                    strSQL = "select FileType,Annex from ZPListInfo_Annex_Other where ZPListInfo_ID=" + ID.ToString();
                 }
                 else if (strFlag == "KL")
                 {
@@ -383,6 +407,10 @@ namespace SelsaRio.Logic
                         strSQL = "delete from ZPZSInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
                         strSQL = strSQL + " insert into ZPZSInfo_Annex_Other_HtmlRead (A0188,AnnexOtherID,FileName) values (" + user.UserID.ToString() + "," + ID.ToString() + ",'" + strPath + "')";
                     }
+                    else if (strFlag == "NP")
+                    {
+                        strSQL = "insert into KeyProject_Annex_HtmlRead (AnnexOtherID,FileName) values (" + ID.ToString() + ",'" + strPath + "')";
+                    }
                     else
                     {
                         strSQL = "delete from ZPResumeInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
@@ -539,6 +567,10 @@ namespace SelsaRio.Logic
                     {
                         strSQL = "select 1";
                     }
+                    else if (strFlag == "TK")
+                    {
+                        strSQL = "insert into KeyTodo_Annex_HtmlRead (AnnexOtherID,FileName) values (" + ID.ToString() + ",'" + strPath + "')";
+                    }
                     else
                     {
                         strSQL = "insert into ZPResumeInfo_Annex_Other_HtmlRead (AnnexOtherID,FileName) values (" + ID.ToString() + ",'" + strPath + "')";
@@ -672,7 +704,7 @@ namespace SelsaRio.Logic
                             }
                             else
                             {
-                                strSQL = "update KeyCVPRCUCnt set DownloadCVCnt=isnull(DownloadCVCnt,0)+1 where a0188=" + user.UserID.ToString();
+                                strSQL = "update KeyCVPRCUCnt set DownloadCVCnt=isnull(DownloadCVCnt,0)+1 where a0188=" + user.UserID.ToString() + " and YyyyMmDd='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
                                 da.ExecuteNonQuery(strSQL);
                             }
 
