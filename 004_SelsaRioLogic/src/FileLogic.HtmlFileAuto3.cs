@@ -130,7 +130,7 @@ namespace SelsaRio.Logic
                             }
                             if ((work3.strTitle.Trim().Length >= 2) && (str10.Trim().Length > 2))
                             {
-                                strKeyDept = work3.strTitle + " and " + str10;
+                                strKeyDept = "\"" + work3.strTitle.Trim().Replace("\"", "") + "\" and \"" + str10 + "\"";
                             }
                         }
                     }
@@ -154,7 +154,7 @@ namespace SelsaRio.Logic
                             string str12 = match3.Groups[0].Value.Trim();
                             if ((str12.Trim().Length > 2) && (work4.strDept.Length >= 2))
                             {
-                                companyKeyDept = work4.strDept.Trim() + " and " + str12.Trim();
+                                companyKeyDept = "\"" + work4.strDept.Trim().Replace("\"", "") + "\" and \"" + str12.Trim() + "\"";
                             }
                         }
                     }
