@@ -318,13 +318,16 @@ namespace SelsaRio.Logic
                     // When the class switch is not "0", all candidates takes the first slot and
                     // my-noted candidates moves to the end of the block. This swap is mirrored in
                     // the check near the end of the default order.
-                    item.count = int.Parse(strCV8889);
-                    item.favorite = true;
-                    item.id = -8889;
-                    item.name = "所有人才";
-                    item.type = "candidate";
+                    if (GlobalView.GetAllCandidateShowFlagParam() != "1" || TWebUser.HaveRight("11050286", user.UserID))
+                    {
+                        item.count = int.Parse(strCV8889);
+                        item.favorite = true;
+                        item.id = -8889;
+                        item.name = "所有人才";
+                        item.type = "candidate";
 
-                    list.Add(item);
+                        list.Add(item);
+                    }
                 }
 
                 //我关注的人才
