@@ -57,7 +57,7 @@ namespace SelsaRio.Logic
                         strPJ8888 = rd["F1"].ToString(); //进展中的项目
                         strPJ8887 = rd["F2"].ToString(); //成功的项目
                         strPJ8886 = rd["F3"].ToString(); //暂停的项目
-                        strPJ8887 = rd["F4"].ToString(); //失败的项目
+                        strPJ8885 = rd["F4"].ToString(); //失败的项目
                         strPJ8889 = rd["F5"].ToString(); //所有的项目
                         strPJ8884 = rd["F9"].ToString(); //关注的项目
                         strPJ8881 = rd["F10"].ToString(); //最近浏览的项目
@@ -282,7 +282,7 @@ namespace SelsaRio.Logic
                         strPJ8888 = rd["F1"].ToString(); //进展中的项目
                         strPJ8887 = rd["F2"].ToString(); //成功的项目
                         strPJ8886 = rd["F3"].ToString(); //暂停的项目
-                        strPJ8887 = rd["F4"].ToString(); //失败的项目
+                        strPJ8885 = rd["F4"].ToString(); //失败的项目
                         strPJ8889 = rd["F5"].ToString(); //所有的项目
                         strPJ8884 = rd["F9"].ToString(); //关注的项目
                         strPJ8881 = rd["F10"].ToString(); //最近浏览的项目
