@@ -396,8 +396,8 @@ namespace SelsaRio.Logic
 
                 int i = 0;
 
-                // These counts fill strF2..strF7 for the filters that follow. A missing row again
-                // leaves the caller's values in place.
+                // These counts fill strF1..strF7 for the first filter and those that follow. A
+                // missing row again leaves the caller's values in place.
                 strSql = "select isnull(F1,0) F1,isnull(F2,0) F2,isnull(F3,0) F3,isnull(F4,0) F4,isnull(F5,0) F5,isnull(F6,0) F6,isnull(F7,0) F7,isnull(F71,0) F71,isnull(F72,0) F72,isnull(F8,0) F8 from KeyTasksCount where A0188=" + user.UserID.ToString();
                 SqlDataReader SDR = ls.ExecuteReader(strSql);
                 while (SDR.Read())
@@ -418,6 +418,7 @@ namespace SelsaRio.Logic
                     strSql = "insert into KeyTasksCount (A0188) values (" + user.UserID.ToString() + ")";
                     ls.ExecuteNonQuery(strSql);
                 }
+                jw.count = int.Parse(strF1);
 
 
                 jw = new SelsaRio.Entity.Basic.joborder_filter();
