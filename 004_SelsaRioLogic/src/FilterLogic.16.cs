@@ -740,7 +740,7 @@ namespace SelsaRio.Logic
 				  filterModelList.Add(filterModel);
 				}
                 //兼职 项目候选人汇总表
-                if (GlobalView.GetPartTimeLTFlagParam() == "1")
+                if (GlobalView.GetPartTimeLTFlagParam() == "1" && user.UserID == -99)
                 {
                     filterModel = new joborder_filter();
                     filterModel.count = 0;
