@@ -465,7 +465,7 @@ namespace SelsaRio.Logic
                         jf.id = -88831;
                         jf.name = "客户业务统计";
                         jf.QueryItem.Add("report", "kpi?type=CustomerTJ");
-                        jf.type = "customerreportmore";
+                        jf.type = "invoicereportmore";
                         lst.Add(jf);
 
                     }
@@ -477,7 +477,7 @@ namespace SelsaRio.Logic
                         jf.id = -88832;
                         jf.name = "客户业绩分析";
                         jf.QueryItem.Add("report", "kpi?type=customerlytz");
-                        jf.type = "customerreportmore";
+                        jf.type = "invoicereportmore";
                         lst.Add(jf);
 
                     }
@@ -489,7 +489,7 @@ namespace SelsaRio.Logic
                         jf.id = -88833;
                         jf.name = "客户效率分析";
                         jf.QueryItem.Add("report", "kpi?type=customerefficiencytz");
-                        jf.type = "customerreportmore";
+                        jf.type = "invoicereportmore";
                         lst.Add(jf);
 
                     }
@@ -508,7 +508,7 @@ namespace SelsaRio.Logic
                 jf.id = -88831;
                 jf.name = "客户业务统计";
                 jf.QueryItem.Add("report", "kpi?type=CustomerTJ");
-                jf.type = "customerreportmore";
+                jf.type = "invoicereportmore";
                 lst.Add(jf);
                 jf = new joborder_filter();
                 jf.count = 0;
@@ -516,7 +516,7 @@ namespace SelsaRio.Logic
                 jf.id = -88832;
                 jf.name = "客户业绩分析";
                 jf.QueryItem.Add("report", "kpi?type=customerlytz");
-                jf.type = "customerreportmore";
+                jf.type = "invoicereportmore";
                 lst.Add(jf);
                 jf = new joborder_filter();
                 jf.count = 0;
@@ -524,7 +524,7 @@ namespace SelsaRio.Logic
                 jf.id = -88833;
                 jf.name = "客户效率分析";
                 jf.QueryItem.Add("report", "kpi?type=customerefficiencytz");
-                jf.type = "customerreportmore";
+                jf.type = "invoicereportmore";
                 lst.Add(jf);
 
             }
