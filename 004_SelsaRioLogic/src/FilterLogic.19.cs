@@ -243,8 +243,7 @@ namespace SelsaRio.Logic
             else
             {
                 // This shortlist filter is built before the count reload below. Its count
-                // therefore always uses the strPJ8883 value passed in, even when the reload
-                // changes it.
+                // is set again from strPJ8883 after the reload.
                 joborder_filter orderFilterModel1 = new joborder_filter();
 
                 orderFilterModel1.count = int.Parse(strPJ8883);
@@ -288,6 +287,7 @@ namespace SelsaRio.Logic
                         tda.ExecuteNonQuery(sSql);
                     }
                 }
+                orderFilterModel1.count = int.Parse(strPJ8883);
                 // Without a saved order, the PM filter is placed right after the shortlist filter
                 // when the flag is "1".
                 if (GlobalView.GetPMShowFlagParam() == "1")
