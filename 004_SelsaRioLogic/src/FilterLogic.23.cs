@@ -8,7 +8,7 @@ namespace SelsaRio.Logic
             LsDataAccess.TDataAccess DBL = new LsDataAccess.TDataAccess();
 
             string sql = "";
-            sql = "delete from QuickFilterMaster where ID=" + long.Parse((string)data.id.ToString()).ToString();
+            sql = "delete from QuickFilterMaster where ID=" + long.Parse((string)data.id.ToString()).ToString() + " and QCreUser=" + user.UserID.ToString();
             DBL.ExecuteNonQuery(sql);
             return new { success = true, id = data.id };
         }
