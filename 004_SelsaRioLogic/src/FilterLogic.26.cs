@@ -57,6 +57,7 @@ namespace SelsaRio.Logic
                 }
             }
 
+            f0.count = GlobalView.GlobalConnectCountF1;
             sql = "select ID,QName,isnull(CVCount,0) CVCount,F1,F1C,F2,F2C,F3,F3C,F4,F4C,F5,F5C,F6,F6C,F7,F7C,F8,F8C from QuickFilterMaster where QType=15 and QCreUser=" + user.UserID.ToString() + " and ParentBM='ROOT'";
             DataView DataViews = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
             foreach (DataRowView dv in DataViews)
@@ -159,6 +160,7 @@ namespace SelsaRio.Logic
                     da.ExecuteNonQuery(sql);
                 }
             }
+            f0.count = GlobalView.GlobalOANoticeCountF1;
             Filter f1 = new Filter();
             f1.count = GlobalView.GlobalOANoticeCountF2;
             f1.favorite = true;
