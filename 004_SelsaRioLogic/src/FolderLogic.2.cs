@@ -22,8 +22,8 @@ namespace SelsaRio.Logic
             // parent's code, each parent is placed in the hashtable before any of its children is
             // read. Rows with the same length are ordered by ColOrder, and a null ColOrder becomes
             // 999, so it sorts last. A user sees a row if they created it, if STeam is exactly
-            // "1,", if SEveryone is 1, or if their id followed by a comma appears in SPeople.
-            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ListCnt,0) ListCnt,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from zplistinfoscfolder where CreUser=" + this.user.UserID.ToString() + " or isnull(STeam,'')='1,' or isnull(SEveryone,0)=1 or isnull(SPeople,'') like '%" + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
+            // "1,", if SEveryone is 1, or if their id is one of the entries in SPeople.
+            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ListCnt,0) ListCnt,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from zplistinfoscfolder where CreUser=" + this.user.UserID.ToString() + " or isnull(STeam,'')='1,' or isnull(SEveryone,0)=1 or ','+isnull(SPeople,'') like '%," + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
             DataView dataView1 = DA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
             // Default folders are created only when the user can see no row at all. A row shared
             // by team or by everyone therefore prevents the defaults.
@@ -147,7 +147,7 @@ namespace SelsaRio.Logic
                         folder2.share.Add(new iw<string>("everyone"));
                     }
                     SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                    owner.id = int.Parse(item["ColOrder"].ToString());
+                    owner.id = int.Parse(item["CreUser"].ToString());
                     owner.chineseName = "";
                     owner.englishName = "";
                     folder2.user = owner;
@@ -183,7 +183,7 @@ namespace SelsaRio.Logic
         {
             Hashtable hashtable1 = new Hashtable();
             LsDataAccess.TDataAccess DA = new LsDataAccess.TDataAccess();
-            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ListCnt,0) ListCnt,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from ZPZSInfoSCFolder where CreUser=" + this.user.UserID.ToString() + " or isnull(STeam,'')='1,' or isnull(SEveryone,0)=1 or isnull(SPeople,'') like '%" + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
+            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ListCnt,0) ListCnt,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from ZPZSInfoSCFolder where CreUser=" + this.user.UserID.ToString() + " or isnull(STeam,'')='1,' or isnull(SEveryone,0)=1 or ','+isnull(SPeople,'') like '%," + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
             DataView dataView1 = DA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
             if (dataView1.Count == 0)
             {
@@ -277,7 +277,7 @@ namespace SelsaRio.Logic
                         folder2.share.Add(new iw<string>("everyone"));
                     }
                     SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                    owner.id = int.Parse(item["ColOrder"].ToString());
+                    owner.id = int.Parse(item["CreUser"].ToString());
                     owner.chineseName = "";
                     owner.englishName = "";
                     folder2.user = owner;
@@ -374,7 +374,7 @@ namespace SelsaRio.Logic
                         folder2.share.Add(new iw<string>("everyone"));
                     }
                     SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                    owner.id = int.Parse(item["ColOrder"].ToString());
+                    owner.id = int.Parse(item["CreUser"].ToString());
                     owner.chineseName = "";
                     owner.englishName = "";
                     folder2.user = owner;
@@ -471,7 +471,7 @@ namespace SelsaRio.Logic
                         folder2.share.Add(new iw<string>("everyone"));
                     }
                     SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                    owner.id = int.Parse(item["ColOrder"].ToString());
+                    owner.id = int.Parse(item["CreUser"].ToString());
                     owner.chineseName = "";
                     owner.englishName = "";
                     folder2.user = owner;
@@ -511,7 +511,7 @@ namespace SelsaRio.Logic
             }
             Hashtable hashtable1 = new Hashtable();
             LsDataAccess.TDataAccess DA = new LsDataAccess.TDataAccess();
-            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ProCount,0) ProCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or isnull(SPeople,'') like '%" + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
+            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(ProCount,0) ProCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or ','+isnull(SPeople,'') like '%," + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
             DataView dataView1 = DA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
             if (dataView1.Count == 0)
             {
@@ -608,7 +608,7 @@ namespace SelsaRio.Logic
                     folder2.share.Add(new iw<string>("everyone"));
                 }
                 SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                owner.id = int.Parse(item["ColOrder"].ToString());
+                owner.id = int.Parse(item["CreUser"].ToString());
                 owner.chineseName = "";
                 owner.englishName = "";
                 folder2.user = owner;
@@ -641,7 +641,7 @@ namespace SelsaRio.Logic
             }
             Hashtable hashtable1 = new Hashtable();
             LsDataAccess.TDataAccess DA = new LsDataAccess.TDataAccess();
-            string strSQL = "select replace(BM0000,' ','') as ID, MC0000 Caption ,ParentBM ParentCode,isnull(ProCount,0) ProCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or isnull(SPeople,'') like '%" + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
+            string strSQL = "select replace(BM0000,' ','') as ID, MC0000 Caption ,ParentBM ParentCode,isnull(ProCount,0) ProCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or ','+isnull(SPeople,'') like '%," + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
             DataView dataView1 = DA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
             string a = "  ";
             SelsaRio.Entity.PageModels.Folder folder1 = null;
@@ -703,7 +703,7 @@ namespace SelsaRio.Logic
                     folder2.share.Add(new iw<string>("everyone"));
                 }
                 SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                owner.id = int.Parse(item["ColOrder"].ToString());
+                owner.id = int.Parse(item["CreUser"].ToString());
                 owner.chineseName = "";
                 owner.englishName = "";
                 folder2.user = owner;
@@ -735,7 +735,7 @@ namespace SelsaRio.Logic
             }
             Hashtable hashtable1 = new Hashtable();
             LsDataAccess.TDataAccess DA = new LsDataAccess.TDataAccess();
-            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(CVCount,0) CVCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or isnull(SPeople,'') like '%" + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
+            string strSQL = "select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(CVCount,0) CVCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser,isnull(SEveryone,0) SEveryone,isnull(SPeople,'') SPeople,isnull(STeam,'') STeam from " + strTableName + " where CreUser=" + this.user.UserID.ToString() + " or isnull(SEveryone,0)=1 or ','+isnull(SPeople,'') like '%," + this.user.UserID.ToString() + ",%' order by len(BM0000),isnull(ColOrder,999)";
             DataView dataView1 = DA.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
             string a = "  ";
             SelsaRio.Entity.PageModels.Folder folder1 = null;
@@ -796,7 +796,7 @@ namespace SelsaRio.Logic
                     folder2.share.Add(new iw<string>("everyone"));
                 }
                 SelsaRio.Entity.PageModels.Owner owner = new SelsaRio.Entity.PageModels.Owner();
-                owner.id = int.Parse(item["ColOrder"].ToString());
+                owner.id = int.Parse(item["CreUser"].ToString());
                 owner.chineseName = "";
                 owner.englishName = "";
                 folder2.user = owner;
