@@ -27,5 +27,14 @@ namespace SelsaRio.Tests
             Assert.Contains("冷呼标签", Signed.Json(c.details(id)));
             Assert.Equal("", db.ExecuteScalar("select isnull(A9901,'') from ZPResumeInfo where ID=" + id).ToString());
         }
+
+        [Fact] // the all-net search's hits in the open cold-call list
+        public void AnAllNetHitWithoutWorkExperienceKeepsItsName()
+        {
+            var hit = Newtonsoft.Json.Linq.JObject.Parse("{\"resumeDoc\":{\"ResumeId\":7,\"Name\":\"吴九\",\"Sex\":\"男\",\"Birth\":\"1998-05-01\",\"CurrentArea\":\"上海\","
+                + "\"LastCompany\":\"\",\"LastSchool\":\"复旦大学\",\"ExpectAreas\":[\"上海\"],\"ExpectPositions\":[\"销售\"]}}");
+            var candidate = SelsaRio.Entity.AllNetSearch.Form1.GetBasicCandidateByDataRowViewForAllNet(hit);
+            Assert.Equal("吴九先生", candidate.chineseName);
+        }
     }
 }
