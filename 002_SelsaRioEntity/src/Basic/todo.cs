@@ -41,8 +41,8 @@ namespace SelsaRio.Entity.Basic
             }
             set
             {
-                // Parses into the existing dictionary without clearing it, so a repeated key, from
-                // either the string or earlier entries, makes Add throw.
+                // Parses into the existing dictionary without clearing it; a repeated key, from
+                // either the string or earlier entries, takes the later value.
                 string[] items = value.Split('&');
                 foreach (var i in items)
                 {
@@ -50,7 +50,7 @@ namespace SelsaRio.Entity.Basic
                     // Pairs with no '=' or with more than one '=' are silently dropped, so a value
                     // containing '=' is lost; values are stored as strings.
                     if (kv.Count() == 2)
-                        _queryItem.Add(kv[0], kv[1]);
+                        _queryItem[kv[0]] = kv[1];
                 }
             }
         }
