@@ -32,14 +32,14 @@ namespace SelsaRio.Entity.PageModels
             }
             set
             {
-                // Adds to the current QueryItem without clearing it, so setting query twice with
-                // the same key throws.
+                // Adds to the current QueryItem without clearing it; setting query twice with the
+                // same key keeps the later value.
                 string[] items = value.Split('&');
                 foreach (var i in items)
                 {
                     string[] kv = i.Split('=');
                     if (kv.Count() == 2)
-                        _queryItem.Add(kv[0], kv[1]);
+                        _queryItem[kv[0]] = kv[1];
                 }
             }
         }
