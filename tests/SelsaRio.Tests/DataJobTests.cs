@@ -99,6 +99,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void SmsSettingsStayWhenANewUserIdIsNotANumber()
+        {
+            var c = Signed.As<dataController>();
+            c.setmsginfo("{\"userid\":\"102\",\"username\":\"8002\"}");
+            c.setmsginfo("{\"userid\":\"abc\",\"username\":\"sms\"}");
+            Assert.Equal("8002", System.Convert.ToString(new TDataAccess().ExecuteScalar("select account from MSGLoginCenter")));
+        }
+
+        [Fact]
         public void FullTextSearchIsInstalledAndIndexed()
         {
             Assert.Contains("\"status\":true", Signed.Json(Signed.As<dataController>().checkfulltext()));
