@@ -107,6 +107,15 @@ namespace SelsaRio.Tests
             Assert.Equal("8002", System.Convert.ToString(new TDataAccess().ExecuteScalar("select account from MSGLoginCenter")));
         }
 
+        [Fact] // J47
+        public void KpiItemsStayWhenADetailIsNotANumber()
+        {
+            var c = Signed.As<dataController>();
+            Assert.Contains("\"success\":true", Signed.Json(c.savetzkpitypeitem("{\"type\":4701,\"details\":[{\"colname\":\"推荐数\",\"onevalue\":\"2\",\"maxvalue\":\"10\"}]}")));
+            Assert.Contains("\"success\":false", Signed.Json(c.savetzkpitypeitem("{\"type\":4701,\"details\":[{\"colname\":\"面试数\",\"onevalue\":\"两\",\"maxvalue\":\"10\"}]}")));
+            Assert.Contains("推荐数", Signed.Json(c.gettzkpitypeitem(4701)));
+        }
+
         [Fact]
         public void FullTextSearchIsInstalledAndIndexed()
         {
