@@ -20,6 +20,16 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void OnlyAListedMaintainerAddsDepartmentsWhenMaintainersEditTheMap()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ySysParams (ParamName,ParamValue) values ('EditFrameworkRight','1')");
+            int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyCustomer (CName,MaintenancePerson) values (N'维护科技','15,'); select @@IDENTITY"));
+            string add = "{\"tablename\":\"BM_DEPTCompany\",\"flag\":1,\"companyid\":" + id + ",\"parentbm\":\"0\",\"mc\":\"研发部\"}";
+            Assert.Contains("只有维护者才能新增修改", Signed.Json(Signed.As<dataController>(5).modifydeptcompany(add)));
+            Assert.Contains("\"data\":\"10\"", Signed.Json(Signed.As<dataController>(15).modifydeptcompany(add)));
+        }
+
+        [Fact]
         public void CityTreeNestsDistrictsUnderTheirCity()
         {
             new TDataAccess().ExecuteNonQuery("insert into BM_AB (BM0000,MC0000,parentbm) values ('31',N'上海',''),('3101',N'浦东新区','31')");
