@@ -172,6 +172,7 @@ namespace SelsaRio.Logic
 
             catch (System.Exception)
             {
+                return new BaseEntity<string, string>() { status = false, data = retid, message = "操作失败" };
             }
 
             return new BaseEntity<string, string>() { status = true, data = retid, message = "操作成功" };
