@@ -139,5 +139,13 @@ namespace SelsaRio.Tests
             Signed.As<dataController>().svaedatapanelnew("{\"tablename\":\"KeyNoteCategory\",\"id\":" + id + ",\"list\":[{\"colname\":\"ModuleType\",\"coltype\":\"int\",\"text\":\"7\"}]}");
             Assert.Equal("7", new TDataAccess().ExecuteScalar("select ModuleType from KeyNoteCategory where code='面板保存'").ToString());
         }
+
+        [Fact] // user 5 follows a résumé that user 15 already follows
+        public void FollowingAResumeKeepsTheOtherUsersEntry()
+        {
+            object id = new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active,AttentionedList) values ('关注候选',1,'15;') select @@IDENTITY");
+            Signed.As<dataController>(5, "user5").addattentioned("{\"type\":1,\"ids\":[" + id + "]}");
+            Assert.Equal("15;5;", new TDataAccess().ExecuteScalar("select AttentionedList from ZPResumeInfo where ID=" + id).ToString());
+        }
     }
 }
