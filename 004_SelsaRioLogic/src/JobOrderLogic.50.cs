@@ -256,7 +256,7 @@ namespace SelsaRio.Logic
                             {
                                 // The user ID and ";" are removed before being appended, so
                                 // repeating this never lists the user twice.
-                                sql = "update ZPResumeInfo set AttentionedList=replace(isnull(AttentionedList,''),'" + user.UserID.ToString() + ";','')+'" + user.UserID.ToString() + ";' where ID=" + resumeid;
+                                sql = "update ZPResumeInfo set AttentionedList=substring(replace(';'+isnull(AttentionedList,''),';" + user.UserID.ToString() + ";',';'),2,len(isnull(AttentionedList,'')))+'" + user.UserID.ToString() + ";' where ID=" + resumeid;
                                 ta.ExecuteNonQuery(sql);
                             }
                         }
