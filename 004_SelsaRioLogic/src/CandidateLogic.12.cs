@@ -117,7 +117,7 @@ namespace SelsaRio.Logic
 				}
 				else if (queryParams.type__eq == "2")
 				{
-					filter = filter + " and ( (isnull(ZPResumeInfo.AttentionedList,'') like '%" + this.user.UserID + ";%')) ";
+					filter = filter + " and ( ((';' + isnull(ZPResumeInfo.AttentionedList,'')) like '%;" + this.user.UserID + ";%')) ";
 				}
 				else if (queryParams.type__eq == "3")
 				{
