@@ -478,7 +478,7 @@ namespace SelsaRio.Logic
 
                 string wiConnect = strNewRemark;
                 string strSafeCVStatus = (strCVStatus ?? "").Replace("'", "''");
-                strNewRemark = DateTime.Now.ToString("yyyy-MM-dd HH:mm") + this.user.UserName + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
+                strNewRemark = DateTime.Now.ToString("yyyy-MM-dd HH:mm") + (this.user.UserName ?? "").Replace("'", "''") + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
                 strRemark = " insert into ZPResumeInfo_R_N (ResumeID,NewContent,OldContent,LastUser,LastDate,Type,CVStatus,F1) select " + strID.ToString() + ",'" + strNewRemark + "','',"
                                          + this.user.UserID + ",getdate(),1,'" + strSafeCVStatus + "','" + wiConnect.Replace("'", "''") + "'";
 
