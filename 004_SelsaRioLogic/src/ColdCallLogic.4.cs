@@ -622,7 +622,7 @@ namespace SelsaRio.Logic
             // Each remark is prefixed with a timestamp, the user name and the phone-call label.
             // Quotes are doubled here, and the whole text is escaped again when it goes into the
             // Remark table.
-            strNewRemark = dt.ToString("yyyy-MM-dd HH:mm") + user.UserName + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
+            strNewRemark = dt.ToString("yyyy-MM-dd HH:mm") + (user.UserName ?? "").Replace("'", "''") + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
 
             // The history row stores the prefixed text as NewContent and the raw remark as F1.
             sTemp = " insert into ZPResumeInfo_R_N (ResumeID,NewContent,OldContent,LastUser,LastDate,Type,CVStatus,F1) " +
