@@ -183,6 +183,10 @@ namespace SelsaRio.Logic
                         {
                             strSQL = "insert into ZPSS1 (A0188,Date,PhoneCount,LookCount,CopyCount,YJCopyCount) values (" + user.UserID + ",'" + DateTime.Now.ToString("yyyy-MM-dd") + "',0,0," + objIsCopy.ToString() + ",0)";
                             ZPResume.ExecuteNonQuery(strSQL);
+                            if (int.Parse(objIsCopy.ToString()) < 1)
+                            {
+                                return "你今天能启用拷贝的简历数已经到达所授权的份数，如需增加请联系管理员确认。";
+                            }
                         }
                     }
 
