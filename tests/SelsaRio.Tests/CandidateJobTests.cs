@@ -20,6 +20,30 @@ namespace SelsaRio.Tests
             Assert.Contains("列表张三", json);
         }
 
+        // Title mode (ySysParams FullTextF4A0206Flag = 2): a keyword search also lists the résumés whose title holds the
+        // keyword, under the search's other conditions. GlobalView caches the switch: its cache is cleared around the case.
+        [Fact]
+        public void J9KeywordTitleMatchKeepsTheTypeFilter()
+        {
+            var da = new TDataAccess();
+            var flag = typeof(SelsaRio.Logic.CandidateLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("_FullTextF4A0206Flag");
+            da.ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0206,active,CreUser,A0117,CVType) values (N'标题联系人',N'潜水工程师',1,-99,getdate(),2)"
+                + " insert into ZPResumeInfo (A0101,A0206,active,CreUser,A0117,CVType) values (N'标题简历',N'潜水工程师',1,-99,getdate(),1)"
+                + " insert into ySysParams (ParamName,ParamValue) values ('FullTextF4A0206Flag','2')");
+            flag.SetValue(null, "-1");
+            try
+            {
+                string json = Signed.Json(Signed.As<candidateController>().list(new QueryParams { page = 1, paginate_by = 10, keyword = "潜水工程师", type__eq = "contact" }));
+                Assert.Contains("标题联系人", json);
+                Assert.DoesNotContain("标题简历", json);
+            }
+            finally
+            {
+                da.ExecuteNonQuery("delete from ySysParams where ParamName='FullTextF4A0206Flag'");
+                flag.SetValue(null, "-1");
+            }
+        }
+
         [Fact]
         public void J10DetailsShowTheCandidate()
         {
