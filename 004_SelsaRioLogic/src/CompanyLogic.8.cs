@@ -753,6 +753,7 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public object GetCompanyListForDesktop(ClientQuery queryParams, ref DataView dv)
         {
+            int totalCount = 0;
             List<company_company> clist = new List<company_company>();
             TDataAccess dataAccess = new LsDataAccess.TDataAccess();
             string sql = "";
@@ -775,6 +776,7 @@ namespace SelsaRio.Logic
                     strQuick = "1=1";
                 }
                 sql = sql + " and (" + strQuick + ") ";
+                totalCount = Convert.ToInt32(dataAccess.ExecuteScalar("select count(1) from KeyCustomer where (isnull(FolderID,'')<>'-1' or CustomerType is not null) and (" + strQuick + ")"));
 
                 if (queryParams.ordering != null && queryParams.ordering == "LastDate")
                 {
@@ -885,7 +887,7 @@ namespace SelsaRio.Logic
             {
                 if (queryParams.QuickFilterMasterID != 0)
                 {
-                    sql = "update QuickResumeFilterMaster set CVCount=" + dv.Count.ToString() + " where ID=" + queryParams.QuickFilterMasterID.ToString();
+                    sql = "update QuickResumeFilterMaster set CVCount=" + totalCount.ToString() + " where ID=" + queryParams.QuickFilterMasterID.ToString();
                     dataAccess.ExecuteNonQuery(sql);
                 }
                 else 
@@ -894,32 +896,32 @@ namespace SelsaRio.Logic
                     {
                         if (queryParams.byfilter == -8889)
                         {
-                            if (GlobalView.GlobalCustomerCountF3 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF3 != totalCount)
                             {
-                                sql = "update keycustomercount set F3=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update keycustomercount set F3=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 dataAccess.ExecuteNonQuery(sql);
-                                GlobalView.GlobalCustomerCountF3 = dv.Count;
+                                GlobalView.GlobalCustomerCountF3 = totalCount;
                             }
                         }
 
                         if (queryParams.byfilter == -8887)
                         {
 
-                            if (GlobalView.GlobalCustomerCountF2 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF2 != totalCount)
                             {
-                                sql = "update keycustomercount set F2=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update keycustomercount set F2=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 dataAccess.ExecuteNonQuery(sql);
-                                GlobalView.GlobalCustomerCountF2 = dv.Count;
+                                GlobalView.GlobalCustomerCountF2 = totalCount;
                             }
                         }
                         if (queryParams.byfilter == -8886)
                         {
 
-                            if (GlobalView.GlobalCustomerCountF4 != dv.Count)
+                            if (GlobalView.GlobalCustomerCountF4 != totalCount)
                             {
-                                sql = "update keycustomercount set F4=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
+                                sql = "update keycustomercount set F4=" + totalCount.ToString() + " where A0188=" + user.UserID.ToString();
                                 dataAccess.ExecuteNonQuery(sql);
-                                GlobalView.GlobalCustomerCountF4 = dv.Count;
+                                GlobalView.GlobalCustomerCountF4 = totalCount;
                             }
                         }
                     }
