@@ -582,22 +582,22 @@ namespace SelsaRio.Logic
                     {
                         if (GlobalView.CustomerFolderAssign1(user.UserID).IndexOf("1=1") >= 0)
                         {
-                            return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + user.UserID + ",%') )";
+                            return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%') )";
                         }
                         else
                         {
-                            return " ( isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) + " )) ) ";
+                            return " ( ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) + " )) ) ";
                         }
                     }
                     #endregion
                     else
                     {
-                        return " ( isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) +" )) ) ";
+                        return " ( ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(user.UserID) +" )) ) ";
                     }
                 }
                 else
                 {
-                    return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + user.UserID + ",%') )";
+                    return " (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%') )";
                 }
                 #endregion
             }
@@ -605,11 +605,11 @@ namespace SelsaRio.Logic
             {
                 if (GlobalView.CustomerFolderAssign(user.UserID) != "")
                 {
-                    return "  ( isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(user.UserID) + " )) ) ";
+                    return "  ( ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' or CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(user.UserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(user.UserID) + " )) ) ";
                 }
                 else
                 {
-                    return "  (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + user.UserID + ",%' ) ) ";
+                    return "  (  (CCreater=" + user.UserID + " or isnull(BDUser,0)=" + user.UserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + user.UserID + ",%' ) ) ";
                 }
             }
         }
