@@ -849,13 +849,14 @@ namespace SelsaRio.Logic
             {
                 if (GlobalView.CustomerFolderAssign1(iUserID) != "")
                 {
-                    // MaintenancePerson is read as IDs, each ending with a comma, so '%12,%' finds
-                    // user 12. Companies with no FolderID are visible to everyone on this branch.
-                    return " ( isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(iUserID) + " )) ) ";
+                    // MaintenancePerson is read as IDs, each ending with a comma; with a comma put
+                    // in front, '%,12,%' finds user 12 only, not 112. Companies with no FolderID
+                    // are visible to everyone on this branch.
+                    return " ( ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(iUserID) + " )) ) ";
                 }
                 else
                 {
-                    return " (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%') )";
+                    return " (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%') )";
                 }
 
             }
@@ -863,13 +864,13 @@ namespace SelsaRio.Logic
             {
                 if (GlobalView.CustomerFolderAssign(iUserID) != "")
                 {
-                    return "  ( isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(iUserID) + " )) ) ";
+                    return "  ( ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(iUserID) + " )) ) ";
                 }
                 else
                 {
                     // Only this last branch also admits companies created by users inside the A01
                     // table filter. The other branches test BDUser against it.
-                    return "  (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + iUserID + ",%' ) ) ";
+                    return "  (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(BDUser,0) in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + iUserID + ",%' ) ) ";
                 }
             }
 
@@ -1081,11 +1082,11 @@ namespace SelsaRio.Logic
             {
                 if (GlobalView.CustomerFolderAssign1(iUserID) != "")
                 {
-                    return " ( isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(iUserID) + " )) ) ";
+                    return " ( ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or (" + GlobalView.CustomerFolderAssign1(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign1(iUserID) + " )) ) ";
                 }
                 else
                 {
-                    return " (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%') )";
+                    return " (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%') )";
                 }
 
             }
@@ -1095,11 +1096,11 @@ namespace SelsaRio.Logic
                 {
 
 
-                    return "  ( isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(iUserID) + " )) ) ";
+                    return "  ( ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%' or CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or isnull(share,0)=1 or FolderID='' or FolderID is null or ( " + GlobalView.CustomerFolderAssign(iUserID) + ") or (ID in (select CID from KeyCustomer_OtherFolder where " + GlobalView.CustomerFolderAssign(iUserID) + " )) ) ";
                 }
                 else
                 {
-                    return "  (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or isnull(MaintenancePerson,'') like '%" + iUserID.ToString() + ",%' ) ) ";
+                    return "  (  (CCreater=" + iUserID.ToString() + " or isnull(BDUser,0)=" + iUserID.ToString() + " or CCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", iUserID) + ") or isnull(share,0)=1 or ','+isnull(MaintenancePerson,'') like '%," + iUserID.ToString() + ",%' ) ) ";
                 }
             }
 
