@@ -36,5 +36,11 @@ namespace SelsaRio.Tests
             var candidate = SelsaRio.Entity.AllNetSearch.Form1.GetBasicCandidateByDataRowViewForAllNet(hit);
             Assert.Equal("吴九先生", candidate.chineseName);
         }
+
+        [Fact]
+        public void NewestDraftOfAUserWithoutDraftsIsNull()
+        {
+            Assert.Equal("null", Signed.Json(Signed.As<coldcallController>(9161, "U9161").details(-88)));
+        }
     }
 }
