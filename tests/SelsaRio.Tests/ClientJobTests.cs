@@ -56,6 +56,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"contractName\":\"Frame 2024\"", Signed.Json(c.contracts(id)));
         }
 
+        [Fact]
+        public void MapContractReminderFallsAMonthBeforeTheEndDate()
+        {
+            int id = Client("Reminder Client I");
+            Signed.As<companymapController>().contractadd("{\"client\":{\"id\":" + id + "},\"contractName\":\"Frame 2030\",\"startDate\":\"2029-07-01\",\"expireDate\":\"2030-06-30\",\"expire\":\"\u63d0\u524d\u4e00\u4e2a\u6708\",\"users\":[\"-99\"]}");
+            Assert.Equal("2030-05-30", System.Convert.ToDateTime(new TDataAccess().ExecuteScalar("select TaskDate from OACalendar_Task where TSType=26 and FID=" + id)).ToString("yyyy-MM-dd"));
+        }
+
         [Fact] // J21
         public void CompanyMapAddsAndListsATargetCompany()
         {
