@@ -64,6 +64,15 @@ namespace SelsaRio.Tests
             Assert.Equal("2030-05-30", System.Convert.ToDateTime(new TDataAccess().ExecuteScalar("select TaskDate from OACalendar_Task where TSType=26 and FID=" + id)).ToString("yyyy-MM-dd"));
         }
 
+        [Fact]
+        public void MapDesktopListStoresTheQuickFilterTotalNotTheFiveShown()
+        {
+            for (int k = 1; k <= 6; k++) Seed("insert into KeyCustomer (CName,CustomerType,CTime,LastDate) values ('Desk Count K" + k + "',2,getdate(),getdate())");
+            int qid = Seed("insert into QuickResumeFilterMaster (QName) values ('Desk Count K')");
+            Signed.As<companymapController>().list(new ClientQuery { external_type = "desktop", company_name = "Desk Count K", QuickFilterMasterID = qid, page = 1 });
+            Assert.Equal("6", new TDataAccess().ExecuteScalar("select CVCount from QuickResumeFilterMaster where ID=" + qid).ToString());
+        }
+
         [Fact] // J21
         public void CompanyMapAddsAndListsATargetCompany()
         {
