@@ -96,7 +96,7 @@ namespace SelsaRio.Logic
                 sql = sql + " update KeyLYMoneyCash set CustomerID=" + mainid + " where CustomerID in (" + otherids + ")";
 
                 // The merged records are marked deleted only after all links have moved. If the
-                // batch fails, they stay live and success is still returned.
+                // batch fails, they stay live and failure is returned.
                 if (da.ExecuteNonQuery(sql))
                 {
                     sql = "update KeyCustomer set FolderID='-1',CustomerType=null where ID in (" + otherids + ")";
@@ -105,6 +105,10 @@ namespace SelsaRio.Logic
                     // time.
                     sql = sql + " insert into KeyCustomerDel (CustomerID,DelA0188,DelDate) select ID," + user.UserID + ",getdate() from KeyCustomer where ID in (" + otherids + ")";
                     da.ExecuteNonQuery(sql);
+                }
+                else
+                {
+                    return new BaseEntity<string, string>() { status = false, data = "", message = "操作失败" };
                 }
             }
             return new BaseEntity<string, string>()
