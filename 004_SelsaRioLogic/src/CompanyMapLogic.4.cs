@@ -446,7 +446,7 @@ namespace SelsaRio.Logic
             to = queryParams.page * queryParams.paginate_by;
             from = to - queryParams.paginate_by + 1;
             DataView dv_sc = null;
-            sqlstr = "select Customerid,folderid from KeyCustomer_SC where Customerid in (";
+            sqlstr = "select Customerid,folderid from KeyCustomer_SC where SCUser=" + user.UserID.ToString() + " and Customerid in (";
             foreach (DataRowView drv in dv)
             {
                 try
@@ -466,7 +466,7 @@ namespace SelsaRio.Logic
                 {
                 }
             }
-            if (sqlstr != "select Customerid,folderid from KeyCustomer_SC where Customerid in (")
+            if (sqlstr != "select Customerid,folderid from KeyCustomer_SC where SCUser=" + user.UserID.ToString() + " and Customerid in (")
             {
                 sqlstr = sqlstr.Substring(0, sqlstr.Length - 1) + ")";
             }
