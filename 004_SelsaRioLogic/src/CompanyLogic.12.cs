@@ -293,6 +293,10 @@ namespace SelsaRio.Logic
                         id = int.Parse(o1.ToString());
                     }
                 }
+                else
+                {
+                    id = 0;
+                }
             }
 
 
