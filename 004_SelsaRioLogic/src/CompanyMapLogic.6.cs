@@ -120,6 +120,10 @@ namespace SelsaRio.Logic
                     
                     
                 }
+                else
+                {
+                    id = 0;
+                }
             }
             return SelsaRio.Logic.GlobalCompany.GetCustomerInfoByID(id, user.UserID, true);
         }
