@@ -98,5 +98,17 @@ namespace SelsaRio.Tests
             c.addbd("{\"rid\":" + rid + ",\"username\":\"BD Lead H\",\"company\":\"Lead Company H\",\"source\":\"\",\"note\":\"wants a CFO\"}");
             Assert.Contains("Lead Company H", Signed.Json(c.bdlist(new ClientQuery())));
         }
+
+        [Fact]
+        public void NegativeIdOfAWorkWithoutCompanyOpensNoClient()
+        {
+            // The work row's id is also a client's id: the details of a negative work id must not open that client.
+            int client = Client("Unrelated Client L"), work = Seed("insert into zpresumework (ResumeID) values (0)");
+            while (client != work)
+            {
+                if (client < work) client = Client("Unrelated Client L"); else work = Seed("insert into zpresumework (ResumeID) values (0)");
+            }
+            Assert.DoesNotContain("Unrelated Client L", Signed.Json(Signed.As<clientController>().details(-work)));
+        }
     }
 }
