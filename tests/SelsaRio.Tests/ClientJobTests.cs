@@ -110,5 +110,14 @@ namespace SelsaRio.Tests
             }
             Assert.DoesNotContain("Unrelated Client L", Signed.Json(Signed.As<clientController>().details(-work)));
         }
+
+        [Fact]
+        public void AddedContractKeepsEachChosenMaintainer()
+        {
+            int id = Client("Contract Client K");
+            var c = Signed.As<clientController>();
+            c.contractadd("{\"client\":{\"id\":" + id + "},\"contractName\":\"Frame 2025\",\"startDate\":\"2025-01-01\",\"expireDate\":\"2026-01-01\",\"CreUser\":[\"99\"]}");
+            Assert.Contains(JArray.Parse(Signed.Json(c.contracts(id)))[0]["MaintenanceUser"], u => (int)u["id"] == 99);
+        }
     }
 }
