@@ -56,5 +56,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"result\":true", Signed.Json(f.addto("{\"external_type\":\"knowledge\",\"id\":\"" + folder + "\",\"ids\":[" + id + "]}")));
             Assert.Contains("谈判要点", Signed.Json(Signed.As<knowledgeController>().list(new DocumentQuery { folder_id = folder, page = 1, paginate_by = 10 })));
         }
+
+        [Fact]
+        public void AFolderSharedWithOneUserIsInTheirTreeOnly()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPListInfoSCFolder (BM0000,MC0000,ParentBM,CreUser,SPeople) values ('0501',N'共享给十五','',7,'15,')");
+            string json = Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(15).list("document"));
+            Assert.Contains("\"name\":\"共享给十五\"", json);
+            Assert.Contains("\"user\":{\"englishName\":\"\",\"chineseName\":\"\",\"id\":7}", json);
+            Assert.DoesNotContain("共享给十五", Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(5).list("document")));
+        }
     }
 }
