@@ -22,6 +22,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void AMappingIsChangedOnlyByItsMaintainers()
+        {
+            int id = Row("insert into ZPListInfo (Title,CreDate,active,a0188,Mapping,MapMaintenanceUser) values (N'组织架构',getdate(),1,15,1,'15,')");
+            Assert.Contains("只有维护人才能修改", Signed.Json(Signed.As<documentController>(5).addmapping("{\"id\":" + id + ",\"title\":\"改过的架构\"}")));
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<documentController>(15).addmapping("{\"id\":" + id + ",\"title\":\"改过的架构\"}")));
+        }
+
+        [Fact]
         public void KnowledgeDocumentNoteIsCountedInTheList()
         {
             int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'面试技巧',getdate(),1,-99)");
