@@ -49,6 +49,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void DocumentsAreListedWhenNoPageSizeIsGiven()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'默认页长文档',getdate(),1,-99)");
+            Assert.Contains("默认页长文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1 })));
+        }
+
+        [Fact]
         public void AFoldersDocumentsAreListed()
         {
             Row("insert into ZPListInfo (Title,CreDate,active,a0188,FolderID) values (N'文件夹文档',getdate(),1,-99,'0077')");
