@@ -66,7 +66,7 @@ namespace SelsaRio.Logic
                     tv.share.Add(new On<string>("everyone"));
                 }
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -138,7 +138,7 @@ namespace SelsaRio.Logic
                 tv.label = dv["Caption"].ToString();
 
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -319,7 +319,7 @@ namespace SelsaRio.Logic
                 tv.label = dv["Content"].ToString();
 
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -393,7 +393,7 @@ namespace SelsaRio.Logic
                 tv.label = dv["Caption"].ToString();
 
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -485,7 +485,7 @@ namespace SelsaRio.Logic
                 tv.label = dv["Caption"].ToString();
 
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -572,7 +572,7 @@ namespace SelsaRio.Logic
                 tv.order = int.Parse(dv["ColOrder"].ToString());
                 tv.label = dv["Caption"].ToString();
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
@@ -671,7 +671,7 @@ namespace SelsaRio.Logic
                 tv.label = dv["Caption"].ToString();
 
                 Owner cus = new Owner();
-                cus.id = int.Parse(dv["ColOrder"].ToString());
+                cus.id = int.Parse(dv["CreUser"].ToString());
                 cus.chineseName = "";
                 cus.englishName = "";
 
