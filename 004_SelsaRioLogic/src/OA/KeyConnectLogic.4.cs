@@ -22,9 +22,9 @@ namespace SelsaRio.Logic.OA
                  // This check applies only when the setting is "1"; user -99 always skips it.
                  if (GlobalView.GetMappingRightFlagParam() == "1" && user.UserID != -99)
                  {
-                     // The check passes when no maintainer is set yet, or when the caller's ID
-                     // followed by a comma appears in the comma-terminated list.
-                     sql = "select count(1) from keycustomer where id=" + Convert.ToInt64(data.companyId.ToString()) + " and (isnull(MapMaintenanceUser,'')='' or isnull(MapMaintenanceUser,'') like '%" + user.UserID.ToString() + ",%')";
+                     // The check passes when no maintainer is set yet, or when the caller's ID is
+                     // one of the entries of the comma-terminated list.
+                     sql = "select count(1) from keycustomer where id=" + Convert.ToInt64(data.companyId.ToString()) + " and (isnull(MapMaintenanceUser,'')='' or ','+isnull(MapMaintenanceUser,'') like '%," + user.UserID.ToString() + ",%')";
                  if (_db.ExecuteScalar(sql).ToString() == "0") return new BaseEntity<string, string>() { status = false, data = "", message = "公司组织架构图设置了维护人，只有维护人才能修改权限" };
                  }     
                  
@@ -40,7 +40,7 @@ namespace SelsaRio.Logic.OA
                      {
                          foreach (string s in data.CreUser)
                          {
-                             if (s.Trim() != "" && shareList.IndexOf(s.Trim() + ",") < 0)
+                             if (s.Trim() != "" && ("," + shareList).IndexOf("," + s.Trim() + ",") < 0)
                              {
                                  shareList = shareList + s + ",";
                              }
@@ -52,7 +52,7 @@ namespace SelsaRio.Logic.OA
                          {
                              foreach (string s in data.sharelist)
                              {
-                                 if (s.Trim() != "" && borialist.IndexOf(s.Trim() + ",") < 0)
+                                 if (s.Trim() != "" && ("," + borialist).IndexOf("," + s.Trim() + ",") < 0)
                                  {
                                      borialist = borialist + s + ",";
                                  }
