@@ -33,9 +33,9 @@ namespace SelsaRio.Logic
             {
                 url = data.url;
             }
-            // Any non-null is_replace value means replace, even false or empty. Otherwise the
-            // content is stored as an annex, and url is not passed on.
-            if (data.is_replace != null)
+            // A true is_replace value means replace. Otherwise the content is stored as an annex,
+            // and url is not passed on.
+            if (data.is_replace != null && Convert.ToBoolean(data.is_replace))
             {
                 GlobalCandidate.ReplaceResumeContentForBoss(data.candidate_id, FileContentFull, true, user.UserID, url);
             }
