@@ -209,15 +209,15 @@ namespace SelsaRio.Logic
                 // the cut starts. The footer is the last fallback.
                 if (iDivStart0 > 0 && iDivStart0 < iDivStart1 && iDivEnd > iDivStart0)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart0) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart0) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 else if (iDivStart1 > 0 && iDivStart1 < iDivStart2 && iDivEnd > iDivStart1)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart1) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart1) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 else if (iDivStart2 > 0 && iDivEnd > iDivStart2)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart2) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart2) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 strTxt = ExeReplaceScritp(strTxt);
             }
