@@ -866,6 +866,10 @@ namespace SelsaRio.Logic
                         str = "delete from ZPZSInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
                         str += " insert into ZPZSInfo_Annex_Other_HtmlRead (A0188,AnnexOtherID,FileName) values (" + user.UserID.ToString() + "," + ID.ToString() + ",'" + yuanpath1 + "')";
                     }
+                    else if (strFlag == "NP")
+                    {
+                        str = "insert into KeyProject_Annex_HtmlRead (AnnexOtherID,FileName) values (" + ID.ToString() + ",'" + yuanpath1 + "')";
+                    }
                     else
                     {
                         str = "delete from ZPResumeInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
