@@ -86,5 +86,16 @@ namespace SelsaRio.Tests
             c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + ",\"is_replace\":true}");
             Assert.Contains("宁波某某电子有限公司", Signed.Json(Signed.As<candidateController>().experience(id)));
         }
+
+        [Fact]
+        public void CapturedPageBoundWithReplaceFalseKeepsTheCandidateWorkHistory()
+        {
+            int id = NoteJobTests.Candidate("郑十二");
+            var c = Signed.As<fileController>();
+            string media = System.Text.RegularExpressions.Regex.Match(Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><div>姓名：郑十二<br>手机：13600003456<br>工作经历<br>2019/07-至今 嘉兴某某电子有限公司 硬件工程师</div></body></html>" } }))), "NV[0-9]+").Value;
+            c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + ",\"is_replace\":false}");
+            Assert.Contains("嘉兴某某电子有限公司", (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + id));
+            Assert.DoesNotContain("嘉兴某某电子有限公司", Signed.Json(Signed.As<candidateController>().experience(id)));
+        }
     }
 }
