@@ -48,6 +48,19 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LeaveAttachmentOpensAsItsHtmlCopy()
+        {
+            byte[] html = Encoding.UTF8.GetBytes("<html><body>请假证明</body></html>");
+            var cmd = new System.Data.SqlClient.SqlCommand("insert into KeyLeave_Annex (FileName,FileType,Annex,Annex1) values ('请假证明.doc','doc',@a,@h)");
+            cmd.Parameters.AddWithValue("@a", new byte[] { 1, 2, 3 });
+            cmd.Parameters.AddWithValue("@h", html);
+            var db = new LsDataAccess.TDataAccess();
+            db.ExecuteNonQuery(cmd);
+            var file = (FilePathResult)Signed.As<fileController>().preview("KQ" + db.ExecuteScalar("select max(ID) from KeyLeave_Annex"), null, null);
+            Assert.Equal(html, System.IO.File.ReadAllBytes(file.FileName));
+        }
+
+        [Fact]
         public void CandidateQrCodeIsAPngImage()
         {
             int id = NoteJobTests.Candidate("周九");
