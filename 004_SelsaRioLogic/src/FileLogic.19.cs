@@ -919,6 +919,10 @@ namespace SelsaRio.Logic
                                         {
                                             //数据库一 2015年11月19日 14:23:03 增强这里，前次工作不存在就使用现次工作的
                                             strSQL = "select top 3 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and contains (content,'" + strgongsi.Replace("'", "''") + " and " + sqlCondition.Replace("'", "''") + "') order by resumeid ";
+                                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                                            {
+                                                strSQL = "select top 3 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and " + ToLikeCondition(strgongsi) + " and " + sqlCondition + " order by resumeid ";
+                                            }
 
                                         }
 
