@@ -415,7 +415,7 @@ namespace SelsaRio.Logic
                 }
             }
             // The workbook is saved in the library's default format, which here is Excel.
-            byte[] buf = wbook.SaveToStream().GetBuffer();
+            byte[] buf = wbook.SaveToStream().ToArray();
             return buf;
         }
 
