@@ -1246,8 +1246,8 @@ namespace SelsaRio.Logic
             }
           
             
-            // The returned bytes come from the stream's underlying buffer.
-            return Excel.SaveToStream().GetBuffer();
+            // The returned bytes are the stream's contents.
+            return Excel.SaveToStream().ToArray();
             
         }
     }
