@@ -760,7 +760,7 @@ namespace SelsaRio.Logic
 
         public PageFileReturn GetFile(string type, string id)
         {
-            using (System.IO.FileStream oFileStream = new System.IO.FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "/file/test.png", System.IO.FileMode.Open))
+            using (System.IO.FileStream oFileStream = new System.IO.FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "/file/test.png", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
             {
                 byte[] fileBuffer = new byte[oFileStream.Length];
 
@@ -817,7 +817,7 @@ namespace SelsaRio.Logic
         public PageFileReturn GetExportTemplate(string type)
         {
             var ret = new PageFileReturn();
-            using (System.IO.FileStream oFileStream = new System.IO.FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "/file/demo.xlsx", System.IO.FileMode.Open))
+            using (System.IO.FileStream oFileStream = new System.IO.FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "/file/demo.xlsx", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
             {
                 byte[] fileBuffer = new byte[oFileStream.Length];
 
