@@ -268,8 +268,8 @@ namespace SelsaRio.Logic
 
                 // This is the same conditional count reload as the saved-order branch. It has to
                 // run before any count below except the first one is parsed. The -8883 filter
-                // above is built from strPJ8883 before this reload, so it uses the value passed
-                // in.
+                // above is built from strPJ8883 before this reload, so its count is set again
+                // after it.
                 if (strPJ8888=="0" || strPJ8889=="0")
                 {
                     int yn = 0;
@@ -301,6 +301,7 @@ namespace SelsaRio.Logic
                         da.ExecuteNonQuery(strSql);
                     }
                 }
+                a.count = Int32.Parse(strPJ8883);
                 // The PM stage appears only while the PM show flag is "1".
                 if (GlobalView.GetPMShowFlagParam() == "1")
                 {
