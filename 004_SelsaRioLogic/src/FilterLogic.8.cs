@@ -135,7 +135,7 @@ namespace SelsaRio.Logic
             string sql = "";
 
             long id = long.Parse((string)data.id.ToString());
-            sql = "delete from QuickFilterMaster where ID=" + id.ToString();
+            sql = "delete from QuickFilterMaster where ID=" + id.ToString() + " and QCreUser=" + user.UserID.ToString();
 
             db.ExecuteNonQuery(sql);
 
@@ -148,7 +148,7 @@ namespace SelsaRio.Logic
             string sql = "";
 
             long id = long.Parse((string)data.id.ToString());
-            sql = "delete from QuickFilterMaster where ID=" + id.ToString();
+            sql = "delete from QuickFilterMaster where ID=" + id.ToString() + " and QCreUser=" + user.UserID.ToString();
 
             db.ExecuteNonQuery(sql);
 
