@@ -25,7 +25,7 @@ namespace SelsaRio.Logic
             // The id must parse as a whole number within Int64 range; otherwise this throws before
             // any SQL runs, so only digits and an optional minus sign reach the statement.
             long id = Convert.ToInt64(data.id.ToString());
-            var delSql = @"delete from QuickFilterMaster where ID=" + id.ToString();
+            var delSql = @"delete from QuickFilterMaster where ID=" + id.ToString() + " and QCreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(delSql);
 
             // Echoes the id exactly as the caller sent it, not the parsed value.
@@ -45,7 +45,7 @@ namespace SelsaRio.Logic
 
             // Same parsing rule as above, and it deletes from the same QuickFilterMaster table.
             long id = Convert.ToInt64(data.id.ToString());
-            var delSql = @"delete from QuickFilterMaster where ID=" + id.ToString();
+            var delSql = @"delete from QuickFilterMaster where ID=" + id.ToString() + " and QCreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(delSql);
 
             var res = new { stat = true, id = data.id };
