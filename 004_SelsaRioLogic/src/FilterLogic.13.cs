@@ -16,7 +16,7 @@ namespace SelsaRio.Logic
             string strSql = "";
             // long.Parse throws on an id that is not an integer or is outside the long range, so
             // no delete runs and only digits are concatenated into the statement.
-            strSql = "delete from QuickResumeFilterMaster where id=" + long.Parse(data.id.ToString());
+            strSql = "delete from QuickResumeFilterMaster where id=" + long.Parse(data.id.ToString()) + " and QCreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(strSql);
 
             // Success is reported whenever ExecuteNonQuery returns, even if no row matched, and
@@ -28,7 +28,7 @@ namespace SelsaRio.Logic
         {
             TDataAccess da = new TDataAccess();
             string strSql = "";
-            strSql = "delete from QuickFilterMaster where ID=" + long.Parse(data.id.ToString());
+            strSql = "delete from QuickFilterMaster where ID=" + long.Parse(data.id.ToString()) + " and QCreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(strSql);
 
             return new { success = true, id = data.id };
@@ -39,7 +39,7 @@ namespace SelsaRio.Logic
             TDataAccess da = new TDataAccess();
             string strSql = "";
             // Pipeline filters live in the same QuickFilterMaster table as job order filters.
-            strSql = "delete from QuickFilterMaster where ID=" + long.Parse(data.id.ToString());
+            strSql = "delete from QuickFilterMaster where ID=" + long.Parse(data.id.ToString()) + " and QCreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(strSql);
 
             return new { success = true, id = data.id };
