@@ -21,7 +21,7 @@ namespace SelsaRio.Logic
         {
             LsDataAccess.TDataAccess sb = new TDataAccess();
             string ssql = "";
-            ssql = "delete from QuickFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString();
+            ssql = "delete from QuickFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString() + " and QCreUser=" + user.UserID.ToString();
             sb.ExecuteNonQuery(ssql);
             return new { sucess = (bool)true, id = data.id, msg = "" };
         }
@@ -35,7 +35,7 @@ namespace SelsaRio.Logic
         {
             LsDataAccess.TDataAccess sb = new LsDataAccess.TDataAccess();
             string ssql = "";
-            ssql = "delete from QuickInvoiceFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString();
+            ssql = "delete from QuickInvoiceFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString() + " and QCreUser=" + user.UserID.ToString();
             sb.ExecuteNonQuery(ssql);
             return new { sucess = (bool)true, id = data.id, msg = "" };
         }
