@@ -110,5 +110,14 @@ namespace SelsaRio.Tests
             Seed("insert into KeyProject (PName,PCustomer,PStatus,OpenNet,PCreater,PCreateTime,lastUpdateDate) values ('Open Job G','0',0,'1','-99',getdate(),getdate())");
             Assert.Contains("Open Job G", Signed.Json(Signed.As<joborderController>().listopen(new JoborderQueryMoreField { page = 1, paginate_by = 20 })));
         }
+
+        [Fact] // a status word other than the four still keeps the list to the jobs the user may see
+        public void ExportedListLeavesOutJobsTheUserMayNotSee()
+        {
+            int client = Client("Job Client H");
+            Job("Hidden Job H", client);
+            var file = (FileContentResult)Signed.As<joborderController>(9829, "user9829").exportlist(new JoborderQuery { jobStatus__eq = "All", client__id__eq = client });
+            Assert.Null(new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(file.FileContents)).GetSheetAt(0).GetRow(1));
+        }
     }
 }
