@@ -84,6 +84,15 @@ namespace SelsaRio.Tests
             Assert.Contains("本组事假", Signed.Json(c.list("absence")));
         }
 
+        [Fact] // J45: only its creator deletes a saved filter
+        public void AnotherUsersDeleteLeavesASavedFilter()
+        {
+            var c = Signed.As<queryfilterController>();
+            object id = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(c.add("travel", "{\"name\":\"本组出差\",\"query\":\"traveltype=出差\"}")))["id"];
+            Signed.As<queryfilterController>(9452).del("travel", "{\"id\":" + id + "}");
+            Assert.Contains("本组出差", Signed.Json(c.list("travel")));
+        }
+
         [Fact] // J44: click-to-call
         public void ACallFromARefusedSeatShowsTheServicesReason()
         {
