@@ -61,6 +61,16 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void CapturedLiepinPageIsStoredWithoutItsFooterAndWithItsEnd()
+        {
+            var c = Signed.As<fileController>();
+            string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><a href=\"https://www.liepin.com\">猎聘</a><div>姓名：钱七<br>手机：13600002468<br>工作经历<br>2018/07-至今 苏州某某机械有限公司 结构工程师</div><footer>网站页脚</footer><p>求职意向：结构工程师</p></body></html>" } })));
+            string stored = (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + System.Text.RegularExpressions.Regex.Match(link, "NV([0-9]+)").Groups[1].Value);
+            Assert.DoesNotContain("网站页脚", stored);
+            Assert.EndsWith("<p>求职意向：结构工程师</p></body></html>", stored);
+        }
+
+        [Fact]
         public void CandidateQrCodeIsAPngImage()
         {
             int id = NoteJobTests.Candidate("周九");
