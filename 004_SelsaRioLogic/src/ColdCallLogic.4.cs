@@ -88,11 +88,13 @@ namespace SelsaRio.Logic
             TDataAccess cn = new TDataAccess();
             string s = "";
             // -88 is a sentinel meaning "the newest autosaved résumé of the current user". If that
-            // user has none, max(ID) is NULL and int.Parse throws here, before the try block.
+            // user has none, max(ID) is NULL and null is returned.
             if (id == -88)
             {
                 s = "select max(ID) from ZPResumeInfoAutoSave where CreUser=" + user.UserID.ToString();
-                id = int.Parse(cn.ExecuteScalar(s).ToString());
+                object objMaxId = cn.ExecuteScalar(s);
+                if (Convert.IsDBNull(objMaxId) || objMaxId == null) return null;
+                id = int.Parse(objMaxId.ToString());
             }
             try
             {
@@ -620,7 +622,7 @@ namespace SelsaRio.Logic
             // Each remark is prefixed with a timestamp, the user name and the phone-call label.
             // Quotes are doubled here, and the whole text is escaped again when it goes into the
             // Remark table.
-            strNewRemark = dt.ToString("yyyy-MM-dd HH:mm") + user.UserName + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
+            strNewRemark = dt.ToString("yyyy-MM-dd HH:mm") + (user.UserName ?? "").Replace("'", "''") + ":候选人电话 " + strNewRemark.ToString().Replace("'", "''");
 
             // The history row stores the prefixed text as NewContent and the raw remark as F1.
             sTemp = " insert into ZPResumeInfo_R_N (ResumeID,NewContent,OldContent,LastUser,LastDate,Type,CVStatus,F1) " +

@@ -33,9 +33,9 @@ namespace SelsaRio.Logic
             {
                 url = data.url;
             }
-            // Any non-null is_replace value means replace, even false or empty. Otherwise the
-            // content is stored as an annex, and url is not passed on.
-            if (data.is_replace != null)
+            // A true is_replace value means replace. Otherwise the content is stored as an annex,
+            // and url is not passed on.
+            if (data.is_replace != null && Convert.ToBoolean(data.is_replace))
             {
                 GlobalCandidate.ReplaceResumeContentForBoss(data.candidate_id, FileContentFull, true, user.UserID, url);
             }
@@ -90,9 +90,12 @@ namespace SelsaRio.Logic
             if (iDivStart > 0 && iDivEnd > iDivStart)
             {
                 str = str.Substring(0, iDivStart) + str.Substring(iDivEnd + 24, str.Length - iDivEnd - 24);
-                // This recomputes from the string as it was after the first cut, using the same
-                // indexes. It keeps the text from the right-fixed marker onward.
-                str = str.Substring(0, iDivStart) + str.Substring(iDivEnd, str.Length - iDivEnd);
+                // This recomputes the indexes on the string left after the first cut. It keeps
+                // the text from the right-fixed marker onward.
+                iDivStart = str.IndexOf("<div class=\"insights\">");
+                iDivEnd = str.IndexOf("<div class=\"right-fixed\"");
+                if (iDivStart > 0 && iDivEnd > iDivStart)
+                    str = str.Substring(0, iDivStart) + str.Substring(iDivEnd, str.Length - iDivEnd);
             }
             return str;
         }
@@ -206,15 +209,15 @@ namespace SelsaRio.Logic
                 // the cut starts. The footer is the last fallback.
                 if (iDivStart0 > 0 && iDivStart0 < iDivStart1 && iDivEnd > iDivStart0)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart0) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart0) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 else if (iDivStart1 > 0 && iDivStart1 < iDivStart2 && iDivEnd > iDivStart1)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart1) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart1) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 else if (iDivStart2 > 0 && iDivEnd > iDivStart2)
                 {
-                    strTxt = strTxt.Substring(0, iDivStart2) + strTxt.Substring(iDivEnd - 9, strTxt.Length - iDivEnd - 9);
+                    strTxt = strTxt.Substring(0, iDivStart2) + strTxt.Substring(iDivEnd + 9, strTxt.Length - iDivEnd - 9);
                 }
                 strTxt = ExeReplaceScritp(strTxt);
             }

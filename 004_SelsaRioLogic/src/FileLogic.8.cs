@@ -661,7 +661,7 @@ namespace SelsaRio.Logic
             }
             else if (strFlag == "KQ")
             {
-                str = "select FileName ";
+                str = "select NULL FileName";
             }
             else if (strFlag == "US")
             {
@@ -865,6 +865,10 @@ namespace SelsaRio.Logic
                     {
                         str = "delete from ZPZSInfo_Annex_Other_HtmlRead where AnnexOtherID=" + ID.ToString();
                         str += " insert into ZPZSInfo_Annex_Other_HtmlRead (A0188,AnnexOtherID,FileName) values (" + user.UserID.ToString() + "," + ID.ToString() + ",'" + yuanpath1 + "')";
+                    }
+                    else if (strFlag == "NP")
+                    {
+                        str = "insert into KeyProject_Annex_HtmlRead (AnnexOtherID,FileName) values (" + ID.ToString() + ",'" + yuanpath1 + "')";
                     }
                     else
                     {

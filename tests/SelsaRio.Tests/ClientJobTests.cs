@@ -56,6 +56,23 @@ namespace SelsaRio.Tests
             Assert.Contains("\"contractName\":\"Frame 2024\"", Signed.Json(c.contracts(id)));
         }
 
+        [Fact]
+        public void MapContractReminderFallsAMonthBeforeTheEndDate()
+        {
+            int id = Client("Reminder Client I");
+            Signed.As<companymapController>().contractadd("{\"client\":{\"id\":" + id + "},\"contractName\":\"Frame 2030\",\"startDate\":\"2029-07-01\",\"expireDate\":\"2030-06-30\",\"expire\":\"\u63d0\u524d\u4e00\u4e2a\u6708\",\"users\":[\"-99\"]}");
+            Assert.Equal("2030-05-30", System.Convert.ToDateTime(new TDataAccess().ExecuteScalar("select TaskDate from OACalendar_Task where TSType=26 and FID=" + id)).ToString("yyyy-MM-dd"));
+        }
+
+        [Fact]
+        public void MapDesktopListStoresTheQuickFilterTotalNotTheFiveShown()
+        {
+            for (int k = 1; k <= 6; k++) Seed("insert into KeyCustomer (CName,CustomerType,CTime,LastDate) values ('Desk Count K" + k + "',2,getdate(),getdate())");
+            int qid = Seed("insert into QuickResumeFilterMaster (QName) values ('Desk Count K')");
+            Signed.As<companymapController>().list(new ClientQuery { external_type = "desktop", company_name = "Desk Count K", QuickFilterMasterID = qid, page = 1 });
+            Assert.Equal("6", new TDataAccess().ExecuteScalar("select CVCount from QuickResumeFilterMaster where ID=" + qid).ToString());
+        }
+
         [Fact] // J21
         public void CompanyMapAddsAndListsATargetCompany()
         {
@@ -80,6 +97,27 @@ namespace SelsaRio.Tests
             var c = Signed.As<clientController>();
             c.addbd("{\"rid\":" + rid + ",\"username\":\"BD Lead H\",\"company\":\"Lead Company H\",\"source\":\"\",\"note\":\"wants a CFO\"}");
             Assert.Contains("Lead Company H", Signed.Json(c.bdlist(new ClientQuery())));
+        }
+
+        [Fact]
+        public void NegativeIdOfAWorkWithoutCompanyOpensNoClient()
+        {
+            // The work row's id is also a client's id: the details of a negative work id must not open that client.
+            int client = Client("Unrelated Client L"), work = Seed("insert into zpresumework (ResumeID) values (0)");
+            while (client != work)
+            {
+                if (client < work) client = Client("Unrelated Client L"); else work = Seed("insert into zpresumework (ResumeID) values (0)");
+            }
+            Assert.DoesNotContain("Unrelated Client L", Signed.Json(Signed.As<clientController>().details(-work)));
+        }
+
+        [Fact]
+        public void AddedContractKeepsEachChosenMaintainer()
+        {
+            int id = Client("Contract Client K");
+            var c = Signed.As<clientController>();
+            c.contractadd("{\"client\":{\"id\":" + id + "},\"contractName\":\"Frame 2025\",\"startDate\":\"2025-01-01\",\"expireDate\":\"2026-01-01\",\"CreUser\":[\"99\"]}");
+            Assert.Contains(JArray.Parse(Signed.Json(c.contracts(id)))[0]["MaintenanceUser"], u => (int)u["id"] == 99);
         }
     }
 }

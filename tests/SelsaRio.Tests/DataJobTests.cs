@@ -84,6 +84,15 @@ namespace SelsaRio.Tests
             Assert.Contains("本组事假", Signed.Json(c.list("absence")));
         }
 
+        [Fact] // J45: only its creator deletes a saved filter
+        public void AnotherUsersDeleteLeavesASavedFilter()
+        {
+            var c = Signed.As<queryfilterController>();
+            object id = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(c.add("travel", "{\"name\":\"本组出差\",\"query\":\"traveltype=出差\"}")))["id"];
+            Signed.As<queryfilterController>(9452).del("travel", "{\"id\":" + id + "}");
+            Assert.Contains("本组出差", Signed.Json(c.list("travel")));
+        }
+
         [Fact] // J44: click-to-call
         public void ACallFromARefusedSeatShowsTheServicesReason()
         {
@@ -96,6 +105,24 @@ namespace SelsaRio.Tests
         public void SmsSettingsRefuseAUserIdThatIsNotANumber()
         {
             Assert.Contains("用户ID只能输入数字", Signed.Json(Signed.As<dataController>().setmsginfo("{\"userid\":\"abc\",\"username\":\"sms\"}")));
+        }
+
+        [Fact]
+        public void SmsSettingsStayWhenANewUserIdIsNotANumber()
+        {
+            var c = Signed.As<dataController>();
+            c.setmsginfo("{\"userid\":\"102\",\"username\":\"8002\"}");
+            c.setmsginfo("{\"userid\":\"abc\",\"username\":\"sms\"}");
+            Assert.Equal("8002", System.Convert.ToString(new TDataAccess().ExecuteScalar("select account from MSGLoginCenter")));
+        }
+
+        [Fact] // J47
+        public void KpiItemsStayWhenADetailIsNotANumber()
+        {
+            var c = Signed.As<dataController>();
+            Assert.Contains("\"success\":true", Signed.Json(c.savetzkpitypeitem("{\"type\":4701,\"details\":[{\"colname\":\"推荐数\",\"onevalue\":\"2\",\"maxvalue\":\"10\"}]}")));
+            Assert.Contains("\"success\":false", Signed.Json(c.savetzkpitypeitem("{\"type\":4701,\"details\":[{\"colname\":\"面试数\",\"onevalue\":\"两\",\"maxvalue\":\"10\"}]}")));
+            Assert.Contains("推荐数", Signed.Json(c.gettzkpitypeitem(4701)));
         }
 
         [Fact]
@@ -120,6 +147,14 @@ namespace SelsaRio.Tests
             object id = new TDataAccess().ExecuteScalar("insert into KeyNoteCategory (ModuleType,code) values (1,'面板保存') select @@IDENTITY");
             Signed.As<dataController>().svaedatapanelnew("{\"tablename\":\"KeyNoteCategory\",\"id\":" + id + ",\"list\":[{\"colname\":\"ModuleType\",\"coltype\":\"int\",\"text\":\"7\"}]}");
             Assert.Equal("7", new TDataAccess().ExecuteScalar("select ModuleType from KeyNoteCategory where code='面板保存'").ToString());
+        }
+
+        [Fact] // user 5 follows a résumé that user 15 already follows
+        public void FollowingAResumeKeepsTheOtherUsersEntry()
+        {
+            object id = new TDataAccess().ExecuteScalar("insert into ZPResumeInfo (A0101,active,AttentionedList) values ('关注候选',1,'15;') select @@IDENTITY");
+            Signed.As<dataController>(5, "user5").addattentioned("{\"type\":1,\"ids\":[" + id + "]}");
+            Assert.Equal("15;5;", new TDataAccess().ExecuteScalar("select AttentionedList from ZPResumeInfo where ID=" + id).ToString());
         }
     }
 }

@@ -48,6 +48,29 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LeaveAttachmentOpensAsItsHtmlCopy()
+        {
+            byte[] html = Encoding.UTF8.GetBytes("<html><body>请假证明</body></html>");
+            var cmd = new System.Data.SqlClient.SqlCommand("insert into KeyLeave_Annex (FileName,FileType,Annex,Annex1) values ('请假证明.doc','doc',@a,@h)");
+            cmd.Parameters.AddWithValue("@a", new byte[] { 1, 2, 3 });
+            cmd.Parameters.AddWithValue("@h", html);
+            var db = new LsDataAccess.TDataAccess();
+            db.ExecuteNonQuery(cmd);
+            var file = (FilePathResult)Signed.As<fileController>().preview("KQ" + db.ExecuteScalar("select max(ID) from KeyLeave_Annex"), null, null);
+            Assert.Equal(html, System.IO.File.ReadAllBytes(file.FileName));
+        }
+
+        [Fact]
+        public void CapturedLiepinPageIsStoredWithoutItsFooterAndWithItsEnd()
+        {
+            var c = Signed.As<fileController>();
+            string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><a href=\"https://www.liepin.com\">猎聘</a><div>姓名：钱七<br>手机：13600002468<br>工作经历<br>2018/07-至今 苏州某某机械有限公司 结构工程师</div><footer>网站页脚</footer><p>求职意向：结构工程师</p></body></html>" } })));
+            string stored = (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + System.Text.RegularExpressions.Regex.Match(link, "NV([0-9]+)").Groups[1].Value);
+            Assert.DoesNotContain("网站页脚", stored);
+            Assert.EndsWith("<p>求职意向：结构工程师</p></body></html>", stored);
+        }
+
+        [Fact]
         public void CandidateQrCodeIsAPngImage()
         {
             int id = NoteJobTests.Candidate("周九");
@@ -85,6 +108,17 @@ namespace SelsaRio.Tests
             string media = System.Text.RegularExpressions.Regex.Match(Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><div>姓名：郑十一<br>手机：13600009012<br>工作经历<br>2019/07-至今 宁波某某电子有限公司 硬件工程师</div></body></html>" } }))), "NV[0-9]+").Value;
             c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + ",\"is_replace\":true}");
             Assert.Contains("宁波某某电子有限公司", Signed.Json(Signed.As<candidateController>().experience(id)));
+        }
+
+        [Fact]
+        public void CapturedPageBoundWithReplaceFalseKeepsTheCandidateWorkHistory()
+        {
+            int id = NoteJobTests.Candidate("郑十二");
+            var c = Signed.As<fileController>();
+            string media = System.Text.RegularExpressions.Regex.Match(Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { "<html><body><div>姓名：郑十二<br>手机：13600003456<br>工作经历<br>2019/07-至今 嘉兴某某电子有限公司 硬件工程师</div></body></html>" } }))), "NV[0-9]+").Value;
+            c.bind_candidate("{\"uuidname\":[\"" + media + "\"],\"candidate_id\":" + id + ",\"is_replace\":false}");
+            Assert.Contains("嘉兴某某电子有限公司", (string)new LsDataAccess.TDataAccess().ExecuteScalar("select Content from ZPResumeInfo_4 where ResumeID=" + id));
+            Assert.DoesNotContain("嘉兴某某电子有限公司", Signed.Json(Signed.As<candidateController>().experience(id)));
         }
     }
 }

@@ -22,6 +22,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void AMappingIsChangedOnlyByItsMaintainers()
+        {
+            int id = Row("insert into ZPListInfo (Title,CreDate,active,a0188,Mapping,MapMaintenanceUser) values (N'组织架构',getdate(),1,15,1,'15,')");
+            Assert.Contains("只有维护人才能修改", Signed.Json(Signed.As<documentController>(5).addmapping("{\"id\":" + id + ",\"title\":\"改过的架构\"}")));
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<documentController>(15).addmapping("{\"id\":" + id + ",\"title\":\"改过的架构\"}")));
+        }
+
+        [Fact]
         public void KnowledgeDocumentNoteIsCountedInTheList()
         {
             int id = Row("insert into ZPZSInfo (Title,CreDate,Active,A0188) values (N'面试技巧',getdate(),1,-99)");
@@ -41,6 +49,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void DocumentsAreListedWhenNoPageSizeIsGiven()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'默认页长文档',getdate(),1,-99)");
+            Assert.Contains("默认页长文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1 })));
+        }
+
+        [Fact]
         public void AFoldersDocumentsAreListed()
         {
             Row("insert into ZPListInfo (Title,CreDate,active,a0188,FolderID) values (N'文件夹文档',getdate(),1,-99,'0077')");
@@ -55,6 +70,16 @@ namespace SelsaRio.Tests
             string folder = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(f.add("{\"external_type\":\"knowledge\",\"name\":\"收藏知识\",\"parent_id\":\"0\"}")))["id"].ToString();
             Assert.Contains("\"result\":true", Signed.Json(f.addto("{\"external_type\":\"knowledge\",\"id\":\"" + folder + "\",\"ids\":[" + id + "]}")));
             Assert.Contains("谈判要点", Signed.Json(Signed.As<knowledgeController>().list(new DocumentQuery { folder_id = folder, page = 1, paginate_by = 10 })));
+        }
+
+        [Fact]
+        public void AFolderSharedWithOneUserIsInTheirTreeOnly()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPListInfoSCFolder (BM0000,MC0000,ParentBM,CreUser,SPeople) values ('0501',N'共享给十五','',7,'15,')");
+            string json = Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(15).list("document"));
+            Assert.Contains("\"name\":\"共享给十五\"", json);
+            Assert.Contains("\"user\":{\"englishName\":\"\",\"chineseName\":\"\",\"id\":7}", json);
+            Assert.DoesNotContain("共享给十五", Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(5).list("document")));
         }
     }
 }
