@@ -282,10 +282,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                // This view has permitted rows first and added ancestors after them, in insertion
-                // order. Folders whose ancestors were appended later can therefore end up at the
-                // top level in the loader.
+                // This view holds permitted rows and added ancestors, sorted by code so that every
+                // parent comes before its children in the loader.
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadResumeFolderNewClient(myDataView, tv1);
         }
