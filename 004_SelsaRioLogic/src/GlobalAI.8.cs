@@ -303,8 +303,8 @@ namespace SelsaRio.Logic
             cand.dept = drv["A0209"].ToString();
             cand.school = drv["school"].ToString();
             cand.isattentioned = 0;
-            // This is a substring test for "UserID;" within the semicolon-separated list.
-            if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+            // This tests for the whole entry "UserID;" within the semicolon-separated list.
+            if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
             {
                 cand.isattentioned = 1;
             }
@@ -312,7 +312,7 @@ namespace SelsaRio.Logic
 
             // When the display setting is "1" and a different recruiter submitted this candidate
             // within CVSentDisplayDay days, the name becomes that recruiter's name plus "推荐".
-            // Contact details are blanked and the id is set to 0, so the row cannot be traced back
+            // Contact details are blanked and the ids are set to 0, so the row cannot be traced back
             // to the candidate. This runs last so it overrides the values set above.
             if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && int.Parse(drv["cvsentdate"].ToString()) <= GlobalView.CVSentDisplayDay)
             {
@@ -320,6 +320,19 @@ namespace SelsaRio.Logic
                 cand.email = "";
                 cand.mobile = "";
                 cand.id = 0;
+                cand.current.candidate_id = 0;
+                if (cand.experiences != null)
+                {
+                    foreach (basic_experiences exp in cand.experiences)
+                    {
+                        exp.candidate_id = 0;
+                    }
+                }
+                if (int.Parse(drv["F4ID"].ToString()) == 0)
+                {
+                    cand.company.id = 0;
+                    cand.current.client.id = 0;
+                }
             }
 
             cand.rctitle = drv["RCTitle"].ToString();
