@@ -428,9 +428,9 @@ namespace SelsaRio.Logic
                     objPage.mobile = objDataRowView["A0118"].ToString();
                     objPage.email = objDataRowView["A0122"].ToString();
 
-                    // Unlike GetCandidateByID, this path has no NULL check on CreUser. A NULL
-                    // owner makes int.Parse throw, which skips every field set after this point,
-                    // including lastNote.
+                    // As in GetCandidateByID, owner stays unset when CreUser is NULL.
+                    if (!Convert.IsDBNull(objDataRowView["CreUser"]) && objDataRowView["CreUser"] != null)
+                    {
                     DataView objDataView_CreUser = GlobalView.GetGlobalA01();
                     Owner objOwner = new Owner();
                     objOwner.id = int.Parse(objDataRowView["CreUser"].ToString());
@@ -443,6 +443,7 @@ namespace SelsaRio.Logic
                     }
 
                     objPage.owner = objOwner;
+                    }
 
                     current objCurrent = new current();
                     objCurrent.title = objDataRowView["A0206"].ToString();
