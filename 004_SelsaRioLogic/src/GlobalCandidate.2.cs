@@ -284,8 +284,8 @@ namespace SelsaRio.Logic
 
                     tg.isattentioned = 0;
                     // AttentionedList holds user IDs, each ending with ";". The flag is set when
-                    // UserID followed by ";" appears anywhere in that text.
-                    if (dr["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // UserID appears as a whole entry in that list.
+                    if ((";" + dr["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         tg.isattentioned = 1;
                     }
