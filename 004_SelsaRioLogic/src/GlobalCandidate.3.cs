@@ -378,9 +378,9 @@ namespace SelsaRio.Logic
                     oC.dept = drv["A0209"].ToString();
                     oC.qq = drv["CVQQ"].ToString();
                     oC.isattentioned = 0;
-                    // AttentionedList holds user ids each followed by ";". A match on "UserID;"
-                    // flags the candidate as followed by this user.
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // AttentionedList holds user ids each followed by ";". A whole-entry match on
+                    // "UserID;" flags the candidate as followed by this user.
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         oC.isattentioned = 1;
                     }
