@@ -387,8 +387,8 @@ namespace SelsaRio.Logic
                     //20130117,isattentioned
                     oCandidate.isattentioned = 0;
                     // AttentionedList holds user ids, each followed by ";". The user counts as
-                    // following this candidate when "id;" appears anywhere in that text.
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // following this candidate when "id;" appears as a whole entry in that text.
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         oCandidate.isattentioned = 1;
                     }
