@@ -666,7 +666,7 @@ namespace SelsaRio.Logic
                     //关注状态 0 未关注；1 关注
                     b.isattentioned = 0;
                     //如果已经存在自己的id，则表示自己关注
-                    if (aic["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    if ((";" + aic["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                         b.isattentioned = 1;
                     b.moref1 = aic["MoreF1"].ToString();
                     b.moref2 = aic["MoreF2"].ToString();
