@@ -510,8 +510,8 @@ namespace SelsaRio.Logic
                     c.qq = drv["CVQQ"].ToString();
                     c.isattentioned = 0;
                     // AttentionedList is read as a list of user ids, each ending in ";". The check
-                    // is a plain substring search for the id followed by ";".
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // looks for the whole id, bounded by ";" on both sides.
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         c.isattentioned = 1;
                     }
