@@ -519,9 +519,9 @@ namespace SelsaRio.Logic
 
 
             _basic_candidate.isattentioned = 0;
-            // This is a plain substring match for "UserID;" in the semicolon-joined list. For
-            // example, user 12 also matches an entry "112;".
-            if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+            // This matches "UserID;" as a whole entry in the semicolon-joined list. For example,
+            // user 12 does not match an entry "112;".
+            if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
             {
                 _basic_candidate.isattentioned = 1;
             }
@@ -861,7 +861,7 @@ namespace SelsaRio.Logic
 
 
             _basic_candidate.isattentioned = 0;
-            if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+            if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
             {
                 _basic_candidate.isattentioned = 1;
             }
