@@ -321,7 +321,8 @@ namespace SelsaRio.Logic
             candidate.id = int.Parse(drv["ZPResumeInfoID"].ToString());
             candidate.type = "candidate";
             // Any parse failure inside this block stops filling in and still returns the card with
-            // whatever was set before the error.
+            // whatever was set before the error; email and mobile are still cleared when the
+            // recommendation mask below applies.
             try
             {
                 candidate.note_count = int.Parse(drv["RemarkCount"].ToString());
@@ -439,7 +440,12 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             { 
-            
+                int iDays;
+                if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && (!int.TryParse(drv["cvsentdate"].ToString(), out iDays) || iDays <= GlobalView.CVSentDisplayDay))
+                {
+                    candidate.email = "";
+                    candidate.mobile = "";
+                }
             }
             return candidate;
         }
@@ -567,7 +573,12 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
-
+                int iDays;
+                if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && (!int.TryParse(drv["cvsentdate"].ToString(), out iDays) || iDays <= GlobalView.CVSentDisplayDay))
+                {
+                    candidate.email = "";
+                    candidate.mobile = "";
+                }
             }
             return candidate;
         }
