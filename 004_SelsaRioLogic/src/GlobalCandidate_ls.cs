@@ -441,10 +441,9 @@ namespace SelsaRio.Logic
                     item.dept = rw["A0209"].ToString();
                     item.qq = rw["CVQQ"].ToString();
                     item.isattentioned = 0;
-                    // AttentionedList is read as a run of "userId;" entries. A plain substring
-                    // test also matches when the list holds a longer id ending in the same digits.
-                    // For example, user 2 matches "12;".
-                    if (rw["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // AttentionedList is read as a run of "userId;" entries. A leading ";" is
+                    // added so only a whole entry matches. For example, user 2 does not match "12;".
+                    if ((";" + rw["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         item.isattentioned = 1;
                     }
