@@ -33,9 +33,8 @@ namespace SelsaRio.Logic
                 op.LastDate = drv["LastDate"].ToString();
                 op.note = drv["CNote"].ToString();
                 op.CreUser = new SelsaRio.Entity.OA.user() { id = int.Parse(drv["CreUser"].ToString()), name = GlobalView.GetChineseA0101byA0188(drv["CreUser"].ToString()) };
-                // Maintainers and the share list are parsed only when MaintenanceUser is
-                // non-empty, so a contact with no maintainer also gets an empty share list even
-                // when ShareList has ids.
+                // Maintainers are parsed only when MaintenanceUser is non-empty; the share list
+                // is parsed on its own below.
                 if (!Convert.IsDBNull(drv["MaintenanceUser"]) && drv["MaintenanceUser"] != null && drv["MaintenanceUser"].ToString() != "")
                 {
                     // A non-numeric id throws in int.Parse and this catch drops it silently. Ids
@@ -47,15 +46,20 @@ namespace SelsaRio.Logic
                             if (str.Trim() != "")
                                 op.MaintenanceUser.Add(new SelsaRio.Entity.OA.user() { id = int.Parse(str.Trim()), name = GlobalView.GetChineseA0101byA0188(str.Trim()) });
                         }
-                        foreach (string str in (drv["ShareList"].ToString()).Split(','))
-                        {
-                            if (str.Trim() != "")
-                                op.sharelist.Add(new SelsaRio.Entity.OA.user() { id = int.Parse(str.Trim()), name = GlobalView.GetChineseA0101byA0188(str.Trim()) });
-                        }
                     }
                     catch (Exception ex)
                     { }
                 }
+                try
+                {
+                    foreach (string str in (drv["ShareList"].ToString()).Split(','))
+                    {
+                        if (str.Trim() != "")
+                            op.sharelist.Add(new SelsaRio.Entity.OA.user() { id = int.Parse(str.Trim()), name = GlobalView.GetChineseA0101byA0188(str.Trim()) });
+                    }
+                }
+                catch (Exception ex)
+                { }
 
                 op.CreDate = drv["CreDate"].ToString();
 
@@ -75,22 +79,28 @@ namespace SelsaRio.Logic
                 }
                 // Rows come newest first (order by id desc), so history[0] is the latest visit.
                 SqlDataReader reader = db.ExecuteReader(Sql);
-                while (reader.Read())
+                try
                 {
-                    string strSecret = "";
-                    if (reader["iSecret"].ToString() == "1")  strSecret = "(保密信息)";
-                    string strPurpose = "";
-                    if (reader["purpose"].ToString() != "") strPurpose = "  跟进目的：" + reader["purpose"].ToString();
-                    string strType1 = "";
-                    if (reader["Type1"].ToString() != "") strType1 = "  联系方式：" + reader["Type1"].ToString();
-                    // LsDate must parse as a date; a null or bad value throws and ends the whole
-                    // card build at the outer catch, leaving history empty.
-                    list_history.Add(strSecret + "日期：" + Convert.ToDateTime(reader["LsDate"].ToString()).ToString("yyyy-MM-dd HH:mm") + "  记录人：" + GlobalView.GetChineseA0101byA0188(reader["LsA0188"].ToString()) + strPurpose + strType1 + "  备注：" + reader["Remark"].ToString());
+                    while (reader.Read())
+                    {
+                        string strSecret = "";
+                        if (reader["iSecret"].ToString() == "1")  strSecret = "(保密信息)";
+                        string strPurpose = "";
+                        if (reader["purpose"].ToString() != "") strPurpose = "  跟进目的：" + reader["purpose"].ToString();
+                        string strType1 = "";
+                        if (reader["Type1"].ToString() != "") strType1 = "  联系方式：" + reader["Type1"].ToString();
+                        // LsDate must parse as a date; a null or bad value throws and ends the whole
+                        // card build at the outer catch, leaving history empty.
+                        list_history.Add(strSecret + "日期：" + Convert.ToDateTime(reader["LsDate"].ToString()).ToString("yyyy-MM-dd HH:mm") + "  记录人：" + GlobalView.GetChineseA0101byA0188(reader["LsA0188"].ToString()) + strPurpose + strType1 + "  备注：" + reader["Remark"].ToString());
+                    }
                 }
-                reader.Close();
-                // The connection is closed here, but db.ExecuteScalar is still called later on the
-                // same object.
-                db.Close();
+                finally
+                {
+                    reader.Close();
+                    // The connection is closed here, but db.ExecuteScalar is still called later on the
+                    // same object.
+                    db.Close();
+                }
 
                 op.history = list_history;
                 op.CPW = drv["PW"].ToString();
@@ -225,12 +235,18 @@ namespace SelsaRio.Logic
                 List<string> list_history = new List<string>();
                 Sql = "select LsDate,Remark,LsA0188 from keycustomer_ls where CustomerCID=" + op.id.ToString() + " order by id desc";
                 SqlDataReader reader = db.ExecuteReader(Sql);
-                while (reader.Read())
+                try
                 {
-                    list_history.Add("日期：" + Convert.ToDateTime(reader["LsDate"].ToString()).ToString("yyyy-MM-dd HH:mm") + "  记录人：" + GlobalView.GetChineseA0101byA0188(reader["LsA0188"].ToString()) + "  备注：" + reader["Remark"].ToString());
+                    while (reader.Read())
+                    {
+                        list_history.Add("日期：" + Convert.ToDateTime(reader["LsDate"].ToString()).ToString("yyyy-MM-dd HH:mm") + "  记录人：" + GlobalView.GetChineseA0101byA0188(reader["LsA0188"].ToString()) + "  备注：" + reader["Remark"].ToString());
+                    }
                 }
-                reader.Close();
-                db.Close();
+                finally
+                {
+                    reader.Close();
+                    db.Close();
+                }
 
                 op.history = list_history;
                 op.CPW = drv["PW"].ToString();
