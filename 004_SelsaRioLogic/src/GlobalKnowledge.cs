@@ -13,9 +13,11 @@ namespace SelsaRio.Logic
     {
         /// <summary>
         /// "(1=1)" marks the filter as not built yet. Once ZSFolderAssign replaces it, every later
-        /// call returns the stored value without querying.
+        /// call for the same user returns the stored value without querying.
         /// </summary>
         public static string _ZSFolderAssign = "(1=1)";
+        private static int _ZSFolderAssignUserID;
+        private static readonly object _ZSFolderAssignLock = new object();
         /// <summary>
         /// dvSC is not read. Download is allowed only for user -99 or for the user whose ID matches
         /// the row's A0188. Delete is always false. If a parse throws, the fields set so far are
@@ -89,7 +91,9 @@ namespace SelsaRio.Logic
         /// </summary>
         public static string ZSFolderAssign(int UserID)
         {
-            if (_ZSFolderAssign == "(1=1)")
+          lock (_ZSFolderAssignLock)
+          {
+            if (_ZSFolderAssign == "(1=1)" || _ZSFolderAssignUserID != UserID)
             {
                 string strWhere = "";
 
@@ -129,8 +133,10 @@ namespace SelsaRio.Logic
                     strWhere = " (0=0) ";
                 }
                 _ZSFolderAssign = strWhere;
+                _ZSFolderAssignUserID = UserID;
             }
             return _ZSFolderAssign;
+          }
         }
         /// <summary>
         /// 更新知识评论数
