@@ -564,7 +564,7 @@ namespace SelsaRio.Logic
                         {
                             // A null WorkDate2 or TSDate2 comes back as the database's current
                             // time, so an unset onboard or probation date displays as today.
-                            // ccc1[0] needs the KeyProject_LY row to exist.
+                            // A missing KeyProject_LY row leaves both dates empty.
                             sQuery = "select id,isnull(WorkDate2,getdate()) WorkDate2,isnull(TSDate2,getdate()) TSDate2 from KeyProject_LY where ID=" + jobOrderNoterv["FID"].ToString();
                             DataView ccc1 = jdb.ExecuteWithQuery(sQuery).Tables[0].DefaultView;
                             String jobOrderNoteAll = "";
@@ -574,9 +574,9 @@ namespace SelsaRio.Logic
                             }
                             joborder_shortlist_detail_OnboardApp jjd3 = new joborder_shortlist_detail_OnboardApp()
                             {
-                                probationDate = ccc1[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
+                                probationDate = ccc1.Count > 0 ? ccc1[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "",
                                 dateAdded = jobOrderNoterv["ModifyDate"].ToString(),
-                                onboardDate = ccc1[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
+                                onboardDate = ccc1.Count > 0 ? ccc1[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "",
                                 type = "Onboard",
                                 id = int.Parse(jobOrderNoterv["ID"].ToString()),
                                 statusobd = "",
