@@ -32,6 +32,7 @@ namespace SelsaRio.Logic
                 strPIDListFilter = new string(strPIDListFilter.Where(ch => char.IsDigit(ch) || ch == ',').ToArray());
             }
 
+            strPIDListFilter = strPIDListFilter ?? "";
             String strSQL = "";
             String ext_type = "";
 
@@ -185,7 +186,7 @@ namespace SelsaRio.Logic
                     // "5,7" once the trailing comma is cut below.
                     foreach (DataRowView oneRow in dvKeyProjectPRNote)
                     {
-                        if (strPIDListFilter.IndexOf(oneRow["PID"].ToString() + ",") < 0)
+                        if (("," + strPIDListFilter).IndexOf("," + oneRow["PID"].ToString() + ",") < 0)
                         {
                             strPIDListFilter = strPIDListFilter + oneRow["PID"].ToString() + ",";
                         }
@@ -223,7 +224,7 @@ namespace SelsaRio.Logic
                             // This uses the same distinct-id collection as for PIDs, this time
                             // over RID, so the name lookup below runs as one query for all rows
                             // rather than one per note.
-                            if (strRIDList.IndexOf(oneRow["RID"].ToString() + ",") < 0)
+                            if (("," + strRIDList).IndexOf("," + oneRow["RID"].ToString() + ",") < 0)
                             {
                                 strRIDList = strRIDList + oneRow["RID"].ToString() + ",";
                             }
