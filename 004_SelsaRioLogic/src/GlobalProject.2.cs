@@ -202,9 +202,9 @@ namespace SelsaRio.Logic
                 model.clientinterview_count = int.Parse(drv["IV3Cnt"].ToString());
                 model.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 model.isattentioned = 0;
-                // AttentionedList is searched as plain text for the user id followed by ";".
-                // isattentioned is 1 only when that text is found.
-                if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+                // AttentionedList is searched for the user id as a whole ";"-separated entry.
+                // isattentioned is 1 only when that entry is found.
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
                 {
                     model.isattentioned = 1;
                 }
@@ -393,8 +393,8 @@ namespace SelsaRio.Logic
                 model.clientinterview_count = int.Parse(drv["IV3Cnt"].ToString());
                 model.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 model.isattentioned = 0;
-                // This is a plain text search for the user id followed by ";".
-                if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+                // This searches for the user id as a whole ";"-separated entry.
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
                 {
                     model.isattentioned = 1;
                 }
@@ -587,8 +587,8 @@ namespace SelsaRio.Logic
                 model.clientinterview_count = int.Parse(drv["IV3Cnt"].ToString());
                 model.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 model.isattentioned = 0;
-                // This is a plain text search for the user id followed by ";".
-                if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+                // This searches for the user id as a whole ";"-separated entry.
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
                 {
                     model.isattentioned = 1;
                 }
