@@ -599,9 +599,9 @@ namespace SelsaRio.Logic
                     joborder1.isattentioned = 0;
 
                     // AttentionedList is read as user ids, each followed by ";". The caller is
-                    // marked as following the job when its id with that ";" appears anywhere in
-                    // the string.
-                    if (TDataRowView1["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // marked as following the job when its id appears as a whole entry in the
+                    // list.
+                    if ((";" + TDataRowView1["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         joborder1.isattentioned = 1;
                     }
