@@ -326,11 +326,10 @@ namespace SelsaRio.Logic
                     info.citybm = drv["F2"].ToString();
                     info.citymc = drv["F2BMList"].ToString();
                     info.isattentioned = 0;
-                    // This is a plain substring test on a ';'-separated list. It checks for the ID
-                    // followed by ';', not for an exact entry, so user 5 would match an entry such
-                    // as "15;". An ID that appears last in the list with no trailing ';' would not
-                    // be found.
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // The ';'-separated list is split and checked for an entry that equals the ID
+                    // exactly, so user 5 does not match "15", and a last entry without a trailing
+                    // ';' is still found.
+                    if (drv["AttentionedList"].ToString().Split(';').Contains(UserID.ToString()))
                     {
                         info.isattentioned = 1;
                     }
@@ -633,9 +632,9 @@ namespace SelsaRio.Logic
                     info.citybm = drv["F2"].ToString();
                     info.citymc = drv["F2BMList"].ToString();
                     info.isattentioned = 0;
-                    // This is a substring test, so an ID that ends another ID in the list also
-                    // matches (5 matches "15;"). A last entry with no trailing ';' is missed.
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    // The list is split on ';' and must hold an entry equal to the ID, so 5 does
+                    // not match "15". A last entry with no trailing ';' is also found.
+                    if (drv["AttentionedList"].ToString().Split(';').Contains(UserID.ToString()))
                     {
                         info.isattentioned = 1;
                     }
