@@ -43,9 +43,8 @@ namespace SelsaRio.Logic
                 if (dv1.Count > 0)
                 {
                     // The fallback can return several KeyProjectResume rows for the same PID/RID
-                    // pair. They are ordered newest lastUpdateDate first, but every row is
-                    // processed in turn, so the entity ends up holding the values of the last row
-                    // in this order.
+                    // pair. They are ordered newest lastUpdateDate first, and only the first row
+                    // is processed, so the entity holds the values of the newest row.
                     stemp = "select  isnull(KeyProjectResume.background,'') background,isnull(keyprojectresume.MatchFlag,0) MatchFlag,keyprojectresume.ID,keyprojectresume.PID,keyprojectresume.RID,keyprojectresume.Status,keyprojectresume.LastDate,keyprojectresume.LastA0188,keyprojectresume.lastUpdateDate,ZPResumeInfo.ID ZPResumeInfoID,isnull(ZPResumeInfo.RemarkCount,0) RemarkCount,ZPResumeInfo.CreUser,ZPResumeInfo.A0101,isnull(ZPResumeInfo.AnnexCount,0) AnnexCount,ZPResumeInfo.A0204,ZPResumeInfo.A0206,isnull(ZPResumeInfo.F4ID,0) F4ID,ZPResumeInfo.A0203,ZPResumeInfo.A0112,ZPResumeInfo.F4,isnull(ZPResumeInfo.CVType,1) CVType,ZPResumeInfo.A0118,ZPResumeInfo.A0117,isnull(ZPResumeInfo.LastRemark,'') LastRemark  from KeyProjectResume inner join ZPResumeInfo on KeyProjectResume.RID=ZPResumeInfo.ID where KeyProjectResume.PID=" + dv1[0]["PID"].ToString() + " and KeyProjectResume.RID=" + dv1[0]["RID"].ToString() + " order by KeyProjectResume.lastUpdateDate desc,KeyProjectResume.Status";
                     // If KeyMatching also had no row, dv stays the empty first result, the loop
                     // never runs, and a blank entity is returned.
@@ -55,7 +54,7 @@ namespace SelsaRio.Logic
             int customerid = 0;
             string pname = "";
             string customername = "";
-            // Each row overwrites every entity field, so the last row processed wins; with the
+            // Only the first row is processed, so the newest fallback row wins; with the
             // single direct-ID match there is exactly one pass.
             foreach (DataRowView dr in dv)
             {
@@ -68,8 +67,8 @@ namespace SelsaRio.Logic
                     // processed.
                     stemp1 = dr["Status"].ToString();
                     entity.pid = (int.Parse(dr["PID"].ToString()));
-                    // pname, customerid and customername are passed by ref and reused across rows,
-                    // so a lookup that sets nothing leaves the previous row's values in place.
+                    // pname, customerid and customername are passed by ref, so a lookup that sets
+                    // nothing leaves their initial values in place.
                     GetPNameAndCustomerIDAndCustomerNameByID(dr["PID"].ToString(), ref pname, ref customerid,ref customername);
                     entity.pname = (pname);
                     entity.customerid = customerid;
@@ -891,6 +890,7 @@ namespace SelsaRio.Logic
                 {
 
                 }
+                break;
             }
 
             return entity;
