@@ -37,11 +37,11 @@ namespace SelsaRio.Logic
                 if (dv0.Count > 0)
                 {
                     // This query can return several rows for one PID and RID pair. They are
-                    // ordered newest lastUpdateDate first, so the loop below visits the oldest row
+                    // ordered oldest lastUpdateDate first, so the loop below visits the newest row
                     // last. Because each row overwrites the same shortlist, that last row's values
                     // are the ones returned. The ZPResumeInfo columns are selected here but are
                     // not read by this method.
-                    sSQL = "select  isnull(KeyProjectResume.background,'') background,isnull(keyprojectresume.MatchFlag,0) MatchFlag,keyprojectresume.ID,keyprojectresume.PID,keyprojectresume.RID,keyprojectresume.Status,keyprojectresume.LastDate,keyprojectresume.LastA0188,keyprojectresume.lastUpdateDate,ZPResumeInfo.ID ZPResumeInfoID,isnull(ZPResumeInfo.RemarkCount,0) RemarkCount,ZPResumeInfo.CreUser,ZPResumeInfo.A0101,isnull(ZPResumeInfo.AnnexCount,0) AnnexCount,ZPResumeInfo.A0204,ZPResumeInfo.A0206,isnull(ZPResumeInfo.F4ID,0) F4ID,ZPResumeInfo.A0203,ZPResumeInfo.A0112,ZPResumeInfo.F4,isnull(ZPResumeInfo.CVType,1) CVType,ZPResumeInfo.A0118,ZPResumeInfo.A0117,isnull(ZPResumeInfo.LastRemark,'') LastRemark  from KeyProjectResume inner join ZPResumeInfo on KeyProjectResume.RID=ZPResumeInfo.ID where KeyProjectResume.PID=" + dv0[0]["PID"].ToString() + " and KeyProjectResume.RID=" + dv0[0]["RID"].ToString() + " order by KeyProjectResume.lastUpdateDate desc,KeyProjectResume.Status";
+                    sSQL = "select  isnull(KeyProjectResume.background,'') background,isnull(keyprojectresume.MatchFlag,0) MatchFlag,keyprojectresume.ID,keyprojectresume.PID,keyprojectresume.RID,keyprojectresume.Status,keyprojectresume.LastDate,keyprojectresume.LastA0188,keyprojectresume.lastUpdateDate,ZPResumeInfo.ID ZPResumeInfoID,isnull(ZPResumeInfo.RemarkCount,0) RemarkCount,ZPResumeInfo.CreUser,ZPResumeInfo.A0101,isnull(ZPResumeInfo.AnnexCount,0) AnnexCount,ZPResumeInfo.A0204,ZPResumeInfo.A0206,isnull(ZPResumeInfo.F4ID,0) F4ID,ZPResumeInfo.A0203,ZPResumeInfo.A0112,ZPResumeInfo.F4,isnull(ZPResumeInfo.CVType,1) CVType,ZPResumeInfo.A0118,ZPResumeInfo.A0117,isnull(ZPResumeInfo.LastRemark,'') LastRemark  from KeyProjectResume inner join ZPResumeInfo on KeyProjectResume.RID=ZPResumeInfo.ID where KeyProjectResume.PID=" + dv0[0]["PID"].ToString() + " and KeyProjectResume.RID=" + dv0[0]["RID"].ToString() + " order by KeyProjectResume.lastUpdateDate asc,KeyProjectResume.Status";
                     dvKeyProjectResume = dalTValue.ExecuteWithQuery(sSQL).Tables[0].DefaultView;
                 }
             }
