@@ -255,8 +255,8 @@ namespace SelsaRio.Logic
 
                 joborder.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 joborder.isattentioned = 0;
-                // This is a substring search for the user id followed by ";" in AttentionedList.
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                // This looks for the whole user id, bounded by ";", in AttentionedList.
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     joborder.isattentioned = 1;
                 }
