@@ -1232,7 +1232,7 @@ namespace SelsaRio.Logic
             // The first "|" always follows the user ID, so iPos is at least 1 here; "-99|" gives
             // iPos 3 and an empty remainder.
             int iPos = strAssign.IndexOf("|");
-            if (iPos > 0 && iPos < strAssign.Length)
+            if (iPos > 0 && iPos < strAssign.Length - 1)
             {
                 // Turns a department filter into a folder filter. For example, "5|(Dept_Code like
                 // '0%')" becomes "(FolderID like '%')". The '0%' prefix is widened to match every
