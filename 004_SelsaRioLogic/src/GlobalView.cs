@@ -15,6 +15,10 @@ namespace SelsaRio.Logic
         /// </summary>
         private static DataView GlobalCityDataView = null;
         /// <summary>
+        /// 城市表缓存同步对象
+        /// </summary>
+        private static readonly object GlobalCityLock = new object();
+        /// <summary>
         /// 学历表缓存
         /// </summary>
         private static DataView GlobalXueLiDataView = null;
@@ -54,6 +58,7 @@ namespace SelsaRio.Logic
                     return "";
                 }
                 else
+                lock (GlobalCityLock)
                 {
                     // The city table is loaded on first use and kept for the process.
                     // GetGlobalCityBM shares this cached view, so whichever method runs first
@@ -192,6 +197,7 @@ namespace SelsaRio.Logic
                     return 0;
                 }
                 else
+                lock (GlobalCityLock)
                 {
                     // The short form is replaced by the full table name before the lookup so that
                     // it can match.
@@ -918,14 +924,14 @@ namespace SelsaRio.Logic
                 {
                     if (dv.Count > 0)
                     {
-                        // This filter stays on the shared staff cache after the call returns. If
-                        // nothing matches, GetGlobalA01 sees Count 0 on its next call and reloads
-                        // the table.
+                        // This filter is cleared again after the read, so the shared staff cache
+                        // keeps all its rows for other callers.
                         dv.RowFilter = "A0188=" + str;
                         if (dv.Count > 0)
                         {
                             strReturn = dv[0]["A0101"].ToString();
                         }
+                        dv.RowFilter = "";
                     }
                 }
                 return strReturn;
@@ -942,8 +948,8 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public static string GetB01ContentByDeptCode(string str)
         {
-            // Unlike the staff lookup, this method has no try/catch. Its filter also stays on the
-            // shared department cache.
+            // Unlike the staff lookup, this method has no try/catch. Its filter is also cleared
+            // after the read.
             string strReturn = "";
             DataView dv = GlobalView.GetGlobalB01();
             if (dv != null)
@@ -955,6 +961,7 @@ namespace SelsaRio.Logic
                     {
                         strReturn = dv[0]["Content"].ToString();
                     }
+                    dv.RowFilter = "";
                 }
             }
             return strReturn;
@@ -1239,8 +1246,8 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public static DataView GetGlobalB01()
         {
-            // GetB01ContentByDeptCode filters this view, and that filter can trigger a reload on
-            // the next call, the same way as the staff cache.
+            // GetB01ContentByDeptCode filters this view and clears the filter after reading, the
+            // same way as the staff cache.
             if (GlobaldvB01 == null || GlobaldvB01.Count == 0)
             {
                 LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
