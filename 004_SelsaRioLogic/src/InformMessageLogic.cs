@@ -62,8 +62,8 @@ namespace SelsaRio.Logic
     public class Message_Mod
     {
         /// <summary>
-        /// Serializes every non-null public property as a string pair by reflection; null
-        /// properties are left out, and values are not escaped.
+        /// Serializes every non-null public property as a key/value pair by reflection; null
+        /// properties are left out, and string values are escaped.
         /// </summary>
         public string GetJson()
         {
@@ -74,13 +74,15 @@ namespace SelsaRio.Logic
                 if (p.GetValue(this, null) != null)
                 {
                     string value = p.GetValue(this, null).ToString();
-                    // A numeric value gets an unquoted entry here and then a quoted one below, so
-                    // its key appears twice.
+                    // A numeric value gets an unquoted entry; any other value a quoted one.
                     if (Tool.IsNumeric(p.GetValue(this, null).GetType()))
                     {
                         a.Add(String.Format("\"{0}\":{1}", p.Name, p.GetValue(this, null).ToString()));
                     }
-                    a.Add(String.Format("\"{0}\":\"{1}\"", p.Name, p.GetValue(this, null).ToString()));
+                    else
+                    {
+                        a.Add(String.Format("\"{0}\":\"{1}\"", p.Name, HttpUtility.JavaScriptStringEncode(value)));
+                    }
                 }
             }
             return "{" + String.Join(",", a.ToArray()) + "}";
