@@ -38,7 +38,7 @@ namespace SelsaRio.Logic.OA
             {
                 string pid = dvtemp[0]["PID"].ToString();
                 string rid = dvtemp[0]["RID"].ToString();
-                query1 = "select id from keyrpoject_ly where PID=" + pid + " and ResumeID=" + rid;
+                query1 = "select id from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 object obj = da.ExecuteScalar(query1);
                 if (!Convert.IsDBNull(obj))
                 {
@@ -282,7 +282,7 @@ namespace SelsaRio.Logic.OA
 
             query1 = "select PCustomer from KeyProject where ID=" + pid;
             // ExecuteScalar returns null when the project has no row, so ToString throws here.
-            cusid = da.ExecuteScalar(query1).ToString();
+            cusid = SqlNumber(da.ExecuteScalar(query1).ToString());
 
             query1 = "select ID from KeyCusHT_Pay where PRNoteID=" + id.ToString();
             object htidobj = da.ExecuteScalar(query1);
