@@ -125,8 +125,8 @@ namespace SelsaRio.Logic
                 if (!byPipelineFilter)
                 {
                     // The dashboard feed replaces the whole query built so far, including the pid
-                    // and project-access conditions. It keeps the top 10 rows after ordering, with
-                    // only the quick-filter condition.
+                    // condition. It keeps the top 10 rows after ordering, with the project-access
+                    // and quick-filter conditions.
                     if (queryParams.fromDashboard != null && queryParams.fromDashboard == "true")
                     {
                         #region Top10 Feeds in Dashboard SQL
@@ -163,6 +163,7 @@ namespace SelsaRio.Logic
                                      "isnull(ZPResumeInfo.LastRemark,'') LastRemark " +
                                      " from KeyProjectResume  " +
                                      "inner join ZPResumeInfo on KeyProjectResume.RID=ZPResumeInfo.ID where 1=1 ";
+                        sqlQuery += " and KeyProjectResume.PID in (select ID from KeyProject where PCustomer in" + templateAuthorityparam + ") ";
                         strwhere = "";
                         strwhere = GetPipelineQuickFilterByHr(queryParams);
                         if (strwhere.Trim() == "")
@@ -481,7 +482,7 @@ namespace SelsaRio.Logic
                 {
 
                     #region 更新数据时比较,如果数据发生变化时才更新
-                    if (queryParams.byfilter == (int)EnumXNFilter.Reject || queryParams.byfilter == (int)EnumXNFilter.Invoice || queryParams.byfilter == (int)EnumXNFilter.Onboard || queryParams.byfilter == (int)EnumXNFilter.Offer || queryParams.byfilter == (int)EnumXNFilter.InterView || queryParams.byfilter == (int)EnumXNFilter.CVSent || queryParams.byfilter == (int)EnumXNFilter.ResumeNotify)
+                    if (queryParams.byfilter == (int)EnumXNFilter.Reject || queryParams.byfilter == (int)EnumXNFilter.Invoice || queryParams.byfilter == (int)EnumXNFilter.Onboard || queryParams.byfilter == (int)EnumXNFilter.Offer || queryParams.byfilter == (int)EnumXNFilter.InterView || queryParams.byfilter == (int)EnumXNFilter.CVSent || queryParams.byfilter == (int)EnumXNFilter.ResumeNotify || queryParams.byfilter == (int)EnumXNFilter.PMCheck || queryParams.byfilter == (int)EnumXNFilter.ClientInterview)
                     {
                         if (queryParams.byfilter == (int)EnumXNFilter.ResumeNotify)
                         {
