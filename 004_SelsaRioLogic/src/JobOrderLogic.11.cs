@@ -148,6 +148,10 @@ namespace SelsaRio.Logic
             int nStart = 0;
             int nEnd = 0;
             int i = 0;
+            if (queryParams.paginate_by == 0)
+            {
+                queryParams.paginate_by = 10;
+            }
             nEnd = queryParams.page * queryParams.paginate_by;
             nStart = nEnd - queryParams.paginate_by + 1;
             i = 0;
