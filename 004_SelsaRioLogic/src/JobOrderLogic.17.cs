@@ -109,6 +109,8 @@ namespace SelsaRio.Logic
                 }
 
 
+                if (tempWhere.Trim() == "") { tempWhere = "1=1"; }
+
                 if (GlobalView.GetUserQuickFilterFlagParam() == "1")
                 {
                     //快速筛选设置
@@ -291,8 +293,8 @@ namespace SelsaRio.Logic
                     else if (queryParams.ordering == "-updateDate") { sql += " order by lastUpdateDate desc "; }
                     //创建时间 
                     else if (queryParams.ordering == "-creationDate") { sql += " order by PCreateTime desc "; }
-                    else if (queryParams.ordering == "-sentiv") { sql += " order by cast(iv3cnt as float)/ cast(ReCnt as float) "; }
-                    else if (queryParams.ordering == "sentiv") { sql += " order by cast(iv3cnt as float)/ cast(ReCnt as float) desc "; }
+                    else if (queryParams.ordering == "-sentiv") { sql += " order by cast(iv3cnt as float)/ cast(nullif(ReCnt,0) as float) "; }
+                    else if (queryParams.ordering == "sentiv") { sql += " order by cast(iv3cnt as float)/ cast(nullif(ReCnt,0) as float) desc "; }
                     else if (!Convert.IsDBNull(queryParams.fromDashboard) && queryParams.fromDashboard != null && queryParams.fromDashboard == "true")
                     {
                         sql += " order by PCreateTime desc ";
