@@ -69,6 +69,7 @@ namespace SelsaRio.Logic
                     strSql = "update keyprojectresume set Status=" + OldStatus + ",LastA0188=" + user.UserID + ",lastdate=getdate() where id=" + PID;
                     strSql += " delete from KeyProjectPRNote where ID=" + ppnID;
                     tda.ExecuteNonQuery(strSql);
+                    PID = int.Parse(O_Pid.ToString());
                 }
                 else
                 {
@@ -116,17 +117,6 @@ namespace SelsaRio.Logic
                     if (int.Parse(tda.ExecuteScalar(strSql).ToString()) > 0)
                     {
                         return new { success = false, msg = "简历被锁定，不能再加入项目候选人中，请联系锁定人。" };
-                    }
-                    else
-                    {
-                        if (GlobalView.LockFlag1() > 0)
-                        {
-                            // Existing locks on these resumes are removed first so each resume
-                            // keeps a single lock row.
-                            strSql = " delete from ZPResumeInfo_Block where ResumeID in (" + RID + ")";
-                            strSql += " insert into ZPResumeInfo_Block (BlockProject,ResumeID,BlockUser,BlockDate) select " + PID.ToString() + ",ID," + user.UserID + ",dateadd(hour," + GlobalView.LockFlag1().ToString() + ",getdate()) from ZPResumeInfo where ID in ( " + RID + ")";
-                            tda.ExecuteNonQuery(strSql);
-                        }
                     }
                 }
 
@@ -194,6 +184,14 @@ namespace SelsaRio.Logic
                 }
 
                 #endregion
+                if (GlobalView.GetLockAddtoProjectFlagParam() == "1" && GlobalView.LockFlag1() > 0)
+                {
+                    // Existing locks on these resumes are removed first so each resume
+                    // keeps a single lock row.
+                    strSql = " delete from ZPResumeInfo_Block where ResumeID in (" + RID + ")";
+                    strSql += " insert into ZPResumeInfo_Block (BlockProject,ResumeID,BlockUser,BlockDate) select " + PID.ToString() + ",ID," + user.UserID + ",dateadd(hour," + GlobalView.LockFlag1().ToString() + ",getdate()) from ZPResumeInfo where ID in ( " + RID + ")";
+                    tda.ExecuteNonQuery(strSql);
+                }
                 // The highest existing row id for the project is captured before the insert, so
                 // the ids of newly added rows can be found later as ID > oID.
                 strSql = "select max(id) from KeyProjectResume where PID=" + PID;
