@@ -155,7 +155,7 @@ namespace SelsaRio.Logic
             }
             else if (queryParams.byfilter == -8884)
             { //pit:关注的项目
-                return " isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%'";
+                return " (';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%'";
             }
             else if (queryParams.byfilter == -8889)
             { //pit:高端项目
@@ -228,7 +228,7 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.status == "1")
                 { //Following
-                    quickFilter = quickFilter + " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                    quickFilter = quickFilter + " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%') ";
                 }
             }
 
