@@ -15,6 +15,8 @@ namespace SelsaRio.Logic
             string strSql = "";
             strSql = "select id from keyprojectresume where pid=" + PID.ToString() + " and RID=" + RID.ToString();
             object id = da.ExecuteScalar(strSql);
+            if (id == null || id is System.DBNull)
+                return null;
             // Details are fetched for the current user.
             return GlobalProject.GetOneShortListByPRID(id.ToString(), user.UserID);
         }
