@@ -150,7 +150,7 @@ namespace SelsaRio.Logic
             }
             else if (queryParams.byfilter == (int)FilterEditForm.EFilterTypeValue.我的关诸件项目)
             {
-                s_filter = " isnull(KeyProject.AttentionedList,'') like '%"
+                s_filter = " (';' + isnull(KeyProject.AttentionedList,'')) like '%;"
                 + user.UserID.ToString() + ";%'";
 
                 return s_filter;
@@ -231,7 +231,7 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.status == "1")
                 {
-                    s_filter += " and (isnull(KeyProject.AttentionedList,'') like '%"
+                    s_filter += " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;"
                                  + user.UserID.ToString() + ";%') ";
                 }
             }
@@ -267,7 +267,7 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.searchtype == "type4")
                 {
-                    s_filter += " and isnull(KeyProject.AttentionedList,'') like '%"
+                    s_filter += " and (';' + isnull(KeyProject.AttentionedList,'')) like '%;"
                               + user.UserID.ToString() + ";%'";
                 }
             }
