@@ -178,7 +178,7 @@ namespace SelsaRio.Logic
                         //我的作业
             if (queryParams.byfilter == -8884)
             {
-                where = " isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%'";
+                where = " (';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%'";
                 return where;
             }
 
@@ -261,7 +261,7 @@ namespace SelsaRio.Logic
                 else if (queryParams.status == "Cancelled")
                     where = where + " and KeyProject.PStatus in ('6')";
                 else if (queryParams.status == "1")
-                    where = where + " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                    where = where + " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%') ";
             }
 
             if (queryParams.jobsType != null && queryParams.jobsType != "")
