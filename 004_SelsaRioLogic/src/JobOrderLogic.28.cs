@@ -127,7 +127,7 @@ namespace SelsaRio.Logic
             }
             else if (queryParams.byfilter == -8884)
             {
-                return " isnull(KeyProject.AttentionedList,'') like '%" + this.user.UserID + ";%'";
+                return " (';' + isnull(KeyProject.AttentionedList,'')) like '%;" + this.user.UserID + ";%'";
             }
             else if (queryParams.byfilter == -8889)
             {
@@ -230,7 +230,7 @@ namespace SelsaRio.Logic
                     }
                     else if (queryParams.status == "1")
                     {
-                        queryItem += " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                        queryItem += " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%') ";
                     }
                 }
 
