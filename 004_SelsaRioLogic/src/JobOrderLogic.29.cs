@@ -132,7 +132,7 @@ namespace SelsaRio.Logic
 
             if (queryParams.byfilter == -8884)
             {
-                return " isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%'";
+                return " (';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%'";
             }
 
             if (queryParams.byfilter == -8889)
@@ -198,7 +198,7 @@ namespace SelsaRio.Logic
                 else if (queryParams.status == "Cancelled")
                     sql += " and KeyProject.PStatus in ('6')";
                 else if (queryParams.status == "1")
-                    sql += " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID + ";%') ";
+                    sql += " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID + ";%') ";
             }
 
 
