@@ -74,7 +74,7 @@ namespace SelsaRio.Logic
             }
             if (queryParams.byfilter == -8884)
             {
-                return " isnull(KeyProject.AttentionedList,'') like '%" + user.UserID.ToString() + ";%'";
+                return " ';' + isnull(KeyProject.AttentionedList,'') like '%;" + user.UserID.ToString() + ";%'";
             }
 
             //猎头伙伴发布的新职位
@@ -421,11 +421,7 @@ namespace SelsaRio.Logic
                         sql = "delete from keymatching where PID=" + PID.ToString() + " and RID=" + RID;
                         sql = sql + " update KeyProject set MatchCnt=isnull(MatchCnt,0)-1 where ID=" + PID.ToString();
                         DA.ExecuteNonQuery(sql);
-                        return new
-                        {
-                            ok = true,
-                            poolnocv = true
-                        };
+                        continue;
                     }
                     else
                     {
@@ -434,6 +430,15 @@ namespace SelsaRio.Logic
                     }
 
 
+                }
+
+                if (sidslength == 0)
+                {
+                    return new
+                    {
+                        ok = true,
+                        poolnocv = true
+                    };
                 }
 
                 sids = sids.Substring(0, sids.Length - 1);
@@ -628,6 +633,12 @@ namespace SelsaRio.Logic
                         {
 
                         }
+
+                        sql = "update keyproject set ReCnt=t2.f1 from (select count(*) f1 from KeyPR_Recommend where PID=" + PID.ToString() + ") t2 where keyproject.id=" + PID.ToString() +
+                            " update keyproject set IV3Cnt=t2.f1 from (select count(*) f1 from KeyInterviewnew where PID=" + PID.ToString() + ") t2 where keyproject.id=" + PID.ToString() +
+                            " update keyproject set LYCnt=t2.f1 from (select count(*) f1 from KeyProject_LY where PID=" + PID.ToString() + ") t2 where keyproject.id=" + PID.ToString() +
+                            " update keyproject set OnboardCnt=t2.f1 from (select count(*) f1 from keyprojectprnote where PID=" + PID.ToString() + " and type='Onboard') t2 where keyproject.id=" + PID.ToString();
+                        DA.ExecuteNonQuery(sql);
                     }
                 }
 
