@@ -32,13 +32,14 @@ namespace SelsaRio.Logic
                 var dao = new LsDataAccess.TDataAccess();
                 string sql;
                 int i = 0;
+                bool failed = false;
                 long pid = Convert.ToInt64(data.pid);
                 long nowpid = Convert.ToInt64(data.nowpid);
                 foreach (var item in data.candidate_ids)
                 {
                     int rid = (int)item;
-                    // A failure on one résumé is swallowed and the loop goes on; statements
-                    // already run for it stay applied and i has already been raised.
+                    // A failure on one résumé is recorded and the loop goes on; statements
+                    // already run for it stay applied but it is not counted in i.
                     try
                     {
                         sql = "select count(1) from KeyProjectResume where PID=" + nowpid.ToString() + " and rid=" + rid.ToString();
@@ -47,9 +48,6 @@ namespace SelsaRio.Logic
                         // order.
                         if (dao.ExecuteScalar(sql).ToString() == "0")
                         {
-                            // i counts moved résumés and later shifts CVCnt between the two
-                            // orders, so it must rise only on this branch.
-                            i++;
                             // ProjectTS rows move only when the global flag is "1"; otherwise they
                             // stay under the old order.
                             if (GlobalView.GetProjectTSFlagParam() == "1")
@@ -59,7 +57,7 @@ namespace SelsaRio.Logic
                             }
                             
                             sql = " update KeyProjectResume set  PID=" + nowpid.ToString() + " where PID=" + pid.ToString()+ " and RID=" + rid.ToString();
-                            dao.ExecuteNonQuery(sql);
+                            if (!dao.ExecuteNonQuery(sql)) throw dao.LastException;
                             sql = "update KeyProjectPRNote set PID=" + nowpid.ToString() + " where PID=" + pid.ToString() + " and RID=" + rid.ToString();
                             dao.ExecuteNonQuery(sql);
 
@@ -88,11 +86,17 @@ namespace SelsaRio.Logic
                             sql = "update KeyCusHT_Pay set pid=" + nowpid.ToString() + " where pid=" + pid.ToString() + " and ResumeID=" + rid.ToString();
                             dao.ExecuteNonQuery(sql);
 
+                            // i counts moved résumés and later shifts CVCnt between the two
+                            // orders, so it must rise only on this branch.
+                            i++;
+
                         }
                        
                     }
                     catch (Exception)
-                    { }
+                    {
+                        failed = true;
+                    }
                 }
 
                 // Both count changes go in one batch after the loop; with i = 3 the target gains 3
@@ -102,7 +106,7 @@ namespace SelsaRio.Logic
                 sql += " update KeyProject set CVCnt=CVCnt-" + i.ToString()+ " where id=" + pid.ToString();   //简历总数
                 dao.ExecuteNonQuery(sql);
                 
-                return new TResult<bool, string>(true, "");
+                return new TResult<bool, string>(!failed, "");
             }
             catch (Exception ex)
             { 
