@@ -56,10 +56,10 @@ namespace SelsaRio.Logic
                     obj2 = "-1";
                 }
                 //部门权限
-                sql = "select count(1) from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID);
+                sql = "select count(1) from a01 where A0188 in ('" + obj.ToString().Replace("'", "''") + "','" + obj2.ToString().Replace("'", "''") + "') and (" + TWebUser.GetTableFilter("", "A01", user.UserID) + ")";
                 int userCu = int.Parse(kd.ExecuteScalar(sql).ToString());
                 // The caller passes if they are the creator, or the main consultant, or their
-                // department filter matches at least one row in a01.
+                // department filter covers the project's creator or main consultant in a01.
                 if (obj.ToString() != user.UserID.ToString())
                 {
                     if (obj2.ToString() != user.UserID.ToString() && userCu <= 0)
