@@ -575,6 +575,8 @@ namespace SelsaRio.Logic
                 }
                 if (vf2.Trim() != "")
                     vf2 = vf2.Substring(0, vf2.Length - 2);
+                else
+                    vf2 = "1=1";
 
                 mysql = "insert into KeySameProject (Val,MPID,SPID,MatchDate,CreUser) ";
                 mysql += "select 50," + id.ToString() + ",id,getdate()," + user.UserID.ToString();
