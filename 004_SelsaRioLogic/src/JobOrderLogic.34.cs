@@ -139,7 +139,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ee)
             {
-                ;
+                throw;
             }
         }
     }
