@@ -41,7 +41,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
-
+                return new bl<bool, string>(false, ex.Message);
             }
 
 
