@@ -28,7 +28,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
-
+                return new bl<bool, string>(false, ex.Message);
             }
             return new bl<bool, string>(true, "");
         }
