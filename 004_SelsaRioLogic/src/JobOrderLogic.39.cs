@@ -245,13 +245,13 @@ namespace SelsaRio.Logic
                                     "insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,Remark,delta,ToUsers,CreUser,CreTime) values (" +
                                     strRID.ToString() + ",5,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm") +
                                     "',0,'推荐对接人【" + Convert.ToString(GlobalProject.GetPNameByID(id.ToString())).Replace("'", "''") + "】','" +
-                                    data.note.Replace("'", "''") + "',0,'" + strPerson + "'," + user.UserID.ToString() +
+                                    Convert.ToString((object)data.note).Replace("'", "''") + "',0,'" + strPerson + "'," + user.UserID.ToString() +
                                     ",getdate()); SELECT @@IDENTITY ";
                                 var taskid = dbAccess.ExecuteScalar(strSql);
 
                                 // strSql is reused to hold the note, cut to 30 characters for the
                                 // timeline title.
-                                strSql = data.note;
+                                strSql = Convert.ToString((object)data.note);
                                 if (strSql.Length > 30)
                                 {
                                     strSql = strSql.Substring(0, 30);
