@@ -140,8 +140,8 @@ namespace SelsaRio.Logic
         /// </summary>
         private void InsertOrUpdateZPResumeInfoRN(string InterviewRound, string CCOrRID, string PID, string strNote, string dataresult, string dataid, string strcustomInterviewer, string strPName)
         {
-            // Every exception, including ArgumentException from bad ids, is swallowed here, so a
-            // failed note save or count refresh does not reach the caller.
+            // Every exception, including ArgumentException from bad ids, is passed on here, so a
+            // failed note save or count refresh reaches the caller.
             try
             {
                 CCOrRID = SqlInteger(CCOrRID);
@@ -191,7 +191,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
