@@ -115,7 +115,7 @@ namespace SelsaRio.Logic
 
                     //添加修改提醒
                     sql = "insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,Title,category,Remark,delta,ToUsers,CreUser,CreTime)" +
-                        "  values (" + SqlNumber(data.id) + ",25,getdate(),0,'项目级别修改提醒','项目级别修改提醒',0,'" + A0188s + "'," + user.UserID.ToString() + ",getdate()); SELECT @@IDENTITY ";
+                        "  values (" + SqlNumber(data.id) + ",25,getdate(),0,'项目级别修改提醒','项目级别修改提醒','',0,'" + A0188s + "'," + user.UserID.ToString() + ",getdate()); SELECT @@IDENTITY ";
                     object taskID = ds.ExecuteScalar(sql);
                     // Joining on a01 creates one reminder row only for IDs found there; the editor
                     // was added to the list above and gets a row too when present in a01.
