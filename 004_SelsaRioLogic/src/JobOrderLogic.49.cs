@@ -68,11 +68,16 @@ namespace SelsaRio.Logic
                         {
                             WXLogic.SendRecommendFeedbackWX(openid, "WX_TEMPLATE_ID_PLACEHOLDER", "", "您好！你推荐的<<" + GlobalCandidate.GetResumeA0101ByID(rid) + ">>有新的反馈", GlobalCompany.GetCNameByProjectID(userid) + "--" + GlobalProject.GetPNameByID(userid), DateTime.Now.ToString("yyyy-MM-dd HH:mm"), data.reason, data.note);
                         }
-                        break;
+                        continue;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        break;
+                        return new BaseEntity<string, string>
+                        {
+                            status = false,
+                            data = "",
+                            message = ex.Message
+                        };
                     }
                 }
             }
