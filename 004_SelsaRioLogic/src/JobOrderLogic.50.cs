@@ -71,7 +71,7 @@ namespace SelsaRio.Logic
                     ta.Close();
                     string pname = "";
                     sql = "select isnull(PName,'') from KeyProject where ID=" + pid;
-                    pname = ta.ExecuteScalar(sql).ToString();
+                    pname = Convert.ToString(ta.ExecuteScalar(sql));
                     // When the main-consultant rule is on, the first project where the current
                     // user is not a main consultant returns failure at once; entries already
                     // processed earlier in the loop stay rejected.
@@ -169,7 +169,7 @@ namespace SelsaRio.Logic
                         ta.ExecuteNonQuery(sql);
                         // The old status is saved in OldPRStatus, and the new note ID from
                         // @@IDENTITY is used later as FID and for the interview round.
-                        sql = " insert into KeyProjectPRNote (FID,PID,RID,Type,ModifyUser,ModifyDate,Remark,NoteType,NoteContent,OldPRStatus) values  (" + rid.ToString() + "," + pid + "," + resumeid + ",'Reject'," + user.UserID.ToString() + ",getdate(),'" + (data.note.ToString()).Replace("'", "''") + "','" + Convert.ToString((object)data.longlist_reject).Replace("'", "''") + "','" + cvstatus1 + "','" + status + "') ; SELECT   @@IDENTITY";
+                        sql = " insert into KeyProjectPRNote (FID,PID,RID,Type,ModifyUser,ModifyDate,Remark,NoteType,NoteContent,OldPRStatus) values  (" + rid.ToString() + "," + pid + "," + resumeid + ",'Reject'," + user.UserID.ToString() + ",getdate(),'" + Convert.ToString((object)data.note).Replace("'", "''") + "','" + Convert.ToString((object)data.longlist_reject).Replace("'", "''") + "','" + cvstatus1 + "','" + status + "') ; SELECT   @@IDENTITY";
                         object newobj = ta.ExecuteScalar(sql);
                         sql = " update KeyProjectResume set Status='" + status1 + "',lastUpdateDate=getdate(),RejectStatus='" + cvstatus1 + "' where ID=" + rid.ToString();
                         ta.ExecuteNonQuery(sql);
@@ -234,16 +234,18 @@ namespace SelsaRio.Logic
                             sql = "select isnull(PCustomerName,'') from KeyProject where ID=" + pid;
                             clientname = ta.ExecuteScalar(sql).ToString();
                             string rname = GlobalCandidate.GetResumeA0101ByID(resumeid);
-                            // One task row is inserted per listed user found in A01, but
-                            // @@IDENTITY returns only the last new ID, so every reminder row below
-                            // points to that one task.
-                            sql = " insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,remark,delta,ToUsers,CreUser,CreTime) "
-                            + " select " + resumeid.ToString() + ",85,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',0,'项目淘汰(" + cvstatus1 + ")','" + clientname.Replace("'", "''") + "-" + pname.Replace("'", "''") + "“" + rname.Replace("'", "''") + "”  淘汰原因：" + cvstatus1 + "',0," + user.UserID.ToString() + ",A0188,getdate() from A01 where A0188 in (" + idstr + ") ; SELECT   @@IDENTITY";
-                            object taskid = ta.ExecuteScalar(sql);
-                            // Reminder text matches the task remark: client-project, candidate
-                            // name in quotes, then the reason.
-                            sql = "insert into OACalendar_TS (TaskID,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag) "
-                                + " select " + taskid.ToString() + "," + resumeid.ToString() + ",A0188,'" + clientname.Replace("'", "''") + "-" + pname.Replace("'", "''") + "“" + rname.Replace("'", "''") + "” 淘汰原因：" + cvstatus1 + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',85,0," + user.UserID.ToString() + ",0 from A01 where A0188 in (" + idstr + ")"; ta.ExecuteNonQuery(sql);
+                            // One task row is inserted per listed user found in A01, and each
+                            // user's reminder row points to that user's own task.
+                            foreach (string uid in idstr.Split(','))
+                            {
+                                sql = " insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,remark,delta,ToUsers,CreUser,CreTime) "
+                                + " select " + resumeid.ToString() + ",85,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',0,'项目淘汰(" + cvstatus1 + ")','" + clientname.Replace("'", "''") + "-" + pname.Replace("'", "''") + "“" + rname.Replace("'", "''") + "”  淘汰原因：" + cvstatus1 + "',0," + user.UserID.ToString() + ",A0188,getdate() from A01 where A0188 in (" + uid + ") ; SELECT   @@IDENTITY";
+                                object taskid = ta.ExecuteScalar(sql);
+                                // Reminder text matches the task remark: client-project, candidate
+                                // name in quotes, then the reason.
+                                sql = "insert into OACalendar_TS (TaskID,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag) "
+                                    + " select " + taskid.ToString() + "," + resumeid.ToString() + ",A0188,'" + clientname.Replace("'", "''") + "-" + pname.Replace("'", "''") + "“" + rname.Replace("'", "''") + "” 淘汰原因：" + cvstatus1 + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',85,0," + user.UserID.ToString() + ",0 from A01 where A0188 in (" + uid + ")"; ta.ExecuteNonQuery(sql);
+                            }
                         }
 
                         // The interview round is stored only when connection is numeric; round "1"
