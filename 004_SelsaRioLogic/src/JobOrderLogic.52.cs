@@ -75,9 +75,9 @@ namespace SelsaRio.Logic
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    return new BaseEntity<string, string> { status = false, data = "", message = "操作失败:" + ex.Message };
                 }
             }
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
