@@ -29,6 +29,7 @@ namespace SelsaRio.Logic
             {             
                 // Every queued insert shares one PID, so the job id is substituted once after the
                 // loop; an unparseable job id becomes NULL in every row.
+                insertSql = "delete from keyprojectgroup where PID=@PID" + insertSql;
                 insertSql = insertSql.Replace("@PID", ToSqlNumber((object)data.jobid.ToString()));
 
                 dataAccess.ExecuteNonQuery(insertSql);
