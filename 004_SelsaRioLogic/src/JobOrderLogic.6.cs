@@ -1042,11 +1042,11 @@ namespace SelsaRio.Logic {
 
       if (queryParams.client__industry__id__eq != null && queryParams.client__industry__id__eq != "" && queryParams.client__industry__id__eq != "0") {
         int icount = 0;
-        // icount counts every entry, including blank ones. Only entry number 1 opens the
+        // icount counts the non-blank entries. Only the first of them opens the
         // parenthesis, and the " )" after the loop closes it.
         foreach (string clientindustryid__eq in queryParams.client__industry__id__eq.Split(',')) {
-          icount = icount + 1;
           if (clientindustryid__eq.Trim() != "") {
+            icount = icount + 1;
             if (icount == 1) {
               sql = sql + " and (KeyProject.F1='" + clientindustryid__eq.Replace("'", "''") + "' ";
             } else {
@@ -1054,7 +1054,9 @@ namespace SelsaRio.Logic {
             }
           }
         }
-        sql += " )";
+        if (icount > 0) {
+          sql += " )";
+        }
 
       }
 
@@ -1064,8 +1066,8 @@ namespace SelsaRio.Logic {
         // Each function id is a prefix match on A0204, so one parent code also covers its child
         // codes.
         foreach (string functionid in queryParams.function_id.Split(',')) {
-          icount = icount + 1;
           if (functionid.Trim() != "") {
+            icount = icount + 1;
             if (icount == 1) {
               sql = sql + " and (KeyProject.A0204 like '" + functionid.Replace("'", "''") + "%' ";
             } else {
@@ -1073,7 +1075,9 @@ namespace SelsaRio.Logic {
             }
           }
         }
-        sql = sql + ") ";
+        if (icount > 0) {
+          sql = sql + ") ";
+        }
 
       }
 
