@@ -322,12 +322,12 @@ namespace SelsaRio.Logic
             {
                 if (GlobalView.GetProjectFilterFlagParam() == "1")
                 {
-                    filter = filter + " and (ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%'))  )";
+                    filter = filter + " and (KeyProject.ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%'))  )";
                 }
                 else
                 {
                     string prefix = filter;
-                    filter = prefix + " and (ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%')) or PCreater in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%') )";
+                    filter = prefix + " and (KeyProject.ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%')) or PCreater in (select A0188 from A01 where Dept_Code like '" + SqlText(queryParams.team_id) + "%') )";
                 }
             }
             if (filter.Trim() != "")
