@@ -555,7 +555,8 @@ namespace SelsaRio.Logic
                     // KeyPipelineTeamCount.
                     if (queryParams.byfilter == -8889 || queryParams.byfilter == -8888 || queryParams.byfilter == -8887 || queryParams.byfilter == -88826 || queryParams.byfilter == -8886
                             || queryParams.byfilter == -88867 || queryParams.byfilter == -8885 || queryParams.byfilter == -88852 || queryParams.byfilter == -8884 || queryParams.byfilter == -8883
-                            || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888261|| queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -8885299 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399 )
+                            || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888261|| queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -8885299 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399
+                            || queryParams.byfilter == -88891 || queryParams.byfilter == -8889199 || queryParams.byfilter == -88892 || queryParams.byfilter == -8889299)
                     {
                         if (queryParams.byfilter == -8889)
                         {
@@ -822,21 +823,23 @@ namespace SelsaRio.Logic
             end = queryParams.page * queryParams.paginate_by;
             begin = end - queryParams.paginate_by + 1;
             cc = 0;
+            bool finalFilter = queryParams.byfilter == -88867 || queryParams.byfilter == -8886799 || (queryParams.cStatus != null && queryParams.cStatus == "FinalInterview");
 
             foreach (DataRowView rev in dv)
             {
                 try
                 {
                     // cc is the 1-based position of the row in the result. Rows before begin are
-                    // skipped, and the loop stops after end.
+                    // skipped, and the loop stops after end, except in the final-interview views,
+                    // where every row is checked and the window is applied after filtering.
                     cc++;
-                    if (cc < begin)
+                    if (cc < begin && !finalFilter)
                     {
                         continue;
                     }
                     else
                     {
-                        if (cc > end)
+                        if (cc > end && !finalFilter)
                         {
                             break;
                         }
@@ -1704,14 +1707,15 @@ namespace SelsaRio.Logic
                         if (s.candidateStatus.IndexOf("终试") < 0)
                         {
                             // Decrementing cc lets the dropped row give up its page slot, and the
-                            // total shrinks by one. Only rows reached before the window ends are
-                            // checked, so counter can still include non-final rows further on.
+                            // total shrinks by one. Every row is checked, so counter holds only
+                            // final rows.
                             cc = cc - 1;
                             counter = counter - 1;
                             continue;
                         }
                     }
-                    ss.Add(s);
+                    if (cc >= begin && cc <= end)
+                        ss.Add(s);
                 }
 
                 catch (Exception ex)
