@@ -301,7 +301,8 @@ namespace SelsaRio.Logic
 
                 if (GlobalView.GetCVSentDisplayFlagParam() == "1")
                 {
-                    strSql = "select datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + strSql.Substring(6, strSql.Length - 6);
+                    int selectLen = strSql.StartsWith("select top 10 ") ? 13 : 6;
+                    strSql = strSql.Substring(0, selectLen) + " datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + strSql.Substring(selectLen, strSql.Length - selectLen);
                 }
                 dv = da.ExecuteWithQuery(strSql).Tables[0].DefaultView;
             }
@@ -310,7 +311,7 @@ namespace SelsaRio.Logic
             {
                 if (queryParams.QuickFilterMasterID == 0)
                 {
-                    if (queryParams.byfilter == -8889 || queryParams.byfilter == -8888 || queryParams.byfilter == -8887 || queryParams.byfilter == -8886 || queryParams.byfilter == -88867 || queryParams.byfilter == -8885 || queryParams.byfilter == -8884 || queryParams.byfilter == -8883 || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399)
+                    if (queryParams.byfilter == -8889 || queryParams.byfilter == -8888 || queryParams.byfilter == -8887 || queryParams.byfilter == -8886 || queryParams.byfilter == -88867 || queryParams.byfilter == -8885 || queryParams.byfilter == -8884 || queryParams.byfilter == -8883 || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399 || queryParams.byfilter == -88891 || queryParams.byfilter == -8889199 || queryParams.byfilter == -88892 || queryParams.byfilter == -8889299)
                     {
                         if (queryParams.byfilter == -8889)
                         {
@@ -511,6 +512,10 @@ namespace SelsaRio.Logic
             #region "解析明细"
 
             //解析明细
+            if (queryParams.paginate_by == 0)
+            {
+                queryParams.paginate_by = 10;
+            }
             maxSP = queryParams.page * queryParams.paginate_by;
             minSP = maxSP - queryParams.paginate_by + 1;
             candidateIndex = 0;
