@@ -30,7 +30,7 @@ namespace SelsaRio.Logic
 			object s = ctd.ExecuteScalar(strSQL);
 			if(Convert.IsDBNull(s)||null == s){
 				strSQL = "select isnull(invoiceTitle,'') from keycustomer_ht where ID="+ SqlNumber(data.clientContract);
-				string payTitle = ctd.ExecuteScalar(strSQL).ToString();
+				string payTitle = Convert.ToString(ctd.ExecuteScalar(strSQL));
 				strSQL = "select isnull(ProjectMoney,0) from keyproject_ly where PID="+projectid+" and ResumeID="+ resumeid;
                 string PayMoney= ctd.ExecuteScalar(strSQL).ToString();
 				strSQL = "insert into KeyCusHT_Pay (CustomerID,PRNoteID,PayStatus,PayMoney,PayTitle,HTID,PID,UpA0188,UpTime,ResumeID,EstimateDate,PayNo,finance,PayLSR ) values ("+customer+","+id.ToString()+",'02',"+PayMoney+",'"+SqlText(payTitle)+"',"+ SqlNumber(data.clientContract);
@@ -38,7 +38,7 @@ namespace SelsaRio.Logic
 				ctd.ExecuteNonQuery(strSQL);
             }else{
 				strSQL = "select isnull(invoiceTitle,'') from keycustomer_ht where ID=" + SqlNumber(data.clientContract);
-				string payTitle = ctd.ExecuteScalar(strSQL).ToString();
+				string payTitle = Convert.ToString(ctd.ExecuteScalar(strSQL));
                 strSQL = "select isnull(ProjectMoney,0) from keyproject_ly where PID=" + projectid + " and ResumeID=" + resumeid;
 				string PayMoney = ctd.ExecuteScalar(strSQL).ToString();
 				strSQL = "update KeyCusHT_Pay set PayMoney="+PayMoney+",PayTitle='"+SqlText(payTitle)+"',HTID="+ SqlNumber(data.clientContract);
