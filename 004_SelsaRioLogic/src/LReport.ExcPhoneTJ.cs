@@ -19,8 +19,8 @@ namespace SelsaRio.Logic
         #region 私有方法 ********************************************
         private void ExePhoneTJ(ReportQuery query)
         {
-            // Any failure ends the run silently, possibly after the delete and some updates have
-            // already been applied.
+            // Any failure is passed on to the caller, possibly after the delete and some updates
+            // have already been applied.
             try
             {
                 LsDataAccess.TDataAccess _dal = new LsDataAccess.TDataAccess();
@@ -155,7 +155,9 @@ namespace SelsaRio.Logic
                 _dal.ExecuteNonQuery(sqlstr);
              }
             catch (Exception)
-            { }
+            {
+                throw;
+            }
 
         }
         #endregion
