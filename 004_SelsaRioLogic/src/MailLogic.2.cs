@@ -23,6 +23,8 @@ namespace SelsaRio.Logic
             string sql = "";
             string strPID = "";
             string MessageIDOLD = "";
+            bool completed = false;
+            MailBee.Pop3Mail.Pop3 pop3 = null;
 
             try
             {
@@ -84,7 +86,7 @@ namespace SelsaRio.Logic
                 strPath0 = AppDomain.CurrentDomain.BaseDirectory + @"file\Email\";
 
                 MailBee.Global.LicenseKey = "YOUR-MAILBEE-LICENSE-KEY";
-                MailBee.Pop3Mail.Pop3 pop3 = new MailBee.Pop3Mail.Pop3();
+                pop3 = new MailBee.Pop3Mail.Pop3();
 
 
                 if (UserName.ToLower().IndexOf("qq.com") > 0)
@@ -189,6 +191,7 @@ namespace SelsaRio.Logic
                 }
 
                 sql = "";
+                completed = true;
 
             }
             catch (Exception)
@@ -196,7 +199,24 @@ namespace SelsaRio.Logic
             }
             finally
             {
-                sql = "update KeySetEmailCheck set MessageID='" + strPID.Replace("'", "''") + "',CheckFlag=0 where A0188=" + user.UserID.ToString();
+                if (pop3 != null && pop3.IsConnected)
+                {
+                    try
+                    {
+                        pop3.Disconnect();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                if (completed)
+                {
+                    sql = "update KeySetEmailCheck set MessageID='" + strPID.Replace("'", "''") + "',CheckFlag=0 where A0188=" + user.UserID.ToString();
+                }
+                else
+                {
+                    sql = "update KeySetEmailCheck set CheckFlag=0 where A0188=" + user.UserID.ToString();
+                }
                 o.ExecuteNonQuery(sql);
             }
 
@@ -312,7 +332,7 @@ namespace SelsaRio.Logic
             int id;
             if (int.TryParse(idText, out id))
             {
-                sql = "delete from KeyMailMode where ID=" + id.ToString();
+                sql = "delete from KeyMailMode where ID=" + id.ToString() + " and A0188=" + user.UserID.ToString();
                 o.ExecuteNonQuery(sql);
             }
             return new BaseEntity<bool, string>()
@@ -332,7 +352,7 @@ namespace SelsaRio.Logic
             int id;
             if (int.TryParse(idText, out id))
             {
-                sql = "delete from KeyMsgMode where ID=" + id.ToString();
+                sql = "delete from KeyMsgMode where ID=" + id.ToString() + " and A0188=" + user.UserID.ToString();
                 o.ExecuteNonQuery(sql);
             }
             return new BaseEntity<bool, string>()

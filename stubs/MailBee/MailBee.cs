@@ -205,6 +205,14 @@ namespace MailBee.Pop3Mail
 
         public int InboxMessageCount => _client.Count;
 
+        public bool IsConnected => _client.IsConnected;
+
+        public bool Disconnect()
+        {
+            _client.Disconnect(true);
+            return true;
+        }
+
         // index counts from 1, as on the POP3 server.
         public MailMessage DownloadEntireMessage(int index) => new MailMessage(_client.GetMessage(index - 1));
     }
