@@ -60,7 +60,7 @@ namespace SelsaRio.Logic
 						foreach (string item in array)
 						{
 							long fileId;
-							if (long.TryParse(item.Replace("NE", "").Trim(), out fileId))
+							if (item.IndexOf("NE") == 0 && long.TryParse(item.Replace("NE", "").Trim(), out fileId))
 							{
 								fileIds.Add(fileId.ToString());
 							}
