@@ -96,6 +96,8 @@ namespace SelsaRio.Logic
                     {
                         if (Email.Trim() != "")
                         {
+                            mailer.Subject = strSubject;
+                            mailer.BodyHtmlText = strBody;
                             if (strBody.IndexOf("%=姓名%") >= 0 || strSubject.IndexOf("%=姓名%") >= 0)
                             {
                                 int i1 = Email.IndexOf("<");
