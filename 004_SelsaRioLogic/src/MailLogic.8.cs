@@ -205,6 +205,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception exa)
             {
+                throw;
             }
         }
         /// <summary>
@@ -353,6 +354,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
             return ret;
         }
