@@ -72,7 +72,7 @@ namespace SelsaRio.Logic
                 + "',0," + user.UserID.ToString() + ",'','"
                  + beginText + "','"
                   + endText + "','"
-                    + data.content.Replace("'", "''");
+                    + (data.content ?? "").Replace("'", "''");
                 sql= sql+ "',2,1,getdate()) ; SELECT @@IDENTITY";
                     object meetID = da.ExecuteScalar(sql);
                     if (!Convert.IsDBNull(meetID) && meetID != null)
@@ -93,7 +93,7 @@ namespace SelsaRio.Logic
                     + "',HYSID=" + HYSID +
                     ",YDBeginTime='" + beginText +
                     "',YDEndTime='" + endText +
-                    "',YDRemark='" + data.content.Replace("'", "''") +
+                    "',YDRemark='" + (data.content ?? "").Replace("'", "''") +
                     "' where ID=" + YDID;
                 if (da.ExecuteNonQuery(sql))
                 {
@@ -118,12 +118,12 @@ namespace SelsaRio.Logic
                 string FID = newID;
                 sql = "insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,Remark,delta,ToUsers,CreUser,CreTime) values ("
                + FID.ToString() + "," + category + ",'" + beginText + "'," + delta.ToString()
-               + ",'会议室预订','" + data.content.Replace("'", "''")
+               + ",'会议室预订','" + (data.content ?? "").Replace("'", "''")
                + "'," + flag + ",'" + useA0188.ToString() + "'," + user.UserID.ToString() + ",getdate()); SELECT @@IDENTITY ";
                 object aId = da.ExecuteScalar(sql);
                 sql = "insert into OACalendar_TS (TaskID,category,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag) "
                          + " select " + aId.ToString()
-                        + ",'会议室预订'," + FID.ToString() + ",A0188,'" + data.content.Replace("'", "''") + "','" + beginText
+                        + ",'会议室预订'," + FID.ToString() + ",A0188,'" + (data.content ?? "").Replace("'", "''") + "','" + beginText
                         + "'," + category + ",0," + user.UserID.ToString()
                         + ",0 from a01 where A0188 in (" + useA0188 + ")";
                 da.ExecuteNonQuery(sql);
