@@ -204,6 +204,10 @@ namespace SelsaRio.Logic
             int annexCnt = 0;
 
             sql = "select title,body,isnull(AnnexCnt,0) AnnexCnt from OANotice where id=" + id.ToString();
+            if (user.UserID != -99)
+            {
+                sql += " and (isnull(depts,'')='' or '" + GlobalView.GetUserDeptCode(user.UserID.ToString()) + "' like depts+'%')";
+            }
             System.Data.SqlClient.SqlDataReader reader = a.ExecuteReader(sql);
             while (reader.Read())
             {
