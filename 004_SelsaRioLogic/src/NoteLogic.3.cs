@@ -74,7 +74,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
-                return new an<bool, cn<int>>(true, new cn<int>(0));
+                return new c<bool, string, string>(false, "", ex.Message);
             }
         }
 
