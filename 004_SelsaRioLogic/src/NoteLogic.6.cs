@@ -66,7 +66,7 @@ namespace SelsaRio.Logic
                         is_important = false,
                         code = "候选人电话",
                         id = 1,
-                        attribute_data = "[{\"field\":\"" + item["NewContent"].ToString() + "\",\"required\":true}]",
+                        attribute_data = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(item["NewContent"].ToString()) + "\",\"required\":true}]",
                         label_describe_ = "Candidate Call",
                         type = "candidate_note_category"
                     },
@@ -127,11 +127,11 @@ namespace SelsaRio.Logic
                                     // share-list flag "1", being in ShareList also counts.
                                     if (GlobalView.GetLSRShareListFlagParam() == "1")
                                     {
-                                        strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                        strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                     }
                                     else
                                     {
-                                        strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                        strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                     }
                                 }
                             }
@@ -141,11 +141,11 @@ namespace SelsaRio.Logic
                                 // off or external_id 0).
                                 if (GlobalView.GetLSRShareListFlagParam() == "1")
                                 {
-                                    strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    strSql = strSql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                         }
@@ -227,7 +227,7 @@ namespace SelsaRio.Logic
                             is_important = false,
                             code = item["Type1"].ToString(),
                             id = 1,
-                            attribute_data = "[{\"field\":\"" + item["F1"].ToString() + "\",\"required\":true}]",
+                            attribute_data = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(item["F1"].ToString()) + "\",\"required\":true}]",
                             label_describe_ = "Candidate Call",
                             type = "candidate_note_category"
                         },
