@@ -140,7 +140,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "候选人电话",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["NewContent"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["NewContent"].ToString()) + "\",\"required\":true}]",
                             en_US = "Candidate Call",
                             type = "candidate_note_category"
                         }
@@ -185,7 +185,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "顾问面试",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F2"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F3"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F2"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F3"].ToString()) + "\",\"required\":true}]",
                             en_US = "Candidate Interview",
                             type = "candidate_note_category"
                         }
@@ -236,7 +236,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "顾问面试 更多",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F2"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F3"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F4"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F5"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F6"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F7"].ToString() + "\",\"required\":true},{\"field\":\"" + drv["F8"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F2"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F3"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F4"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F5"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F6"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F7"].ToString()) + "\",\"required\":true},{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F8"].ToString()) + "\",\"required\":true}]",
                             en_US = "Candidate Interview 2",
                             type = "candidate_note_category"
                         }
@@ -277,7 +277,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "客户电话",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true}]",
                             en_US = "Contact Call",
                             type = "candidate_note_category"
                         }
@@ -317,7 +317,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "客户拜访",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true}]",
                             en_US = "Contact Meeting",
                             type = "candidate_note_category"
                         }
@@ -359,7 +359,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "项目备注",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true}]",
                             en_US = "Other",
                             type = "jobsubmission_note_category"
                         }
@@ -400,7 +400,7 @@ namespace SelsaRio.Logic
                             is_buildin = false,
                             value = "其他",
                             order = 1,
-                            ext = "[{\"field\":\"" + drv["F1"].ToString() + "\",\"required\":true}]",
+                            ext = "[{\"field\":\"" + HttpUtility.JavaScriptStringEncode(drv["F1"].ToString()) + "\",\"required\":true}]",
                             en_US = "Other",
                             type = "candidate_note_category"
                         }
