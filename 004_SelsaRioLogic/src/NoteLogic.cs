@@ -45,7 +45,7 @@ namespace SelsaRio.Logic
 						sql = "select paramvalue from ysysparams where paramname='AddRemarkFlag'";
 						obj = da.ExecuteScalar (sql);
 						if (!Convert.IsDBNull (obj) && obj != null && obj.ToString () == "1") {
-							sql = "select count(1) from zpresumeinfo where isnull(CVType,1)=3 or id=" + id.ToString () + " and isnull(A0203,'')<>'' and isnull(A0101,'')<>'' and isnull(A0122,'')<>'' and isnull(F4,'')<>'' and isnull(A0206,'')<>'' and isnull(A0118,'')<>'' and isnull(A0103,'')<>'' and isnull(A0112,'')<>'' and isnull(A0204,'')<>'' and isnull(A0124,'')<>''";
+							sql = "select count(1) from zpresumeinfo where id=" + id.ToString () + " and (isnull(CVType,1)=3 or (isnull(A0203,'')<>'' and isnull(A0101,'')<>'' and isnull(A0122,'')<>'' and isnull(F4,'')<>'' and isnull(A0206,'')<>'' and isnull(A0118,'')<>'' and isnull(A0103,'')<>'' and isnull(A0112,'')<>'' and isnull(A0204,'')<>'' and isnull(A0124,'')<>''))";
 							if (int.Parse (da.ExecuteScalar (sql).ToString ()) == 0) {
 								return new bl<bool, string> (false, "要所有必填项都填写才能写备注，请点修改简历");
 							}
@@ -108,7 +108,7 @@ namespace SelsaRio.Logic
 				}
 				return new an<bool, cn<int>> (true, new cn<int> (0));
 			} catch (Exception) {
-				return new an<bool, cn<int>> (true, new cn<int> (0));
+				return new an<bool, cn<int>> (false, new cn<int> (0));
 			}
 		}
 	}
