@@ -192,6 +192,10 @@ namespace SelsaRio.Logic.OA
                                 strSql = "insert into AICallJobTaskInfo(AICallScriptInfoID,pid,scriptId,jobGroupId,createUserid,createTime,updateTime) values(" + Convert.ToInt64(authParam.id) + "," + Convert.ToInt64(authParam.pid) + ",'" + Convert.ToString(authParam.scriptId).Replace("'", "''") + "','" + jobGroupName.Replace("'", "''") + "'," + user.UserID + ",getdate(),getdate())";
                                 access.ExecuteNonQuery(strSql);
                             }
+                            else
+                            {
+                                return new c<bool, string, string>(false, "创建任务失败", "创建任务失败");
+                            }
                         }
                         else
                         {
