@@ -111,7 +111,7 @@ namespace SelsaRio.Logic.OA//SelsaRio.Logic.OA
                     if (count > 5000)
                         break;
 
-                    str = "update KeyKQ set HaveLeave='" + SqlText(GlobalOA.FormatLeaveTypeVToT(data.absencetype)) + "' where A0188=" + user.UserID.ToString() + " and KQDate='" + startTime.ToString("yyyy-MM-dd") + "'";
+                    str = "update KeyKQ set HaveLeave='" + SqlText(GlobalOA.FormatLeaveTypeVToT(data.absencetype)) + "' where A0188=" + ID.ToString() + " and KQDate='" + startTime.ToString("yyyy-MM-dd") + "'";
 
                     da.ExecuteNonQuery(str);
 
