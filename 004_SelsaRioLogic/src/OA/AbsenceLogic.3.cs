@@ -9,7 +9,7 @@ namespace SelsaRio.Logic.OA
     {
 		public BaseEntity<string, string> Approve(dynamic data)
 		{
-			if (!TWebUser.HaveRight("26011602", user.UserID))return new BaseEntity<string, string> { status = true, data = "", message = "没有权限审批请假，请联系管理员。" };
+			if (!TWebUser.HaveRight("26011602", user.UserID))return new BaseEntity<string, string> { status = false, data = "", message = "没有权限审批请假，请联系管理员。" };
 			TDataAccess da = new TDataAccess();
 			string sql = "";
 
