@@ -168,7 +168,7 @@ namespace SelsaRio.Logic.OA
             //7日内加班人数最多
             if (query.byfilter == -8886)
             {
-                return " ( (KeyKQ.MorningBegin is null or KeyKQ.MorningBegin>'09:00' or KeyKQ.AfternoonEnd is null or KeyKQ.AfternoonEnd<'18:00'  ) and KeyKQ.KQDate between '" + QuoteLiteral(query.lastDate__gt) + "' and '" + QuoteLiteral(query.lastDate__lt) + "') ";
+                return " ( KeyKQ.AfternoonEnd>'18:00' and KeyKQ.KQDate between '" + QuoteLiteral(query.lastDate__gt) + "' and '" + QuoteLiteral(query.lastDate__lt) + "') ";
             }
 
             //今日打卡情况
