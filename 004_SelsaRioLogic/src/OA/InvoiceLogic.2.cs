@@ -52,7 +52,7 @@ namespace SelsaRio.Logic.OA
                 };
             }
 
-            // Each id is handled on its own with no transaction; a failure stops only that invoice
+            // Each id is handled on its own in its own transaction; a failure stops only that invoice
             // and the later ids still run.
             foreach (var item in data.ids)
             {
@@ -60,6 +60,7 @@ namespace SelsaRio.Logic.OA
                 try
                 {
                     object objCid, objAssignID;
+                    string sdel = "";
                     scmd = "select CustomerID from KeyCusHT_Pay where id=" + nid.ToString();
                     objCid = pda.ExecuteScalar(scmd);
                     // isnull turns a missing AssignID into 0, so the dependent deletes below still
@@ -72,15 +73,15 @@ namespace SelsaRio.Logic.OA
                         // row share a single round trip.
                         scmd = "delete from KeyLYMoneyCash1 where payid=" + objAssignID.ToString();
                         scmd = scmd + " delete from keyly_pay1 where ID=" + objAssignID.ToString();
-                        pda.ExecuteNonQuery(scmd);
+                        sdel = scmd;
                         //把备注信息删
                         scmd = "delete from KeyProjectPRNote where  Type='OfferAssign' and FID=" + objAssignID.ToString();
-                        pda.ExecuteNonQuery(scmd);
+                        sdel = sdel + " " + scmd;
                     }
                     // The customer id was read first because it cannot be read back once this row
                     // is gone.
                     scmd = "delete KeyCusHT_Pay where id=" + nid.ToString();
-                    pda.ExecuteNonQuery(scmd);
+                    pda.ExecuteNonQuery("set xact_abort on begin tran " + sdel + " " + scmd + " commit tran");
                     //修改
                     if (!Convert.IsDBNull(objCid) && objCid != null)
                     {
