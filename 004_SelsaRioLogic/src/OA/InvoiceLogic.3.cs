@@ -42,7 +42,12 @@ namespace SelsaRio.Logic.OA
             sql = "select PayStatus from KeyCusHT_Pay where id=" + data.id.ToString();
             // The current PayStatus selects which single step back is taken; a status not listed
             // below changes nothing but still returns success.
-            string state = MyDataAccess.ExecuteScalar(sql).ToString();
+            object stateObj = MyDataAccess.ExecuteScalar(sql);
+            if (stateObj == null || Convert.IsDBNull(stateObj))
+            {
+                return new BaseEntity<string, string>() { status = false, data = "", message = "参数错误" };
+            }
+            string state = stateObj.ToString();
             if (state == "14")
             {
                 // isnull maps a missing AssignID to 0, so the null check below passes and the
@@ -262,7 +267,7 @@ namespace SelsaRio.Logic.OA
                     object ob = MyDataAccess.ExecuteScalar(sql);
                     // Each person's share is recomputed from the new total: a total of 1000 with
                     // an AssignValue of 30 gives 300 for both Revenue and Cash.
-                    float pmoney = float.Parse(ob.ToString());
+                    decimal pmoney = decimal.Parse(ob.ToString());
                     string a0188 = "";
                     string lyuid = "0";
                     string sqlup = "";
@@ -274,7 +279,7 @@ namespace SelsaRio.Logic.OA
                         // comma is trimmed below. Only the LYID of the last row is kept.
                         a0188 += Drv["A0188"].ToString() + ",";
                         lyuid = Drv["LYID"].ToString();
-                        float v = pmoney * float.Parse(Drv["AssignValue"].ToString()) / 100;
+                        decimal v = pmoney * decimal.Parse(Drv["AssignValue"].ToString()) / 100;
                         sqlup += "update KeyLYMoneyCash1 set  Revenue=" + v.ToString() + ",Cash=" + v.ToString() + " where ID=" + Drv["ID"].ToString();
                     }
                     if (a0188.Trim() != "")
