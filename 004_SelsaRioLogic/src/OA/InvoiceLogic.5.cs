@@ -134,7 +134,7 @@ namespace SelsaRio.Logic.OA
                     {
                         // Shares are rewritten only when the received fee differs from the planned
                         // PayMoney.
-                        if (float.Parse(PayValue.ToString()) != float.Parse(data.fee.ToString()))
+                        if (decimal.Parse(PayValue.ToString()) != decimal.Parse(data.fee.ToString()))
                         {
                             sql = "select ID,AssignValue from KeyLYMoneyCash1 where payid=" + AssignID.ToString();
                             DataView dv = (DA.ExecuteWithQuery(sql)).Tables[0].DefaultView;
@@ -143,7 +143,7 @@ namespace SelsaRio.Logic.OA
                                 // Each share is the fee times AssignValue percent. For example, a
                                 // fee of 10000 with AssignValue 30 gives 3000 for both Revenue and
                                 // Cash.
-                                sql = "update KeyLYMoneyCash1 set Revenue=" + System.Convert.ToString(float.Parse(data.fee.ToString()) * float.Parse(row["AssignValue"].ToString()) / 100) + ",Cash=" + System.Convert.ToString(float.Parse(data.fee.ToString()) * float.Parse(row["AssignValue"].ToString()) / 100) + " where ID=" + row["ID"].ToString();
+                                sql = "update KeyLYMoneyCash1 set Revenue=" + System.Convert.ToString(decimal.Parse(data.fee.ToString()) * decimal.Parse(row["AssignValue"].ToString()) / 100) + ",Cash=" + System.Convert.ToString(decimal.Parse(data.fee.ToString()) * decimal.Parse(row["AssignValue"].ToString()) / 100) + " where ID=" + row["ID"].ToString();
                                 DA.ExecuteNonQuery(sql);
                             }
                         }
