@@ -61,7 +61,7 @@ namespace SelsaRio.Logic.OA
                     strsql = "select AssignMoney from keyly_pay1 where id=" + maxid.ToString();
                     object lcpricemax = dacc.ExecuteScalar(strsql);
 
-                    float Awardfee = float.Parse(lcpricemax.ToString());
+                    decimal Awardfee = decimal.Parse(lcpricemax.ToString(), NumberStyles.Float);
 
 
 
@@ -82,7 +82,7 @@ namespace SelsaRio.Logic.OA
                         // AssignValue is a percentage of the new total. For example, an
                         // AssignMoney of 1000 with an AssignValue of 30 gives a Revenue and Cash
                         // of 300.
-                        float lcfee = Awardfee * float.Parse(theMoneyRow["AssignValue"].ToString()) / 100;
+                        decimal lcfee = Awardfee * decimal.Parse(theMoneyRow["AssignValue"].ToString(), NumberStyles.Float) / 100;
                         Str1 = Str1 + "update KeyLYMoneyCash1 set  Revenue=" + lcfee.ToString() + ",Cash=" + lcfee.ToString();
                         Str1 = Str1 + " where ID=" + theMoneyRow["ID"].ToString();
 
