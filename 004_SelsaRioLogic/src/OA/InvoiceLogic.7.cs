@@ -110,7 +110,7 @@ namespace SelsaRio.Logic.OA
             }
             datas.Close();
             DA.Close();
-            if (!Convert.IsDBNull(PID) && PID != null && PID != "")
+            if (!Convert.IsDBNull(PID) && PID != null && PID != "" && userids != "")
             {
                 // Quotes are doubled because category is placed inside a SQL string literal.
                 string category = (GlobalProject.GetPNameByID(PID.ToString()) + "-" + GlobalCompany.GetCNameByProjectID(PID.ToString()) + "-" + GlobalCandidate.GetResumeA0101ByID(ResumeID)).Replace("'", "''");
