@@ -55,7 +55,7 @@ namespace SelsaRio.Logic.OA
                 }
                 dr.Close();
                 da.Close();
-                sqlcmd = "select ID from strKeyCusHT_Pay where PID=" + pid + " and ResumeID=" + rid;
+                sqlcmd = "select ID from KeyCusHT_Pay where PID=" + pid + " and ResumeID=" + rid;
                 hid = da.ExecuteScalar(sqlcmd).ToString();
             }
 
