@@ -35,7 +35,7 @@ namespace SelsaRio.Logic.OA
                         text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID.ToString() + ",%')";
                     }
                 }
-                string quickFilter = GetQuickFilter(query);
+                string quickFilter = GetConnectQuickFilter(query);
                 if (quickFilter.Trim() == "")
                 {
                     quickFilter = "1=1";
