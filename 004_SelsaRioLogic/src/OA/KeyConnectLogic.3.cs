@@ -113,7 +113,7 @@ namespace SelsaRio.Logic.OA
                     TDa.ExecuteNonQuery(sql);
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
         }
         #endregion
 
