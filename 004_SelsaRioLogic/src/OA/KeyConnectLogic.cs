@@ -87,6 +87,7 @@ namespace SelsaRio.Logic.OA
             if (dv == null || query.page == 1)
             {
                 realsql = "select isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt from KeyConnect where 1=1 ";
+                int baseLength = realsql.Length;
                 // User -99 gets no visibility restriction at all, in this query and in the per-row
                 // check below.
                 if (user.UserID != -99)
@@ -148,6 +149,7 @@ namespace SelsaRio.Logic.OA
                     }
                 }
 
+                string rightsClause = realsql.Substring(baseLength);
                 // The quick filter is ANDed after the visibility clause, so it can narrow the
                 // result but never widen what the user may see.
                 string strFilter = "";
@@ -209,10 +211,10 @@ namespace SelsaRio.Logic.OA
 
                 #endregion
                 // A nonzero hrid replaces the whole statement with a lookup of that single ID,
-                // dropping the visibility clause, the quick filter and the ordering built above.
+                // keeping the visibility clause but dropping the quick filter and the ordering built above.
                 if (query.hrid != 0)
                 {
-                    realsql = "select isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3 from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
+                    realsql = "select isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3 from KeyConnect where KeyConnect.ID=" + query.hrid.ToString() + rightsClause;
                 }
 
                 dv = da.ExecuteWithQuery(realsql).Tables[0].DefaultView;
