@@ -114,9 +114,9 @@ namespace SelsaRio.Logic.OA
             {
                 // DATEDIFF(Hour) counts hour boundaries crossed, not elapsed time. A record can
                 // therefore pass when slightly more than 24 hours old.
-                sql2 = "select count(1) from KeyCustomer_LS  where id=" + idList + " and datediff(Hour,lsdate,getdate())<=24";
+                sql2 = "select count(1) from KeyCustomer_LS  where id in (" + idList + ") and (lsdate is null or datediff(Hour,lsdate,getdate())>24)";
                 string num = tDataAccess2.ExecuteScalar(sql2).ToString();
-                if (num == "0")
+                if (num != "0")
                 {
                     return new BaseEntity<string, string>
                     {
