@@ -71,6 +71,7 @@ namespace SelsaRio.Logic.ParsingResume
                 }
                 else
                 {//判断学历再进入工作的时间和学校毕业是否太远                   
+                    resume.work=date2WorkInfo(resume.work);
                     if (resume.work.Count > 0 && eduWithWork(resume.edu[0], resume.work[0]) != null)
                     {
                         badInfo.Add(eduWithWork(resume.edu[0], resume.work[0]));
@@ -366,14 +367,13 @@ namespace SelsaRio.Logic.ParsingResume
         {
             if (edu.School != null)
             {
-                // The F2 checks assume F2 is not null whenever School is set.
-                if ((Util.Util.SchoolCollege(edu.School) == 1) || edu.F2.Contains("中专") || edu.F2.Contains("高中"))
+                // F2 may be null, so each F2 check tests it first.
+                if ((Util.Util.SchoolCollege(edu.School) == 1) || (edu.F2 != null && (edu.F2.Contains("中专") || edu.F2.Contains("高中"))))
                 {
                     return "候选人第一学历" + edu.School + "为大专及以下不甚理想";
                 }
-                // In C#, && binds tighter than ||. So an F2 containing "专科" alone makes this true,
-                // whatever the school lookups return.
-                if (Util.Util.SchoolCollege(edu.School) == 0 && Util.Util.SchoolBachelor(edu.School) == 1 && edu.F2.Contains("大专") || edu.F2.Contains("专科"))
+                // This needs both school lookups to agree and an F2 containing "大专" or "专科".
+                if (Util.Util.SchoolCollege(edu.School) == 0 && Util.Util.SchoolBachelor(edu.School) == 1 && edu.F2 != null && (edu.F2.Contains("大专") || edu.F2.Contains("专科")))
                 {
                     return "候选人第一学历" + edu.School + "在教育部公开资料显示为本科,候选人显示为专科,请与候选人确认学历情况";
                 }
@@ -396,9 +396,8 @@ namespace SelsaRio.Logic.ParsingResume
             int travel = 0;
             foreach (Education edu in edus)
             {
-                // School is assumed to be non-null here. Blank schools are counted in travel so
-                // the message appears only once.
-                if (edu.School.Length <= 0)
+                // A null or blank school is counted in travel so the message appears only once.
+                if (string.IsNullOrEmpty(edu.School))
                 {
                     if (travel == 0)
                     {
@@ -611,10 +610,9 @@ namespace SelsaRio.Logic.ParsingResume
             {
 
                 // For example, "2015年9月" becomes "2015-9-" and then "2015-9" once the trailing
-                // dash is cut. YearB must not be empty, because Substring(-1, 1) throws
-                // ArgumentOutOfRangeException.
+                // dash is cut. An empty YearB is left empty.
                 edu.YearB = edu.YearB.Replace("/", "-").Replace(".", "-").Replace("至", "").Replace("年", "-").Replace("月", "-").Replace("．", "-").Trim();
-                if (edu.YearB.Substring(edu.YearB.Length - 1, 1) == "-")
+                if (edu.YearB.Length > 0 && edu.YearB.Substring(edu.YearB.Length - 1, 1) == "-")
                 {
                     edu.YearB = edu.YearB.Substring(0, edu.YearB.Length - 1);
                 }
@@ -648,7 +646,7 @@ namespace SelsaRio.Logic.ParsingResume
                 // Same rules as date2EduInfo. Running it twice on the same entry leaves the result
                 // unchanged.
                 work.YearB = work.YearB.Replace("/", "-").Replace(".", "-").Replace("至", "").Replace("年", "-").Replace("月", "-").Replace("．", "-").Trim();
-                if (work.YearB.Substring(work.YearB.Length - 1, 1)=="-")
+                if (work.YearB.Length > 0 && work.YearB.Substring(work.YearB.Length - 1, 1)=="-")
                 {
                     work.YearB = work.YearB.Substring(0, work.YearB.Length - 1);
                 }
