@@ -88,7 +88,13 @@ namespace SelsaRio.Logic
                     FileInfo fi = new FileInfo(d);
                     if (fi.Name.IndexOf("1不能删除") == -1 && fi.Name.IndexOf("resume新增标准") == -1 && fi.Name.IndexOf("test") == -1 && fi.Name.IndexOf("demo") == -1)
                     {
-                        File.Delete(d); //直接删除其中的文件 
+                        try
+                        {
+                            File.Delete(d); //直接删除其中的文件 
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
                 else
@@ -101,7 +107,13 @@ namespace SelsaRio.Logic
                         {
                             DeleteFolder(d1.FullName);///递归删除子文件夹 
                         }
-                        Directory.Delete(d); //删除已空文件夹 
+                        try
+                        {
+                            Directory.Delete(d); //删除已空文件夹 
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
             }
