@@ -2636,11 +2636,13 @@ namespace SelsaRio.Logic
                             // Base64.
                             req2.Headers.Add("Authorization", "Basic " + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("YOUR_JPUSH_APP_KEY:YOUR_JPUSH_MASTER_SECRET")));
                             // The alert text is parsed by the app as
-                            // "phone#<number>#1#<resumeID>#<name>" with '#' as separator. A '#' or
-                            // a double quote in the name or number would change the fields or the
-                            // JSON.
+                            // "phone#<number>#1#<resumeID>#<name>" with '#' as separator. In the
+                            // name, '#' is replaced by a full-width sign and the text is escaped
+                            // for JSON.
+                            string safeName = Newtonsoft.Json.JsonConvert.ToString(sname.Replace("#", "＃"));
+                            safeName = safeName.Substring(1, safeName.Length - 2);
                             string bodyStr = "{\"platform\":\"all\",\"audience\":{\"registration_id\":[\"" + macAddress.ToString() +
-                                "\"]},\"notification\":{\"alert\":\"phone#" + phone + "#1#" + resumeID + "#" + sname + "\",\"android\":" +
+                                "\"]},\"notification\":{\"alert\":\"phone#" + phone + "#1#" + resumeID + "#" + safeName + "\",\"android\":" +
                                 "{\"extras\":{\"android-key1\":\"android-value1\"}},\"ios\":" +
                                 "{\"sound\":\"sound.caf\",\"badge\":\"+1\",\"extras\":" +
                                 "{\"ios-key1\":\"ios-value1\"}}}}";//推送用户标识
