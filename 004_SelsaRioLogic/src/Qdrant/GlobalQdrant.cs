@@ -42,10 +42,18 @@ namespace SelsaRio.Logic.Qdrant
             var response = HttpConnectDuyan.CreatePostHttpResponse(url, jsonData_search, Encoding.UTF8, "POST", key);
             if(response!=null)
             {
-                // Parsing the embedding reply and reading Data[0] sit outside the try, so a
-                // malformed reply or an empty Data list throws out of this method. Only the search
-                // reply below is guarded.
-                VectorRootObject root= JsonConvert.DeserializeObject<VectorRootObject>(response);
+                // A malformed embedding reply or one without embedding data ends in null, like the
+                // other failures of this method.
+                VectorRootObject root = null;
+                try
+                {
+                    root = JsonConvert.DeserializeObject<VectorRootObject>(response);
+                }
+                catch (Exception) { return null; }
+                if (root == null || root.Data == null || !root.Data.Any() || root.Data[0] == null || root.Data[0].EmbeddingValues == null)
+                {
+                    return null;
+                }
                 url = "http://vector-service.example/vector/searchList/content";
                 QdrantSearchBean searchBean = new QdrantSearchBean();
                 searchBean.collectionName = value.ToString();
