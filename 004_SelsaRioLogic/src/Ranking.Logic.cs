@@ -692,7 +692,7 @@ namespace SelsaRio.Logic
                 da.ExecuteNonQuery(sql);
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 }
