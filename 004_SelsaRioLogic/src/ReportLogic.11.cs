@@ -35,11 +35,10 @@ namespace SelsaRio.Logic
                 // together by 10 so each label matches its query range.
                 while (F1 < 2001)
                 {
-                    // Buckets are compared as strings, so a0103 is matched lexically against
-                    // four-digit years; values such as '1955-03-02' fall inside '1950' to '1959'
-                    // only because prefixes sort before longer strings, while '1959-12' sorts
-                    // after '1959' and is left out of every bucket.
-                    strSQL = "select count(1) from zpresumeinfo where len(a0103)>=4 and a0103 between '" +
+                    // Buckets are compared as strings, so the first four characters of a0103 are
+                    // matched lexically against four-digit years; values such as '1955-03-02' and
+                    // '1959-12' both fall inside '1950' to '1959'.
+                    strSQL = "select count(1) from zpresumeinfo where len(a0103)>=4 and left(a0103,4) between '" +
                     F1.ToString() + "' and '" + F2.ToString() + "'";
                     groupcount p_groupcount = new groupcount();
                     p_groupcount.groupname = F1.ToString() + "-" + F2.ToString();

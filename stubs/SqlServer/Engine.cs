@@ -383,6 +383,7 @@ static class Funcs
         c.CreateFunction("db_name", () => dbName, true);
         c.CreateFunction("tsql_version", () => "Microsoft SQL Server 2019 (RTM) - 15.0.4000.5 (stand-in on SQLite " + SQLitePCL.raw.sqlite3_libversion().utf8_to_string() + ")", true);
         c.CreateFunction("len", (object a) => Null(a) ? null : (object)(long)Val.Text(a).TrimEnd(' ').Length, true);
+        c.CreateFunction("left", (object a, long n) => Null(a) ? null : Val.Text(a).Substring(0, (int)Math.Min(n, Val.Text(a).Length)), true);
         c.CreateFunction("tsql_add", (object a, object b) => Add(a, b), true);
         c.CreateFunction("tsql_date", (object a) => Null(a) ? null : Val.DateText(Val.Date(a)), true);
         c.CreateFunction("tsql_int", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(long)d : a, true);
