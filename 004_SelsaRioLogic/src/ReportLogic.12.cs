@@ -445,6 +445,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion
