@@ -277,7 +277,7 @@ namespace SelsaRio.Logic
             da.ExecuteNonQuery(strSql);
 
             //职位结束数
-            strSql = " update KeyCustomerTZ set F19=T1.F1 from (select count(*) F1,PCustomer from KeyProject where PEditTime is not null and PEditTime between '" + g_beginday + "' and '" + g_endday + "' group by KeyProject.PCustomer) T1 " +
+            strSql = " update KeyCustomerTZ set F19=T1.F1 from (select count(*) F1,PCustomer from KeyProject where isnull(PStatus,'') in ('7','6','9') and PEditTime is not null and PEditTime between '" + g_beginday + "' and '" + g_endday + "' group by KeyProject.PCustomer) T1 " +
                  "where T1.PCustomer=KeyCustomerTZ.CustomerID and CreUser=" + user.UserID.ToString();
             da.ExecuteNonQuery(strSql);
         }
