@@ -18,10 +18,15 @@ namespace SelsaRio.Logic
             LsDataAccess.TDataAccess BaseDataAccess = new LsDataAccess.TDataAccess();
             string strUserID = Convert.ToInt64(query.user_id).ToString();
             string strSQL = "";
-            // This maps the user ID to the customer the report covers. If no row exists, objTmp is
-            // null and the ToString in the insert below throws before any tally is filled.
+            // This maps the user ID to the customer the report covers. If no row exists, this
+            // user's snapshot is cleared and no tally is filled.
             strSQL = "select FID from keyconnect where ID=" + strUserID;
             object objTmp = BaseDataAccess.ExecuteScalar(strSQL);
+            if (objTmp == null || Convert.IsDBNull(objTmp))
+            {
+                BaseDataAccess.ExecuteNonQuery("delete from KeyProjectTZ where CreUser=" + strUserID);
+                return;
+            }
 
             string strStart = "", strEnd = "";
             // The dates are normalised to whole days, so a range covers from 00:00:00 on start to
