@@ -255,7 +255,7 @@ namespace SelsaRio.Logic
                 DataAccess.ExecuteNonQuery(sql);
 
                 //年度计划回款额
-                sql = "update KeyRYLYTZ set F7=t2.YearTotal from KeyKPIMoney1 t2 where t2.A0188=KeyRYLYTZ.A0188 and t2.YearID=" + Convert.ToDateTime(query.start).Year.ToString();
+                sql = "update KeyRYLYTZ set F7=t2.YearTotal from KeyKPIMoney1 t2 where t2.A0188=KeyRYLYTZ.A0188 and t2.YearID=" + Convert.ToDateTime(query.start).Year.ToString() + " and KeyRYLYTZ.CreUser=" + user.UserID.ToString();
                 DataAccess.ExecuteNonQuery(sql);
 
                 //年度回款目标达成率
@@ -268,7 +268,7 @@ namespace SelsaRio.Logic
                 DataAccess.ExecuteNonQuery(sql);
 
                 //已签约目标达成率
-                sql = "update KeyRYLYTZ set F11=F4/F7*100 where isnull(F7,0)<>0";
+                sql = "update KeyRYLYTZ set F11=F10/F7*100 where isnull(F7,0)<>0";
                 DataAccess.ExecuteNonQuery(sql);
 
                 //年度实际回款额（历史年未开票）
@@ -281,6 +281,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception er)
             {
+                throw;
             }            
         }
 
@@ -391,6 +392,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception er)
             {                
+                throw;
             }            
         }
 
