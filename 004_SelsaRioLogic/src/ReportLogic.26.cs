@@ -281,7 +281,7 @@ namespace SelsaRio.Logic
                         // Category ID plus 100 gives the stored type code, e.g. ID 4 becomes 104.
                         int fid = int.Parse(rowview["id"].ToString()) + 100;
 
-                        sql = "update KeyCVRemarkTJ set " + "F" + fidnum + "=T1.F1 from KeyRYResultTZ,"
+                        sql = "update KeyCVRemarkTJ set " + "F" + fidnum + "=T1.F1 from KeyCVRemarkTJ,"
                             + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=" + fid + " and " +
                                 " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                                 " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -294,7 +294,7 @@ namespace SelsaRio.Logic
                 else
                 {
                     //电话跟踪
-                    sql = "update KeyCVRemarkTJ set F1=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F1=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=1 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -302,7 +302,7 @@ namespace SelsaRio.Logic
 
                     dataaccess.ExecuteNonQuery(sql);
 
-                    sql = "update KeyCVRemarkTJ set F2=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F2=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=5 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -312,7 +312,7 @@ namespace SelsaRio.Logic
 
 
 
-                    sql = "update KeyCVRemarkTJ set F3=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F3=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=6 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -322,7 +322,7 @@ namespace SelsaRio.Logic
 
 
 
-                    sql = "update KeyCVRemarkTJ set F4=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F4=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=10 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -332,7 +332,7 @@ namespace SelsaRio.Logic
 
 
 
-                    sql = "update KeyCVRemarkTJ set F5=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F5=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=15 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -341,7 +341,7 @@ namespace SelsaRio.Logic
                         dataaccess.ExecuteNonQuery(sql);
 
 
-                    sql = "update KeyCVRemarkTJ set F6=T1.F1 from KeyRYResultTZ,"
+                    sql = "update KeyCVRemarkTJ set F6=T1.F1 from KeyCVRemarkTJ,"
                         + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,1)=99 and " +
                             " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                             " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -354,7 +354,7 @@ namespace SelsaRio.Logic
 
 
                 //统计66 系统修改备注
-                sql = "update KeyCVRemarkTJ set F97=T1.F1 from KeyRYResultTZ,"
+                sql = "update KeyCVRemarkTJ set F97=T1.F1 from KeyCVRemarkTJ,"
                     + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(type,0)=1 and " +
                         " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                         " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -363,7 +363,7 @@ namespace SelsaRio.Logic
                 dataaccess.ExecuteNonQuery(sql);
 
                 //统计65 因推荐被邀请者备注
-                sql = "update KeyCVRemarkTJ set F98=T1.F1 from KeyRYResultTZ,"
+                sql = "update KeyCVRemarkTJ set F98=T1.F1 from KeyCVRemarkTJ,"
                     + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(BDFlag,0)=1 and " +
                         " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                         " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
@@ -372,7 +372,7 @@ namespace SelsaRio.Logic
                 dataaccess.ExecuteNonQuery(sql);
 
                 //统计66 APP信息认领备注
-                sql = "update KeyCVRemarkTJ set F99=T1.F1 from KeyRYResultTZ,"
+                sql = "update KeyCVRemarkTJ set F99=T1.F1 from KeyCVRemarkTJ,"
                     + "( select count(*) F1,LastUser from zpresumeinfo_r_n where isnull(RMFlag,0)=1 and " +
                         " LastDate is not null and LastDate Between '" + start + "' and '" + end + "' group by LastUser) T1" +
                         " where KeyCVRemarkTJ.A0188=T1.LastUser and" +
