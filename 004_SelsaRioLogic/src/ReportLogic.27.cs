@@ -14,7 +14,7 @@ namespace SelsaRio.Logic
         /// Rebuilds the current user's rows in KeyCVRemarkTJ, one per visible employee, then fills
         /// count columns with follow-up notes whose LastDate falls in the query range. Rows are
         /// keyed by CreUser, so each user's run replaces only that user's rows. Any exception is
-        /// swallowed, so the caller gets no signal of failure.
+        /// passed on to the caller.
         /// </summary>
         private void CURemarkTJ(ReportQuery query)
         {
@@ -65,7 +65,7 @@ namespace SelsaRio.Logic
                 string endStr = "";
                 // The time suffix lets date-only input parse. Reformatting then gives whole-day
                 // bounds, for example "2024-03-01" becomes "2024-03-01 00:00:00" and the end
-                // becomes "... 23:59:59". An unparsable date throws and is swallowed here.
+                // becomes "... 23:59:59". An unparsable date throws to the caller.
                 DateTime time = Convert.ToDateTime((query.start + " 00:00:00"));
                 startStr = time.ToString("yyyy-MM-dd 00:00:00");
                 DateTime time2 = Convert.ToDateTime((query.end + " 23:59:59"));
@@ -113,12 +113,13 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
         /// <summary>
         /// Same rebuild pattern as CURemarkTJ, but for KeyRYAirTZ and saved resume entries in
-        /// zpresumeinfoautosave, counted by CreUser and dated by a0117. Exceptions are swallowed.
+        /// zpresumeinfoautosave, counted by CreUser and dated by a0117. Exceptions are passed on.
         /// </summary>
         private void ExeAirReport(ReportQuery query)
         {
@@ -196,6 +197,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
