@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Security;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Net.Mail;
 using SelsaRio.Entity;
 using SelsaRio.Entity.Query;
@@ -986,12 +987,12 @@ namespace SelsaRio.Logic
                     sql = "";
                     foreach (DataRowView ddr in dd1)
                     {
-                        // IVA01881 is matched as a substring. ID 12 also matches fields that
-                        // contain 112 or 120, so the count can include other staff.
+                        // IVA01881 is narrowed by substring first. Only rows where the ID
+                        // appears as a whole token are then counted.
                         dd2.RowFilter = "IVA01881 like '%" + ddr["A0188"].ToString() + "%'";
                         // All per-row updates go into one batch. An empty scratch table leaves sql
                         // empty, and the guard below then skips the call.
-                        sql = sql + " update KeyRYResultTZ set F995=" + dd2.Count + " where ID=" + ddr["ID"].ToString();
+                        sql = sql + " update KeyRYResultTZ set F995=" + CountIdMatches(dd2, ddr["A0188"].ToString()) + " where ID=" + ddr["ID"].ToString();
                     }
                     if (sql.Trim() != "")//有查询则更新
                     {
@@ -1119,5 +1120,22 @@ namespace SelsaRio.Logic
             {
             }
         } //ExeTJ
+
+        private static int CountIdMatches(DataView dv, string id)
+        {
+            int cnt = 0;
+            foreach (DataRowView r in dv)
+            {
+                foreach (string part in Regex.Split(r["IVA01881"].ToString(), "[^0-9\\-]+"))
+                {
+                    if (part == id)
+                    {
+                        cnt++;
+                        break;
+                    }
+                }
+            }
+            return cnt;
+        }
     }
 }
