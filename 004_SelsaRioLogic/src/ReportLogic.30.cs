@@ -260,6 +260,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         #endregion
