@@ -17,8 +17,8 @@ namespace SelsaRio.Logic
         {
             try
             {
-                // Any exception, including a failed parse of a date or count, is swallowed by the
-                // empty catch, so callers get no signal and the working table may be left half
+                // Any exception, including a failed parse of a date or count, is passed on to the
+                // caller, and the working table may be left half
                 // built.
                 LsDataAccess.TDataAccess myDM = new LsDataAccess.TDataAccess();
                 String strSQL = "";
@@ -220,6 +220,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -243,7 +244,7 @@ namespace SelsaRio.Logic
                 }
                 // ProjectID is passed through long.Parse so that strPID contains only digits
                 // before it is placed in the SQL. A null or non-numeric ProjectID throws here, and
-                // the catch swallows it, so no rows are rebuilt.
+                // the catch passes it on to the caller, so no rows are rebuilt.
                 String strPID = long.Parse(query.ProjectID.ToString()).ToString();
                 strSQL = "delete from KeyRYResultTZ where CreUser=" + user.UserID;
                 // KeyDeptResultTZ1 is cleared for this user in the same batch, but this method
@@ -329,6 +330,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
