@@ -18,8 +18,8 @@ namespace SelsaRio.Logic
         /// <param name="query"></param>
         private void ExeRYComplianceTJ(ReportQuery query)
         {
-            // Any failure in this method is swallowed, so a bad date or a failed statement leaves
-            // the table partly filled and the caller is not told.
+            // Any failure in this method is passed on to the caller, so a bad date or a failed
+            // statement is reported rather than leaving a partly filled table unnoticed.
             try
             {
                 LsDataAccess.TDataAccess da = new LsDataAccess.TDataAccess();
@@ -144,6 +144,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
         }//1.17简历信息完整度统计
 
