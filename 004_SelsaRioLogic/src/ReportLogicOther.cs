@@ -362,8 +362,8 @@ namespace SelsaRio.Logic
                     strTableItem = "";
                 }
 
-                string strDateBegin = "";
-                string strDateEnd = "";
+                string strDateBegin = System.DateTime.Now.ToString("yyyy-MM-01 00:00:00");
+                string strDateEnd = System.DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
 
              
 
