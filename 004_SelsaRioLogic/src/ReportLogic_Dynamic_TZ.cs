@@ -171,7 +171,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
@@ -275,7 +275,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
