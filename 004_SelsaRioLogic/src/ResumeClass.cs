@@ -61,7 +61,7 @@ namespace SelsaRio.Logic {
 
                     if (resumeInfo.english_parsing_result.basic_info.age != null) {
                         strKeyWord += "年龄：" + resumeInfo.english_parsing_result.basic_info.age + "\n";
-                        if (F.PbirthDay.Trim() != "" && TWebShareData.IsNum(resumeInfo.english_parsing_result.basic_info.age)) {
+                        if (F.PbirthDay.Trim() == "" && TWebShareData.IsNum(resumeInfo.english_parsing_result.basic_info.age)) {
                             F.PbirthDay = System.Convert.ToString(System.DateTime.Now.Year - int.Parse(resumeInfo.english_parsing_result.basic_info.age));
                         }
                     }
@@ -395,7 +395,7 @@ namespace SelsaRio.Logic {
                     }
 
                     if (resumeInfo.parsing_result.basic_info.age != null) {
-                        if (F.PbirthDay.Trim() != "" && TWebShareData.IsNum(resumeInfo.parsing_result.basic_info.age)) {
+                        if (F.PbirthDay.Trim() == "" && TWebShareData.IsNum(resumeInfo.parsing_result.basic_info.age)) {
                             F.PbirthDay = System.Convert.ToString(System.DateTime.Now.Year - int.Parse(resumeInfo.parsing_result.basic_info.age));
                         }
                     }
