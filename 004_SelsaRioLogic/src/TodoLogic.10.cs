@@ -113,6 +113,10 @@ namespace SelsaRio.Logic
             int intCurrent = 0;
             int intBegin = 0;
             int intCount = 0;
+            if (queryParams.paginate_by == 0)
+            {
+                queryParams.paginate_by = 10;
+            }
             intBegin = queryParams.page * queryParams.paginate_by;
             intCurrent = intBegin - queryParams.paginate_by + 1;
             intCount = 0;
@@ -310,6 +314,10 @@ namespace SelsaRio.Logic
             int intCurrent = 0;
             int intBegin = 0;
             int intCount = 0;
+            if (query.paginate_by == 0)
+            {
+                query.paginate_by = 10;
+            }
             intBegin = query.page * query.paginate_by;
             intCurrent = intBegin - query.paginate_by + 1;
             intCount = 0;
