@@ -756,7 +756,7 @@ namespace SelsaRio.Logic
 
                             }
                         }
-                        bv<int, int, List<todo_todo>> bjyt = new bv<int, int, List<todo_todo>>(1, 33, liststd);
+                        bv<int, int, List<todo_todo>> bjyt = new bv<int, int, List<todo_todo>>(1, dv.Count, liststd);
                         return bjyt;
                     }
                 }
