@@ -30,7 +30,10 @@ namespace SelsaRio.Logic
                 string openid = (string)item;
                 info += ToSqlNumber(openid) + ",";
             }
-            info = info.Substring(0, info.Length - 1);
+            if (info.Length > 0)
+            {
+                info = info.Substring(0, info.Length - 1);
+            }
             //代办事项内容
             string content = data.content.ToString();
             //来源
@@ -63,7 +66,11 @@ namespace SelsaRio.Logic
             if (data.external_id != null)
             {
                 sql = "select RID from keyprojectresume where id="+ToSqlNumber((object)data.external_id);
-                externalid= int.Parse(dataAccess.ExecuteScalar(sql).ToString());
+                object rid = dataAccess.ExecuteScalar(sql);
+                if (rid != null && rid != DBNull.Value)
+                {
+                    externalid = int.Parse(rid.ToString());
+                }
             }
             sql = "insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,Remark,delta,ToUsers,CreUser,CreTime) values (" + externalid + "," + remark + ",'" + ToSqlText((object)data.date) + "'," + isAllDay + ",'" + ToSqlText((object)data.category) + "','" + ToSqlText((object)data.content) + "','" + ToSqlText(type) + "','" + info + "'," + user.UserID + ",getdate()); SELECT @@IDENTITY ";
             var result = dataAccess.ExecuteScalar(sql);
@@ -72,7 +79,10 @@ namespace SelsaRio.Logic
             sql = "insert into OACalendar_TS (TaskID,category,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag)  select " + result.ToString() + ",'" + ToSqlText((object)data.category) + "'," + externalid + ",A0188,'" + ToSqlText(content) + "','" + ToSqlText((object)data.date) + "'," + remark + ",0," + user.UserID + ",0 from a01 where A0188 in (";
             sql += info;
             sql += ")";
-            dataAccess.ExecuteNonQuery(sql);
+            if (info.Length > 0)
+            {
+                dataAccess.ExecuteNonQuery(sql);
+            }
 
             //更新短名单代办状态
             if (data.external_type == "candidateshortlist" && data.id == null)
