@@ -194,13 +194,13 @@ namespace SelsaRio.Logic
             string strSql = "";
             if (queryParams.byfilter == -8888) //随时跟踪
             {
-                // OtherUser, FollowUser and ShareUser store ";"-terminated id lists, so "like
-                // '%<id>;%'" tests membership. Note that user 5 also matches an entry for user 15.
-                return " ( MainUser=" + user.UserID.ToString() + " or isnull(OtherUser,'') like '%" + user.UserID.ToString() + ";%') and isnull(OverFlag,0)=0 ";
+                // OtherUser, FollowUser and ShareUser store ";"-terminated id lists, so prefixing
+                // ";" and testing "like '%;<id>;%'" tests membership. An entry for user 15 does not match user 5.
+                return " ( MainUser=" + user.UserID.ToString() + " or ';' + isnull(OtherUser,'') like '%;" + user.UserID.ToString() + ";%') and isnull(OverFlag,0)=0 ";
             }
             if (queryParams.byfilter == -8885) //我关注的记录
             {
-                return " isnull(OverFlag,0)=0 and isnull(FollowUser,'') like '%" + user.UserID.ToString() + ";%' ";
+                return " isnull(OverFlag,0)=0 and ';' + isnull(FollowUser,'') like '%;" + user.UserID.ToString() + ";%' ";
             }
             if (queryParams.byfilter == -8883)//下属
             {
@@ -212,7 +212,7 @@ namespace SelsaRio.Logic
             }
             if (queryParams.byfilter == -8886)//已完成
             {
-                return " (CreUser=" + user.UserID.ToString() + " or MainUser=" + user.UserID.ToString() + " or isnull(OtherUser,'') like '%" + user.UserID.ToString() + ";%') and isnull(OverFlag,0)=1 ";
+                return " (CreUser=" + user.UserID.ToString() + " or MainUser=" + user.UserID.ToString() + " or ';' + isnull(OtherUser,'') like '%;" + user.UserID.ToString() + ";%') and isnull(OverFlag,0)=1 ";
             }
             if (queryParams.byfilter == -8889) //我相关的
             {
@@ -224,14 +224,14 @@ namespace SelsaRio.Logic
                 }
                 // The final OR is outside the parenthesised group, so rows created by anyone
                 // passing TWebUser's A01 filter are included as well.
-                return " (CreUser=" + user.UserID.ToString() + " or MainUser=" + user.UserID.ToString() + " or isnull(OtherUser,'') like '%" +
-                    user.UserID.ToString() + ";%' or isnull(ShareUser,'') like '%" +
+                return " (CreUser=" + user.UserID.ToString() + " or MainUser=" + user.UserID.ToString() + " or ';' + isnull(OtherUser,'') like '%;" +
+                    user.UserID.ToString() + ";%' or ';' + isnull(ShareUser,'') like '%;" +
                     user.UserID.ToString() + ";%') or CreUser in (select a0188 from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") ";
             }
 
             if (queryParams.byfilter == -8884) //我共享的
             {
-                return "  isnull(ShareUser,'') like '%" + user.UserID.ToString() + ";%' and isnull(OverFlag,0)=0 ";
+                return "  ';' + isnull(ShareUser,'') like '%;" + user.UserID.ToString() + ";%' and isnull(OverFlag,0)=0 ";
             }
 
             if (queryParams.principal != null && queryParams.principal != "")
@@ -331,10 +331,14 @@ namespace SelsaRio.Logic
             }
 
             // Trims the trailing comma left by the loop, so ids 12 and 34 give "12,34". When the
-            // search returns nothing, strID stays empty and the query below reads "in ()".
+            // search returns nothing, an empty list is returned and no query is run.
             if (strID.Trim() != "")
             {
                 strID = strID.Substring(0, strID.Length - 1);
+            }
+            else
+            {
+                return new List<ListItemClassEx>();
             }
 
             strSql = "select ID,A0101,F4,A0206 from zpresumeinfo where id in (" + strID + ")";
