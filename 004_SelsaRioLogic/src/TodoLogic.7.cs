@@ -53,7 +53,6 @@ namespace SelsaRio.Logic
                 string strSql = "";
 
                 sql = "delete from DayWorkDetail where WeekFlag='" + dt1.ToString("yyyy-MM-dd") + "' and A0188=" + user.UserID.ToString();
-                dataAccess.ExecuteNonQuery(sql);
 
                 strSql = "insert into DayWorkDetail (WeekFlag,A0188,D1,D2,D3,D4,D5,D6)  values ('" + dt1.ToString("yyyy-MM-dd") + "'," + user.UserID.ToString() + ",'";
                 strSql += data.day1.Replace("'", "''") + "','";
@@ -64,7 +63,7 @@ namespace SelsaRio.Logic
                 strSql += data.day6.Replace("'", "''") + "')";
 
 
-                sql = strSql;
+                sql = "set xact_abort on; begin tran; " + sql + "; " + strSql + "; commit tran";
                 dataAccess.ExecuteNonQuery(sql);
             }
 

@@ -114,6 +114,7 @@ class Session : IDisposable
         catch (Exception e)
         {
             failed = true;
+            if (tran == null) try { Run("ROLLBACK"); } catch { } // a transaction the batch began (SET XACT_ABORT ON)
             var (num, msg) = e is SqlErr se ? (se.Number, se.Message) : Describe(e);
             w.Error(num, 16, msg, Db.Server);
         }

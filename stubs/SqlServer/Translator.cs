@@ -108,6 +108,7 @@ class Translator
             case BeginTransactionStatement: yield return new Stmt { Sql = "BEGIN" }; break;
             case CommitTransactionStatement: yield return new Stmt { Sql = "COMMIT" }; break;
             case RollbackTransactionStatement: yield return new Stmt { Sql = "ROLLBACK" }; break;
+            case PredicateSetStatement ps when ps.Options == SetOptions.XactAbort: break; // a failing batch stops and rolls back (Session.Batch)
             case CreateTableStatement ct:
                 var tname = ct.SchemaObjectName.BaseIdentifier.Value;
                 var defs = ct.Definition.ColumnDefinitions.Select(ColDef).Concat(ct.Definition.TableConstraints.OfType<UniqueConstraintDefinition>()
