@@ -35,7 +35,7 @@ namespace SelsaRio.Logic
 
             string strJob = "";
             string strBD = "";
-            if (data.jobs != null)
+            if (data.clients != null)
             {
                 foreach (string vString in data.clients)
                 {
@@ -66,7 +66,7 @@ namespace SelsaRio.Logic
 
                 // Excludes rows created by the departing user, because the update above already
                 // appended to them and would otherwise add the list twice.
-                sSql = "update keycustomer set maintenanceperson=isnull(maintenanceperson,'')+'" + strJob + "' where isnull(maintenanceperson,'') like '%" + PUserID.ToString() + ",%' and CCreater<>" + PUserID.ToString();//接管相关人员被维护人的客户
+                sSql = "update keycustomer set maintenanceperson=isnull(maintenanceperson,'')+'" + strJob + "' where ','+isnull(maintenanceperson,'') like '%," + PUserID.ToString() + ",%' and CCreater<>" + PUserID.ToString();//接管相关人员被维护人的客户
                 pData.ExecuteNonQuery(sSql);
 
                 sSql = "update keyconnect set MaintenanceUser=isnull(MaintenanceUser,'')+'" + strJob + "' where CreUser=" + PUserID.ToString();//将新入职人员接管相关人员联系记录
@@ -74,7 +74,7 @@ namespace SelsaRio.Logic
 
                 // Same exclusion as for customers, so records created by the departing user get
                 // the list only once.
-                sSql = "update keyconnect set MaintenanceUser=isnull(MaintenanceUser,'')+'" + strJob + "' where isnull(MaintenanceUser,'') like '%" + PUserID.ToString() + ",%' and CreUser<>" + PUserID.ToString();//接管相关人员被维护人的联系记录
+                sSql = "update keyconnect set MaintenanceUser=isnull(MaintenanceUser,'')+'" + strJob + "' where ','+isnull(MaintenanceUser,'') like '%," + PUserID.ToString() + ",%' and CreUser<>" + PUserID.ToString();//接管相关人员被维护人的联系记录
                 pData.ExecuteNonQuery(sSql);
             }
             // Projects are shared only when opennet is exactly "1".
