@@ -29,9 +29,8 @@ namespace SelsaRio.Logic
             ss = ss.Replace(":", "");
             ss = ss.Replace(" ", "");
             string content = QRCodeURL;
-            // Needs a current HttpContext; outside a web request Current is null and this line
-            // throws before any image is made.
-            string url = System.Web.HttpContext.Current.Server.MapPath(@"images");
+            // Resolved only when a current HttpContext exists; outside a web request url stays null.
+            string url = System.Web.HttpContext.Current != null ? System.Web.HttpContext.Current.Server.MapPath(@"images") : null;
             // A fresh Guid per call keeps concurrent requests from overwriting each other's PNG;
             // the file folder must already exist for Save to succeed.
             string 服务器路径 =System.AppDomain.CurrentDomain.BaseDirectory +@"file\" + Guid.NewGuid().ToString()+ ".png";
@@ -61,9 +60,16 @@ namespace SelsaRio.Logic
             qrEncoder.QRCodeScale = 4; //大小
             // Encoding.Default is the machine's ANSI code page, so non-ASCII bytes depend on the
             // server's locale.
-            System.Drawing.Bitmap btp = qrEncoder.Encode(str, System.Text.Encoding.Default);
-            btp.Save(filename);
-            return true;
+            try
+            {
+                System.Drawing.Bitmap btp = qrEncoder.Encode(str, System.Text.Encoding.Default);
+                btp.Save(filename);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
 
