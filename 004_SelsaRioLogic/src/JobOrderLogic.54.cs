@@ -57,9 +57,9 @@ namespace SelsaRio.Logic
                     PetaPoco.Database db = new PetaPoco.Database(myDataAccess.GetConnectString(), "System.Data.SqlClient");
                     var F_ZPResumeInfo = db.SingleOrDefault<HaoLieYou.ZPResumeInfo>("select ID,A0101,A0122,F4,A0206,A0118,A0103,A0124,A01099,A0104,A0112,A0204,A0202,A0203,A9901,A0505,A0102,subject,A0116,A0111,A0105,A0209,active,status,rdate,A0117,ProCnt from ZPResumeInfo where ID=" + i);
                     var F_ZPResumeInfo_Annex = db.SingleOrDefault<HaoLieYou.ZPResumeInfo_Annex>("select ZPResumeInfo_ID,Annex,EncodingType,AnnexType from ZPResumeInfo_Annex where ZPResumeInfo_ID=" + i);
-                    // Only one type-2 attachment is sent. SingleOrDefault expects at most one
+                    // Only one type-2 attachment is sent. FirstOrDefault takes the first
                     // matching row.
-                    var F_ZPResumeInfo_Annex_OtherList = db.SingleOrDefault<HaoLieYou.ZPResumeInfo_Annex_Other>("select id,zpresumeinfo_id,filename,filetype,annex,share,creuser,rcd_url,annextype,credate,filesize,annex1,encodingtype,filetype1,resumecontentflag,type from ZPResumeInfo_Annex_Other where zpresumeinfo_id=" + i + " and isnull(type,0)=2");
+                    var F_ZPResumeInfo_Annex_OtherList = db.FirstOrDefault<HaoLieYou.ZPResumeInfo_Annex_Other>("select id,zpresumeinfo_id,filename,filetype,annex,share,creuser,rcd_url,annextype,credate,filesize,annex1,encodingtype,filetype1,resumecontentflag,type from ZPResumeInfo_Annex_Other where zpresumeinfo_id=" + i + " and isnull(type,0)=2");
                     HaoLieYou.ResumeInfo resumeInfo = new HaoLieYou.ResumeInfo();
                     resumeInfo.F_ZPResumeInfo = F_ZPResumeInfo;
                     resumeInfo.F_ZPResumeInfo_Annex = F_ZPResumeInfo_Annex;
@@ -96,7 +96,9 @@ namespace SelsaRio.Logic
                         if (pid != 0 && i.ToString() != "0" && GlobalView.GetRYResultTZFlagParam() == "1")
                         {
                             sql = "select LastA0188 from KeyProjectResume where PID=" + pid + " and RID=" + i;
-                            sql = "update KeyPR_Recommend set RA0188=" + myDataAccess.ExecuteScalar(sql).ToString() + ",RDate=getdate() where ID=" + pkID;
+                            object oLastA0188 = myDataAccess.ExecuteScalar(sql);
+                            string lastA0188 = (oLastA0188 == null || Convert.IsDBNull(oLastA0188) || oLastA0188.ToString().Trim() == "") ? user.UserID.ToString() : oLastA0188.ToString();
+                            sql = "update KeyPR_Recommend set RA0188=" + lastA0188 + ",RDate=getdate() where ID=" + pkID;
                             myDataAccess.ExecuteNonQuery(sql);
                         }
                         else

@@ -18,7 +18,12 @@ namespace PetaPoco
         }
 
         // The one row the query returns, its columns set on the same-named properties (any case); default(T) for no row.
-        public T SingleOrDefault<T>(string sql)
+        public T SingleOrDefault<T>(string sql) => Read<T>(sql, true);
+
+        // The first row the query returns, as SingleOrDefault; the other rows are left unread.
+        public T FirstOrDefault<T>(string sql) => Read<T>(sql, false);
+
+        private T Read<T>(string sql, bool single)
         {
             using (DbConnection connection = _factory.CreateConnection())
             {
@@ -40,7 +45,7 @@ namespace PetaPoco
                             object value = reader.GetValue(i);
                             property.SetValue(item, type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type));
                         }
-                        if (reader.Read()) throw new InvalidOperationException("Sequence contains more than one element");
+                        if (single && reader.Read()) throw new InvalidOperationException("Sequence contains more than one element");
                         return item;
                     }
                 }
