@@ -92,9 +92,9 @@ namespace SelsaRio.Logic
             {
                 // This finds the first day of the current quarter. The unary minus binds before %,
                 // and C# keeps the dividend's sign, so the month offset is zero or negative. For
-                // August, -(8-1)%3 = -7%3 = -1, which moves back to July. AddDays(1 - Day) then
-                // lands on the 1st, so the result is July 1.
-                DateTime firstDate = DateTime.Now.AddMonths(-(DateTime.Now.Month - 1) % 3).AddDays(1 - DateTime.Now.Day);
+                // August, -(8-1)%3 = -7%3 = -1, which moves back to July. AddDays(1 - Day) runs
+                // first and lands on the 1st, so the month shift cannot clamp, giving July 1.
+                DateTime firstDate = DateTime.Now.AddDays(1 - DateTime.Now.Day).AddMonths(-(DateTime.Now.Month - 1) % 3);
                 // Three months after the quarter's first day, minus one day, gives the quarter's
                 // last day. For example, July 1 gives September 30, regardless of month lengths.
                 DateTime lastDate = firstDate.AddMonths(3).AddDays(-1);
