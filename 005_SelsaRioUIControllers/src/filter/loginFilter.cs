@@ -26,7 +26,7 @@ namespace SelsaRio.UI.Controllers.filter
             {
                 if (controller == "login" && action == "index"
                     || ((controller == "data" && action == "cityopen"
-                    || controller == "data" && action == "onCallEventOpen"
+                    || controller == "data" && action == "oncalleventopen"
                     || controller == "data" && action == "tagsopen"
                     || controller == "data" && action == "functionopen"
                     || controller == "data" && action == "industryopen"
