@@ -536,6 +536,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadResumeFolderNew(myDataView, tv1);
         }
@@ -673,6 +674,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadZPListFolderNew20230603(myDataView, tv1);
         }
@@ -932,6 +934,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadZPZSFolderNew(myDataView, tv1);
         }
