@@ -288,6 +288,7 @@ namespace SelsaRio.Logic
                 }
                 
                 dv1 = dsDept.Tables[0].DefaultView;
+                dv1.Sort = "Dept_Code";
             }
 
 
@@ -634,7 +635,8 @@ namespace SelsaRio.Logic
                     strsql = @" insert into " + strTableName + " (BM0000,MC0000,ParentBM,EndMark,CreUser,Share) values ('" + sBM + "','List资料','',1," + user.UserID.ToString() + ",0)";
                     if (da.ExecuteNonQuery(strsql))
                     {
-                        strsql = @"select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(CVCount,0) CVCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser from " + strTableName;
+                        strsql = @"select replace(BM0000,' ','') as ID, replace(MC0000,' ','') as Caption ,ParentBM ParentCode,isnull(CVCount,0) CVCount,isnull(ColOrder,999) ColOrder,isnull(CreUser,0) CreUser from " + strTableName
+                                + " where CreUser=" + user.UserID.ToString() + " order by len(BM0000),isnull(ColOrder,999)";
                         dv1 = da.ExecuteWithQuery(strsql).Tables[0].DefaultView;
                     }
                 }
