@@ -1429,11 +1429,11 @@ namespace SelsaRio.Logic
                     info.mapcnt = int.Parse(drv["MapCnt"].ToString());
                     // With the contract-visibility flag on, htsheetshow is "2" unless the user is
                     // the BD user, the creator, or appears in MaintenancePerson. iBDUser already
-                    // falls back to CCreater when BDUser is 0. The MaintenancePerson test is a
-                    // plain substring search of the user ID.
+                    // falls back to CCreater when BDUser is 0. The MaintenancePerson test matches
+                    // the user ID as a whole comma-separated entry.
                     if (GlobalView.GetHTShowFlagParam() == "1" && iUserID != -99)//1.开启了1/2合同业绩取1-合同人查看权限功能 
                     {
-                        if (iBDUser != iUserID && drv["CCreater"].ToString() != iUserID.ToString() && drv["MaintenancePerson"].ToString().IndexOf(iUserID.ToString()) < 0)
+                        if (iBDUser != iUserID && drv["CCreater"].ToString() != iUserID.ToString() && ("," + drv["MaintenancePerson"].ToString().Replace(" ", "") + ",").IndexOf("," + iUserID.ToString() + ",") < 0)
                         {
                             info.htsheetshow = "2";
                         }
