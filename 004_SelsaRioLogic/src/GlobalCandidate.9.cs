@@ -288,9 +288,9 @@ namespace SelsaRio.Logic
                                                                 candidate.dept = drv["A0209"].ToString();
                                                                 candidate.school = drv["school"].ToString();
                                                                 candidate.isattentioned = 0;
-                                                                // This is a substring test on "UserID;", so user 1
-                                                                // also matches a list that contains "11;".
-                                                                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                                                                // This is a whole-entry test on "UserID;", so user 1
+                                                                // does not match a list that contains only "11;".
+                                                                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                                                                 {
                                                                     candidate.isattentioned = 1;
                                                                 }
