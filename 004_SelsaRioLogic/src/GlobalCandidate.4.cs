@@ -378,9 +378,9 @@ namespace SelsaRio.Logic
                     candidate.dept = dr["A0209"].ToString();
                     candidate.qq = dr["CVQQ"].ToString();
                     candidate.isattentioned = 0;
-                    // AttentionedList holds user ids followed by ";". This test is a substring
-                    // match, so user 2 also matches an entry such as "12;".
-                    if (dr["AttentionedList"].ToString().IndexOf(UserID.ToString()+";") >= 0)
+                    // AttentionedList holds user ids followed by ";". This test matches a whole
+                    // entry, so user 2 does not match an entry such as "12;".
+                    if ((";" + dr["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString()+";") >= 0)
                     {
                         candidate.isattentioned = 1;
                     }
