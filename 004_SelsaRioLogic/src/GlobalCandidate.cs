@@ -492,9 +492,9 @@ namespace SelsaRio.Logic
                     oJLCandidate.qq = oResumeRow["CVQQ"].ToString();
                     //添加是否关注的信息
                     oJLCandidate.isattentioned = 0;
-                    // AttentionedList is a list of user ids, each followed by ";". The check is a
-                    // plain substring search, so user 2 also matches "12;".
-                    if (oResumeRow["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+                    // AttentionedList is a list of user ids, each followed by ";". The check
+                    // matches a whole entry, so user 2 does not match "12;".
+                    if ((";" + oResumeRow["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
                     {
                         oJLCandidate.isattentioned = 1;
                     }
