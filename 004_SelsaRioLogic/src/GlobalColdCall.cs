@@ -465,7 +465,7 @@ namespace SelsaRio.Logic
                     oResult.isattentioned = 0;
                     // The user counts as following the résumé when the list contains the user id
                     // followed by ';'. For example, the list "12;7;" matches user 7.
-                    if (drvResume["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                    if ((";" + drvResume["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                     {
                         oResult.isattentioned = 1;
                     }
@@ -811,9 +811,9 @@ namespace SelsaRio.Logic
 
 
             oResult.isattentioned = 0;
-            // The follow check is a substring search for the user id followed by ';', the same as
-            // in GetBasicCandidateByID.
-            if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+            // The follow check looks for the whole entry "id;" in the list, the same as in
+            // GetBasicCandidateByID.
+            if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
             {
                 oResult.isattentioned = 1;
             }
