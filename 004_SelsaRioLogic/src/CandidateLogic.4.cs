@@ -321,7 +321,7 @@ namespace SelsaRio.Logic
                     {
                         if (dv["AttentionedList"].ToString().Trim() != "")
                         {
-                            if (dv["AttentionedList"].ToString().IndexOf(user.UserID.ToString() + ";") < 0)
+                            if ((";" + dv["AttentionedList"].ToString()).IndexOf(";" + user.UserID.ToString() + ";") < 0)
                             {
                                 continue;
                             }
