@@ -560,7 +560,7 @@ namespace SelsaRio.Logic
 
                         if (GlobalView.GetCVAttentionedFlagParam() == "1" && user.UserID != -99 && ro["AttentionedList"].ToString().Trim() != "")
                         {
-                            if (ro["AttentionedList"].ToString().IndexOf(user.UserID.ToString() + ";") < 0)
+                            if ((";" + ro["AttentionedList"].ToString()).IndexOf(";" + user.UserID.ToString() + ";") < 0)
                                 continue;
                         }
 
