@@ -528,7 +528,7 @@ namespace SelsaRio.Logic
 
             // When the CV-sent display is on, and another user sent this CV within
             // CVSentDisplayDay days, the entry is masked. The name becomes that user's name plus
-            // "推荐", contacts are cleared, and the id is set to 0. This must run after the contact
+            // "推荐", contacts are cleared, and the ids are set to 0. This must run after the contact
             // and name fields are set, or they would overwrite the mask. A zero LastCVSentUser
             // means no sender.
             if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString()
@@ -539,6 +539,19 @@ namespace SelsaRio.Logic
                 _basic_candidate.email = "";
                 _basic_candidate.mobile = "";
                 _basic_candidate.id = 0;
+                _basic_candidate.current.candidate_id = 0;
+                if (_basic_candidate.experiences != null)
+                {
+                    foreach (basic_experiences exp in _basic_candidate.experiences)
+                    {
+                        exp.candidate_id = 0;
+                    }
+                }
+                if (int.Parse(drv["F4ID"].ToString()) == 0)
+                {
+                    _basic_candidate.company.id = 0;
+                    _basic_candidate.current.client.id = 0;
+                }
             }
 
             _basic_candidate.rctitle = drv["RCTitle"].ToString();
