@@ -427,7 +427,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 // A recent recommendation by another user hides the contact details: the name
-                // becomes that user's name plus "推荐", email and mobile are cleared, and id is 0.
+                // becomes that user's name plus "推荐", email and mobile are cleared, and the ids are 0.
                 // This applies only when the flag is "1", the sender is not 0 and not the viewer,
                 // and cvsentdate is at most CVSentDisplayDay.
                 if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && int.Parse(drv["cvsentdate"].ToString()) <= GlobalView.CVSentDisplayDay)
@@ -436,6 +436,12 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
+                    candidate.current.candidate_id = 0;
+                    if (int.Parse(drv["F4ID"].ToString()) == 0)
+                    {
+                        candidate.company.id = 0;
+                        candidate.current.client.id = 0;
+                    }
                 }
             }
             catch (Exception ex)
@@ -569,6 +575,12 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
+                    candidate.current.candidate_id = 0;
+                    if (int.Parse(drv["F4ID"].ToString()) == 0)
+                    {
+                        candidate.company.id = 0;
+                        candidate.current.client.id = 0;
+                    }
                 }
             }
             catch (Exception ex)
