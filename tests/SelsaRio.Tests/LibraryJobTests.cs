@@ -40,6 +40,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"id\":" + id + ",\"note_count\":1", json);
         }
 
+        [Fact] // each user's knowledge list keeps to the folders assigned to him, whoever listed before him
+        public void KnowledgeListKeepsToEachUsersAssignedFolders()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into KeyZSFolderAssign (BM0000,A0188) values ('0701',16) insert into KeyZSFolderAssign (BM0000,A0188) values ('0702',17)");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'十七的知识',getdate(),1,-99,'0702')");
+            Assert.DoesNotContain("十七的知识", Signed.Json(Signed.As<knowledgeController>(16).list(new DocumentQuery { page = 1, paginate_by = 10 })));
+            Assert.Contains("十七的知识", Signed.Json(Signed.As<knowledgeController>(17).list(new DocumentQuery { page = 1, paginate_by = 10 })));
+        }
+
         [Fact]
         public void FolderAddedIsInTheUsersTree()
         {
