@@ -57,6 +57,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
         }
 
+        [Fact] // a user with rights on a subfolder only sees it under its parent
+        public void ASubfolderGrantedAloneStaysUnderItsParent()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into KeyCustomerFolder (BM0000,MC0000,ParentBM) values ('0801',N'华东客户','') insert into KeyCustomerFolder (BM0000,MC0000,ParentBM) values ('08010001',N'上海客户','0801') insert into ySysCustomerFolderAssign (BM0000,A0188) values ('08010001',18)");
+            var tree = Newtonsoft.Json.Linq.JArray.Parse(Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(18).list("custom_client_folder")));
+            Assert.Equal("108010001", (string)tree.SelectToken("[?(@.id=='10801')].children[0].id"));
+        }
+
         [Fact]
         public void DocumentsAreListedWhenNoPageSizeIsGiven()
         {
