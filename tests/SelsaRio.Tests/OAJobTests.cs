@@ -58,6 +58,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"CName\":\"要联系人\"", json);
         }
 
+        [Fact] // J53: a key contact shared with a user but with no maintainer still shows its share list
+        public void AKeyContactWithoutMaintainerShowsItsShareList()
+        {
+            int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyConnect (FID,CName,CreUser,CreDate,LastDate,ShareList) values (0,'共享联系人',-99,getdate(),getdate(),'15,'); select @@IDENTITY"));
+            string json = Signed.Json(Signed.As<oaController>().getKeyConnectById(id));
+            Assert.Contains("\"sharelist\":[{\"id\":15", json);
+        }
+
         [Fact] // J54
         public void NewsAddedIsListed()
         {
