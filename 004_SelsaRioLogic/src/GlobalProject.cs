@@ -544,7 +544,7 @@ namespace SelsaRio.Logic
 
                 joborder.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 joborder.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     joborder.isattentioned = 1;
                 }
@@ -818,7 +818,7 @@ namespace SelsaRio.Logic
 
                 joborder.offersign_count = int.Parse(drv["LYCnt"].ToString());
                 joborder.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     joborder.isattentioned = 1;
                 }
