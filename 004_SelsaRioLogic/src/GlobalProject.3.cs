@@ -742,9 +742,8 @@ namespace SelsaRio.Logic
                     }
 
                     jom.isattentioned = 0;
-                    // The user id has to be followed by ";" to count as a match. This is a
-                    // substring test, so user 1 also matches inside "11;".
-                    if (drv["AttentionedList"].ToString().IndexOf(UserID + ";") >= 0)
+                    // The user id has to be a whole ";"-separated entry to count as a match.
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID + ";") >= 0)
                     {
                         jom.isattentioned = 1;
                     }
