@@ -514,8 +514,8 @@ namespace SelsaRio.Logic
                             else if (drnote["Type"].ToString() == "Onboard")
                             {
                                 // The isnull defaults fill missing onboarding and probation dates
-                                // with the current server time. If there is no KeyProject_LY row,
-                                // onboard[0] throws and this note is dropped.
+                                // with the current server time. A missing KeyProject_LY row
+                                // leaves both dates empty.
                                 sql = "select id,isnull(WorkDate2,getdate()) WorkDate2,isnull(TSDate2,getdate()) TSDate2 from KeyProject_LY where ID=" + drnote["FID"].ToString();
                                 DataView onboard = cs.ExecuteWithQuery(sql).Tables[0].DefaultView;
                                 string feedback = "";
@@ -525,9 +525,9 @@ namespace SelsaRio.Logic
                                 }
                                 joborder_shortlist_detail_Onboard jo = new joborder_shortlist_detail_Onboard
                                 {
-                                    probationDate = onboard[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
+                                    probationDate = onboard.Count > 0 ? onboard[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "",
                                     dateAdded = GlobalView.FormatDateToYYYYMMDDHHMM(drnote["ModifyDate"].ToString()),
-                                    onboardDate = onboard[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
+                                    onboardDate = onboard.Count > 0 ? onboard[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "",
                                     type = "Onboard",
                                     id = int.Parse(drnote["ID"].ToString()),
                                     notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(drnote["NoteStatus"].ToString()),
