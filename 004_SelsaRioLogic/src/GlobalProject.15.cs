@@ -711,11 +711,10 @@ namespace SelsaRio.Logic
                                 }
 
                                 SelsaRio.Entity.Basic.joborder_shortlist_detail_Onboard Tdetail = new SelsaRio.Entity.Basic.joborder_shortlist_detail_Onboard();
-                                // Indexing [0] needs a KeyProject_LY row for this FID. Without one
-                                // the Onboard note throws and is left out by the catch above.
-                                Tdetail.probationDate = LY_subDataView2[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "");
+                                // A missing KeyProject_LY row for this FID leaves both dates empty.
+                                Tdetail.probationDate = LY_subDataView2.Count > 0 ? LY_subDataView2[0]["TSDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "";
                                 Tdetail.dateAdded = GlobalView.FormatDateToYYYYMMDDHHMM(sub_drv["ModifyDate"].ToString());
-                                Tdetail.onboardDate = LY_subDataView2[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "");
+                                Tdetail.onboardDate = LY_subDataView2.Count > 0 ? LY_subDataView2[0]["WorkDate2"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "") : "";
                                 Tdetail.type = "Onboard";
                                 Tdetail.id = int.Parse(sub_drv["ID"].ToString());
 
