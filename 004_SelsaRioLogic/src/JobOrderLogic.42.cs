@@ -40,7 +40,7 @@ namespace SelsaRio.Logic
             string customerid = "0";
 
             sqlString = "select PCustomer from KeyProject where ID=" + pid;
-            customerid = b.ExecuteScalar(sqlString).ToString();
+            customerid = ToSqlNumber(b.ExecuteScalar(sqlString));
             sqlString= "update KeyProject_LY set ProjectMoney=" + ToSqlNumber(data.feeCharge) + " where PID="+ pid + " and ResumeID="+ rid;
             b.ExecuteNonQuery(sqlString);
 
