@@ -20,6 +20,14 @@ namespace SelsaRio.Tests
             Assert.Contains("列表张三", json);
         }
 
+        [Fact] // a user given no résumé folder: his folder condition is "(1=1)", not an empty "()"
+        public void J9ListFindsTheCandidateForAUserWithoutFolders()
+        {
+            Seed("列表李四");
+            string json = Signed.Json(Signed.As<candidateController>(9830, "user9830").list(new QueryParams { page = 1, paginate_by = 10 }));
+            Assert.Contains("列表李四", json);
+        }
+
         // Title mode (ySysParams FullTextF4A0206Flag = 2): a keyword search also lists the résumés whose title holds the
         // keyword, under the search's other conditions. GlobalView caches the switch: its cache is cleared around the case.
         [Fact]
