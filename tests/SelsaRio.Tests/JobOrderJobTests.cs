@@ -28,6 +28,15 @@ namespace SelsaRio.Tests
             Assert.Contains("Seeded Job A", json);
         }
 
+        [Fact] // AttentionedList holds "id;" entries: a follower whose id ends in the viewer's id is someone else
+        public void HrListDoesNotMarkAJobFollowedByAnotherUser()
+        {
+            int client = Client("Follow Client");
+            int me = Seed("insert into KeyConnect (FID,CName) values (" + client + ",'Follow Contact')");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,PCreater,PCreateTime,lastUpdateDate,AttentionedList) values ('Followed Job','" + client + "',0,'-99',getdate(),getdate(),'1" + me + ";')");
+            Assert.Contains("\"isattentioned\":0", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
+        }
+
         [Fact] // J23
         public void DetailsShowTheJobAndItsClient()
         {
