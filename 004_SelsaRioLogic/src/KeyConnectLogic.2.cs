@@ -46,7 +46,7 @@ namespace SelsaRio.Logic.OA
                     if (_pid != "0")
                     {
                         sql = "select PCustomer from KeyProject where ID=" + _pid;
-                        _cus = da.ExecuteScalar(sql).ToString();
+                        _cus = SqlNumber(da.ExecuteScalar(sql).ToString());
                     }
 
                     //获取人选姓名
