@@ -119,7 +119,7 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.status == "1")
                 {
-                    _filter = _filter + " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID.ToString() + ";%') ";
+                    _filter = _filter + " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID.ToString() + ";%') ";
                 }
             }
 
