@@ -168,7 +168,7 @@ namespace SelsaRio.Logic
 			}
 			if (queryParams.byfilter == -8884)
 			{
-				return " isnull(KeyProject.AttentionedList,'') like '%" + Convert.ToString(this.user.UserID) + ";%'";
+				return " (';' + isnull(KeyProject.AttentionedList,'')) like '%;" + Convert.ToString(this.user.UserID) + ";%'";
 			}
 			if (queryParams.byfilter == -8889)
 			{
@@ -239,7 +239,7 @@ namespace SelsaRio.Logic
 				}
 				else if (queryParams.status == "1")
 				{
-					str = str + " and (isnull(KeyProject.AttentionedList,'') like '%" + Convert.ToString(this.user.UserID) + ";%') ";
+					str = str + " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + Convert.ToString(this.user.UserID) + ";%') ";
 				}
 			}
 			if (queryParams.jobsType != null && queryParams.jobsType != "")
