@@ -133,7 +133,7 @@ namespace SelsaRio.Logic
                             }
                             else if (DR["F15"].ToString() == "1")
                             {
-                                Filter = Filter + " and (isnull(KeyProject.AttentionedList,'') like '%" + user.UserID.ToString() + ";%') ";
+                                Filter = Filter + " and ((';' + isnull(KeyProject.AttentionedList,'')) like '%;" + user.UserID.ToString() + ";%') ";
                             }
                         }
                     }
