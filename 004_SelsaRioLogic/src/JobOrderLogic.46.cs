@@ -61,8 +61,8 @@ namespace SelsaRio.Logic
             long.TryParse(projectIdText, out projectId);
 
             // User -99 skips the ownership check entirely. Otherwise the caller must be the
-            // creator, the Main Consultant, or see at least one A01 row through their table
-            // filter.
+            // creator, the Main Consultant, or see the creator or Main Consultant through their
+            // table filter.
             if (user.UserID != -99 && GlobalView.GetProjectModifyParam()=="1")
             {
                 sql = "" + "select PCreater from KeyProject where ID=" + projectId.ToString();
@@ -78,7 +78,7 @@ namespace SelsaRio.Logic
                     PM = "-1";
                 ProjectPMGiD = PM.ToString();
 
-                sql = "select count(1) from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID);
+                sql = "select count(1) from a01 where A0188 in ('" + PCreaterID.Replace("'", "''") + "','" + ProjectPMGiD.Replace("'", "''") + "') and (" + TWebUser.GetTableFilter("", "A01", user.UserID) + ")";
                 Int32 au = Int32.Parse(da.ExecuteScalar(sql).ToString());
 
                 if (PCreaterID != user.UserID.ToString() && ProjectPMGiD != user.UserID.ToString() && au <= 0)
