@@ -37,6 +37,17 @@ namespace SelsaRio.Tests
             Assert.Contains("\"isattentioned\":0", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
         }
 
+        [Fact] // user 5 does not follow a job that only user 15 follows ("15;")
+        public void FollowedJobsLeaveOutJobsOnlyAnotherUserFollows()
+        {
+            int client = Client("Job Client I");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,AttentionedList,PCreater,PCreateTime,lastUpdateDate) values ('Followed Job I','" + client + "',0,'15;','-99',getdate(),getdate())");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,AttentionedList,PCreater,PCreateTime,lastUpdateDate) values ('Followed Job J','" + client + "',0,'5;','-99',getdate(),getdate())");
+            string json = Signed.Json(Signed.As<joborderController>(5, "user5").listmorefield(new JoborderQuery { byfilter = -8884 }));
+            Assert.Contains("Followed Job J", json);
+            Assert.DoesNotContain("Followed Job I", json);
+        }
+
         [Fact] // J23
         public void DetailsShowTheJobAndItsClient()
         {
