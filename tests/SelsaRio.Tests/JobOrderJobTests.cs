@@ -77,6 +77,15 @@ namespace SelsaRio.Tests
             Assert.Contains("Candidate D", ((ContentResult)c.shortlist(job)).Content);
         }
 
+        [Fact] // re-adding a match-pool candidate already on the job's shortlist, by that row's id
+        public void ReAddingAMatchedCandidateKeepsOneShortlistRow()
+        {
+            int job = Job("Match Job K", Client("Job Client K")), rid = Candidate("Candidate K");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,MatchFlag,lastUpdateDate) values (" + job + "," + rid + ",1,1,getdate())");
+            Signed.As<joborderController>().add("{\"candidate_ids\":[" + rid + "],\"is_match\":true}", sid, "shortlist");
+            Assert.Equal(1, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where RID=" + rid)));
+        }
+
         [Fact] // J26
         public void PipelineStepsMoveTheShortlistRow()
         {
