@@ -86,6 +86,16 @@ namespace SelsaRio.Tests
             Assert.Equal(1, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where RID=" + rid)));
         }
 
+        [Fact] // the first selected candidate is only in the match pool, the second is on the shortlist
+        public void RemovingCandidatesPastAPoolOnlyOneRemovesTheRest()
+        {
+            int job = Job("Remove Job L", Client("Job Client L")), pool = Candidate("Candidate L1"), rid = Candidate("Candidate L2");
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + pool + ",0)");
+            Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + rid + ",1,getdate())");
+            Signed.As<joborderController>().del("{\"candidate_ids\":[" + pool + "," + rid + "]}", job, "shortlist");
+            Assert.Equal(0, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where PID=" + job)));
+        }
+
         [Fact] // J26
         public void PipelineStepsMoveTheShortlistRow()
         {
