@@ -257,9 +257,9 @@ namespace SelsaRio.Logic
                 string[] industryIds = queryParams.client__industry__id__eq.Split(',');
                 foreach (string industryId in industryIds)
                 {
-                    industryIndex++;
                     if (!(industryId.Trim() == ""))
                     {
+                        industryIndex++;
                         if (industryIndex == 1)
                         {
                             filter = filter + " and (KeyProject.F1='" + SqlText(industryId) + "' ";
@@ -270,7 +270,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                filter += " )";
+                if (industryIndex > 0)
+                {
+                    filter += " )";
+                }
             }
             if (queryParams.function_id != null && queryParams.function_id.ToString() != "" && queryParams.function_id.ToString() != "0")
             {
@@ -278,9 +281,9 @@ namespace SelsaRio.Logic
                 string[] functionIds = queryParams.function_id.Split(',');
                 foreach (string functionId in functionIds)
                 {
-                    functionIndex++;
                     if (!(functionId.Trim() == ""))
                     {
+                        functionIndex++;
                         if (functionIndex == 1)
                         {
                             filter = filter + " and (KeyProject.A0204 like '" + SqlText(functionId) + "%' ";
@@ -291,7 +294,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                filter += ") ";
+                if (functionIndex > 0)
+                {
+                    filter += ") ";
+                }
             }
             if (queryParams.user_id != 0)
             {
