@@ -681,9 +681,9 @@ namespace SelsaRio.Logic
 				int num3 = 0;
 				foreach (string str5 in queryParams.client__industry__id__eq.Split(new char[] { ',' }))
 				{
-					num3++;
 					if (!(str5.Trim() == ""))
 					{
+						num3++;
 						if (num3 == 1)
 						{
 							str = str + " and (KeyProject.F1 like '" + str5.Replace("'", "''") + "%' ";
@@ -694,16 +694,19 @@ namespace SelsaRio.Logic
 						}
 					}
 				}
-				str += " )";
+				if (num3 > 0)
+				{
+					str += " )";
+				}
 			}
 			if (queryParams.function_id != null && queryParams.function_id.ToString() != "" && queryParams.function_id.ToString() != "0")
 			{
 				int num4 = 0;
 				foreach (string functionID in queryParams.function_id.Split(new char[] { ',' }))
 				{
-					num4++;
 					if (!(functionID.Trim() == ""))
 					{
+						num4++;
 						if (num4 == 1)
 						{
 							str = str + " and (KeyProject.A0204 like '" + functionID.Replace("'", "''") + "%' ";
@@ -714,7 +717,10 @@ namespace SelsaRio.Logic
 						}
 					}
 				}
-				str += ") ";
+				if (num4 > 0)
+				{
+					str += ") ";
+				}
 			}
 			if (queryParams.user_id != 0)
 			{
