@@ -535,10 +535,10 @@ namespace SelsaRio.Logic
                 //管线修改
                 if (GlobalView.GetCVSentDisplayFlagParam() == "1")
                 {
-                    // Strips the leading 6 characters ("select") and prepends two CV-sent columns.
-                    // This needs every statement above to start with "select", which also holds
-                    // for the "select top N" forms.
-                    sql = "select datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + sql.Substring(6, sql.Length - 6);
+                    // Inserts two CV-sent columns after the leading "select", or after
+                    // "select top N" in the forms that have it.
+                    int selectLen = sql.StartsWith("select top ") ? sql.IndexOf(' ', 11) : 6;
+                    sql = sql.Substring(0, selectLen) + " datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + sql.Substring(selectLen, sql.Length - selectLen);
                 }
                 // The whole matching set is loaded into memory. Paging below happens client side
                 // over this view.
@@ -817,6 +817,8 @@ namespace SelsaRio.Logic
                 //按照需求，仪表盘记录数少点
                 queryParams.paginate_by = 100;
             }
+            if (queryParams.paginate_by == 0)
+                queryParams.paginate_by = 10;
             int begin = 0, end = 0, cc = 0;
             // Converts page and size into a 1-based row window. For example, page 3 with 20 per
             // page gives rows 41 to 60.
@@ -1722,12 +1724,6 @@ namespace SelsaRio.Logic
                 {
                 }
             }
-
-
-            // This runs after paging, so it guards only the page-count division. A size of 0
-            // earlier gives an empty page.
-            if (queryParams.paginate_by == 0)
-                queryParams.paginate_by = 10;
 
             // f1 to f7 are per-stage totals for one job, summed from status groups. They stay 0
             // when no job_ID is given.
