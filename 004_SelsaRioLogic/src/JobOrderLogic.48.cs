@@ -121,11 +121,14 @@ namespace SelsaRio.Logic
                     string ppname = GlobalProject.GetPNameByID(pid);
                     string hs = GlobalCandidate.GetResumeA0101ByID(rid);
 
-                    s = " insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,remark,delta,ToUsers,CreUser,CreTime)  select " + rid.ToString() + ",86,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',0,'推荐反馈(" + reason + ")','" + pname.Replace("'", "''") + "-" + ppname.Replace("'", "''") + "“" + hs.Replace("'", "''") + "”  原因：" + reason + "',0," + user.UserID.ToString() + ",A0188,getdate() from A01 where A0188 in (" + s1 + ") ; SELECT   @@IDENTITY";
-                    object taskid = da.ExecuteScalar(s);
+                    foreach (string uid in s1.Split(','))
+                    {
+                        s = " insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,category,remark,delta,ToUsers,CreUser,CreTime)  select " + rid.ToString() + ",86,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',0,'推荐反馈(" + reason + ")','" + pname.Replace("'", "''") + "-" + ppname.Replace("'", "''") + "“" + hs.Replace("'", "''") + "”  原因：" + reason + "',0," + user.UserID.ToString() + ",A0188,getdate() from A01 where A0188 in (" + uid + ") ; SELECT   @@IDENTITY";
+                        object taskid = da.ExecuteScalar(s);
 
-                    s = "insert into OACalendar_TS (TaskID,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag)  select " + taskid.ToString() + "," + rid.ToString() + ",A0188,'" + pname.Replace("'", "''") + "-" + ppname.Replace("'", "''") + "“" + hs.Replace("'", "''") + "” 原因：" + reason + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',85,0," + user.UserID.ToString() + ",0 from A01 where A0188 in (" + s1 + ")";
-                    da.ExecuteNonQuery(s);
+                        s = "insert into OACalendar_TS (TaskID,FID,A0188,Title,TSTime,TSType,TSFlag,CreUser,ReadFlag)  select " + taskid.ToString() + "," + rid.ToString() + ",A0188,'" + pname.Replace("'", "''") + "-" + ppname.Replace("'", "''") + "“" + hs.Replace("'", "''") + "” 原因：" + reason + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',85,0," + user.UserID.ToString() + ",0 from A01 where A0188 in (" + uid + ")";
+                        da.ExecuteNonQuery(s);
+                    }
                 }
             }
             return new BaseEntity<string, string>()
