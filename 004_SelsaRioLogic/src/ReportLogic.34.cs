@@ -126,7 +126,7 @@ namespace SelsaRio.Logic
                 timeend = "";
                 // The dates are parsed and reformatted, so the range always runs from midnight on
                 // the start day to 23:59:59 on the end day; a start or end that cannot be parsed
-                // throws and is swallowed below, leaving the roster without figures.
+                // throws and is passed on to the caller, leaving the roster without figures.
                 time1 = Convert.ToDateTime(query.start + " 00:00:00").ToString("yyyy-MM-dd 00:00:00");
                 timeend = Convert.ToDateTime(query.end + " 23:59:59").ToString("yyyy-MM-dd 23:59:59");
 
@@ -178,8 +178,9 @@ namespace SelsaRio.Logic
 
                 
             }
-            catch (Exception ex)
-            { 
+            catch (Exception)
+            {
+                throw;
             }
         }
         /// <summary>
