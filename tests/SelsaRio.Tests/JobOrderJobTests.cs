@@ -125,6 +125,15 @@ namespace SelsaRio.Tests
                 Assert.Equal("Candidate E 2024-06-01", d.MainDocumentPart.Document.InnerText);
         }
 
+        [Fact] // a rejection without a note still marks the shortlist row rejected
+        public void ShortlistRowRejectedWithoutANoteIsRejected()
+        {
+            int job = Job("Reject Job I", Client("Job Client I")), rid = Candidate("Candidate I");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + rid + ",1,getdate())");
+            Signed.As<joborderController>().rejectShortlist("{\"ids\":[" + sid + "],\"longlist_reject\":\"Rejected by Consultant\"}");
+            Assert.Equal(92, Scalar("select Status from KeyProjectResume where ID=" + sid));
+        }
+
         [Fact] // J27
         public void TargetCompanyAddedToAJobIsListed()
         {
