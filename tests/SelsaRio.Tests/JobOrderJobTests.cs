@@ -134,6 +134,14 @@ namespace SelsaRio.Tests
             Assert.Equal(92, Scalar("select Status from KeyProjectResume where ID=" + sid));
         }
 
+        [Fact] // changing a job's level leaves a reminder task for its team
+        public void LevelChangeLeavesAReminderTask()
+        {
+            int job = Job("Level Job J", Client("Job Client J"));
+            Signed.As<joborderController>().changeporder("{\"id\":" + job + ",\"status\":2}");
+            Assert.Equal(1, System.Convert.ToInt32(Scalar("select count(1) from OACalendar_Task where TSType=25 and FID=" + job)));
+        }
+
         [Fact] // J27
         public void TargetCompanyAddedToAJobIsListed()
         {
