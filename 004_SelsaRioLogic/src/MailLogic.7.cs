@@ -201,7 +201,7 @@ namespace SelsaRio.Logic
                             {
                                 if (i.IndexOf("NE") == 0)
                                 {
-                                    strSQL = " update keymailnote_file Set FID=" + ToSqlId(strFID) + " where FID in (" + ToSqlIdList(strAttachment.Replace("NE", "")) + ")";
+                                    strSQL = " update keymailnote_file Set FID=" + ToSqlId(strFID) + " where FID=" + ToSqlId(i.Substring(2));
                                     ldata.ExecuteNonQuery(strSQL);
                                 }
                             }
@@ -237,14 +237,6 @@ namespace SelsaRio.Logic
         private static string ToSqlId(object value)
         {
             return Convert.ToInt64(value.ToString().Trim()).ToString();
-        }
-
-        private static string ToSqlIdList(string list)
-        {
-            return string.Join(",", list.Split(new char[] { ',' })
-                .Where(s => s.Trim() != "")
-                .Select(s => ToSqlId(s))
-                .ToArray());
         }
     }
 }
