@@ -27,6 +27,22 @@ namespace SelsaRio.Tests
             }
         }
 
+        [Fact] // sent one by one, a recipient with no résumé gets the placeholder, not the previous recipient's name
+        public void MailSentIndividuallyNamesNoOtherRecipient()
+        {
+            var db = new TDataAccess();
+            db.ExecuteNonQuery("delete from KeySmtpList where A0188=-99");
+            db.ExecuteNonQuery("insert into KeySmtpList (A0188,SmtpUserEmail,SmtpUserName,SmtpPassword,SmptServer,SmtpPort,PopServer,PopPort) "
+                + "values (-99,'admin@localhost','admin@localhost','any','127.0.0.1','12525','127.0.0.1','11110')");
+            db.ExecuteNonQuery("insert into zpresumeinfo (active,A0101,A0122) values (1,'Zhang Sanfeng','zhangsf@localhost')");
+            using (var server = new MailServer.MailServer(12525, 11110))
+            {
+                Signed.As<mailController>().send("{\"to\":\"zhangsf@localhost,other@localhost\",\"subject\":\"Hello %=姓名%\",\"content\":\"<p>Offer</p>\",\"individually\":true}");
+                Assert.Contains("Subject: Hello Zhang Sanfeng", server.Mailboxes["zhangsf@localhost"][0]);
+                Assert.DoesNotContain("Zhang Sanfeng", server.Mailboxes["other@localhost"][0]);
+            }
+        }
+
         [Fact]
         public void CandidateInterviewListsOnlyInterviewTemplates()
         {
