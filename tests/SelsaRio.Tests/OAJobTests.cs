@@ -36,6 +36,15 @@ namespace SelsaRio.Tests
             Assert.Contains("尚未批准", json);
         }
 
+        [Fact] // J51: a leave edited by another user stays on its owner's attendance
+        public void ALeaveEditedByAnotherUserMarksItsOwnersAttendance()
+        {
+            Sql("insert into KeyKQ (A0188,KQDate) values (9302,'2023-04-10')");
+            int id = ClientJobTests.Seed("insert into KeyLeave (A0188,Type,BeginTime,EndTime,CreUser,CreDate,SPStatus) values (9302,'事假','2023-04-10','2023-04-10',9302,getdate(),'尚未批准')");
+            Signed.As<oaController>().addabsence("{\"id\":" + id + ",\"absencetype\":\"sick\",\"startDate\":\"2023-04-10\",\"endDate\":\"2023-04-10\",\"reason\":\"看病\"}");
+            Assert.Equal("病假", new TDataAccess().ExecuteScalar("select HaveLeave from KeyKQ where A0188=9302 and KQDate='2023-04-10'"));
+        }
+
         [Fact] // J52
         public void AnInvoiceRequestedForAPlacementIsListedAsApplying()
         {
