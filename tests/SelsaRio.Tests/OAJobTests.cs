@@ -92,6 +92,17 @@ namespace SelsaRio.Tests
             Assert.Equal("1", new TDataAccess().ExecuteScalar("select count(1) from KeyKQ where A0188=-99").ToString());
         }
 
+        [Fact] // J49: the overtime filter lists those who left after 18:00, not those who came late or left early
+        public void TheOvertimeFilterListsLateLeavers()
+        {
+            Sql("insert into A01 (A0188,A0101,Dept_Code,A0191,Deleted) values (9303,'加班员工','01',1,0)");
+            Sql("insert into KeyKQ (A0188,KQDate,MorningBegin,AfternoonEnd,remark) values (9303,'2023-03-06','09:40','17:30','迟到早退日')");
+            Sql("insert into KeyKQ (A0188,KQDate,MorningBegin,AfternoonEnd,remark) values (9303,'2023-03-07','08:50','20:30','加班日')");
+            string json = Signed.Json(Signed.As<oaController>().attencelist(new AttenceQuery { page = 1, paginate_by = 20, byfilter = -8886, lastDate__gt = "2023-03-01", lastDate__lt = "2023-03-10" }));
+            Assert.Contains("加班日", json);
+            Assert.DoesNotContain("迟到早退日", json);
+        }
+
         [Fact] // J49: a staff member's list keeps his department (A01 and B01 both hold Dept_Code)
         public void AStaffMemberSeesTheAttendanceOfHisDepartment()
         {
