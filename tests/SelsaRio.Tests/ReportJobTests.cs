@@ -39,6 +39,13 @@ namespace SelsaRio.Tests
             Assert.Contains("{\"groupname\":\"1950-1959\",\"groupvalue\":1}", Signed.Json(Signed.As<reportController>().getresumegroupcnt("a0103")));
         }
 
+        [Fact]
+        public void ABirthDateInTheLastYearOfADecadeIsCountedInThatDecade()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0103,active) values ('六十年代','1969-12-01',1)");
+            Assert.Contains("{\"groupname\":\"1960-1969\",\"groupvalue\":1}", Signed.Json(Signed.As<reportController>().getresumegroupcnt("a0103")));
+        }
+
         [Fact] // J48
         public void APlanSavedIsInTheReportOfItsPeriod()
         {
