@@ -117,7 +117,7 @@ namespace SelsaRio.Logic.OA
                 {
                     text += " order by CF3,lastdate DESC";
                 }
-                if (query.hrid != 0)
+                if (query.hrid != 0 && (user.UserID == -99 || GlobalView.GetKeyConnnectLookFlagParam() != "0"))
                 {
                     text = "select isnull(creator1,'') creator1,moref1,moref2,moref3,moref4,moref5,moref6,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
                 }
