@@ -427,6 +427,7 @@ namespace SelsaRio.Logic.OA
                 // A missing lsrstatus is returned as 在职 rather than null, and missing share and
                 // resumeid as 0.
                 realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where 1=1 ";
+                int baseLength = realsql.Length;
                 if (user.UserID != -99)
                 {
                     if (GlobalView.GetKeyConnnectLookFlagParam() == "0" || GlobalView.GetLSRShareListFlagParam() == "1")
@@ -481,6 +482,7 @@ namespace SelsaRio.Logic.OA
                     }
                 }
 
+                string rightsClause = realsql.Substring(baseLength);
                 string strFilter = "";
 
                 strFilter = GetConnectQuickFilter(query);
@@ -501,11 +503,12 @@ namespace SelsaRio.Logic.OA
                     realsql += " order by lastdate DESC";
 
                 #endregion
-                // As in GetList, a nonzero hrid replaces the statement with a single-ID lookup,
-                // here with the full column list so the row shape matches the normal query.
+                // As in GetList, a nonzero hrid replaces the statement with a single-ID lookup that
+                // keeps the visibility clause, here with the full column list so the row shape
+                // matches the normal query.
                 if (query.hrid != 0)
                 {
-                    realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
+                    realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where KeyConnect.ID=" + query.hrid.ToString() + rightsClause;
                 }
 
                 dv = da.ExecuteWithQuery(realsql).Tables[0].DefaultView;
