@@ -154,7 +154,7 @@ namespace SelsaRio.Logic.OA
                 // result but never widen what the user may see.
                 string strFilter = "";
 
-                strFilter = GetQuickFilter(query);
+                strFilter = GetConnectQuickFilter(query);
 
 
                 // An empty filter is replaced by 1=1 so the appended "and ( )" stays valid SQL.
