@@ -59,6 +59,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":{\"text\":\"02\",\"value\":\"applying\"}", json);
         }
 
+        [Fact]
+        public void APartialRefundSharesTheReducedAssignmentToTheCent()
+        {
+            int assign = ClientJobTests.Seed("insert into KeyLY_Pay1 (AssignMoney) values (12345679.9)");
+            int share = ClientJobTests.Seed("insert into KeyLYMoneyCash1 (PayID,A0188,LYID,AssignValue) values (" + assign + ",-99,0,30)");
+            int pay = ClientJobTests.Seed("insert into KeyCusHT_Pay (AssignID,PayMoney,MoneyRev) values (" + assign + ",12345679.9,12345679.9)");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<oaController>().refundmoney("{\"type\":\"partly\",\"id\":" + pay + ",\"fee\":1,\"date\":\"2025-02-01\",\"note\":\"部分退款\"}")));
+            Assert.Equal(3703703.67, System.Convert.ToDouble(new TDataAccess().ExecuteScalar("select Revenue from KeyLYMoneyCash1 where ID=" + share)));
+        }
+
         [Fact] // J53
         public void AKeyContactAddedIsListed()
         {
