@@ -85,6 +85,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"sharelist\":[{\"id\":15", json);
         }
 
+        [Fact]
+        public void AKeyContactListFilteredByStatusIsListed()
+        {
+            Sql("insert into KeyConnect (FID,CName,CMobile,CreUser,CreDate,LastDate) values (0,'筛选联系人','13900000054',-99,getdate(),getdate())");
+            string json = Signed.Json(Signed.As<oaController>().keyconnectlistmorefield(new KeyConnectQuery { page = 1, paginate_by = 20, status = "applying" }));
+            Assert.Contains("筛选联系人", json);
+        }
+
         [Fact] // J54
         public void NewsAddedIsListed()
         {
