@@ -454,13 +454,12 @@ namespace SelsaRio.Logic
                     sql = "";
                     foreach (DataRowView row in dv)
                     {
-                        // IVA01881 appears to hold several user ids, so a LIKE substring match is
-                        // used. This also matches ids that contain this one. For example, id 12
-                        // also matches a field holding 112 or 120.
+                        // IVA01881 appears to hold several user ids, so a LIKE substring match
+                        // narrows the rows first; only rows holding the id as a whole token count.
                         ivDV.RowFilter = "IVA01881 like '%" + row["A0188"].ToString() + "%'";
                         // One update per result row is appended into a single batch. For example,
                         // three rows produce three statements, all sent in one call.
-                        sql = sql + " update KeyNewDeptResultTZ set F995=" + ivDV.Count.ToString() + " where ID=" + row["ID"].ToString();
+                        sql = sql + " update KeyNewDeptResultTZ set F995=" + CountIdMatches(ivDV, row["A0188"].ToString()) + " where ID=" + row["ID"].ToString();
                     }
                     // The batch is skipped when this user has no rows, so an empty command is
                     // never sent.
