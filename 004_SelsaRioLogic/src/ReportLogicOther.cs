@@ -798,7 +798,7 @@ namespace SelsaRio.Logic
                     if (int.Parse(dataAccess.ExecuteScalar(strSQL).ToString()) > 0)
                     {
                         // F995 is worked out in memory. For each result row, the interview rows
-                        // whose IVA01881 text contains the row's A0188 are counted.
+                        // whose IVA01881 holds the row's A0188 as a whole token are counted.
                         strSQL = "select ID,A0188 from KeyRYResultTZ where CreUser=" + user.UserID;
                         DataView dvRYTZ = dataAccess.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
                         strSQL = "select IVA01881 from KeyInterviewNew where IVDate1 Between '" + strDateBegin + "' and '" + strDateEnd + "'";
@@ -807,12 +807,11 @@ namespace SelsaRio.Logic
                         foreach (DataRowView rowTZ in dvRYTZ)
                         {
 
-                            // This is a substring match on the text of IVA01881, not an equality
-                            // test on one ID.
+                            // The substring match narrows the rows; the count keeps whole-token matches.
                             dvIV.RowFilter = "IVA01881 like '%" + rowTZ["A0188"].ToString() + "%'";
                             // All row updates are joined into one batch and sent once. The batch
                             // is sent only when there was at least one result row.
-                            strSQL = strSQL + " update KeyRYResultTZ set F995=" + dvIV.Count + " where ID=" + rowTZ["ID"].ToString();
+                            strSQL = strSQL + " update KeyRYResultTZ set F995=" + dvIV.Cast<DataRowView>().Count(r => System.Text.RegularExpressions.Regex.Split(r["IVA01881"].ToString(), "[^0-9\\-]+").Contains(rowTZ["A0188"].ToString())) + " where ID=" + rowTZ["ID"].ToString();
                         }
                         if (strSQL.Trim() != "")
                         {
