@@ -808,9 +808,9 @@ namespace SelsaRio.Logic
                 db.ExecuteNonQuery(where);
                 where = "update keyproject set porderval=porder*10+20 where lyworkdate1 is not null and lyworkdate1>=enddate1";
                 db.ExecuteNonQuery(where);
-                where = "update keyproject set porderval=porder*10+50 where lyworkdate1 is not null and DATEADD ( day , 14, lyworkdate1 ) <=enddate1";
-                db.ExecuteNonQuery(where);
                 where = "update keyproject set porderval=porder*10+10 where lyworkdate1 is not null and lyworkdate1<enddate1";
+                db.ExecuteNonQuery(where);
+                where = "update keyproject set porderval=porder*10+50 where lyworkdate1 is not null and DATEADD ( day , 14, lyworkdate1 ) <=enddate1";
                 db.ExecuteNonQuery(where);
                 where = "update KeyRYKPITZ set f6=t2.f1 from KeyRYKPITZ,(select lylastuser,sum(isnull(porderval,0)) f1 from keyproject where lyworkdate1 is not null and lyworkdate1 between '" + start_selet + "' and '" + end_selet + "' group by lylastuser) t2 where t2.lylastuser=KeyRYKPITZ.A0188 and KeyRYKPITZ.CreUser=" + user.UserID;
                 db.ExecuteNonQuery(where);
@@ -1147,11 +1147,11 @@ namespace SelsaRio.Logic
                     sheet.Cells[datarow, 2].Value = GlobalProject.GetPNameByID(dr["PID"].ToString());
                     sheet.Cells[datarow, 3].Value = dr["A0101"].ToString();
                     sheet.Cells[datarow, 4].Value = GlobalView.GetProjectResumeStatusMCBYBM(dr["LYStatus"].ToString());
-                    sheet.Cells[datarow, 5].Value = dr["ProjectMoney"].ToString();
-                    sheet.Cells[datarow, 6].Value = dr["Revenue"].ToString();
-                    sheet.Cells[datarow, 7].Value = dr["Revenue2"].ToString();
-                    sheet.Cells[datarow, 8].Value = dr["MoneyTime"].ToString().Replace(" 0:00:00", "");
-                    sheet.Cells[datarow, 9].Value = dr["AllotDate"].ToString().Replace(" 0:00:00", "");
+                    sheet.Cells[datarow, 5].Value = dr["MoneyTime"].ToString().Replace(" 0:00:00", "");
+                    sheet.Cells[datarow, 6].Value = dr["AllotDate"].ToString().Replace(" 0:00:00", "");
+                    sheet.Cells[datarow, 7].Value = dr["ProjectMoney"].ToString();
+                    sheet.Cells[datarow, 8].Value = dr["Revenue"].ToString();
+                    sheet.Cells[datarow, 9].Value = dr["Revenue2"].ToString();
                 }
             }
             else if(query.table_type == "LYTable" || query.table_type.IndexOf("PlanLYTableDetail|") == 0 || query.table_type.IndexOf("LYTableDetail") == 0 || query.table_type.IndexOf("table4Detail")==0)
