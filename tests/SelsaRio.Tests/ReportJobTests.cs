@@ -32,6 +32,23 @@ namespace SelsaRio.Tests
                 new[] { 0, 1, 2, 4, 9 }.Select(c => row.GetCell(c).StringCellValue).ToArray());
         }
 
+        [Fact]
+        public void PaymentExportPutsEachValueUnderItsHeader()
+        {
+            var db = new TDataAccess();
+            object ly = db.ExecuteScalar("insert into KeyProject_LY (A0101,ProjectMoney) values ('回款人',30000); select @@IDENTITY");
+            object pay = db.ExecuteScalar("insert into KeyCusHT_Pay (MoneyTime) values ('2037-05-06'); select @@IDENTITY");
+            db.ExecuteNonQuery("insert into KeyLYMoneyCash (LYID,PayID,A0188,Revenue,Revenue2,AllotDate) values (" + ly + "," + pay + ",-99,12000,'3000','2037-05-07')");
+
+            var file = (FileContentResult)Signed.As<reportController>().kpi(new ReportQuery { output = "csv", table_type = "table4", start = "2037-05-01", end = "2037-05-31" });
+
+            ISheet sheet = new HSSFWorkbook(new MemoryStream(file.FileContents)).GetSheetAt(0);
+            Assert.Equal(new[] { "项目费用", "分配到业绩", "分配到提成" }, new[] { 7, 8, 9 }.Select(c => sheet.GetRow(0).GetCell(c).StringCellValue).ToArray());
+            IRow row = sheet.GetRow(1);
+            Assert.Equal("回款人", row.GetCell(3).StringCellValue);
+            Assert.Equal(new[] { "30000", "12000", "3000" }, new[] { 7, 8, 9 }.Select(c => row.GetCell(c).StringCellValue).ToArray());
+        }
+
         [Fact] // J46
         public void CandidatesAreCountedByDecadeOfBirth()
         {
