@@ -47,6 +47,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ReminderIsInTheListOfTheUserItIsFor()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into A01 (A0188,A0101,A0191,Deleted) values (9501,'待办用户',1,0)");
+            var c = Signed.As<todoController>();
+            c.add("{\"external_type\":\"candidate\",\"external_id\":" + Candidate("周九") + ",\"users\":[9501],\"category\":\"call\",\"content\":\"约面试\",\"date\":\"2024-05-07 09:00\",\"delta\":30}");
+            Assert.Contains("\"content\":\"约面试\"", Signed.Json(c.list(new TodoQuery { user_id = 9501 })));
+        }
+
+        [Fact]
         public void InterviewTemplateAddedIsOffered()
         {
             var c = Signed.As<dataController>();
