@@ -16,6 +16,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void DailyReportSentWithADayLeftOutKeepsTheSavedOne()
+        {
+            var c = Signed.As<oaController>();
+            c.savedayrepor("{\"daytype\":\"-1\",\"day1\":\"met Wang\",\"day2\":\"\",\"day3\":\"\",\"day4\":\"\",\"day5\":\"\",\"day6\":\"\"}");
+            Record.Exception(() => c.savedayrepor("{\"daytype\":\"-1\",\"day1\":\"met Zhao\"}"));
+            Assert.Contains("\"D1\":\"met Wang\"", Signed.Json(c.getdayreport("{\"daytype\":\"-1\",\"userid\":-99}")));
+        }
+
+        [Fact]
         public void RankingListsTheUsersYearRank()
         {
             new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into KeyKPIMoney1 (A0188,YearID,YearOrder,YearTotalV) values (-99," + System.DateTime.Now.Year + ",7,'100')");
