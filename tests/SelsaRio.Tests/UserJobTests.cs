@@ -43,6 +43,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void HandOverLeavesTheClientsOfAMaintainerWhoseIdEndsTheSame()
+        {
+            int id = ClientJobTests.Seed("insert into KeyCustomer (CName,CCreater,MaintenancePerson) values ('Handover Co',9205,'9205,')");
+            Signed.As<userController>().handover("{\"overuserid\":205,\"jobs\":[],\"clients\":[\"9206\"]}");
+            Assert.Equal("9205,", new TDataAccess().ExecuteScalar("select MaintenancePerson from KeyCustomer where ID=" + id));
+        }
+
+        [Fact]
         public void ListViewSavesTheCandidateListFlag()
         {
             TDataAccess da = new TDataAccess();
