@@ -80,6 +80,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LoginFilterLetsTheCallEventCallbackThrough()
+        {
+            string callEvent = "{\"callIdentifier\":\"c1\",\"notificationMode\":\"Block\",\"calling\":\"13800000001\"}";
+            using (var response = Host.Get("/data/onCallEventOpen?data=" + Uri.EscapeDataString("{\"appKey\":\"k\",\"callEvent\":" + Newtonsoft.Json.JsonConvert.ToString(callEvent) + "}")))
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                Assert.Contains("vNumberRoute", reader.ReadToEnd());
+        }
+
+        [Fact]
         public void LoginFilterSendsAnUnsignedCallerToTheLoginPage()
         {
             using (var response = Host.Get("/dashboard/Index"))
