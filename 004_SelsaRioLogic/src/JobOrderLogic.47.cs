@@ -58,9 +58,9 @@ namespace SelsaRio.Logic
                     ConMainer = "-1";
                 }
 
-                sql = "select count(1) from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID);
-                // Any visible a01 row under the user's department filter counts as department
-                // permission.
+                sql = "select count(1) from a01 where A0188 in ('" + PCreater.ToString().Replace("'", "''") + "','" + ConMainer.ToString().Replace("'", "''") + "') and (" + TWebUser.GetTableFilter("", "A01", user.UserID) + ")";
+                // The creator or main consultant seen under the user's department filter counts as
+                // department permission.
                 int depID = int.Parse(ds.ExecuteScalar(sql).ToString());
 
                 if (PCreater.ToString() == user.UserID.ToString() || ConMainer.ToString() == user.UserID.ToString() || depID > 0)
