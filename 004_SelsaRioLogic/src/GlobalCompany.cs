@@ -375,7 +375,7 @@ namespace SelsaRio.Logic
                 info.isattentioned = 0;
                 // AttentionedList is read as user IDs, each ending with ';'. The entry "12;" marks
                 // user 12.
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -524,7 +524,7 @@ namespace SelsaRio.Logic
                 //客户状态
                 info.status = GetBasicStatus(drv["cusstatus"].ToString());
                 info.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -571,7 +571,7 @@ namespace SelsaRio.Logic
 
                 info.status = GetBasicStatus(drv["cusstatus"].ToString());
                 info.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -1381,7 +1381,7 @@ namespace SelsaRio.Logic
                     }
                     info.paytitle = drv["PayTitle"].ToString();
                     info.isattentioned = 0;
-                    if (drv["AttentionedList"].ToString().IndexOf(iUserID.ToString() + ";") >= 0)
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + iUserID.ToString() + ";") >= 0)
                     {
                         info.isattentioned = 1;
                     }
@@ -1694,7 +1694,7 @@ namespace SelsaRio.Logic
                     }
                     info.paytitle = drv["PayTitle"].ToString();
                     info.isattentioned = 0;
-                    if (drv["AttentionedList"].ToString().IndexOf(iUserID.ToString() + ";") >= 0)
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + iUserID.ToString() + ";") >= 0)
                     {
                         info.isattentioned = 1;
                     }
