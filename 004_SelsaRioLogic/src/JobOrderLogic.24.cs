@@ -583,9 +583,9 @@ namespace SelsaRio.Logic
                 String K = queryParams.client__industry__id__eq;
                 foreach (String L in K.Split(new char[] { ',' }))
                 {
-                    tt++;
                     if (L.Trim() != "")
                     {
+                        tt++;
                         if (tt == 1)
                         {
                             quickFilter = quickFilter + " and (KeyProject.F1='" + L.Replace("'", "''") + "' ";
@@ -596,7 +596,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                quickFilter += " )";
+                if (tt > 0)
+                {
+                    quickFilter += " )";
+                }
             }
 
             //function_id
@@ -607,9 +610,9 @@ namespace SelsaRio.Logic
                 String K = queryParams.function_id;
                 foreach (String L in K.Split(new char[] { ',' }))
                 {
-                    tt++;
                     if (L.Trim() != "")
                     {
+                        tt++;
                         if (tt == 1)
                         {
                             quickFilter = quickFilter + " and (KeyProject.A0204 like '" + L.Replace("'", "''") + "%' ";
@@ -620,7 +623,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                quickFilter += ") ";
+                if (tt > 0)
+                {
+                    quickFilter += ") ";
+                }
             }
 
             //user_id
