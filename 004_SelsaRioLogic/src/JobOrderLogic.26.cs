@@ -479,10 +479,9 @@ namespace SelsaRio.Logic
                 int i_count = 0;
                 foreach (string s_quickSearch in queryParams.client__industry__id__eq.Split(','))
                 {
-                    i_count += 1;
-
                     if (s_quickSearch.Trim() != "")
                     {
+                        i_count += 1;
                         if (i_count == 1)
                         {
                             s_filter += " and (KeyProject.F1='" + s_quickSearch.Replace("'", "''") + "' ";
@@ -493,7 +492,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                s_filter += " )";
+                if (i_count > 0)
+                {
+                    s_filter += " )";
+                }
             }
 
             // 职位类别
@@ -502,10 +504,9 @@ namespace SelsaRio.Logic
                 int i_count = 0;
                 foreach (string s_quickSearch in queryParams.function_id.ToString().Split(','))
                 {
-                    i_count += 1;
-
                     if (s_quickSearch.Trim() != "")
                     {
+                        i_count += 1;
                         if (i_count == 1)
                         {
                             s_filter += " and (KeyProject.A0204 like '" + s_quickSearch.Replace("'", "''") + "%' ";
@@ -516,7 +517,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                s_filter += ") ";
+                if (i_count > 0)
+                {
+                    s_filter += ") ";
+                }
             }
 
             // 操作员Id
