@@ -511,15 +511,14 @@ namespace SelsaRio.Logic
             //客户所属行业
             if (queryParams.client__industry__id__eq != null && queryParams.client__industry__id__eq != "" && queryParams.client__industry__id__eq != "0")
             {
-                // The counter goes up for blank items too. So for ",5" the "(" opener is skipped
-                // and the first clause added begins with "or", which leaves the parentheses
-                // unbalanced. The closing ")" is always appended, even when every item was blank.
+                // The counter skips blank items, so the first non-blank item writes the "(" opener;
+                // the closing ")" is appended only when one was written.
                 int i = 0;
                 foreach (string item in queryParams.client__industry__id__eq.Split(','))
                 {
-                    i += 1;
                     if (item.Trim() == "")
                         continue;
+                    i += 1;
                     if (i == 1)
                     {
                         where = where + " and (KeyProject.F1='" + item.Replace("'", "''") + "' ";
@@ -530,20 +529,22 @@ namespace SelsaRio.Logic
                     }
                 }
 
-                where = where + " )";
+                if (i > 0)
+                {
+                    where = where + " )";
+                }
             }
 
             //工作职能
             if (queryParams.function_id != null && queryParams.function_id.ToString() != "" && queryParams.function_id.ToString() != "0")
             {
-                // The same counter rule applies here: a leading blank item means the "(" opener is
-                // never written. Each code is matched as a prefix of A0204.
+                // The same counter rule applies here. Each code is matched as a prefix of A0204.
                 int i = 0;
                 foreach (string item in queryParams.function_id.Split(','))
                 {
-                    i += 1;
                     if (item.Trim() == "")
                         continue;
+                    i += 1;
                     if (i == 1)
                     {
                         where = where + " and (KeyProject.A0204 like '" + item.Replace("'", "''") + "%' ";
@@ -554,7 +555,10 @@ namespace SelsaRio.Logic
                     }
                 }
 
-                where = where + ") ";
+                if (i > 0)
+                {
+                    where = where + ") ";
+                }
             }
 
             //用户ID
