@@ -426,9 +426,9 @@ namespace SelsaRio.Logic
                     int i = 0;
                     foreach (string indestry in queryParams.client__industry__id__eq.Split(','))
                     {
-                        i++;
                         if (indestry.Trim() != "")
                         {
+                            i++;
                             if (i == 1)
                             {
                                 queryItem += " and (KeyProject.F1='" + indestry.Replace("'", "''") + "' ";
@@ -439,7 +439,10 @@ namespace SelsaRio.Logic
                             }
                         }
                     }
-                    queryItem += " )";
+                    if (i > 0)
+                    {
+                        queryItem += " )";
+                    }
                 }
 
                 if (queryParams.function_id != null && queryParams.function_id.ToString() != "" && queryParams.function_id.ToString() != "0")
@@ -447,9 +450,9 @@ namespace SelsaRio.Logic
                     int i = 0;
                     foreach (string func in queryParams.function_id.Split(','))
                     {
-                        i++;
                         if (func.Trim() != "")
                         {
+                            i++;
                             if (i == 1)
                             {
                                 queryItem += " and (KeyProject.A0204 like '" + func.Replace("'", "''") + "%' ";
@@ -460,7 +463,10 @@ namespace SelsaRio.Logic
                             }
                         }
                     }
-                    queryItem += ") ";
+                    if (i > 0)
+                    {
+                        queryItem += ") ";
+                    }
                 }
 
 
