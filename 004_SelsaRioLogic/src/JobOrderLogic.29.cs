@@ -415,16 +415,19 @@ namespace SelsaRio.Logic
                 var s1 = 0;
                 foreach (string id in queryParams.client__industry__id__eq.Split(','))
                 {
-                    s1 += 1;
                     if (id.Trim() != "")
                     {
+                        s1 += 1;
                         if (s1 == 1)
                             sql += " and (KeyProject.F1='" + id.Replace("'", "''") + "' ";
                         else
                             sql += " or KeyProject.F1='" + id.Replace("'", "''") + "' ";
                     }
                 }
-                sql += " )";
+                if (s1 > 0)
+                {
+                    sql += " )";
+                }
             }
 
             //细分行业
@@ -433,9 +436,9 @@ namespace SelsaRio.Logic
                 var s1 = 0;
                 foreach (string id in queryParams.function_id.ToString().Split(','))
                 {
-                    s1 += 1;
                     if (id.Trim() != "")
                     {
+                        s1 += 1;
                         if (s1 == 1)
                         {
                             sql += " and (KeyProject.A0204 like '" + id.Replace("'", "''") + "%' ";
@@ -446,7 +449,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                sql += ") ";
+                if (s1 > 0)
+                {
+                    sql += ") ";
+                }
             }
 
             //创建者
