@@ -218,9 +218,9 @@ namespace SelsaRio.Logic
                 int index = 0;
                 foreach (string value in items)
                 {
-                    index = index + 1;
                     if (value.Trim() != "")
                     {
+                        index = index + 1;
                         if (index == 1)
                         {
                             _filter = _filter + " and (KeyProject.F1='" + value.Replace("'", "''") + "' ";
@@ -231,7 +231,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                _filter = _filter + " )";
+                if (index > 0)
+                {
+                    _filter = _filter + " )";
+                }
 
             }
 
@@ -242,9 +245,9 @@ namespace SelsaRio.Logic
                 int index = 0;
                 foreach (string value in items)
                 {
-                    index = index + 1;
                     if (value.Trim() != "")
                     {
+                        index = index + 1;
                         if (index == 1)
                         {
                             _filter = _filter + " and (KeyProject.A0204 like '" + value.Replace("'", "''") + "%' ";
@@ -255,7 +258,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                _filter = _filter + ") ";
+                if (index > 0)
+                {
+                    _filter = _filter + ") ";
+                }
             }
 
             //地点
