@@ -28,11 +28,11 @@ namespace SelsaRio.Logic.OA
                 {
                     if (GlobalView.GetLSRShareListFlagParam() == "1")
                     {
-                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID.ToString() + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID.ToString() + ",%')";
+                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID.ToString() + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID.ToString() + ",%')";
                     }
                     else
                     {
-                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID.ToString() + ",%')";
+                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID.ToString() + ",%')";
                     }
                 }
                 string quickFilter = GetConnectQuickFilter(query);
