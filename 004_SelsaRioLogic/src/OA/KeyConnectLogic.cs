@@ -114,24 +114,24 @@ namespace SelsaRio.Logic.OA
                                 {
 
                                     // MaintenanceUser and ShareList are matched with LIKE on the
-                                    // user id followed by a comma, so these columns are expected
+                                    // whole user id between commas, so these columns are expected
                                     // to hold comma-terminated id lists.
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                             else
                             {
                                 if(GlobalView.GetLSRShareListFlagParam()=="1")
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                         }
@@ -139,11 +139,11 @@ namespace SelsaRio.Logic.OA
                         {
                             if (GlobalView.GetLSRShareListFlagParam() == "1")
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                             }
                             else
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }   
                     }
@@ -239,12 +239,12 @@ namespace SelsaRio.Logic.OA
                             }
                             else
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                         else
                         {
-                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                         }
 
                         string strFilters = "";
@@ -449,22 +449,22 @@ namespace SelsaRio.Logic.OA
                                     // Rows with share 1 or 2 pass this clause for any user, in
                                     // addition to creator, team, maintainer and share-list
                                     // matches.
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                             else
                             {
                                 if (GlobalView.GetLSRShareListFlagParam() == "1")
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                         }
@@ -472,11 +472,11 @@ namespace SelsaRio.Logic.OA
                         {
                             if (GlobalView.GetLSRShareListFlagParam() == "1")
                             {
-                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                             }
                             else
                             {
-                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                     }
@@ -532,12 +532,12 @@ namespace SelsaRio.Logic.OA
                             else
                             {
 
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                         else
                         {
-                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                         }
 
                         string strFilters = "";
