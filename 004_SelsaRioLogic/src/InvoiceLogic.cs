@@ -293,9 +293,9 @@ namespace SelsaRio.Logic.OA
             if (Convert.IsDBNull(htidobj) || htidobj == null)
             {
                 // A clientContract that is not numeric becomes NULL, which matches no contract, so
-                // ExecuteScalar returns null and the ToString call throws.
+                // ExecuteScalar returns null and the title is empty.
                 query1 = "select isnull(invoiceTitle,'') from keycustomer_ht where ID=" + SqlNumber((object)data.clientContract);
-                title = da.ExecuteScalar(query1).ToString();
+                title = Convert.ToString(da.ExecuteScalar(query1));
 
                 query1 = "select isnull(ProjectMoney,0) from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 money = da.ExecuteScalar(query1).ToString();
@@ -309,7 +309,7 @@ namespace SelsaRio.Logic.OA
             else
             {
                 query1 = "select isnull(invoiceTitle,'') from keycustomer_ht where ID=" + SqlNumber((object)data.clientContract);
-                title = da.ExecuteScalar(query1).ToString();
+                title = Convert.ToString(da.ExecuteScalar(query1));
 
                 query1 = "select isnull(ProjectMoney,0) from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 money = da.ExecuteScalar(query1).ToString();
