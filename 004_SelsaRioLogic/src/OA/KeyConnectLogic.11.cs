@@ -62,7 +62,11 @@ namespace SelsaRio.Logic.OA
             //取客户ID
             string cid = "0";
             sqlcmd = "select PCustomer from KeyProject where ID=" + pid;
-            cid = da.ExecuteScalar(sqlcmd).ToString();
+            cid = Convert.ToString(da.ExecuteScalar(sqlcmd));
+            if (cid == "")
+            {
+                cid = "0";
+            }
 
             sqlcmd = "update KeyProject_LY set ProjectMoney=" + ToSqlNumber((object)data.feeCharge) + " where PID=" + pid + " and ResumeID=" + rid;
             da.ExecuteNonQuery(sqlcmd);
