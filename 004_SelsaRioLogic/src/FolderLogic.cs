@@ -282,10 +282,10 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                // This view has permitted rows first and added ancestors after them, in insertion
-                // order. Folders whose ancestors were appended later can therefore end up at the
-                // top level in the loader.
+                // This view holds permitted rows and added ancestors, sorted by code so that every
+                // parent comes before its children in the loader.
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadResumeFolderNewClient(myDataView, tv1);
         }
@@ -536,6 +536,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadResumeFolderNew(myDataView, tv1);
         }
@@ -673,6 +674,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadZPListFolderNew20230603(myDataView, tv1);
         }
@@ -932,6 +934,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 myDataView = TempDs1.Tables[0].DefaultView;
+                myDataView.Sort = "Dept_Code";
             }
             LoadZPZSFolderNew(myDataView, tv1);
         }

@@ -288,9 +288,9 @@ namespace SelsaRio.Logic
                                                                 candidate.dept = drv["A0209"].ToString();
                                                                 candidate.school = drv["school"].ToString();
                                                                 candidate.isattentioned = 0;
-                                                                // This is a substring test on "UserID;", so user 1
-                                                                // also matches a list that contains "11;".
-                                                                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                                                                // This is a whole-entry test on "UserID;", so user 1
+                                                                // does not match a list that contains only "11;".
+                                                                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                                                                 {
                                                                     candidate.isattentioned = 1;
                                                                 }
@@ -321,7 +321,8 @@ namespace SelsaRio.Logic
             candidate.id = int.Parse(drv["ZPResumeInfoID"].ToString());
             candidate.type = "candidate";
             // Any parse failure inside this block stops filling in and still returns the card with
-            // whatever was set before the error.
+            // whatever was set before the error; email and mobile are still cleared when the
+            // recommendation mask below applies.
             try
             {
                 candidate.note_count = int.Parse(drv["RemarkCount"].ToString());
@@ -426,7 +427,7 @@ namespace SelsaRio.Logic
                     }
                 }
                 // A recent recommendation by another user hides the contact details: the name
-                // becomes that user's name plus "推荐", email and mobile are cleared, and id is 0.
+                // becomes that user's name plus "推荐", email and mobile are cleared, and the ids are 0.
                 // This applies only when the flag is "1", the sender is not 0 and not the viewer,
                 // and cvsentdate is at most CVSentDisplayDay.
                 if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && int.Parse(drv["cvsentdate"].ToString()) <= GlobalView.CVSentDisplayDay)
@@ -435,11 +436,22 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
+                    candidate.current.candidate_id = 0;
+                    if (int.Parse(drv["F4ID"].ToString()) == 0)
+                    {
+                        candidate.company.id = 0;
+                        candidate.current.client.id = 0;
+                    }
                 }
             }
             catch (Exception ex)
             { 
-            
+                int iDays;
+                if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && (!int.TryParse(drv["cvsentdate"].ToString(), out iDays) || iDays <= GlobalView.CVSentDisplayDay))
+                {
+                    candidate.email = "";
+                    candidate.mobile = "";
+                }
             }
             return candidate;
         }
@@ -563,11 +575,22 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
+                    candidate.current.candidate_id = 0;
+                    if (int.Parse(drv["F4ID"].ToString()) == 0)
+                    {
+                        candidate.company.id = 0;
+                        candidate.current.client.id = 0;
+                    }
                 }
             }
             catch (Exception ex)
             {
-
+                int iDays;
+                if (GlobalView.GetCVSentDisplayFlagParam() == "1" && drv["LastCVSentUser"].ToString() != "0" && drv["LastCVSentUser"].ToString() != UserID.ToString() && (!int.TryParse(drv["cvsentdate"].ToString(), out iDays) || iDays <= GlobalView.CVSentDisplayDay))
+                {
+                    candidate.email = "";
+                    candidate.mobile = "";
+                }
             }
             return candidate;
         }

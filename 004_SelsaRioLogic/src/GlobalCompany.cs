@@ -375,7 +375,7 @@ namespace SelsaRio.Logic
                 info.isattentioned = 0;
                 // AttentionedList is read as user IDs, each ending with ';'. The entry "12;" marks
                 // user 12.
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -524,7 +524,7 @@ namespace SelsaRio.Logic
                 //客户状态
                 info.status = GetBasicStatus(drv["cusstatus"].ToString());
                 info.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -571,7 +571,7 @@ namespace SelsaRio.Logic
 
                 info.status = GetBasicStatus(drv["cusstatus"].ToString());
                 info.isattentioned = 0;
-                if (drv["AttentionedList"].ToString().IndexOf(UserID.ToString() + ";") >= 0)
+                if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + UserID.ToString() + ";") >= 0)
                 {
                     info.isattentioned = 1;
                 }
@@ -1381,7 +1381,7 @@ namespace SelsaRio.Logic
                     }
                     info.paytitle = drv["PayTitle"].ToString();
                     info.isattentioned = 0;
-                    if (drv["AttentionedList"].ToString().IndexOf(iUserID.ToString() + ";") >= 0)
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + iUserID.ToString() + ";") >= 0)
                     {
                         info.isattentioned = 1;
                     }
@@ -1429,11 +1429,11 @@ namespace SelsaRio.Logic
                     info.mapcnt = int.Parse(drv["MapCnt"].ToString());
                     // With the contract-visibility flag on, htsheetshow is "2" unless the user is
                     // the BD user, the creator, or appears in MaintenancePerson. iBDUser already
-                    // falls back to CCreater when BDUser is 0. The MaintenancePerson test is a
-                    // plain substring search of the user ID.
+                    // falls back to CCreater when BDUser is 0. The MaintenancePerson test matches
+                    // the user ID as a whole comma-separated entry.
                     if (GlobalView.GetHTShowFlagParam() == "1" && iUserID != -99)//1.开启了1/2合同业绩取1-合同人查看权限功能 
                     {
-                        if (iBDUser != iUserID && drv["CCreater"].ToString() != iUserID.ToString() && drv["MaintenancePerson"].ToString().IndexOf(iUserID.ToString()) < 0)
+                        if (iBDUser != iUserID && drv["CCreater"].ToString() != iUserID.ToString() && ("," + drv["MaintenancePerson"].ToString().Replace(" ", "") + ",").IndexOf("," + iUserID.ToString() + ",") < 0)
                         {
                             info.htsheetshow = "2";
                         }
@@ -1694,7 +1694,7 @@ namespace SelsaRio.Logic
                     }
                     info.paytitle = drv["PayTitle"].ToString();
                     info.isattentioned = 0;
-                    if (drv["AttentionedList"].ToString().IndexOf(iUserID.ToString() + ";") >= 0)
+                    if ((";" + drv["AttentionedList"].ToString()).IndexOf(";" + iUserID.ToString() + ";") >= 0)
                     {
                         info.isattentioned = 1;
                     }

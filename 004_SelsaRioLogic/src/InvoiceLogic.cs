@@ -38,7 +38,7 @@ namespace SelsaRio.Logic.OA
             {
                 string pid = dvtemp[0]["PID"].ToString();
                 string rid = dvtemp[0]["RID"].ToString();
-                query1 = "select id from keyrpoject_ly where PID=" + pid + " and ResumeID=" + rid;
+                query1 = "select id from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 object obj = da.ExecuteScalar(query1);
                 if (!Convert.IsDBNull(obj))
                 {
@@ -282,7 +282,7 @@ namespace SelsaRio.Logic.OA
 
             query1 = "select PCustomer from KeyProject where ID=" + pid;
             // ExecuteScalar returns null when the project has no row, so ToString throws here.
-            cusid = da.ExecuteScalar(query1).ToString();
+            cusid = SqlNumber(da.ExecuteScalar(query1).ToString());
 
             query1 = "select ID from KeyCusHT_Pay where PRNoteID=" + id.ToString();
             object htidobj = da.ExecuteScalar(query1);
@@ -293,9 +293,9 @@ namespace SelsaRio.Logic.OA
             if (Convert.IsDBNull(htidobj) || htidobj == null)
             {
                 // A clientContract that is not numeric becomes NULL, which matches no contract, so
-                // ExecuteScalar returns null and the ToString call throws.
+                // ExecuteScalar returns null and the title is empty.
                 query1 = "select isnull(invoiceTitle,'') from keycustomer_ht where ID=" + SqlNumber((object)data.clientContract);
-                title = da.ExecuteScalar(query1).ToString();
+                title = Convert.ToString(da.ExecuteScalar(query1));
 
                 query1 = "select isnull(ProjectMoney,0) from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 money = da.ExecuteScalar(query1).ToString();
@@ -309,7 +309,7 @@ namespace SelsaRio.Logic.OA
             else
             {
                 query1 = "select isnull(invoiceTitle,'') from keycustomer_ht where ID=" + SqlNumber((object)data.clientContract);
-                title = da.ExecuteScalar(query1).ToString();
+                title = Convert.ToString(da.ExecuteScalar(query1));
 
                 query1 = "select isnull(ProjectMoney,0) from keyproject_ly where PID=" + pid + " and ResumeID=" + rid;
                 money = da.ExecuteScalar(query1).ToString();

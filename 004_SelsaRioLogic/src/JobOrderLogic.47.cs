@@ -58,9 +58,9 @@ namespace SelsaRio.Logic
                     ConMainer = "-1";
                 }
 
-                sql = "select count(1) from a01 where " + TWebUser.GetTableFilter("", "A01", user.UserID);
-                // Any visible a01 row under the user's department filter counts as department
-                // permission.
+                sql = "select count(1) from a01 where A0188 in ('" + PCreater.ToString().Replace("'", "''") + "','" + ConMainer.ToString().Replace("'", "''") + "') and (" + TWebUser.GetTableFilter("", "A01", user.UserID) + ")";
+                // The creator or main consultant seen under the user's department filter counts as
+                // department permission.
                 int depID = int.Parse(ds.ExecuteScalar(sql).ToString());
 
                 if (PCreater.ToString() == user.UserID.ToString() || ConMainer.ToString() == user.UserID.ToString() || depID > 0)
@@ -115,7 +115,7 @@ namespace SelsaRio.Logic
 
                     //添加修改提醒
                     sql = "insert into OACalendar_Task (FID,TSType,TaskDate,IsAllDay,Title,category,Remark,delta,ToUsers,CreUser,CreTime)" +
-                        "  values (" + SqlNumber(data.id) + ",25,getdate(),0,'项目级别修改提醒','项目级别修改提醒',0,'" + A0188s + "'," + user.UserID.ToString() + ",getdate()); SELECT @@IDENTITY ";
+                        "  values (" + SqlNumber(data.id) + ",25,getdate(),0,'项目级别修改提醒','项目级别修改提醒','',0,'" + A0188s + "'," + user.UserID.ToString() + ",getdate()); SELECT @@IDENTITY ";
                     object taskID = ds.ExecuteScalar(sql);
                     // Joining on a01 creates one reminder row only for IDs found there; the editor
                     // was added to the list above and gets a row too when present in a01.

@@ -535,10 +535,10 @@ namespace SelsaRio.Logic
                 //管线修改
                 if (GlobalView.GetCVSentDisplayFlagParam() == "1")
                 {
-                    // Strips the leading 6 characters ("select") and prepends two CV-sent columns.
-                    // This needs every statement above to start with "select", which also holds
-                    // for the "select top N" forms.
-                    sql = "select datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + sql.Substring(6, sql.Length - 6);
+                    // Inserts two CV-sent columns after the leading "select", or after
+                    // "select top N" in the forms that have it.
+                    int selectLen = sql.StartsWith("select top ") ? sql.IndexOf(' ', 11) : 6;
+                    sql = sql.Substring(0, selectLen) + " datediff(day,ZPResumeInfo.LastCVSentTime,getdate()) cvsentdate,isnull(ZPResumeInfo.LastCVSentUser,0) LastCVSentUser," + sql.Substring(selectLen, sql.Length - selectLen);
                 }
                 // The whole matching set is loaded into memory. Paging below happens client side
                 // over this view.
@@ -555,7 +555,8 @@ namespace SelsaRio.Logic
                     // KeyPipelineTeamCount.
                     if (queryParams.byfilter == -8889 || queryParams.byfilter == -8888 || queryParams.byfilter == -8887 || queryParams.byfilter == -88826 || queryParams.byfilter == -8886
                             || queryParams.byfilter == -88867 || queryParams.byfilter == -8885 || queryParams.byfilter == -88852 || queryParams.byfilter == -8884 || queryParams.byfilter == -8883
-                            || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888261|| queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -8885299 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399 )
+                            || queryParams.byfilter == -888999 || queryParams.byfilter == -888899 || queryParams.byfilter == -888799 || queryParams.byfilter == -888261|| queryParams.byfilter == -888699 || queryParams.byfilter == -8886799 || queryParams.byfilter == -888599 || queryParams.byfilter == -8885299 || queryParams.byfilter == -888499 || queryParams.byfilter == -888399
+                            || queryParams.byfilter == -88891 || queryParams.byfilter == -8889199 || queryParams.byfilter == -88892 || queryParams.byfilter == -8889299)
                     {
                         if (queryParams.byfilter == -8889)
                         {
@@ -816,27 +817,31 @@ namespace SelsaRio.Logic
                 //按照需求，仪表盘记录数少点
                 queryParams.paginate_by = 100;
             }
+            if (queryParams.paginate_by == 0)
+                queryParams.paginate_by = 10;
             int begin = 0, end = 0, cc = 0;
             // Converts page and size into a 1-based row window. For example, page 3 with 20 per
             // page gives rows 41 to 60.
             end = queryParams.page * queryParams.paginate_by;
             begin = end - queryParams.paginate_by + 1;
             cc = 0;
+            bool finalFilter = queryParams.byfilter == -88867 || queryParams.byfilter == -8886799 || (queryParams.cStatus != null && queryParams.cStatus == "FinalInterview");
 
             foreach (DataRowView rev in dv)
             {
                 try
                 {
                     // cc is the 1-based position of the row in the result. Rows before begin are
-                    // skipped, and the loop stops after end.
+                    // skipped, and the loop stops after end, except in the final-interview views,
+                    // where every row is checked and the window is applied after filtering.
                     cc++;
-                    if (cc < begin)
+                    if (cc < begin && !finalFilter)
                     {
                         continue;
                     }
                     else
                     {
-                        if (cc > end)
+                        if (cc > end && !finalFilter)
                         {
                             break;
                         }
@@ -1704,26 +1709,21 @@ namespace SelsaRio.Logic
                         if (s.candidateStatus.IndexOf("终试") < 0)
                         {
                             // Decrementing cc lets the dropped row give up its page slot, and the
-                            // total shrinks by one. Only rows reached before the window ends are
-                            // checked, so counter can still include non-final rows further on.
+                            // total shrinks by one. Every row is checked, so counter holds only
+                            // final rows.
                             cc = cc - 1;
                             counter = counter - 1;
                             continue;
                         }
                     }
-                    ss.Add(s);
+                    if (cc >= begin && cc <= end)
+                        ss.Add(s);
                 }
 
                 catch (Exception ex)
                 {
                 }
             }
-
-
-            // This runs after paging, so it guards only the page-count division. A size of 0
-            // earlier gives an empty page.
-            if (queryParams.paginate_by == 0)
-                queryParams.paginate_by = 10;
 
             // f1 to f7 are per-stage totals for one job, summed from status groups. They stay 0
             // when no job_ID is given.

@@ -28,6 +28,26 @@ namespace SelsaRio.Tests
             Assert.Contains("Seeded Job A", json);
         }
 
+        [Fact] // AttentionedList holds "id;" entries: a follower whose id ends in the viewer's id is someone else
+        public void HrListDoesNotMarkAJobFollowedByAnotherUser()
+        {
+            int client = Client("Follow Client");
+            int me = Seed("insert into KeyConnect (FID,CName) values (" + client + ",'Follow Contact')");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,PCreater,PCreateTime,lastUpdateDate,AttentionedList) values ('Followed Job','" + client + "',0,'-99',getdate(),getdate(),'1" + me + ";')");
+            Assert.Contains("\"isattentioned\":0", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
+        }
+
+        [Fact] // user 5 does not follow a job that only user 15 follows ("15;")
+        public void FollowedJobsLeaveOutJobsOnlyAnotherUserFollows()
+        {
+            int client = Client("Job Client I");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,AttentionedList,PCreater,PCreateTime,lastUpdateDate) values ('Followed Job I','" + client + "',0,'15;','-99',getdate(),getdate())");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,AttentionedList,PCreater,PCreateTime,lastUpdateDate) values ('Followed Job J','" + client + "',0,'5;','-99',getdate(),getdate())");
+            string json = Signed.Json(Signed.As<joborderController>(5, "user5").listmorefield(new JoborderQuery { byfilter = -8884 }));
+            Assert.Contains("Followed Job J", json);
+            Assert.DoesNotContain("Followed Job I", json);
+        }
+
         [Fact] // J23
         public void DetailsShowTheJobAndItsClient()
         {
@@ -57,6 +77,25 @@ namespace SelsaRio.Tests
             Assert.Contains("Candidate D", ((ContentResult)c.shortlist(job)).Content);
         }
 
+        [Fact] // re-adding a match-pool candidate already on the job's shortlist, by that row's id
+        public void ReAddingAMatchedCandidateKeepsOneShortlistRow()
+        {
+            int job = Job("Match Job K", Client("Job Client K")), rid = Candidate("Candidate K");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,MatchFlag,lastUpdateDate) values (" + job + "," + rid + ",1,1,getdate())");
+            Signed.As<joborderController>().add("{\"candidate_ids\":[" + rid + "],\"is_match\":true}", sid, "shortlist");
+            Assert.Equal(1, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where RID=" + rid)));
+        }
+
+        [Fact] // the first selected candidate is only in the match pool, the second is on the shortlist
+        public void RemovingCandidatesPastAPoolOnlyOneRemovesTheRest()
+        {
+            int job = Job("Remove Job L", Client("Job Client L")), pool = Candidate("Candidate L1"), rid = Candidate("Candidate L2");
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + pool + ",0)");
+            Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + rid + ",1,getdate())");
+            Signed.As<joborderController>().del("{\"candidate_ids\":[" + pool + "," + rid + "]}", job, "shortlist");
+            Assert.Equal(0, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where PID=" + job)));
+        }
+
         [Fact] // J26
         public void PipelineStepsMoveTheShortlistRow()
         {
@@ -84,6 +123,23 @@ namespace SelsaRio.Tests
                 + ",\"candidate_ids\":[" + pay + "],\"modal\":" + Scalar("select max(ID) from ZPResumeRDModule") + "}");
             using (var d = WordprocessingDocument.Open(new MemoryStream(file.FileContents), false))
                 Assert.Equal("Candidate E 2024-06-01", d.MainDocumentPart.Document.InnerText);
+        }
+
+        [Fact] // a rejection without a note still marks the shortlist row rejected
+        public void ShortlistRowRejectedWithoutANoteIsRejected()
+        {
+            int job = Job("Reject Job I", Client("Job Client I")), rid = Candidate("Candidate I");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + rid + ",1,getdate())");
+            Signed.As<joborderController>().rejectShortlist("{\"ids\":[" + sid + "],\"longlist_reject\":\"Rejected by Consultant\"}");
+            Assert.Equal(92, Scalar("select Status from KeyProjectResume where ID=" + sid));
+        }
+
+        [Fact] // changing a job's level leaves a reminder task for its team
+        public void LevelChangeLeavesAReminderTask()
+        {
+            int job = Job("Level Job J", Client("Job Client J"));
+            Signed.As<joborderController>().changeporder("{\"id\":" + job + ",\"status\":2}");
+            Assert.Equal(1, System.Convert.ToInt32(Scalar("select count(1) from OACalendar_Task where TSType=25 and FID=" + job)));
         }
 
         [Fact] // J27

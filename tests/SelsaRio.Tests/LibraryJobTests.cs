@@ -40,12 +40,29 @@ namespace SelsaRio.Tests
             Assert.Contains("\"id\":" + id + ",\"note_count\":1", json);
         }
 
+        [Fact] // each user's knowledge list keeps to the folders assigned to him, whoever listed before him
+        public void KnowledgeListKeepsToEachUsersAssignedFolders()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into KeyZSFolderAssign (BM0000,A0188) values ('0701',16) insert into KeyZSFolderAssign (BM0000,A0188) values ('0702',17)");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'十七的知识',getdate(),1,-99,'0702')");
+            Assert.DoesNotContain("十七的知识", Signed.Json(Signed.As<knowledgeController>(16).list(new DocumentQuery { page = 1, paginate_by = 10 })));
+            Assert.Contains("十七的知识", Signed.Json(Signed.As<knowledgeController>(17).list(new DocumentQuery { page = 1, paginate_by = 10 })));
+        }
+
         [Fact]
         public void FolderAddedIsInTheUsersTree()
         {
             var c = Signed.As<folderController>();
             Assert.Contains("\"id\":\"0001\"", Signed.Json(c.add("{\"external_type\":\"candidate\",\"name\":\"热门人选\",\"parent_id\":\"0\"}")));
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
+        }
+
+        [Fact] // a user with rights on a subfolder only sees it under its parent
+        public void ASubfolderGrantedAloneStaysUnderItsParent()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into KeyCustomerFolder (BM0000,MC0000,ParentBM) values ('0801',N'华东客户','') insert into KeyCustomerFolder (BM0000,MC0000,ParentBM) values ('08010001',N'上海客户','0801') insert into ySysCustomerFolderAssign (BM0000,A0188) values ('08010001',18)");
+            var tree = Newtonsoft.Json.Linq.JArray.Parse(Signed.Json((System.Web.Mvc.ActionResult)Signed.As<folderController>(18).list("custom_client_folder")));
+            Assert.Equal("108010001", (string)tree.SelectToken("[?(@.id=='10801')].children[0].id"));
         }
 
         [Fact]

@@ -36,6 +36,15 @@ namespace SelsaRio.Tests
             Assert.Contains("尚未批准", json);
         }
 
+        [Fact] // J51: a leave edited by another user stays on its owner's attendance
+        public void ALeaveEditedByAnotherUserMarksItsOwnersAttendance()
+        {
+            Sql("insert into KeyKQ (A0188,KQDate) values (9302,'2023-04-10')");
+            int id = ClientJobTests.Seed("insert into KeyLeave (A0188,Type,BeginTime,EndTime,CreUser,CreDate,SPStatus) values (9302,'事假','2023-04-10','2023-04-10',9302,getdate(),'尚未批准')");
+            Signed.As<oaController>().addabsence("{\"id\":" + id + ",\"absencetype\":\"sick\",\"startDate\":\"2023-04-10\",\"endDate\":\"2023-04-10\",\"reason\":\"看病\"}");
+            Assert.Equal("病假", new TDataAccess().ExecuteScalar("select HaveLeave from KeyKQ where A0188=9302 and KQDate='2023-04-10'"));
+        }
+
         [Fact] // J52
         public void AnInvoiceRequestedForAPlacementIsListedAsApplying()
         {
@@ -50,12 +59,38 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":{\"text\":\"02\",\"value\":\"applying\"}", json);
         }
 
+        [Fact]
+        public void APartialRefundSharesTheReducedAssignmentToTheCent()
+        {
+            int assign = ClientJobTests.Seed("insert into KeyLY_Pay1 (AssignMoney) values (12345679.9)");
+            int share = ClientJobTests.Seed("insert into KeyLYMoneyCash1 (PayID,A0188,LYID,AssignValue) values (" + assign + ",-99,0,30)");
+            int pay = ClientJobTests.Seed("insert into KeyCusHT_Pay (AssignID,PayMoney,MoneyRev) values (" + assign + ",12345679.9,12345679.9)");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<oaController>().refundmoney("{\"type\":\"partly\",\"id\":" + pay + ",\"fee\":1,\"date\":\"2025-02-01\",\"note\":\"部分退款\"}")));
+            Assert.Equal(3703703.67, System.Convert.ToDouble(new TDataAccess().ExecuteScalar("select Revenue from KeyLYMoneyCash1 where ID=" + share)));
+        }
+
         [Fact] // J53
         public void AKeyContactAddedIsListed()
         {
             Sql("insert into KeyConnect (FID,CName,CMobile,CreUser,CreDate,LastDate) values (0,'要联系人','13900000053',-99,getdate(),getdate())");
             string json = Signed.Json(Signed.As<oaController>().keyconnectlist(new KeyConnectQuery { page = 1, paginate_by = 20 }));
             Assert.Contains("\"CName\":\"要联系人\"", json);
+        }
+
+        [Fact] // J53: a key contact shared with a user but with no maintainer still shows its share list
+        public void AKeyContactWithoutMaintainerShowsItsShareList()
+        {
+            int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyConnect (FID,CName,CreUser,CreDate,LastDate,ShareList) values (0,'共享联系人',-99,getdate(),getdate(),'15,'); select @@IDENTITY"));
+            string json = Signed.Json(Signed.As<oaController>().getKeyConnectById(id));
+            Assert.Contains("\"sharelist\":[{\"id\":15", json);
+        }
+
+        [Fact]
+        public void AKeyContactListFilteredByStatusIsListed()
+        {
+            Sql("insert into KeyConnect (FID,CName,CMobile,CreUser,CreDate,LastDate) values (0,'筛选联系人','13900000054',-99,getdate(),getdate())");
+            string json = Signed.Json(Signed.As<oaController>().keyconnectlistmorefield(new KeyConnectQuery { page = 1, paginate_by = 20, status = "applying" }));
+            Assert.Contains("筛选联系人", json);
         }
 
         [Fact] // J54
@@ -73,6 +108,17 @@ namespace SelsaRio.Tests
             string json = Signed.Json(c.attencelist(new AttenceQuery { page = 1, paginate_by = 20, byfilter = -8885 }));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(json, "\"arrival\":\"\\d\\d:\\d\\d\"[^}]*\"closing\":\"\\d\\d:\\d\\d\""));
             Assert.Equal("1", new TDataAccess().ExecuteScalar("select count(1) from KeyKQ where A0188=-99").ToString());
+        }
+
+        [Fact] // J49: the overtime filter lists those who left after 18:00, not those who came late or left early
+        public void TheOvertimeFilterListsLateLeavers()
+        {
+            Sql("insert into A01 (A0188,A0101,Dept_Code,A0191,Deleted) values (9303,'加班员工','01',1,0)");
+            Sql("insert into KeyKQ (A0188,KQDate,MorningBegin,AfternoonEnd,remark) values (9303,'2023-03-06','09:40','17:30','迟到早退日')");
+            Sql("insert into KeyKQ (A0188,KQDate,MorningBegin,AfternoonEnd,remark) values (9303,'2023-03-07','08:50','20:30','加班日')");
+            string json = Signed.Json(Signed.As<oaController>().attencelist(new AttenceQuery { page = 1, paginate_by = 20, byfilter = -8886, lastDate__gt = "2023-03-01", lastDate__lt = "2023-03-10" }));
+            Assert.Contains("加班日", json);
+            Assert.DoesNotContain("迟到早退日", json);
         }
 
         [Fact] // J49: a staff member's list keeps his department (A01 and B01 both hold Dept_Code)

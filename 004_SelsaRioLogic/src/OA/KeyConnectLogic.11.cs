@@ -55,14 +55,18 @@ namespace SelsaRio.Logic.OA
                 }
                 dr.Close();
                 da.Close();
-                sqlcmd = "select ID from strKeyCusHT_Pay where PID=" + pid + " and ResumeID=" + rid;
+                sqlcmd = "select ID from KeyCusHT_Pay where PID=" + pid + " and ResumeID=" + rid;
                 hid = da.ExecuteScalar(sqlcmd).ToString();
             }
 
             //取客户ID
             string cid = "0";
             sqlcmd = "select PCustomer from KeyProject where ID=" + pid;
-            cid = da.ExecuteScalar(sqlcmd).ToString();
+            cid = Convert.ToString(da.ExecuteScalar(sqlcmd));
+            if (cid == "")
+            {
+                cid = "0";
+            }
 
             sqlcmd = "update KeyProject_LY set ProjectMoney=" + ToSqlNumber((object)data.feeCharge) + " where PID=" + pid + " and ResumeID=" + rid;
             da.ExecuteNonQuery(sqlcmd);

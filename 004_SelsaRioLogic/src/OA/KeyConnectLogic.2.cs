@@ -28,14 +28,14 @@ namespace SelsaRio.Logic.OA
                 {
                     if (GlobalView.GetLSRShareListFlagParam() == "1")
                     {
-                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID.ToString() + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID.ToString() + ",%')";
+                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID.ToString() + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID.ToString() + ",%')";
                     }
                     else
                     {
-                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID.ToString() + ",%')";
+                        text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID.ToString() + ",%')";
                     }
                 }
-                string quickFilter = GetQuickFilter(query);
+                string quickFilter = GetConnectQuickFilter(query);
                 if (quickFilter.Trim() == "")
                 {
                     quickFilter = "1=1";
@@ -117,7 +117,7 @@ namespace SelsaRio.Logic.OA
                 {
                     text += " order by CF3,lastdate DESC";
                 }
-                if (query.hrid != 0)
+                if (query.hrid != 0 && (user.UserID == -99 || GlobalView.GetKeyConnnectLookFlagParam() != "0"))
                 {
                     text = "select isnull(creator1,'') creator1,moref1,moref2,moref3,moref4,moref5,moref6,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
                 }

@@ -87,6 +87,7 @@ namespace SelsaRio.Logic.OA
             if (dv == null || query.page == 1)
             {
                 realsql = "select isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt from KeyConnect where 1=1 ";
+                int baseLength = realsql.Length;
                 // User -99 gets no visibility restriction at all, in this query and in the per-row
                 // check below.
                 if (user.UserID != -99)
@@ -113,24 +114,24 @@ namespace SelsaRio.Logic.OA
                                 {
 
                                     // MaintenanceUser and ShareList are matched with LIKE on the
-                                    // user id followed by a comma, so these columns are expected
+                                    // whole user id between commas, so these columns are expected
                                     // to hold comma-terminated id lists.
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                             else
                             {
                                 if(GlobalView.GetLSRShareListFlagParam()=="1")
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                         }
@@ -138,21 +139,22 @@ namespace SelsaRio.Logic.OA
                         {
                             if (GlobalView.GetLSRShareListFlagParam() == "1")
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                             }
                             else
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }   
                     }
                 }
 
+                string rightsClause = realsql.Substring(baseLength);
                 // The quick filter is ANDed after the visibility clause, so it can narrow the
                 // result but never widen what the user may see.
                 string strFilter = "";
 
-                strFilter = GetQuickFilter(query);
+                strFilter = GetConnectQuickFilter(query);
 
 
                 // An empty filter is replaced by 1=1 so the appended "and ( )" stays valid SQL.
@@ -209,10 +211,10 @@ namespace SelsaRio.Logic.OA
 
                 #endregion
                 // A nonzero hrid replaces the whole statement with a lookup of that single ID,
-                // dropping the visibility clause, the quick filter and the ordering built above.
+                // keeping the visibility clause but dropping the quick filter and the ordering built above.
                 if (query.hrid != 0)
                 {
-                    realsql = "select isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3 from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
+                    realsql = "select isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3 from KeyConnect where KeyConnect.ID=" + query.hrid.ToString() + rightsClause;
                 }
 
                 dv = da.ExecuteWithQuery(realsql).Tables[0].DefaultView;
@@ -237,12 +239,12 @@ namespace SelsaRio.Logic.OA
                             }
                             else
                             {
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                         else
                         {
-                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                         }
 
                         string strFilters = "";
@@ -425,6 +427,7 @@ namespace SelsaRio.Logic.OA
                 // A missing lsrstatus is returned as 在职 rather than null, and missing share and
                 // resumeid as 0.
                 realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where 1=1 ";
+                int baseLength = realsql.Length;
                 if (user.UserID != -99)
                 {
                     if (GlobalView.GetKeyConnnectLookFlagParam() == "0" || GlobalView.GetLSRShareListFlagParam() == "1")
@@ -446,22 +449,22 @@ namespace SelsaRio.Logic.OA
                                     // Rows with share 1 or 2 pass this clause for any user, in
                                     // addition to creator, team, maintainer and share-list
                                     // matches.
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                             else
                             {
                                 if (GlobalView.GetLSRShareListFlagParam() == "1")
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                                 }
                                 else
                                 {
-                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                    realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                                 }
                             }
                         }
@@ -469,16 +472,17 @@ namespace SelsaRio.Logic.OA
                         {
                             if (GlobalView.GetLSRShareListFlagParam() == "1")
                             {
-                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%' or isnull(KeyConnect.ShareList,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%' or (',' + isnull(KeyConnect.ShareList,'')) like '%," + user.UserID + ",%')";
                             }
                             else
                             {
-                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (isnull(KeyConnect.share,0) in (1,2) or KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                     }
                 }
 
+                string rightsClause = realsql.Substring(baseLength);
                 string strFilter = "";
 
                 strFilter = GetConnectQuickFilter(query);
@@ -499,11 +503,12 @@ namespace SelsaRio.Logic.OA
                     realsql += " order by lastdate DESC";
 
                 #endregion
-                // As in GetList, a nonzero hrid replaces the statement with a single-ID lookup,
-                // here with the full column list so the row shape matches the normal query.
+                // As in GetList, a nonzero hrid replaces the statement with a single-ID lookup that
+                // keeps the visibility clause, here with the full column list so the row shape
+                // matches the normal query.
                 if (query.hrid != 0)
                 {
-                    realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
+                    realsql = "select isnull(share,0) share,isnull(resumeid,0) resumeid,isnull(lsrstatus,'在职') lsrstatus,isnull(weixin,'') weixin,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,isnull(ShareList,'') ShareList,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register,isnull(AnnexCnt,0) AnnexCnt,isnull(address,'') address from KeyConnect where KeyConnect.ID=" + query.hrid.ToString() + rightsClause;
                 }
 
                 dv = da.ExecuteWithQuery(realsql).Tables[0].DefaultView;
@@ -527,12 +532,12 @@ namespace SelsaRio.Logic.OA
                             else
                             {
 
-                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                                realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                             }
                         }
                         else
                         {
-                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or isnull(KeyConnect.MaintenanceUser,'') like '%" + user.UserID + ",%')";
+                            realsql = realsql + " and (KeyConnect.CreUser=" + user.UserID + " or KeyConnect.CreUser in (select A0188 from A01 where  " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID + ",%')";
                         }
 
                         string strFilters = "";
