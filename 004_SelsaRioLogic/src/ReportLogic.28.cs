@@ -1121,7 +1121,7 @@ namespace SelsaRio.Logic
             }
         } //ExeTJ
 
-        private static int CountIdMatches(DataView dv, string id)
+        internal static int CountIdMatches(DataView dv, string id)
         {
             int cnt = 0;
             foreach (DataRowView r in dv)

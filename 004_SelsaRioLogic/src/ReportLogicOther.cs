@@ -811,7 +811,7 @@ namespace SelsaRio.Logic
                             dvIV.RowFilter = "IVA01881 like '%" + rowTZ["A0188"].ToString() + "%'";
                             // All row updates are joined into one batch and sent once. The batch
                             // is sent only when there was at least one result row.
-                            strSQL = strSQL + " update KeyRYResultTZ set F995=" + dvIV.Cast<DataRowView>().Count(r => System.Text.RegularExpressions.Regex.Split(r["IVA01881"].ToString(), "[^0-9\\-]+").Contains(rowTZ["A0188"].ToString())) + " where ID=" + rowTZ["ID"].ToString();
+                            strSQL = strSQL + " update KeyRYResultTZ set F995=" + ReportLogic.CountIdMatches(dvIV, rowTZ["A0188"].ToString()) + " where ID=" + rowTZ["ID"].ToString();
                         }
                         if (strSQL.Trim() != "")
                         {
