@@ -24,6 +24,7 @@ namespace SelsaRio.Logic.OA
             if (dv == null || query.page == 1)
             {
                 text = "select isnull(creator1,'') creator1,moref1,moref2,moref3,moref4,moref5,moref6,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register from KeyConnect where 1=1 ";
+                int baseLength = text.Length;
                 if (user.UserID != -99 && GlobalView.GetKeyConnnectLookFlagParam() == "0")
                 {
                     if (GlobalView.GetLSRShareListFlagParam() == "1")
@@ -35,6 +36,7 @@ namespace SelsaRio.Logic.OA
                         text = text + " and (KeyConnect.CreUser=" + user.UserID.ToString() + " or KeyConnect.CreUser in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ") or (',' + isnull(KeyConnect.MaintenanceUser,'')) like '%," + user.UserID.ToString() + ",%')";
                     }
                 }
+                string rightsClause = text.Substring(baseLength);
                 string quickFilter = GetConnectQuickFilter(query);
                 if (quickFilter.Trim() == "")
                 {
@@ -117,9 +119,9 @@ namespace SelsaRio.Logic.OA
                 {
                     text += " order by CF3,lastdate DESC";
                 }
-                if (query.hrid != 0 && (user.UserID == -99 || GlobalView.GetKeyConnnectLookFlagParam() != "0"))
+                if (query.hrid != 0)
                 {
-                    text = "select isnull(creator1,'') creator1,moref1,moref2,moref3,moref4,moref5,moref6,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register from KeyConnect where KeyConnect.ID=" + query.hrid.ToString();
+                    text = "select isnull(creator1,'') creator1,moref1,moref2,moref3,moref4,moref5,moref6,isnull(Account,'') Account,PW,ID,CName,CSex,CDuty,CPhone,CQQ,CMobile,CEmail,Cnote,FID,isnull(CreUser,0) CreUser,isnull(MaintenanceUser,'') MaintenanceUser,CreDate,LastDate,CF3,isnull(Birthday,'') Birthday,isnull(Register,'') Register from KeyConnect where KeyConnect.ID=" + query.hrid.ToString() + rightsClause;
                 }
                 dv = tDataAccess.ExecuteWithQuery(text).Tables[0].DefaultView;
             }
