@@ -191,6 +191,7 @@ namespace SelsaRio.UI.Controllers.rest
                         {
                             ip = ip.Replace(" ", "").Replace("\"", "");
                             string[] ips = ip.Split(",;".ToCharArray());
+                            ip = null;
                             //弹出第一个正常的IP地址
                             for (int i = 0; i < ips.Length; i++)
                             {
@@ -205,7 +206,7 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != string.Empty ? System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] : System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
+                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
