@@ -916,7 +916,7 @@ namespace SelsaRio.UI.Controllers.rest
         /// <returns>整型</returns>
         public static int ToInt(object c) {
             string s = c.ToString();
-            return int.Parse(s.Substring(1, s.Length - 1));
+            return int.Parse(s.Substring(1, s.Length - 1), System.Globalization.NumberStyles.HexNumber);
         }
 
     }
