@@ -3,6 +3,7 @@ using SelsaRio.Entity;
 using SelsaRio.Logic;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.UI;
 
 namespace SelsaRio.UI.Controllers.rest
 {
@@ -264,7 +265,7 @@ namespace SelsaRio.UI.Controllers.rest
             var tree = logic.GetListFolderAssign(roleid);
             return Json(tree, JsonRequestBehavior.AllowGet);
         }
-        [OutputCache(Duration = 3600)]
+        [OutputCache(Duration = 3600, Location = OutputCacheLocation.Client)]
         public JsonResult teamhaveright()
         {
             BasicLogic logic = new BasicLogic() { user = GetCurrentUser() };
