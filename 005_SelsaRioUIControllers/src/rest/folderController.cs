@@ -149,8 +149,8 @@ namespace SelsaRio.UI.Controllers.rest
             }
             if (type == "tasks")
             {
-                // The "tasks" list is stored under "GlobalKeyToDo". Among the actions shown, only
-                // add clears this key.
+                // The "tasks" list is stored under "GlobalKeyToDo". Among the actions shown, add
+                // and delete clear this key.
                 if (Session["GlobalKeyToDo"] != null)
                 {
                     return Json(Session["GlobalKeyToDo"], JsonRequestBehavior.AllowGet);
@@ -308,6 +308,10 @@ namespace SelsaRio.UI.Controllers.rest
             Session["Globalpipeline"] = null;
             Session["Globaltag"] = null;
             Session["GlobalKeyToDo"] = null;
+            Session["Globaldept"] = null;
+            Session["Globalcustom_candidate_folder"] = null;
+            Session["Globalcustom_list_folder"] = null;
+            Session["Globalcustom_knowledge_folder"] = null;
             dynamic f = JsonParser.FormatJson(data);
             FolderLogic folderLogic = new FolderLogic() { user = GetCurrentUser() };
             var result = folderLogic.add(f);
@@ -318,9 +322,7 @@ namespace SelsaRio.UI.Controllers.rest
             return delete(data);
          }
         /// <summary>
-        /// Deletes a folder after clearing the category caches below. GlobalKeyToDo and the
-        /// custom_list, custom_candidate, custom_knowledge and actor_list keys are not cleared
-        /// here.
+        /// Deletes a folder after clearing the category caches below.
         /// </summary>
         public JsonResult delete(string data)
         {
@@ -336,6 +338,11 @@ namespace SelsaRio.UI.Controllers.rest
             Session["Globalcustom_dept_folder"] = null;
             Session["Globalpipeline"] = null;
             Session["Globaltag"] = null;
+            Session["GlobalKeyToDo"] = null;
+            Session["Globaldept"] = null;
+            Session["Globalcustom_candidate_folder"] = null;
+            Session["Globalcustom_list_folder"] = null;
+            Session["Globalcustom_knowledge_folder"] = null;
 
             FolderLogic folderLogic = new FolderLogic() { user = GetCurrentUser() };
             // The data is parsed only after the caches are cleared. A parse failure therefore
