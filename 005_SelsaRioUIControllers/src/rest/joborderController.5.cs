@@ -676,14 +676,14 @@ namespace SelsaRio.UI.Controllers.rest
         }
         /// <summary>
         /// Returns shortlists through GetAllShortListByHrMoreField. Its view is read from and
-        /// stored under "listallshortlist", the same key that listallshortlist uses.
+        /// stored under its own key "listallshortlistbyhrmorefield".
         /// </summary>
         public JsonResult listallshortlistbyhrmorefield(JoborderQuery query)
         {
             DataView v = null;
-            if (query.page > 1 && Session["listallshortlist"] != null)
+            if (query.page > 1 && Session["listallshortlistbyhrmorefield"] != null)
             {
-                v = (DataView)Session["listallshortlist"];
+                v = (DataView)Session["listallshortlistbyhrmorefield"];
             }
             JobOrderLogic JobOrderLogic = new JobOrderLogic() { user = GetCurrentUser() };
             string filterstr = "0";
@@ -719,11 +719,10 @@ namespace SelsaRio.UI.Controllers.rest
                 }
             }
             var data = JobOrderLogic.GetAllShortListByHrMoreField(query, ref v, ref filterstr);
-            // The view is stored only on page 1. This write replaces whatever listallshortlist
-            // cached in the same session.
+            // The view is stored only on page 1, under this endpoint's own key.
             if (query.page == 1)
             {
-                Session["listallshortlist"] = v;
+                Session["listallshortlistbyhrmorefield"] = v;
             }
             if (query.byfilter != 0)
             {
