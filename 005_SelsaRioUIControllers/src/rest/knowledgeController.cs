@@ -1,5 +1,6 @@
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Script.Serialization;
 using System.Data;
 using log4net;
 using SelsaRio.Entity;
@@ -62,11 +63,13 @@ namespace SelsaRio.UI.Controllers.rest
         public JsonResult list(DocumentQuery queryParam)
         {
             DataView dataview = null;
-            // Any page above 1 takes the cached view, even one built for a different query, since
-            // the session key is shared by every list call.
-            if (queryParam.page > 1 && Session["DocumentLogic"] != null)
+            string queryKey = QueryKey(queryParam);
+            // A page above 1 takes the cached view only when it was built for the same query; the key is
+            // this list's own (document/list keeps its view under "DocumentLogic").
+            if (queryParam.page > 1 && Session["KnowledgeLogic"] != null
+                && queryKey == (string)Session["KnowledgeLogicQuery"])
             {
-                dataview = (DataView)Session["DocumentLogic"];
+                dataview = (DataView)Session["KnowledgeLogic"];
             }
             KnowledgeLogic logic = new KnowledgeLogic() { user = GetCurrentUser() };
             // The logic may fill or replace the view through the ref argument. A null view on page
@@ -75,9 +78,19 @@ namespace SelsaRio.UI.Controllers.rest
             // Only page 1 refreshes the cache. A page of 0 or below neither reads nor stores it.
             if (queryParam.page == 1)
             {
-                Session["DocumentLogic"] = dataview;
+                Session["KnowledgeLogic"] = dataview;
+                Session["KnowledgeLogicQuery"] = queryKey;
             }
             return Json(list, JsonRequestBehavior.AllowGet);
+        }
+
+        private static string QueryKey(DocumentQuery queryParam)
+        {
+            var page = queryParam.page;
+            queryParam.page = 1;
+            string key = new JavaScriptSerializer().Serialize(queryParam);
+            queryParam.page = page;
+            return key;
         }
         public JsonResult delete(string data)
         {
