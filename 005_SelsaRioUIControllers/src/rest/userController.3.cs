@@ -92,9 +92,9 @@ namespace SelsaRio.UI.Controllers.rest
 
         public JsonResult cancelfingerPrint( int id)
         {
-            JobOrderLogic mj = new JobOrderLogic();
-            mj.user = this.GetCurrentUser();
-            var v = mj.AutoDelete(id);
+            UserLogic userLogic = new UserLogic();
+            userLogic.user = this.GetCurrentUser();
+            var v = userLogic.CalcelFingerPrint(id);
             return Json(v, JsonRequestBehavior.AllowGet);
         }
 
