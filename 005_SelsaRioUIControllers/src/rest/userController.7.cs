@@ -96,6 +96,13 @@ namespace SelsaRio.UI.Controllers.rest
         {
             try
             {
+                User currentUser = this.GetCurrentUser();
+                if (currentUser == null || currentUser.UserID != user_id)
+                {
+                    BaseEntity<string, string> deniedEntity = new BaseEntity<string, string>();
+                    deniedEntity.status = false;
+                    return Json(deniedEntity, JsonRequestBehavior.AllowGet);
+                }
 
                 if (Session["MSGDateTime"] != null)
                 {
