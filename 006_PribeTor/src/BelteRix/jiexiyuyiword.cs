@@ -43,9 +43,9 @@ namespace BelteRix
             // eff is the line-token view used by the phone, email, birth-date and school lookups.
             // The "工 作\r\n" replace after this has no match left, because every "\r\n" is already
             // gone.
-            fulltext = fulltext.Replace("\r\n", "^");
-            fulltext = fulltext.Replace("工 作\r\n", "工 作");
-            string[] eff = fulltext.Split(new char[] { '^' });
+            string effText = fulltext.Replace("\r\n", "^");
+            effText = effText.Replace("工 作\r\n", "工 作");
+            string[] eff = effText.Split(new char[] { '^' });
             // ef2 is a space-split view of the raw text. It is the second try for email when the
             // line tokens yield nothing.
             strData = strData.Replace("\r\n", " ");
