@@ -219,7 +219,7 @@ namespace BelteRix.linkedin
             if (htmlNode.SelectSingleNode("//*[@class=\"resume-others\"]") != null)
             {
                 HtmlNode nodes1 = htmlNode.SelectSingleNode("//*[@class=\"resume-others\"]");
-                info.summary = LPHtml2OthersInfo(nodes1);
+                info.summary = string.IsNullOrEmpty(info.summary) ? LPHtml2OthersInfo(nodes1) : info.summary + "\n" + LPHtml2OthersInfo(nodes1);
             }
 
 
@@ -789,9 +789,8 @@ namespace BelteRix.linkedin
                 if (item.Attributes["class"] != null)
                 {
                     HtmlNode child = HtmlNode.CreateNode(item.OuterHtml);
-                    // Any classed child is assumed to have an id attribute, because
-                    // Attributes["id"] is read without a null check.
-                    if ("topcard".Equals(child.Attributes["id"].Value))
+                    // A classed child is treated as the top card only when its id is "topcard".
+                    if (child.Attributes["id"] != null && "topcard".Equals(child.Attributes["id"].Value))
                     {
                         //先处理topcard
                         if (child.SelectSingleNode("//*[@class=\"searchable\"]") != null)
@@ -876,11 +875,15 @@ namespace BelteRix.linkedin
             HtmlNodeCollection collection = child.ChildNodes;
             foreach (HtmlNode item in collection)
             {
+                if (!"li".Equals(item.Name))
+                {
+                    continue;
+                }
                 HtmlNode child1 = HtmlNode.CreateNode(item.OuterHtml);
                 Positions pos = new Positions();
 
                 // The old layout is assumed to give every li a position-header with h4, h5 and p.
-                // There is no null check, so a whitespace text child of the ul makes this fail.
+                // Whitespace text children of the ul are skipped above.
                 pos.title = child1.SelectSingleNode("//div[@class=\"position-header\"]/h4").InnerText;
                     
                 pos.companyName = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
@@ -924,16 +927,26 @@ namespace BelteRix.linkedin
                 return null;
             }
 
-            // The module-body ul is assumed to exist here. Unlike the other old-layout parsers,
-            // there is no null check before ChildNodes.
+            // A missing module-body ul gives null, as in the other old-layout parsers.
             HtmlNode child = nodechild.SelectSingleNode("//div[@class=\"module-body\"]/ul");
+            if (child == null)
+            {
+                return null;
+            }
             HtmlNodeCollection collection = child.ChildNodes;
             foreach (HtmlNode item in collection)
             {
+                if (!"li".Equals(item.Name))
+                {
+                    continue;
+                }
                 HtmlNode child1 = HtmlNode.CreateNode(item.OuterHtml);
                 Educations edu = new Educations();
 
-                edu.schoolName = child1.SelectSingleNode("//div[@class=\"position-header\"]/h4").InnerText;
+                if (child1.SelectSingleNode("//div[@class=\"position-header\"]/h4") != null)
+                {
+                    edu.schoolName = child1.SelectSingleNode("//div[@class=\"position-header\"]/h4").InnerText;
+                }
                 if (child1.SelectSingleNode("//div[@class=\"position-header\"]/h5") != null)
                 {
                     edu.fieldOfStudy = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
@@ -979,10 +992,15 @@ namespace BelteRix.linkedin
             int i = collection.Count;
             foreach (HtmlNode item in collection)
             {
+                if (!"li".Equals(item.Name))
+                {
+                    continue;
+                }
                 HtmlNode child1 = HtmlNode.CreateNode(item.OuterHtml);
                 Languages lan = new Languages();
 
                 lan.languageName = child1.SelectSingleNode("//h4").InnerText;
+                lists.Add(lan);
             }
 
             return lists;
@@ -1003,12 +1021,22 @@ namespace BelteRix.linkedin
             int i = collection.Count;
             foreach (HtmlNode item in collection)
             {
+                if (!"li".Equals(item.Name))
+                {
+                    continue;
+                }
                 HtmlNode child1 = HtmlNode.CreateNode(item.OuterHtml);
                 Publications pub = new Publications();
 
                 pub.title = child1.SelectSingleNode("//div[@class=\"position-header\"]/h4").InnerText;
-                pub.summary = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
-                pub.pubdate = child1.SelectSingleNode("//div[@class=\"position-header\"]/p").InnerText;
+                if (child1.SelectSingleNode("//div[@class=\"position-header\"]/h5") != null)
+                {
+                    pub.summary = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
+                }
+                if (child1.SelectSingleNode("//div[@class=\"position-header\"]/p") != null)
+                {
+                    pub.pubdate = child1.SelectSingleNode("//div[@class=\"position-header\"]/p").InnerText;
+                }
 
                 Authors auth = new Authors();
 
@@ -1037,11 +1065,18 @@ namespace BelteRix.linkedin
             HtmlNodeCollection collection = child.ChildNodes;
             foreach (HtmlNode item in collection)
             {
+                if (!"li".Equals(item.Name))
+                {
+                    continue;
+                }
                 HtmlNode child1 = HtmlNode.CreateNode(item.OuterHtml);
                 Honors hon = new Honors();
 
                 hon.title = child1.SelectSingleNode("//div[@class=\"position-header\"]/h4").InnerText;
-                hon.organization = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
+                if (child1.SelectSingleNode("//div[@class=\"position-header\"]/h5") != null)
+                {
+                    hon.organization = child1.SelectSingleNode("//div[@class=\"position-header\"]/h5").InnerText;
+                }
                 hon.i18nIssueDate = child1.SelectSingleNode("//div[@class=\"position-header\"]/p").InnerText;
 
                 lists.Add(hon);
