@@ -268,9 +268,9 @@ namespace BelteRix.linkedin
             profile.expectedSalary = expectedSalaryText;
             //地点
             profile.expectedLocation = expectedLocationText;
-            // The test uses a looser path than the read below, so a match here does not guarantee
-            // that the row-2 cell exists.
-            if(nodes.SelectSingleNode("//tbody/tr[2]/td/table/tbody/tr/td[2]")!=null){
+            // The test uses the same path as the read below, so the row-2 cell exists when it is
+            // read.
+            if(nodes.SelectSingleNode("//tbody/tr[2]/td/table/tbody/tr[2]/td/table/tbody/tr/td[2]")!=null){
             string expectedPositionText = nodes.SelectSingleNode("//tbody/tr[2]/td/table/tbody/tr[2]/td/table/tbody/tr/td[2]").InnerText;
             //职能类别
             profile.expectedPosition = expectedPositionText;
