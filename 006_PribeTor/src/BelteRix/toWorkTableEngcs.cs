@@ -129,7 +129,7 @@ namespace BelteRix
             string[] temp = { "9999","","","","" }; //用于存储每次循环比如“9/1991-1/1996”的这段话的循环
             // The capacity is 22 entries, which is why the loop below stops at k < 22. A value of
             // 9999 in the next slot marks the last entry.
-            int[] number = { 9999,9999, 9999, 9999, 9999 ,9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999 };  //存储所拆分字符串中有日期的序列数
+            int[] number = { 9999,9999, 9999, 9999, 9999 ,9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999 };  //存储所拆分字符串中有日期的序列数
             string[] start = { "", "", "", "", ""  , "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" }; //存储时间段中第一个时间的年月部分
             string[] end = { "", "", "", "", ""  , "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };//存储时间段中第二个时间的年月部分
             string[] start2 = { "", "", "", "", ""  , "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };//存储时间段中第一个时间的日部分
@@ -224,7 +224,7 @@ namespace BelteRix
                 // date-then-details, and each entry's fields come from the tokens after its date.
                 if (number[0] == 0)  // 以时间开始为主
                 {
-                    for(int j=0;j< last-begin && j<( eff.Length-begin-j ) ; j++)
+                    for(int j=0;j< last-begin && j<( eff.Length-begin ) ; j++)
                     {
                        
                         string testdata2 = eff[begin + j];
@@ -329,9 +329,9 @@ namespace BelteRix
                         {
                             count3++;
                             if (count3 > 500) { break; }
-                            testdata = eff[m];
                             if (eff.Length <= m + 1) break;
                             m++;
+                            testdata = eff[m];
                         }
                         w.strCompany = eff[m];
                     }
