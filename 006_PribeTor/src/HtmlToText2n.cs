@@ -43,10 +43,10 @@ public class HtmlToText2n
         {
             string xx = "<script";
             int indexinfo = html.IndexOf(xx, cc);
-            int indexinfo2 = html.IndexOf("</script>",cc);
+            int indexinfo2 = indexinfo == -1 ? -1 : html.IndexOf("</script>",indexinfo);
 
-            // The block is cut only when an opening and a closing tag both occur after cc. If
-            // "</script>" comes first, the Substring length goes negative and throws.
+            // The block is cut only when an opening tag occurs after cc and a closing tag after it.
+            // A "</script>" before the opening tag is kept as ordinary text.
             if (indexinfo != -1&&indexinfo2!=-1)
             {
                 ls = ls + html.Substring(cc, indexinfo - cc);
