@@ -404,8 +404,8 @@ namespace PribeTor
                 EncodingType = "UTF8";
                 sourceHtml = Encoding.UTF8.GetString(pageDate);
             }
-        // Note that EncodingType is a parameter here. The assignments above change only the local
-        // copy and not the field, except through the CheckFromWhereUTF8 fallback further down.
+        // Note that EncodingType is a parameter here. The assignments above change the local copy,
+        // which is copied to the field just before returning.
         FindFrom:
             wc.Dispose();
             GetBaseInfo theInfo = new GetBaseInfo();
@@ -535,6 +535,7 @@ namespace PribeTor
                 if (temp != 0)
                     EncodingType = "UTF8";
             }
+            this.EncodingType = EncodingType;
             CVSource = temp;
             return temp;
         }
@@ -2352,7 +2353,7 @@ namespace PribeTor
         /// </summary>
         public bool ResumeAnalyMainEncodingType(string FilePath, string upuser, string EncodingType)
         {
-            // CheckFromWhereLiepin changes only its own copy of EncodingType. This parameter keeps
+            // CheckFromWhereLiepin sets the field, not this parameter. This parameter keeps
             // the caller's value unless the recovery branches below change it.
             int intCheckFlag = CheckFromWhereLiepin(FilePath, EncodingType);
             if (intCheckFlag == 20 && FilePath.Trim() != "")
@@ -2912,6 +2913,7 @@ namespace PribeTor
         /// </summary>
         public bool ResumeAnalyMain(string FilePath, string upuser, string subject)
         {
+            EncodingType = "";
             int intCheckFlag = CheckFromWhere(FilePath);
             if (intCheckFlag == 0)
                 return false;
@@ -2928,6 +2930,14 @@ namespace PribeTor
             wc.Credentials = System.Net.CredentialCache.DefaultCredentials;
             byte[] pageDate = wc.DownloadData(strPhysicalPath);
             string sourceHtml = Encoding.Default.GetString(pageDate);
+            if (EncodingType == "UTF8")
+            {
+                sourceHtml = Encoding.UTF8.GetString(pageDate);
+            }
+            else if (EncodingType == "Unicode")
+            {
+                sourceHtml = Encoding.Unicode.GetString(pageDate);
+            }
             ClearHtml theHtml = new ClearHtml();
             string parseHtml = theHtml.parsehtml(sourceHtml);
             wc.Dispose();
