@@ -228,7 +228,7 @@ public static string phonevar(string[] bfulltextvar)
                             if (endtipe != null)
                             {
                                 bvar = findend(fishy + 1, endtipe, bfulltextvar);
-                                if (bvar == -1)
+                                if (bvar == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     bvar = findend(fishy + 1, endtipe, bfulltextvar);
@@ -509,7 +509,7 @@ public static string phonevar(string[] bfulltextvar)
                 int iaabb = 0;
                 // Stops 6 lines before the next date line, so that the next job's title (5 lines
                 // above its date) is left out of this description.
-                for (iaabb = finallabel2 + 1; iaabb < finallabel[ccc + 1] - 6; iaabb++)
+                for (iaabb = finallabel2 + 1; iaabb < (ccc + 1 == finallabel1 ? ldatestr.Length : finallabel[ccc + 1] - 6); iaabb++)
                 {
                     if (ldatestr[iaabb] != "")
                     {
