@@ -1279,7 +1279,7 @@ namespace PribeTor
 
                     if (minindex == 1000000 || minindex - a0125index - hukousuozaidi.Length > getTxt.Length || minindex - a0125index - hukousuozaidi.Length < 0)
                     {
-                        hukou = getTxt.Substring(a0125index + hukousuozaidi.Length, 4).Replace("：", "").Replace(":", "");
+                        hukou = getTxt.Substring(a0125index + hukousuozaidi.Length, Math.Min(4, getTxt.Length - a0125index - hukousuozaidi.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
