@@ -531,10 +531,9 @@ namespace PribeTor
                 System.Text.RegularExpressions.Regex rg = new System.Text.RegularExpressions.Regex("岁\\（[0-9]{4}年[0-9]{1,2}月[0-9]{1,2}日\\）\\|");
                 System.Text.RegularExpressions.Match mat = rg.Match(getTxt);
                 System.Text.RegularExpressions.GroupCollection gc = mat.Groups;
-                birthday = gc[0].Value;
-                if (birthday.Trim() != "")
+                if (gc[0].Value.Trim() != "")
                 {
-                    birthday = birthday.Replace("岁（", "").Replace("）|", "");
+                    birthday = gc[0].Value.Replace("岁（", "").Replace("）|", "");
                 }
             }
 
