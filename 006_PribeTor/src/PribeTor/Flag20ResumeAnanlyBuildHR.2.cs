@@ -2283,12 +2283,11 @@ namespace PribeTor
                                 ipb1 = getFlag.Index;
                             }
                         }
-                        // With no later bound, a fixed 8 characters after the label are taken
-                        // ("手机" takes 11, the length of a mobile number). This throws when fewer
-                        // characters remain; the outer catch then makes the method return false.
+                        // With no later bound, up to 8 characters after the label are taken
+                        // ("手机" takes up to 11, the length of a mobile number).
                         if (ipb1 == 1000000 || ipb1 - phone - linkTel.Length > getTxt.Length)
                         {
-                            Mobile = getTxt.Substring(phone + linkTel.Length, 8).Replace("：", "").Replace(":", "");
+                            Mobile = getTxt.Substring(phone + linkTel.Length, Math.Min(8, getTxt.Length - phone - linkTel.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2404,10 +2403,10 @@ namespace PribeTor
                             n1 = getFlag.Index;
                         }
                     }
-                    // With no usable bound, a fixed 4 characters after "户口所在地" are taken.
+                    // With no usable bound, up to 4 characters after "户口所在地" are taken.
                     if (n1 == 1000000 || n1 - hkszd_chj22 - hkszd.Length > getTxt.Length || n1 - hkszd_chj22 - hkszd.Length < 0)
                     {
-                        phResume = getTxt.Substring(hkszd_chj22 + hkszd.Length, 4).Replace("：", "").Replace(":", "");
+                        phResume = getTxt.Substring(hkszd_chj22 + hkszd.Length, Math.Min(4, getTxt.Length - hkszd_chj22 - hkszd.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -2633,11 +2632,11 @@ namespace PribeTor
                         s_qzyx = getTxt.Substring(wish + wish_jobName.Length, n1 - wish - wish_jobName.Length).Replace("：", "").Replace(":", "");
                     }
                 }
-                s_qzyx = s_qzyx.Replace("'", "''");
                 if (s_qzyx.Length > 100)
                 {
                     s_qzyx = s_qzyx.Substring(0, 100);
                 }
+                s_qzyx = s_qzyx.Replace("'", "''");
                 string s_zz = "";
                 if (keyword12_chj45 > 0)
                 {
