@@ -609,8 +609,8 @@ namespace PribeTor
                 bir1 = getBaseInfo.getBirthForOther(getTxt);
             }
             // Values longer than 12 characters are cut to 12. Values of 12 or fewer are replaced
-            // by the match of a "岁（yyyy年m月d日）|" pattern, which is empty when the pattern is
-            // absent. For example, "28岁（1990年5月3日）|" gives "1990年5月3日".
+            // by the match of a "岁（yyyy年m月d日）|" pattern when that pattern is present.
+            // For example, "28岁（1990年5月3日）|" gives "1990年5月3日".
             if (bir1.Length > 12)
             {
                 bir1 = bir1.Substring(0, 12);
@@ -620,10 +620,9 @@ namespace PribeTor
                 Regex reg03 = new Regex(@"岁\（[0-9]{4}年[0-9]{1,2}月[0-9]{1,2}日\）\|");
                 Match m03 = reg03.Match(getTxt);
                 GroupCollection gc03 = m03.Groups;
-                bir1 = gc03[0].Value;
-                if (bir1.Trim() != "")
+                if (gc03[0].Value.Trim() != "")
                 {
-                    bir1 = bir1.Replace("岁（", "").Replace("）|", "");
+                    bir1 = gc03[0].Value.Replace("岁（", "").Replace("）|", "");
                 }
             }
             string ph1 = "";
@@ -653,7 +652,7 @@ namespace PribeTor
                 }
             }
             // The contact-phone, phone and handset labels are tried only when none of the mobile,
-            // home or office phone labels exist. With no later label, a fixed 8 or 11 characters
+            // home or office phone labels exist. With no later label, up to 8 or 11 characters
             // after the label are taken.
             if (index10 == -1 && index09 == -1 && index12 == -1 && ph1.Trim() == "")
             {
@@ -669,7 +668,7 @@ namespace PribeTor
                     }
                     if (tempInt02 == 1000000 || (tempInt02 - index18 - keyStr19.Length) > getTxt.Length)
                     {
-                        ph1 = getTxt.Substring(index18 + keyStr19.Length, 8).Replace("：", "").Replace(":", "");
+                        ph1 = getTxt.Substring(index18 + keyStr19.Length, Math.Min(8, getTxt.Length - index18 - keyStr19.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
