@@ -1044,7 +1044,7 @@ namespace PribeTor
 					string strAddressReStr="";
 					// Registered home (household address) comes from 户口所在地, then 户口, then 原籍, then
 					// 籍贯, then 户籍. 户口所在地 is tested first because it contains 户口. In the 户口所在地
-					// case, when there is no later label, a fixed 4 characters are taken.
+					// case, when there is no later label, up to 4 characters are taken.
 					if (strAncestorAddressIndex>0)
 					{
 						int theInt=1000000;
@@ -1058,7 +1058,7 @@ namespace PribeTor
 						}
 						if (theInt==1000000 || theInt-strAncestorAddressIndex-strAncestorAddress.Length>getTxt.Length)
 						{
-							strAddressReStr=getTxt.Substring(strAncestorAddressIndex+strAncestorAddress.Length,4).Replace("：","").Replace(":","");
+							strAddressReStr=getTxt.Substring(strAncestorAddressIndex+strAncestorAddress.Length,Math.Min(4,getTxt.Length-strAncestorAddressIndex-strAncestorAddress.Length)).Replace("：","").Replace(":","");
 						}
 						else
 						{
@@ -2042,15 +2042,18 @@ namespace PribeTor
 			{
 				// With no 姓名 label, the name is taken from the text between the 基本信息 (or 个人信息)
 				// heading and sexIndex less 2. Any 姓, 名, 性, 别 and colon characters are then
-				// removed. This relies on both positions having been found with the heading first,
-				// or Substring throws.
-				string reGetSubject=getTxt.Substring(baseInfoIndex+strBaseInfo.Length,sexIndex-baseInfoIndex-strBaseInfo.Length-strSex.Length).Trim();
-				reGetSubject=reGetSubject.Replace("姓","").Trim();
-				reGetSubject=reGetSubject.Replace("名","").Trim();
-				reGetSubject=reGetSubject.Replace("性","").Trim();
-				reGetSubject=reGetSubject.Replace("别","").Trim();
-				reGetSubject=reGetSubject.Replace("：","").Trim().Replace(":","");
-				getName=reGetSubject;
+				// removed. When the heading is missing or does not come before that position, the
+				// name stays "".
+				if (baseInfoIndex>=0 && sexIndex-baseInfoIndex-strBaseInfo.Length-strSex.Length>=0)
+				{
+					string reGetSubject=getTxt.Substring(baseInfoIndex+strBaseInfo.Length,sexIndex-baseInfoIndex-strBaseInfo.Length-strSex.Length).Trim();
+					reGetSubject=reGetSubject.Replace("姓","").Trim();
+					reGetSubject=reGetSubject.Replace("名","").Trim();
+					reGetSubject=reGetSubject.Replace("性","").Trim();
+					reGetSubject=reGetSubject.Replace("别","").Trim();
+					reGetSubject=reGetSubject.Replace("：","").Trim().Replace(":","");
+					getName=reGetSubject;
+				}
 			}
         
 
@@ -2440,7 +2443,7 @@ namespace PribeTor
 					}
 					if (theInt==1000000 || theInt-strUrTelIndex-strUrTel.Length>getTxt.Length)
 					{
-						reTel=getTxt.Substring(strUrTelIndex+strUrTel.Length,11).Replace("：","").Replace(":","");
+						reTel=getTxt.Substring(strUrTelIndex+strUrTel.Length,Math.Min(11,getTxt.Length-strUrTelIndex-strUrTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -2515,7 +2518,7 @@ namespace PribeTor
 				}
 				if (theInt==1000000 || theInt-strAncestorAddressIndex-strAncestorAddress.Length>getTxt.Length)
 				{
-					strAddressReStr=getTxt.Substring(strAncestorAddressIndex+strAncestorAddress.Length,4).Replace("：","").Replace(":","");
+					strAddressReStr=getTxt.Substring(strAncestorAddressIndex+strAncestorAddress.Length,Math.Min(4,getTxt.Length-strAncestorAddressIndex-strAncestorAddress.Length)).Replace("：","").Replace(":","");
 				}
 				else
 				{
