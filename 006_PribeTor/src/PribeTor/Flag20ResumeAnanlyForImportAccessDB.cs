@@ -1048,10 +1048,9 @@ namespace PribeTor
                         }
                         if (nextIndex == 1000000 || nextIndex - indexx18 - strKey18.Length > getTxt.Length)
                         {
-                            // With no bounding label, a fixed 8 characters are read after the
-                            // label; for 手机 below it is 11. These fixed reads need that many
-                            // characters to remain in the text.
-                            strA0125 = (getTxt.Substring(indexx18 + strKey18.Length, 8)).Replace("：", "").Replace(":", "");
+                            // With no bounding label, up to 8 characters are read after the
+                            // label; for 手机 below it is up to 11.
+                            strA0125 = (getTxt.Substring(indexx18 + strKey18.Length, Math.Min(8, getTxt.Length - indexx18 - strKey18.Length))).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2499,7 +2498,7 @@ namespace PribeTor
                     }
                     if (nextIndex == 1000000 || nextIndex - indexx18 - strKey18.Length > getTxt.Length)
                     {
-                        strA0125 = (getTxt.Substring(indexx18 + strKey18.Length, 8)).Replace("：", "").Replace(":", "");
+                        strA0125 = (getTxt.Substring(indexx18 + strKey18.Length, Math.Min(8, getTxt.Length - indexx18 - strKey18.Length))).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -2541,7 +2540,7 @@ namespace PribeTor
                     }
                     if (nextIndex == 1000000 || nextIndex - indexx49 - strKey49.Length > getTxt.Length)
                     {
-                        strA0125 = (getTxt.Substring(indexx49 + strKey49.Length, 11)).Replace("：", "").Replace(":", "");
+                        strA0125 = (getTxt.Substring(indexx49 + strKey49.Length, Math.Min(11, getTxt.Length - indexx49 - strKey49.Length))).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -2579,7 +2578,7 @@ namespace PribeTor
                 }
                 if (nextIndex == 1000000 || nextIndex - indexx100 - strKey100.Length > getTxt.Length)
                 {
-                    strA0105_1 = (getTxt.Substring(indexx100 + strKey100.Length, 4)).Replace("：", "").Replace(":", "");
+                    strA0105_1 = (getTxt.Substring(indexx100 + strKey100.Length, Math.Min(4, getTxt.Length - indexx100 - strKey100.Length))).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
