@@ -636,7 +636,7 @@ namespace PribeTor
             #endregion
 
             // Values over 12 characters are cut to 12. Any value of 12 or fewer, including a good
-            // short date, is replaced by the "岁（yyyy年m月d日）|" match, and becomes empty if that
+            // short date, is replaced by the "岁（yyyy年m月d日）|" match, and is kept if that
             // pattern is absent.
             if (birthstr.Length > 12)
                 birthstr = birthstr.Substring(0, 12);
@@ -647,11 +647,10 @@ namespace PribeTor
                 System.Text.RegularExpressions.Match mageTemp = urlReageTemp.Match(getTxt);
                 System.Text.RegularExpressions.GroupCollection matchesageTemp = mageTemp.Groups;
 
-                birthstr = matchesageTemp[0].Value;
-                if (birthstr.Trim() != "")
+                if (matchesageTemp[0].Value.Trim() != "")
                 {
                     // Example: "28岁（1990年5月3日）|" leaves "1990年5月3日".
-                    birthstr = birthstr.Replace("岁（", "").Replace("）|", "");
+                    birthstr = matchesageTemp[0].Value.Replace("岁（", "").Replace("）|", "");
                 }
             }
 
@@ -1176,7 +1175,7 @@ namespace PribeTor
                     || txt_local_desc - istrcreate - strcreate.Length < 0
                     )
                 {
-                    huloc = getTxt.Substring(istrcreate + strcreate.Length, 4).Replace("：", "").Replace(":", "");
+                    huloc = getTxt.Substring(istrcreate + strcreate.Length, Math.Min(4, getTxt.Length - istrcreate - strcreate.Length)).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1453,11 +1452,11 @@ namespace PribeTor
                 }
             }
 
-            txt_experi = txt_experi.Replace("'", "''");
             if (txt_experi.Length > 100)
             {
                 txt_experi = txt_experi.Substring(0, 100);
             }
+            txt_experi = txt_experi.Replace("'", "''");
             LsDataAccess.TDataAccess daSave = new LsDataAccess.TDataAccess();
             try
             {
