@@ -356,7 +356,7 @@ namespace PribeTor
 						nextIndex =item.Index;
 					}
 				}
-				HCity= getTxt.Substring(AreaIndex+ StrBirthPlace .Length,nextIndex-AreaIndex-StrBirthPlace .Length).Replace("：","").Replace(":","");
+				HCity= getTxt.Substring(AreaIndex+ StrBirthPlace .Length,Math.Min(nextIndex,getTxt.Length)-AreaIndex-StrBirthPlace .Length).Replace("：","").Replace(":","");
 			}
 			else if(pAdd>0)
 			{
@@ -550,7 +550,7 @@ namespace PribeTor
 				for(int i=0;i<strEmpType .Length ;i++)
 				{
 					int Inx=getInfo.GetMatchIndex(strEmpType[i].ToString (),getTxt);
-					if(Inx>0)
+					if(Inx>=EncomeIndex+ StrEmpNeed .Length)
 					{
 						HSalary= getTxt.Substring(EncomeIndex+ StrEmpNeed .Length,Inx-EncomeIndex-StrEmpNeed .Length).Trim().ToString ().Replace("：","").Replace(":","");
 						HSalaryL=strEmpType[i].ToString ().Replace("：","").Replace(":","");
@@ -657,7 +657,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-PhoneIndex-StrTelNum.Length >getTxt.Length))
 					{
-						HMobile=getTxt.Substring(PhoneIndex+ StrTelNum .Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(PhoneIndex+ StrTelNum .Length,Math.Min(11,getTxt.Length-PhoneIndex-StrTelNum .Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
