@@ -551,10 +551,9 @@ namespace PribeTor
                 Regex re4 = new Regex(@"岁\（[0-9]{4}年[0-9]{1,2}月[0-9]{1,2}日\）\|");
                 Match ma4 = re4.Match(getTxt);
                 GroupCollection groups4 = ma4.Groups;
-                GTemp = groups4[0].Value;
-                if (GTemp.Trim() != "")
+                if (groups4[0].Value.Trim() != "")
                 {
-                    GTemp = GTemp.Replace("岁（", "").Replace("）|", "");
+                    GTemp = groups4[0].Value.Replace("岁（", "").Replace("）|", "");
                 }
             }
             //----------------------------抽取电话信息
