@@ -133,7 +133,7 @@ namespace PribeTor
                                 // why the cut below uses iP + 1. Once iCounter1 reaches the number
                                 // of names, iP stays -1 and the whole remainder becomes the last
                                 // entry.
-                                iP = getBaseInfo.GetMatchIndex(alPName[iCounter1].ToString().Replace(" ", ""), strWorks.Substring(1, strWorks.Length - 1));
+                                iP = getBaseInfo.GetMatchIndex(System.Text.RegularExpressions.Regex.Escape(alPName[iCounter1].ToString().Replace(" ", "")), strWorks.Substring(1, strWorks.Length - 1));
                             }
                         }
                         else if (blNewWord51job)
@@ -692,7 +692,7 @@ namespace PribeTor
                                 if (regexgroups[0].Value != "")
                                 {
                                     projectWork.strBegin = regexgroups[0].Value.Substring(0, 7).Replace("-", "");
-                                    projectWork.strEnd = regexgroups[0].Value.Substring(8, regexgroups[0].Value.Length - 8).Replace("-", "");
+                                    projectWork.strEnd = regexgroups[0].Value.Substring(regexgroups[0].Value.IndexOf("-") + 1).Replace("-", "");
 
 
                                     strFlag1 = "2011/4-2011/4";
@@ -712,13 +712,13 @@ namespace PribeTor
                                         // With the all-dash form, "2011-12-2012-5" gives begin
                                         // "2011-12". With a one-digit month, "2011-4-" is trimmed
                                         // to "2011-4" by dropping the trailing dash. The end is
-                                        // Substring(8) with a leading dash removed if present.
+                                        // the text after the dash that ends the begin date, with a leading dash removed if present.
                                         projectWork.strBegin = regexgroups[0].Value.Substring(0, 7).Trim();
                                         if (projectWork.strBegin.Substring(6, 1) == "-")
                                         {
                                             projectWork.strBegin = projectWork.strBegin.Substring(0, 6);
                                         }
-                                        projectWork.strEnd = regexgroups[0].Value.Substring(8, regexgroups[0].Value.Length - 8).Trim();
+                                        projectWork.strEnd = regexgroups[0].Value.Substring(regexgroups[0].Value.IndexOf("-", 5) + 1).Trim();
                                         if (projectWork.strEnd.Substring(0, 1) == "-")
                                         {
 
@@ -777,7 +777,7 @@ namespace PribeTor
                             }
 
                             projectWork.strEnd = "至今";
-                            strFlag1 = "2011/4-至今";
+                            strFlag1 = regexgroups[0].Value;
                             iFlag1Index = regexgroups[0].Index;
                             alLindex.Add(new FlagItem(iFlag1Index, strFlag1));
                             strFlag2 = "-至今";
