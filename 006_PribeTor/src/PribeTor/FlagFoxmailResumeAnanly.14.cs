@@ -119,7 +119,7 @@ namespace PribeTor
                         }
                         else
                         {
-                            strItemTemp = strWorks;
+                            strItemTemp = strWorks.Replace("（", "(").Replace("）", ")");
                             strWorks = "";
                         }
 
@@ -600,7 +600,7 @@ namespace PribeTor
                                 if (gc[0].Value != "")
                                 {
                                     oWork.strBegin = gc[0].Value.Substring(0, 7).Replace("-", "");
-                                    oWork.strEnd = gc[0].Value.Substring(8, gc[0].Value.Length - 8).Replace("-", "");
+                                    oWork.strEnd = gc[0].Value.Substring(7, gc[0].Value.Length - 7).Replace("-", "");
                                     strBeginTime = "2011/4-2011/4";
                                     iBeginTimePos = (int)gc[0].Index;
                                     arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
@@ -626,7 +626,7 @@ namespace PribeTor
                                         {
                                             oWork.strBegin = oWork.strBegin.Substring(0, 6);
                                         }
-                                        oWork.strEnd = gc[0].Value.Substring(8, gc[0].Value.Length - 8).Trim();
+                                        oWork.strEnd = gc[0].Value.Substring(7, gc[0].Value.Length - 7).Trim();
                                         if (oWork.strEnd.Substring(0, 1) == "-")
                                         {
                                             oWork.strEnd = oWork.strEnd.Substring(1, oWork.strEnd.Length - 1);
