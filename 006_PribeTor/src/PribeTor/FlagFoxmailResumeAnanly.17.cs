@@ -754,6 +754,21 @@ namespace PribeTor
                             if (index < 0)
                             {
                                 index = gc[0].Value.IndexOf("-");
+                                // A "-" at position 4 lies inside the start date, as in
+                                // "2010-09至今". When a "至" comes later, the split moves there, or to the "-" just
+                                // before it, as in "2010-09-至今".
+                                if (index == 4)
+                                {
+                                    int index2 = gc[0].Value.IndexOf("至");
+                                    if (index2 > index + 1)
+                                    {
+                                        index = index2;
+                                        if (gc[0].Value.Substring(index - 1, 1) == "-")
+                                        {
+                                            index = index - 1;
+                                        }
+                                    }
+                                }
                             }
                             if (index < 0)
                             {
