@@ -837,6 +837,10 @@ namespace PribeTor
                                 {
                                     iPos = g[0].Value.IndexOf("至");
                                 }
+                                if (iPos < 0)
+                                {
+                                    iPos = g[0].Value.IndexOf(".");
+                                }
 
                                 baseData.strBegin = g[0].Value.Substring(0, iPos);
                                 // strEnd starts at the separator, so it still carries it. The next
@@ -851,7 +855,7 @@ namespace PribeTor
                                 }
                                 else
                                 {
-                                    baseData.strEnd = baseData.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+                                    baseData.strEnd = baseData.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").TrimStart('.');
                                 }
 
                                 // Dash-only dates keep their inner dashes: only the one separator
