@@ -596,6 +596,7 @@ namespace PribeTor
                                         iStartDate = gc[0].Value.IndexOf("至");
                                     }
                                 }
+                                if (iStartDate < 0) iStartDate = gc[0].Value.IndexOf(".");
                                 // iStartDate is still -1 when no separator was found. Substring
                                 // then throws, the outer catch breaks the loop, and no later
                                 // entries are read.
@@ -611,6 +612,7 @@ namespace PribeTor
                                 else
                                 {
                                     tw.strEnd = tw.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+                                    tw.strEnd = tw.strEnd.TrimStart('.');
                                 }
                                 // For iDateFormat 1, the dash stripping above would turn
                                 // "-2014-06" into "201406". Here the end date is taken again and
