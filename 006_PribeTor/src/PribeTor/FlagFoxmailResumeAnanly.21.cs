@@ -1000,6 +1000,10 @@ namespace PribeTor
                                         if (strExperience.IndexOf("描述") < 0 && strExperience.IndexOf("项目职务") < 0 && strExperience.IndexOf("所在公司") < 0 && strExperience.IndexOf("项目描述") < 0 && strExperience.IndexOf("项目职责") < 0 && strExperience.IndexOf("项目业绩") < 0)
                                         {
                                             iLast = info.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(strExperience.Length + 5, strWorks.Length - strExperience.Length - 5));
+                                            if (iLast > 0)
+                                            {
+                                                iML = strExperience.Length + 5;
+                                            }
                                             strExperience = "";
                                             if (iLast > 0)
                                             {
