@@ -321,7 +321,7 @@ namespace PribeTor
 
                         // The fallback reads only up to the first following section heading. An
                         // index of 0 or less means no limit.
-                        int iEndPos = sourceHtml.IndexOf("项目经历");
+                        int iEndPos = sourceHtml.IndexOf("项目经历", ">项目经历<".Length);
                         if (iEndPos < 0)
                         {
                             iEndPos = sourceHtml.IndexOf("语言能力");
@@ -555,7 +555,7 @@ namespace PribeTor
                             i485 = gbi.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
                             if (al_com.Count > 0 && al_com.Count > iTmpWork && strWorks.Length - 10 > 0)
                         {
-                                i485 = gbi.GetMatchIndex(al_com[iTmpWork].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-"
+                                i485 = gbi.GetMatchIndex(al_com[iTmpWork].ToString().Replace("*", "\\*").Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-"
                                 , strWorks.Substring(10, strWorks.Length - 10));
                                 if (i485 < 0)
                                 {
@@ -656,6 +656,11 @@ namespace PribeTor
                                 if (al_com.Count == 0 && strWork.IndexOf("项目职务") < 0 && strWork.IndexOf("所在公司") < 0 && strWork.IndexOf("项目描述") < 0 && strWork.IndexOf("项目职责") < 0 && strWork.IndexOf("项目业绩") < 0)
                                 {
                                     i485 = gbi.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(strWork.Length + 5, strWorks.Length - strWork.Length - 5));
+                                    if (i485 > 0)
+                                    {
+                                        i485 = i485 + strWork.Length + 5;
+                                        iBeginPos = 0;
+                                    }
                                     strWork = "";
                                     if (i485 > 0)
                                     {
