@@ -703,6 +703,10 @@ namespace PribeTor
                                 {
                                     iFlagDate = gc[0].Value.IndexOf("至");
                                 }
+                                if (iFlagDate < 0)
+                                {
+                                    iFlagDate = gc[0].Value.IndexOf(".");
+                                }
                                 // iFlagDate stays at -1 if no separator is found, and Substring
                                 // then throws. The inner catch ends the loop, and the entries
                                 // collected so far are returned.
@@ -717,7 +721,7 @@ namespace PribeTor
                                     // The separator is at the start of strEnd, and all dash forms
                                     // are removed from it. For example, "2008.09-2012.06" gives
                                     // strBegin "2008.09" and strEnd "2012.06".
-                                    EducationItem.strEnd = EducationItem.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+                                    EducationItem.strEnd = EducationItem.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").TrimStart('.');
                                 }
                                 // For the dash-month format, removing dashes would damage the end
                                 // date too. Instead, only the leading separator is dropped, so
@@ -750,6 +754,14 @@ namespace PribeTor
                             if (iFlagDate < 0)
                             {
                                 iFlagDate = gc[0].Value.IndexOf("-");
+                                if (iFlagDate > 0 && char.IsDigit(gc[0].Value[iFlagDate + 1]))
+                                {
+                                    iFlagDate = gc[0].Value.LastIndexOf("-");
+                                    if (char.IsDigit(gc[0].Value[iFlagDate + 1]))
+                                    {
+                                        iFlagDate = gc[0].Value.IndexOf("至");
+                                    }
+                                }
                             }
                             if (iFlagDate < 0)
                             {
