@@ -32,13 +32,13 @@ namespace PribeTor
             {
                 try
                 {
-                    // Stops after ten passes, so a boundary that never shrinks the text cannot
-                    // loop forever.
-                    intWorkEndsNum++;
-                    if (intWorkEndsNum > 10)
+                    // Stops when the text did not shrink since the previous pass, so a boundary
+                    // that never shrinks the text cannot loop forever.
+                    if (intWorkEndsNum == strWorks.Length)
                     {
                         break;
                     }
+                    intWorkEndsNum = strWorks.Length;
                     string strBeginYearMonth = "";
                     ArrayList alFlagIndex = new ArrayList();
                     TWork tw = new TWork();
@@ -326,6 +326,13 @@ namespace PribeTor
                     catch (Exception e)
                     {
                     }
+                    // Drops everything up to the first '>' so leftover tag text does not precede
+                    // the Chinese labels.
+                    int intCloseJSP = strWork.IndexOf(">");
+                    if (intCloseJSP > 0)
+                    {
+                        strWork = strWork.Substring(intCloseJSP + 1, strWork.Length - intCloseJSP - 1);
+                    }
                     // Each label position, or -1 when absent, is recorded so a field can end at
                     // the nearest following label.
                     string strCompanyIntro = "公司介绍：";
@@ -423,12 +430,8 @@ namespace PribeTor
                     string strDesServer = "工作内容：";
                     int intDesServer = strWork.IndexOf(strDesServer);
                     alFlagIndex.Add(new FlagItem(intDesServer, strDesServer));
-                    // Drops everything up to the first '>' so leftover tag text does not precede
-                    // the Chinese labels.
-                    int intCloseJSP = strWork.IndexOf(">");
                     if (intCloseJSP > 0)
                     {
-                        strWork = strWork.Substring(intCloseJSP + 1, strWork.Length - intCloseJSP - 1);
                         int intName = strWork.IndexOf("公司名称");
                         if (intName > 0)
                         {
