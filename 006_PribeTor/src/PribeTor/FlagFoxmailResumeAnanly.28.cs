@@ -957,6 +957,7 @@ namespace PribeTor
 
                         }
                         //时间完全相等的已有记录，移到最后并追加描述
+                        bool blSameMerged = false;
                         try
                         {
                             // An earlier job with exactly the same start and end date gets this
@@ -964,16 +965,15 @@ namespace PribeTor
                             // the check against the last entry below sees it.
                             if (tWork.strBegin.Trim() != "" && tWork.strEnd.Trim() != "")
                             {
-                                for (int iSame = 0; iSame < alWork.Count; iSame++)
+                                for (int iSame = alWork.Count - 1; iSame >= 0; iSame--)
                                 {
                                     TWork _SameWork = (TWork)alWork[iSame];
                                     if (_SameWork.strBegin == tWork.strBegin && _SameWork.strEnd == tWork.strEnd)
                                     {
-                                        // Removing during the forward loop shifts later items down
-                                        // by one. The Add at the end puts the same item back, so
-                                        // later matches are still visited, and the moved item is
-                                        // seen again when the loop reaches the end.
+                                        // The loop runs backward, so an item moved to the end by
+                                        // the Add below is not visited again.
                                         alWork.RemoveAt(iSame);
+                                        blSameMerged = true;
                                         _SameWork.strDetail = _SameWork.strDetail + workStartEnd.Replace("。", "。\r\n").Replace("公司描述：", "\r\n公司描述：").Replace("工作业绩：", "\r\n工作业绩：").Replace("工作职责：", "\r\n工作职责：").Replace("；", "；\r\n").Replace(";", ";\r\n").Replace("公司介绍：", "公司介绍：\r\n").Replace("所属行业：", "所属行业：\r\n").Replace("公司性质：", "公司性质：\r\n").Replace("公司规模：", "公司规模：\r\n").Replace("职位类别：", "职位类别：\r\n").Replace("汇报对象：", "汇报对象：\r\n").Replace("下属人数：", "\r\n下属人数：").Replace("职位月薪（税前）：", "职位月薪（税前）：\r\n").Replace("工作地点：", "\r\n工作地点：").Replace("职责描述：", "职责描述：\r\n").Replace("工作业绩及成果：", "工作业绩及成果：\r\n");
                                         if (_SameWork.strTitle.Trim() == "" && _SameWork.strDetail.Trim() != "")
                                         {
@@ -1849,7 +1849,7 @@ namespace PribeTor
                                         {
                                             ((TWork)alWork[iww]).strTitle = tWork.strTitle;
                                         }
-                                        if (tWork.strDetail != "")
+                                        if (tWork.strDetail != "" && !blSameMerged)
                                         {
                                             ((TWork)alWork[iww]).strDetail = ((TWork)alWork[iww]).strDetail + tWork.strDetail;
                                         }
