@@ -155,7 +155,7 @@ namespace PribeTor
 
                             if (strArr.Length == 2)
                             {
-                                str2 = strArr[1].ToString();
+                                str2 = strArr[1].ToString().Replace("<br>", "");
                             }
 
                         }
@@ -303,7 +303,7 @@ namespace PribeTor
 
                             if (strArr.Length == 2)
                             {
-                                str2 = strArr[1].ToString();
+                                str2 = strArr[1].ToString().Replace("<br>", "");
                             }
 
                         }
