@@ -436,7 +436,7 @@ namespace PribeTor
                     string sTmp1 = mg[0].Value;
                     int iStrTmp1 = sTmp1.IndexOf(">");
                     int iStrTmp2 = sTmp1.IndexOf("</div>");
-                    if (iStrTmp1 > 0 && iStrTmp2 > posBase[6] && iStrTmp2 < sTmp1.Length - 3)
+                    if (iStrTmp1 > 0 && iStrTmp2 > iStrTmp1 && iStrTmp2 < sTmp1.Length - 3)
                     {
                         // Keeps only the text between the first ">" and "</div>", i.e. the
                         // element's inner text.
@@ -478,7 +478,7 @@ namespace PribeTor
                         string sTmp1 = mg[0].Value;
                         int iStrTmp1 = sTmp1.IndexOf(">");
                         int iStrTmp2 = sTmp1.IndexOf("</div>");
-                        if (iStrTmp1 > 0 && iStrTmp2 > posBase[6] && iStrTmp2 < sTmp1.Length - 3)
+                        if (iStrTmp1 > 0 && iStrTmp2 > iStrTmp1 && iStrTmp2 < sTmp1.Length - 3)
                         {
                             sTmp1 = (sTmp1.Substring(iStrTmp1 + 1, iStrTmp2 - iStrTmp1 - 1)).Trim();
                             if (sTmp1 != "")
@@ -753,12 +753,12 @@ namespace PribeTor
                         string sRegex = @"[0-9]{4}年[0-9]{1,2}月\-\-";
                         string rQx = "";
                         int iPosCompany = -1;
+                        int iPosCompanyOffset = 5;
                         if (alWorkTitle.Count > 0 && alWorkTitle.Count > ioe)
                         {
                             // The first 5 characters are skipped so the current entry's own title
                             // cannot match itself. The returned index is therefore 5 less than the
-                            // position in sResult, which is why the split below uses iPosCompany +
-                            // 5.
+                            // position in sResult, which is why the split below adds that offset back.
                             iPosCompany = sResult.Substring(5, sResult.Length - 5).IndexOf(alWorkTitle[ioe].ToString());
                         }
                         if (iPosCompany < 0 && alWorkCompany.Count > 0 && alWorkCompany.Count > ioe)
@@ -766,7 +766,10 @@ namespace PribeTor
                             iPosCompany = sResult.Substring(5, sResult.Length - 5).IndexOf(alWorkCompany[ioe].ToString());
                         }
                         if (iPosCompany < 0)
+                        {
                             iPosCompany = GBase.GetMatchIndex(sRegex, sResult.Substring(1, sResult.Length - 1), ref rQx);
+                            iPosCompanyOffset = 1;
+                        }
                         if (iPosCompany > 0)
                         {
                             // If a single-dash date "YYYY年M月-" appears earlier than the
@@ -776,6 +779,7 @@ namespace PribeTor
                             {
                                 sRegex = @"[0-9]{4}年[0-9]{1,2}月\-";
                                 iPosCompany = iPosCompany2;
+                                iPosCompanyOffset = 1;
                             }
                         }
 
@@ -805,7 +809,7 @@ namespace PribeTor
                         // it, the whole rest is treated as the last entry.
                         if (iPosCompany > 0 && sResult.Length > iPosCompany + 8)
                         {
-                            sResult2Tmp = sResult.Substring(0, iPosCompany+5);
+                            sResult2Tmp = sResult.Substring(0, iPosCompany + iPosCompanyOffset);
                             if (sResult2Tmp.Trim() != "")
                                 sResult = sResult.Replace(sResult2Tmp, "");
                         }
@@ -1685,7 +1689,7 @@ namespace PribeTor
                                     if (work.strBegin.Trim() != "" && work.strTitle.Trim() != "" && work.strCompany.Trim() == "")
                                     {
                                         int iPosCompany1 = sResult2Tmp.IndexOf(work.strBegin.Trim());
-                                        if (iPosCompany1 > 0 && iPosCompany1 < sResult2Tmp.Length - 1)
+                                        if (iPosCompany1 > work.strTitle.Length && iPosCompany1 < sResult2Tmp.Length - 1)
                                             work.strCompany = sResult2Tmp.Substring(work.strTitle.Length, iPosCompany1 - work.strTitle.Length).Replace("?", "·");
                                     }
                                 }
