@@ -1609,12 +1609,13 @@ namespace PribeTor
                                 // later duplicates are merged as well.
                                 if (InfoWork1.strBegin.Trim() != "" && InfoWork1.strEnd.Trim() != "")
                                 {
-                                    for (int a = 0; a < alWork.Count; a++)
+                                    for (int a = 0, n = alWork.Count; a < n; a++)
                                     {
                                         TWork InfoWork = (TWork)alWork[a];
                                         if (InfoWork.strBegin == InfoWork1.strBegin && InfoWork.strEnd == InfoWork1.strEnd)
                                         {
                                             alWork.RemoveAt(a);
+                                            a--; n--;
                                             InfoWork.strDetail = InfoWork.strDetail + strWorkA.Replace("。", "。\r\n").Replace("公司描述：", "\r\n公司描述：").Replace("工作业绩：", "\r\n工作业绩：").Replace("工作职责：", "\r\n工作职责：").Replace("；", "；\r\n").Replace(";", ";\r\n").Replace("公司介绍：", "公司介绍：\r\n").Replace("所属行业：", "所属行业：\r\n").Replace("公司性质：", "公司性质：\r\n").Replace("公司规模：", "公司规模：\r\n").Replace("职位类别：", "职位类别：\r\n").Replace("汇报对象：", "汇报对象：\r\n").Replace("下属人数：", "\r\n下属人数：").Replace("职位月薪（税前）：", "职位月薪（税前）：\r\n").Replace("工作地点：", "\r\n工作地点：").Replace("职责描述：", "职责描述：\r\n").Replace("工作业绩及成果：", "工作业绩及成果：\r\n");
                                             if (InfoWork.strTitle.Trim() == "" && InfoWork.strDetail.Trim() != "")
                                             {
@@ -4840,7 +4841,7 @@ namespace PribeTor
                     {
                         if (flagItem1.Index > int_str716)
                         {
-                            if (flagItem1.Index < int_strPA0108_5 && flagItem1.Value != "公司")
+                            if (flagItem1.Index < int_strPA0108_5 && flagItem1.Value != str713)
                             {
                                 int_strPA0108_5 = flagItem1.Index;
                                 String int_strPL_FLAG = flagItem1.Value;
