@@ -1282,6 +1282,10 @@ namespace PribeTor
                                         posdd = gs[0].Value.IndexOf("至");
                                     }
 
+                                    if (posdd < 0 && quyang == 2)
+                                    {
+                                        posdd = gs[0].Value.IndexOf("/");
+                                    }
                                     // If no separator was found, posdd is -1 and Substring throws.
                                     // The enclosing catch then ends the work loop.
                                     tw.strBegin = gs[0].Value.Substring(0, posdd);
