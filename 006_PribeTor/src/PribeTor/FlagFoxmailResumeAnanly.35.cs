@@ -662,7 +662,7 @@ namespace PribeTor
                 Int32 indF130 = getInfo.GetMatchIndex(varxb1, getTxt);
                 Int32 indF131 = getInfo.GetMatchIndex(varxb2, getTxt);
                 String sssjob = "";
-                if (indF130 > 0)
+                if (indF130 > 0 && (indF131 <= 0 || indF130 < indF131))
                 {
                     sssjob = varxb1;
                     // Moves the 性别 position to just before the sex character, so the name
@@ -3951,9 +3951,8 @@ namespace PribeTor
                 }
                 if (indF16 > 0)
                 {
-                    // Takes exactly 16 characters after 公司电话. The text must extend that far past
-                    // the label or Substring throws into the outer catch.
-                    varre1 = getTxt.Substring(indF16 + varworkphone.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Takes up to 16 characters after 公司电话, fewer when the text ends sooner.
+                    varre1 = getTxt.Substring(indF16 + varworkphone.Length, Math.Min(16, getTxt.Length - indF16 - varworkphone.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
