@@ -1428,9 +1428,8 @@ namespace PribeTor
                                         if (twtemp1.strBegin == tw.strBegin && twtemp1.strEnd == tw.strEnd)
                                         {
                                             // RemoveAt followed by Add moves the merged entry to
-                                            // the end of the list. The for loop still moves on to
-                                            // i8 + 1, so the entry that was just after it is
-                                            // skipped in this pass.
+                                            // the end of the list. The for loop then stops, so the
+                                            // moved entry is not matched again in this pass.
                                             alWork.RemoveAt(i8);
                                             twtemp1.strDetail = twtemp1.strDetail + strFullWorkCanshu.Replace("。", "。\r\n").Replace("公司描述：", "\r\n公司描述：").Replace("工作业绩：", "\r\n工作业绩：").Replace("工作职责：", "\r\n工作职责：").Replace("；", "；\r\n")
                                         .Replace(";", ";\r\n").Replace("公司介绍：", "公司介绍：\r\n").Replace("所属行业：", "所属行业：\r\n").Replace("公司性质：", "公司性质：\r\n").Replace("公司规模：", "公司规模：\r\n").Replace("职位类别：", "职位类别：\r\n").Replace("汇报对象：", "汇报对象：\r\n").Replace("下属人数：", "\r\n下属人数：").Replace("职位月薪（税前）：", "职位月薪（税前）：\r\n").Replace(
@@ -1466,6 +1465,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(twtemp1);
+                                            break;
                                         }
                                     }
                                 }
@@ -3496,8 +3496,8 @@ namespace PribeTor
                 }
                 if (iPA0183 > 0)
                 {
-                    // A fixed 16-character window follows the company phone label.
-                    Workphone51job = getTxt.Substring(iPA0183 + canshu13.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // A window of up to 16 characters follows the company phone label.
+                    Workphone51job = getTxt.Substring(iPA0183 + canshu13.Length, Math.Min(16, getTxt.Length - iPA0183 - canshu13.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -4579,7 +4579,7 @@ namespace PribeTor
                     if (iK1 > 0)
                     {
                         strPF1 = "";
-                        if (iK2 > 0)
+                        if (iK2 > iK1)
                         {
                             strPF1 = getTxt.Substring(iK1, iK2 - iK1);
                         }
