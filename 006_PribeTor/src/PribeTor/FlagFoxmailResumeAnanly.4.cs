@@ -3564,6 +3564,7 @@ namespace PribeTor
                                 sxFS1 = getTxt.Substring(gznjBegin, gznjEndA - gznjBegin);
                             }
                         }
+                        PF1 = sxFS1.Replace("'", "''");
                     }
                 }
 
