@@ -788,7 +788,7 @@ namespace PribeTor
                 }
                 else if (intChinaHr3 > 0 && sourceHtml.Length > intChinaHr3 + 5000)
                 {
-                    strList = sourceHtml.Substring(intChinaHr3 + spIndex1, sourceHtml.Length - intChinaHr3 - spIndex1);
+                    strList = sourceHtml.Substring(intChinaHr3 + (spIndex1 == 9999 ? 0 : spIndex1), sourceHtml.Length - intChinaHr3 - (spIndex1 == 9999 ? 0 : spIndex1));
                 }
 
                 // A leading colon after the heading is dropped. Text before the first "alt=" is
@@ -1159,6 +1159,7 @@ namespace PribeTor
                                             }
                                         }
                                         alWork.Add(ww1);
+                                        break;
                                     }
                                 }
                             }
@@ -1288,6 +1289,15 @@ namespace PribeTor
                         if (KKFF11 > 0)
                         {
                             czzS1 = czzS1.Substring(KKFF11 + 1, czzS1.Length - KKFF11 - 1);
+                            // Label positions are moved to match the shortened text. Labels that
+                            // were in the dropped part count as not found.
+                            ArrayList alFlagItem2 = new ArrayList();
+                            foreach (FlagItem fi1 in alFlagItem1)
+                            {
+                                alFlagItem2.Add(new FlagItem(fi1.Index > KKFF11 ? fi1.Index - KKFF11 - 1 : -1, fi1.Value));
+                            }
+                            alFlagItem1 = alFlagItem2;
+                            GSXZ1 = GSXZ1 > KKFF11 ? GSXZ1 - KKFF11 - 1 : -1;
                             // Chinese profile layout: title, then 公司名称, then 入职日期. The title is
                             // also removed from the company text because both slices start at 0.
                             int ChinaHr2131 = czzS1.IndexOf("公司名称");
