@@ -1290,6 +1290,7 @@ namespace PribeTor
                                 // ss1 may still start with tag residue. Everything up to the first
                                 // ">" is dropped before the Chinese labels 公司名称 and 入职日期 are
                                 // looked for.
+                                string ss1Old = ss1;
                                 int jj = ss1.IndexOf(">");
                                 if (jj > 0)
                                 {
@@ -1498,9 +1499,9 @@ namespace PribeTor
                                             string strIndexken = fi.Value;
                                         }
                                     }
-                                    if (n22 - dsd - strTimeFrom.Length < ss1.Length)
+                                    if (n22 - dsd - strTimeFrom.Length < ss1Old.Length)
                                     {
-                                        string strJobs = ss1.Substring(dsd + strTimeFrom.Length, n22 - dsd - strTimeFrom.Length).Replace("：", "").Replace(":", "").Replace("公司名称", "");
+                                        string strJobs = ss1Old.Substring(dsd + strTimeFrom.Length, n22 - dsd - strTimeFrom.Length).Replace("：", "").Replace(":", "").Replace("公司名称", "");
                                         // The text between the date and the first label can take
                                         // the form company|title（duration）. The part before the
                                         // first "|" is the company, and the title is what remains
@@ -1585,9 +1586,9 @@ namespace PribeTor
                                             string strIndexken = fi.Value;
                                         }
                                     }
-                                    if (n22 - nComSignIndex1 - strComSignIndex1.Length < ss1.Length)
+                                    if (n22 - nComSignIndex1 - strComSignIndex1.Length < ss1Old.Length)
                                     {
-                                        twWork.strCity = ss1.Substring(nComSignIndex1 + strComSignIndex1.Length, n22 - nComSignIndex1 - strComSignIndex1.Length).Replace("：", "").Replace(":", "").Replace("|", "");
+                                        twWork.strCity = ss1Old.Substring(nComSignIndex1 + strComSignIndex1.Length, n22 - nComSignIndex1 - strComSignIndex1.Length).Replace("：", "").Replace(":", "").Replace("|", "");
                                     }
                                 }
                                 if (twWork.strCompany.Trim() != "" && twWork.strDetail.Trim() == "")
@@ -2877,8 +2878,8 @@ namespace PribeTor
                         }
                         if (companyTelIndex > 0)
                         {
-                            // The company phone is the 16 characters after the label.
-                            strTelFax = getTxt.Substring(companyTelIndex + strCompanyTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                            // The company phone is up to 16 characters after the label.
+                            strTelFax = getTxt.Substring(companyTelIndex + strCompanyTel.Length, Math.Min(16, getTxt.Length - companyTelIndex - strCompanyTel.Length)).Trim().Replace("：", "").Replace(":", "");
                         }
                         else
                         {
