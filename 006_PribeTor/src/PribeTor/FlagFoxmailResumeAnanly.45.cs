@@ -2655,8 +2655,8 @@ namespace PribeTor{
                     }
                     if (companyPhoneIndex > 0)
                     {
-                        // Takes the 16 characters after 公司电话.
-                        workPhone = getTxt.Substring(companyPhoneIndex + companyPhoneLabel.Length, 0x10).Trim().Replace("：", "").Replace(":", "");
+                        // Takes up to 16 characters after 公司电话.
+                        workPhone = getTxt.Substring(companyPhoneIndex + companyPhoneLabel.Length, Math.Min(0x10, getTxt.Length - companyPhoneIndex - companyPhoneLabel.Length)).Trim().Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -3338,7 +3338,7 @@ namespace PribeTor{
                     int nextIndex = 0xf4240;
                     foreach (FlagItem flag in list)
                     {
-                        if ((flag.Index > workingCompanyIndex) && (flag.Index < nextIndex) && (flag.Value != "公司"))
+                        if ((flag.Index > workingCompanyIndex) && (flag.Index < nextIndex) && (flag.Value != companyLabel))
                         {
                             nextIndex = flag.Index;
                         }
