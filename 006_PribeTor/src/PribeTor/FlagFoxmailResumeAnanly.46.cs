@@ -2759,10 +2759,9 @@ namespace PribeTor
                 }
                 if (wy13 > 0)
                 {
-                    // A fixed 16 characters after "公司电话" are taken. The label must be at least 16
-                    // characters before the end of the text, otherwise Substring throws and the
-                    // method returns false.
-                    sWorkPhone = getTxt.Substring(wy13 + strOfficeTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Up to 16 characters after "公司电话" are taken, fewer when the text ends
+                    // sooner.
+                    sWorkPhone = getTxt.Substring(wy13 + strOfficeTel.Length, Math.Min(16, getTxt.Length - wy13 - strOfficeTel.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -3502,14 +3501,14 @@ namespace PribeTor
                     sAdd = g.GetA0112(getTxt);
                 }
                 PjuzhuAdd = sAdd;
-                // Current company: the first present of these labels. "公司" never matches a label
-                // text, so it excludes nothing, and "公司：" is skipped as a boundary after "]公司：".
+                // Current company: the first present of these labels. "公司：" is skipped as a
+                // boundary after "所在公司：" and after "]公司：", since both contain it.
                 if (wy115 > 0)
                 {
                     int sao2 = 1000000;
                     foreach (FlagItem f in alFlag)
                     {
-                        if (f.Index > wy115 && f.Index < sao2 && f.Value != "公司")
+                        if (f.Index > wy115 && f.Index < sao2 && f.Value != strCompany1)
                         {
                             sao2 = f.Index;
                         }
@@ -3843,7 +3842,7 @@ namespace PribeTor
                         {
                             sEducationInfo = getTxt.Substring(wjyInr, wjyAdd - wjyInr);
                         }
-                        else if (wjyEnd > 0)
+                        else if (wjyEnd > wjyInr)
                         {
                             sEducationInfo = getTxt.Substring(wjyInr, wjyEnd - wjyInr);
                         }
