@@ -565,6 +565,7 @@ namespace PribeTor
 								string UWDate = "";
 								ArrayList alSY = new ArrayList();
 								TWork tw = new TWork();
+								bool merged = false;
 								// The search starts at offset 1, so the date at the very start of
 								// the current entry is skipped and the next entry's date is found.
 								// The result is relative to that shifted string, which is why +1
@@ -752,6 +753,8 @@ namespace PribeTor
 													}
 												}
 												alWork.Add(tworUpdate);
+												merged = true;
+												break;
 
 											}
 
@@ -1197,7 +1200,10 @@ namespace PribeTor
 										tw.strDetail = tw.strDetail.Replace("1、", "\r\n1、").Replace("（1）", "\r\n（1）").Replace("1。", "\r\n1。").Replace("工作职责及业绩：", "\r\n工作职责及业绩：").
 											Replace("\r\n\r\n", "\r\n").Replace("\r\n\r\n", "\r\n");
 									}
-									alWork.Add(tw);  /// 工作经历
+									if (!merged)
+									{
+										alWork.Add(tw);  /// 工作经历
+									}
 								}
 								// An empty remainder means the last entry was just handled.
 								if (ss09011 == "")
@@ -2193,7 +2199,7 @@ namespace PribeTor
 					if (IndexHC42 > 0)  // 公司电话
 					{
 						// The company phone is taken as a fixed 16 characters after the label.
-						gongsiphone2 = getTxt.Substring(IndexHC42 + str33.Length, 16).Trim().Replace("：", "").Replace(":", "");
+						gongsiphone2 = getTxt.Substring(IndexHC42 + str33.Length, Math.Min(16, getTxt.Length - IndexHC42 - str33.Length)).Trim().Replace("：", "").Replace(":", "");
 					}
 					else
 					{
@@ -2493,7 +2499,7 @@ namespace PribeTor
 						int indexCC_QW = 1000000;
 						foreach (FlagItem fiArr in arrayList)
 						{
-							if (fiArr.Index > IndexA0211 && fiArr.Index < indexCC_QW)
+							if (fiArr.Index >= IndexA0211 + str77.Length && fiArr.Index < indexCC_QW)
 							{
 								indexCC_QW = fiArr.Index;
 							}
