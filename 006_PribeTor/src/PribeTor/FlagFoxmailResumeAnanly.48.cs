@@ -1777,7 +1777,7 @@ namespace PribeTor
 
                 if (pIndexPA0132 > 0)
                 {
-                    strA146 = getTxt.Substring(pIndexPA0132 + PA0132.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    strA146 = getTxt.Substring(pIndexPA0132 + PA0132.Length, Math.Min(16, getTxt.Length - pIndexPA0132 - PA0132.Length)).Trim().Replace("：", "").Replace(":", "");
 
                 }
                 else
