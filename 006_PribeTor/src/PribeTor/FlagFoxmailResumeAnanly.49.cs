@@ -1378,9 +1378,9 @@ namespace PribeTor
                 //工作电话
                 if (flag_addressTel > 0)
                 {
-                    // This takes a fixed 16 characters after "公司电话". It throws into the outer
-                    // catch if the text ends sooner.
-                    Workphone51job = getTxt.Substring(flag_addressTel + flagCompTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // This takes up to 16 characters after "公司电话", fewer if the text ends
+                    // sooner.
+                    Workphone51job = getTxt.Substring(flag_addressTel + flagCompTel.Length, Math.Min(16, getTxt.Length - flag_addressTel - flagCompTel.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1401,7 +1401,7 @@ namespace PribeTor
                     string findminIndex = "";
                     foreach (FlagItem obj in flagAdd)
                     {
-                        if (obj.Index > flag_hjsz)
+                        if (obj.Index >= flag_hjsz + huji1.Length)
                         {
                             if (obj.Index < minIndex && obj.Value != flagHuKou)
                             {
@@ -2644,7 +2644,7 @@ namespace PribeTor
                     if (workExpIndex > 0)
                     {
                         p_eduCollege_str = "";
-                        if (projExpIndex > 0)
+                        if (projExpIndex > workExpIndex)
                         {
                             p_eduCollege_str = getTxt.Substring(workExpIndex, projExpIndex - workExpIndex);
                         }
