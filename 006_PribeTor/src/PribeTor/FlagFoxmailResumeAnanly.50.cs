@@ -420,7 +420,8 @@ namespace PribeTor
                 // extra boundaries.
                 if (zhiwei <= 0)
                 {
-                    zhiwei = zpinfo.GetMatchIndex(czw, getTxt);
+                    Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + czw);
+                    zhiwei = zwMatch.Success ? zwMatch.Index : -1;
                     indexArr.Add(new FlagItem(zhiwei, czw));
                 }
 
@@ -1232,9 +1233,8 @@ namespace PribeTor
                 }
                 if (companyPhoneIndex > 0)
                 {
-                    // Takes a fixed 16 characters after "公司电话"; near the end of the text Substring
-                    // throws, which fails the whole parse.
-                    workPhone = getTxt.Substring(companyPhoneIndex + cmobile.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Takes up to 16 characters after "公司电话", fewer near the end of the text.
+                    workPhone = getTxt.Substring(companyPhoneIndex + cmobile.Length, Math.Min(16, getTxt.Length - companyPhoneIndex - cmobile.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1254,7 +1254,7 @@ namespace PribeTor
                     string nextValuea = "";
                     foreach (FlagItem fi in indexArr)
                     {
-                        if (fi.Index > khszdIndex && fi.Index < nextIndex && fi.Value != chukouadd)
+                        if (fi.Index >= khszdIndex + chkszdAnother.Length && fi.Index < nextIndex && fi.Value != chukouadd)
                         {
                             nextIndex = fi.Index;
                             nextValuea = fi.Value;
@@ -2050,9 +2050,9 @@ namespace PribeTor
                     string nextValuea = "";
                     foreach (FlagItem fi in indexArr)
                     {
-                        // The "公司" boundary test never matches, as no such label is in the list;
-                        // "公司：" can therefore still end this field.
-                        if (fi.Index > szgs && fi.Index < nextIndex && fi.Value != "公司")
+                        // "公司：" is not allowed as a boundary, because "所在公司：" contains it two
+                        // characters later.
+                        if (fi.Index > szgs && fi.Index < nextIndex && fi.Value != cgs)
                         {
                             nextIndex = fi.Index;
                             nextValuea = fi.Value;
@@ -2359,11 +2359,11 @@ namespace PribeTor
                     if (workExpIndex > 0)
                     {
                         jyjl = "";
-                        if (projectExpIndex > 0)
+                        if (projectExpIndex > workExpIndex)
                         {
                             jyjl = getTxt.Substring(workExpIndex, projectExpIndex - workExpIndex);
                         }
-                        else if (eduExpIndex > 0)
+                        else if (eduExpIndex > workExpIndex)
                         {
                             jyjl = getTxt.Substring(workExpIndex, eduExpIndex - workExpIndex);
                         }
