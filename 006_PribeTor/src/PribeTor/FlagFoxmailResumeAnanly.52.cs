@@ -401,8 +401,8 @@ namespace PribeTor
                 GroupCollection g2 = null;
                 try
                 {
-                    // The positions are measured in the HTML and then used to cut getTxt. The
-                    // extra 4 skips the four characters of "工作经历".
+                    // The positions are measured in the HTML, and the section cut from the HTML is
+                    // turned into text. The extra 4 skips the four characters of "工作经历".
                     int t21 = gbi.GetMatchIndex("工作经历</td>", sourceHtml);
                     int t22 = gbi.GetMatchIndex("技能专长</td>", sourceHtml);
                     int t23 = gbi.GetMatchIndex("教育背景</td>", sourceHtml);
@@ -412,11 +412,11 @@ namespace PribeTor
                     // run.
                     if (t21 > 0 && t22 > 0)
                     {
-                        getTxt2 = getTxt.Substring(t21 + 4, t22 - t21 - 4);
+                        getTxt2 = ch.parsehtml(sourceHtml.Substring(t21 + 4, t22 - t21 - 4));
                     }
                     else if (t21 > 0 && t23 > 0)
                     {
-                        getTxt2 = getTxt.Substring(t21 + 4, t23 - t21 - 4);
+                        getTxt2 = ch.parsehtml(sourceHtml.Substring(t21 + 4, t23 - t21 - 4));
                     }
                     // alWork is replaced by a new list on every call, so jobs from an earlier
                     // résumé are not kept.
