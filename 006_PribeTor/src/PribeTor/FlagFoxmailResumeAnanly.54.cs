@@ -783,10 +783,14 @@ namespace PribeTor
 
                                  alItem.Add(new FlagItem(ia1, flagItem1));
                                  flagItem1b = "-2011.04";
-                                 // The search for "-end" starts at offset 15, but the offset is
-                                 // not added back. ia1b is therefore relative to the shortened
-                                 // text, while the other marks are relative to getWorkTxt1.
+                                 // The search for "-end" starts at offset 15, and the offset is
+                                 // added back, so ia1b is relative to getWorkTxt1 like the
+                                 // other marks.
                                  ia1b = getWorkTxt1.Substring(15, getWorkTxt1.Length - 15).IndexOf("-" + wTestWork.strEnd);
+                                 if (ia1b >= 0)
+                                 {
+                                     ia1b = ia1b + 15;
+                                 }
 
                                  alItem.Add(new FlagItem(ia1b, flagItem1b));
                              }
@@ -2118,7 +2122,7 @@ namespace PribeTor
                                      intOldIndex7 = getBase.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", getWorkTxt.Substring(10, getWorkTxt.Length - 10));
                                      if (alTitle.Count > 0 && alTitle.Count > j1 && getWorkTxt.Length - 10 > 0)
                                      {
-                                         intOldIndex7 = getBase.GetMatchIndex(alTitle[j1].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", getWorkTxt.Substring(10, getWorkTxt.Length - 10));
+                                         intOldIndex7 = getBase.GetMatchIndex(Regex.Escape(alTitle[j1].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", getWorkTxt.Substring(10, getWorkTxt.Length - 10));
                                          if (intOldIndex7 < 0)
                                          {
                                              intOldIndex7 = getWorkTxt.Substring(10, getWorkTxt.Length - 10).IndexOf(alTitle[j1].ToString());
