@@ -183,7 +183,7 @@ namespace PribeTor
             {
                 if (sourceHtml.IndexOf("data-selector=\"keyword_") > 0)
                 {
-                    sourceHtml = Regex.Replace(sourceHtml, "<span data-selector=\"keyword_.+c-highlight\">", "");
+                    sourceHtml = Regex.Replace(sourceHtml, "<span data-selector=\"keyword_.+?c-highlight\">", "");
                 }
                 // Double newlines are parked behind an eight-dollar placeholder while single
                 // newlines are removed, then restored. Each paragraph therefore becomes one line,
@@ -538,9 +538,10 @@ namespace PribeTor
                             strWorkFlag1Index = group[0].Index;
                             arrayListFlagWork.Add(new FlagItem(strWorkFlag1Index, strWorkFlag1));
                             strWorkFlag2 = "-2011.04";
-                            // The end-date index is taken in tmpOne after its first 15 characters,
-                            // so it is relative to that shortened text.
+                            // The end-date index is searched in tmpOne after its first 15 characters
+                            // and then shifted back to a position in tmpOne.
                             strWorkFlag2Index = tmpOne.Substring(15, tmpOne.Length - 15).IndexOf("-" + twork.strEnd);
+                            if (strWorkFlag2Index >= 0) strWorkFlag2Index = strWorkFlag2Index + 15;
                             arrayListFlagWork.Add(new FlagItem(strWorkFlag2Index, strWorkFlag2));
                         }
                     }
@@ -588,11 +589,11 @@ namespace PribeTor
                     arrayListFlagWork.Add(new FlagItem(strWorkDescriptionIndex2, strWorkDescriptionEnglish));
                     // intWorkAdd counts from 1, so entry n reads element n-1 of the lists
                     // collected from the HTML.
-                    if (intWorkAdd < alCompany.Count)
+                    if (intWorkAdd <= alCompany.Count)
                     {
                         twork.strCompany = alCompany[intWorkAdd - 1].ToString();
                     }
-                    if (intWorkAdd < array.Count)
+                    if (intWorkAdd <= array.Count)
                     {
                         twork.strTitle = array[intWorkAdd - 1].ToString();
                     }
@@ -1343,6 +1344,11 @@ namespace PribeTor
                                     if (tmpOne.IndexOf("Area:") < 0 && tmpOne.IndexOf("Location：") < 0 && tmpOne.IndexOf("Department:") < 0 && tmpOne.IndexOf("Department：") < 0 && tmpOne.IndexOf("Reporting To:") < 0 && tmpOne.IndexOf("Report to：") < 0 && tmpOne.IndexOf("Subordinates Num:") < 0 && tmpOne.IndexOf("Responsibilities & Achievement:") < 0 && tmpOne.IndexOf("主要业绩") < 0 && tmpOne.IndexOf("薪酬情况") < 0 && tmpOne.IndexOf("职责业绩") < 0)
                                     {
                                         tmpWorkindex1 = myGetBaseInfo.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\ \\-", tmpWork.Substring(tmpOne.Length + 5, tmpWork.Length - tmpOne.Length - 5));
+                                        if (tmpWorkindex1 >= 0)
+                                        {
+                                            tmpWorkindex1 = tmpWorkindex1 + tmpOne.Length + 5;
+                                            tmpWorkindexadd = 0;
+                                        }
                                         tmpOne = "";
                                         if (tmpWorkindex1 > 0)
                                         {
@@ -1407,6 +1413,7 @@ namespace PribeTor
                                     arrayListFlagWork.Add(new FlagItem(strWorkFlag1Index, strWorkFlag1));
                                     strWorkFlag2 = "-2011.04";
                                     strWorkFlag2Index = tmpOne.Substring(15, tmpOne.Length - 15).IndexOf("-" + twork.strEnd);
+                                    if (strWorkFlag2Index >= 0) strWorkFlag2Index = strWorkFlag2Index + 15;
                                     arrayListFlagWork.Add(new FlagItem(strWorkFlag2Index, strWorkFlag2));
                                 }
                                 else
