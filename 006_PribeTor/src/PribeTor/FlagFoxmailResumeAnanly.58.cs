@@ -18,19 +18,19 @@ namespace PribeTor
             for (int jj = 0; jj < em.Count; jj++)
             {
                 GroupCollection gpc = em[jj].Groups;
-                string strl = gpc[jj].Value;
-                int ind = gpc[jj].Index;
-                int len = 0;
-                if (ind < gpc.Count)
+                string strl = em[jj].Value;
+                int ind = em[jj].Index;
+                int len = strF1.Length;
+                if (jj + 1 < em.Count)
                 {
-                    len = gpc[jj + 1].Index;
+                    len = em[jj + 1].Index;
                 }
 
                 strl = strF1.Substring(ind, len - ind);
                 // Industry fragment: a full-width colon followed by 5 to 50 CJK characters, '(' or
                 // characters of the 所属行业 label.
                 ree = new Regex("：[\\u4e00-\\u9fa5\\(所属行业]{5,50}");
-                Match em0 = ree.Match(strF1);
+                Match em0 = ree.Match(strl);
                 gpc = em0.Groups;
                 string ss4 = gpc[0].Value, sss, ss;
                 if (gpc[0].Index > 0)
@@ -42,7 +42,7 @@ namespace PribeTor
                     // Department marker: a full-width colon followed by exactly one of 部, 科, 办 or
                     // 室.
                     ree = new Regex("：[部科办室]{1}");
-                    em0 = ree.Match(strF1);
+                    em0 = ree.Match(strl);
                     gpc = em0.Groups;
                     if (gpc[0].Index > 0)
                     {
