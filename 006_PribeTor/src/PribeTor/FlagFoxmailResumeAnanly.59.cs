@@ -839,6 +839,11 @@ namespace PribeTor
                     strIndustry = "医疗/护理/美容/保健/卫生服务";
                     strTitle = strTitle.Replace("医疗/护理/美容/保健/卫生服务", "");
                 }
+                else if (strTitle.IndexOf("酒店/餐饮旅游/度假") > 0)
+                {
+                    strIndustry = "酒店/餐饮旅游/度假";
+                    strTitle = strTitle.Replace("酒店/餐饮旅游/度假", "");
+                }
                 else if (strTitle.IndexOf("酒店/餐饮") > 0)
                 {
                     strIndustry = "酒店/餐饮";
