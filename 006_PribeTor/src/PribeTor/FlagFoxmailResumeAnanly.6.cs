@@ -695,11 +695,11 @@ namespace PribeTor
 				iIndexX=strW.IndexOf(str  );
 				if(iIndexX>=0)
 				{
-					// Strict "<" means that when two entries start at the same index, the one
-					// added earlier wins. A shorter entry such as "机械工程" that comes after
-					// "机械工程及自动化 " cannot replace it at the same position. An earlier short entry
-					// such as "逻辑学" before "逻辑" keeps the spot, so list order decides ties.
-					if(iIndexX<iIndex)
+					// When two entries start at the same index, the longer one wins. A shorter entry
+					// such as "机械工程" cannot replace "机械工程及自动化 " at the same position, and a
+					// longer entry added later replaces an earlier shorter one there. Entries of equal
+					// length at the same index keep the one added first.
+					if(iIndexX<iIndex || (iIndexX==iIndex && str.Length>strMajor.Length))
 					{
 						if(str=="经济学")
 						{
@@ -751,7 +751,7 @@ namespace PribeTor
 						}
 						
 
-						// Reached only when this match starts before every earlier accepted match
+						// Reached only when this match starts before every earlier accepted match, or at the same index and is longer,
 						// and was not skipped as part of a school name.
 						iIndex=iIndexX;
 						strMajor=str;
