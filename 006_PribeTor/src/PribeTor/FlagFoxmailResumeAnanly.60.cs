@@ -1227,7 +1227,7 @@ namespace PribeTor
                                                 // it.
                                                 if (cutMark == "的")
                                                 {
-                                                    string afterMark = rest.Substring(cutIndex + 1, 3);
+                                                    string afterMark = block.Substring(cutIndex, Math.Min(3, block.Length - cutIndex));
                                                     if ((afterMark == "的更换") || (afterMark == "的安装") || (afterMark == "的处理"))
                                                     {
                                                         cutIndex += 3;
@@ -1513,7 +1513,7 @@ namespace PribeTor
                                 // Begin is always the first 7 characters (YYYY.MM). Example:
                                 // "2015.03-2018.06" gives begin "2015.03" and end "2018.06".
                                 work.strBegin = groups[0].Value.Substring(0, 7);
-                                work.strEnd = groups[0].Value.Substring(8, groups[0].Value.Length - 8);
+                                work.strEnd = groups[0].Value.Substring(8 + doubleDash, groups[0].Value.Length - 8 - doubleDash);
                                 if (doubleDash == 0)
                                 {
                                     // Only the labels' lengths matter here, 15 and 16 for the
@@ -2049,13 +2049,13 @@ namespace PribeTor
                             }
                             else if ((salaryIndex > 0) && (work.strGZ.Trim() != ""))
                             {
-                                regex = new Regex("\\|.+\\|" + work.strGZ);
+                                regex = new Regex("\\|.+\\|" + Regex.Escape(work.strGZ.TrimStart('|')));
                                 match = regex.Match(block);
                                 groups = match.Groups;
                                 if (groups[0].Value != "")
                                 {
                                     work.strTitle = groups[0].Value;
-                                    work.strTitle = work.strTitle.Replace("|", "").Replace(work.strGZ, "");
+                                    work.strTitle = work.strTitle.Replace(work.strGZ, "").Replace("|", "");
                                 }
                             }
                         }
@@ -2567,7 +2567,7 @@ namespace PribeTor
                             {
                                 slashWork.strBegin = groups[0].Value.Substring(0, 7);
                                 slashWork.strEnd = "至今";
-                                slashBeginMark = "2011.04-至今";
+                                slashBeginMark = (groups[0].Value.IndexOf("--") > 0) ? "2011.04--至今" : "2011.04-至今";
                                 slashBeginIndex = groups[0].Index;
                                 slashFlags.Add(new FlagItem(slashBeginIndex, slashBeginMark));
                                 slashEndMark = "-至今";
