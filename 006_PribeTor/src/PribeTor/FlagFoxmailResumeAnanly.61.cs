@@ -335,6 +335,7 @@ namespace PribeTor
             // The English section header is tried first. When it is absent, a Chinese header
             // directly followed by a "yyyy/mm-" date is used instead.
             int ii工作经历1 = gbi.GetMatchIndex(" Work Experience ", getTxt);
+            bool b英文工作经历 = ii工作经历1 >= 0;
             if (ii工作经历1 < 0)
             {
                 ii工作经历1 = gbi.GetMatchIndex("工作经历[0-9]{4}\\/[0-9]{2}\\-", getTxt);
@@ -389,13 +390,13 @@ namespace PribeTor
                 string strWorkHistory = "";
                 // The work history runs from the work header to the project header. If there is no
                 // project header, it runs to the Education header.
-                if (ii工作经历1 > 0 && ii工作经历2 > 0)
+                if (b英文工作经历 && ii工作经历1 > 0 && ii工作经历2 > 0)
                 {
                     // The +17 skips the header " Work Experience ", which is 1+4+1+10+1 = 17
                     // characters. It assumes the English header was the one found.
                     strWorkHistory = getTxt.Substring(ii工作经历1 + 17, ii工作经历2 - ii工作经历1 - 17);
                 }
-                else if (ii工作经历1 > 0 && ii教育经历 > 0)
+                else if (b英文工作经历 && ii工作经历1 > 0 && ii教育经历 > 0)
                 {
                     strWorkHistory = getTxt.Substring(ii工作经历1 + 17, ii教育经历 - ii工作经历1 - 17);
                 }
@@ -497,15 +498,14 @@ namespace PribeTor
                             if (g0[0].Value != "")
                             {
                                 // The first 7 characters give the start month, for example
-                                // "2011.04". Skipping 10 characters, "2011.04 - ", leaves the end
-                                // month of the spaced form.
+                                // "2011.04". The last 7 characters give the end month.
                                 twork1.strBegin = g0[0].Value.Substring(0, 7);
-                                twork1.strEnd = g0[0].Value.Substring(10, g0[0].Value.Length - 10);
+                                twork1.strEnd = g0[0].Value.Substring(g0[0].Value.Length - 7, 7);
                                 if (ii至今 == 0)
                                 {
-                                    // This sample range is 17 characters long. That length is what
-                                    // gets skipped to reach the company name.
-                                    str工作日期1 = "2011.04 - 2011.04";
+                                    // The matched range's own length is what gets skipped to
+                                    // reach the company name.
+                                    str工作日期1 = g0[0].Value;
                                     ii工作日期1index = g0[0].Index;
                                     alWork1.Add(new FlagItem(ii工作日期1index, str工作日期1));
                                     str工作日期2 = "-2011.04";
@@ -534,7 +534,7 @@ namespace PribeTor
                             twork1.strEnd = "至今";
                             if (ii至今 == 0)
                             {
-                                str工作日期1 = "2011.04 - 至今";
+                                str工作日期1 = g0[0].Value;
                                 ii工作日期1index = g0[0].Index;
                                 alWork1.Add(new FlagItem(ii工作日期1index, str工作日期1));
                                 str工作日期2 = "- 至今";
@@ -1072,7 +1072,7 @@ namespace PribeTor
                             {
                                 twork1.strBegin = g0[0].Value.Substring(0, 7);
                                 twork1.strEnd = "至今";
-                                str工作日期1 = "2011.04-至今";
+                                str工作日期1 = g0[0].Value;
                                 ii工作日期1index = g0[0].Index;
                                 alWork1.Add(new FlagItem(ii工作日期1index, str工作日期1));
                                 str工作日期2 = "-至今";
@@ -1319,10 +1319,9 @@ namespace PribeTor
                     }
                     if (iii - ii教育经历 - str教育经历.Length < getTxt.Length)
                     {
-                        // The +4 offset is applied against the " Education " header, which is 11
-                        // characters long. The remainder of the header is removed only where it is
-                        // the Chinese "教育经历".
-                        strEduHistory = getTxt.Substring(ii教育经历 + 4, iii - ii教育经历 - 4).Replace("教育经历", "");
+                        // The whole " Education " header, 11 characters long, is skipped. Any
+                        // Chinese "教育经历" left in the text is removed.
+                        strEduHistory = getTxt.Substring(ii教育经历 + str教育经历.Length, iii - ii教育经历 - str教育经历.Length).Replace("教育经历", "");
                         strEduHistory = strEduHistory.Replace("大学", "大学\t").Replace("学院", "学院\t");
                         strEduHistory = strEduHistory.Replace("Bachelor", "\tBachelor\r\n").Replace("大专", "\t大专\r\n").Replace("Master", "\tMaster\r\n").Replace("博士", "\t博士\r\n").Replace("MBA", "\tMBA\r\n");
                         //获取学历，学校，专业
@@ -1544,7 +1543,7 @@ namespace PribeTor
                 // 11, 12 and 13 come before 1 because "1年工作经验" is also found inside "11年工作经验".
                 // Checking 1 first would record 1 year for an 11-year résumé. The result is kept
                 // in strCity, which later fills PnianxinJob.
-                string[] str工作年限Ary = new string[] { str11年工作经验, str12年工作经验, str13年工作经验, str1年工作经验, str2年工作经验, str3年工作经验, str4年工作经验, str5年工作经验, str6年工作经验, str7年工作经验, str8年工作经验, str9年工作经验, str10年工作经验, str15年工作经验, str20年工作经验, str25年工作经验, str30年工作经验 };
+                string[] str工作年限Ary = new string[] { str11年工作经验, str12年工作经验, str13年工作经验, str15年工作经验, str25年工作经验, str1年工作经验, str2年工作经验, str3年工作经验, str4年工作经验, str5年工作经验, str6年工作经验, str7年工作经验, str8年工作经验, str9年工作经验, str10年工作经验, str20年工作经验, str30年工作经验 };
 
                 foreach (string str_wk_6 in str工作年限Ary)
                 {
