@@ -696,10 +696,10 @@ namespace PribeTor
                     }
                     if (MinJbaseinfo_Index_After_电话 == 1000000 || MinJbaseinfo_Index_After_电话 - Jbaseinfo_联系电话Index - Jbaseinfo_联系电话.Length > getTxt.Length)
                     {
-                        // With no following label, exactly 11 characters are taken, the length of
-                        // a mainland mobile number. If fewer than 11 characters remain, Substring
-                        // throws and the method returns false.
-                        Value_jbaseinfo_user_mobilephone = getTxt.Substring(Jbaseinfo_联系电话Index + Jbaseinfo_联系电话.Length, 11).Replace("：", "").Replace(":", "");
+                        // With no following label, up to 11 characters are taken, the length of
+                        // a mainland mobile number. If fewer than 11 characters remain, the rest
+                        // of the text is taken.
+                        Value_jbaseinfo_user_mobilephone = getTxt.Substring(Jbaseinfo_联系电话Index + Jbaseinfo_联系电话.Length, Math.Min(11, getTxt.Length - Jbaseinfo_联系电话Index - Jbaseinfo_联系电话.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -720,7 +720,7 @@ namespace PribeTor
                     }
                     if (MinJbaseinfo_Index_After_电话 == 1000000 || MinJbaseinfo_Index_After_电话 - Jbaseinfo_电话Index - Jbaseinfo_电话.Length > getTxt.Length)
                     {
-                        Value_jbaseinfo_user_mobilephone = getTxt.Substring(Jbaseinfo_电话Index + Jbaseinfo_电话.Length, 11).Replace("：", "").Replace(":", "");
+                        Value_jbaseinfo_user_mobilephone = getTxt.Substring(Jbaseinfo_电话Index + Jbaseinfo_电话.Length, Math.Min(11, getTxt.Length - Jbaseinfo_电话Index - Jbaseinfo_电话.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
