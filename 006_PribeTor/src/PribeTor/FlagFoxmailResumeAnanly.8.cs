@@ -130,6 +130,7 @@ namespace PribeTor
             ali.Add("人力資源總監");
             ali.Add("財務總監");
             ali.Add("CFO");
+            ali.Add("CEO助理");
             ali.Add("CEO");
             ali.Add("CTO");
             ali.Add("CIO");
@@ -332,7 +333,9 @@ namespace PribeTor
             // longer title only when that title starts earlier, or at the same index and is listed
             // before them. For "總經理", "經理" starts one character later, so "總經理" wins if it is
             // present.
+            ali.Add("經理助理");
             ali.Add("經理");
+            ali.Add("總裁助理");
             ali.Add("總裁");
             ali.Add("副總監");
             ali.Add("總監");
@@ -357,6 +360,7 @@ namespace PribeTor
             ali.Add("合規官");
             ali.Add("管道銷售經理");
             ali.Add("跨境電商網路行銷經理");
+            ali.Add("總經理管理顧問");
             ali.Add("總經理");
             ali.Add("行銷總監");
             ali.Add("市場總監");
