@@ -24,7 +24,7 @@ namespace PribeTor
             // before "|人力资源专员" leaves "专员" on the company name. Adding an entry a second time
             // changes nothing, since the earlier copy already wins any tie.
             ArrayList arr = new ArrayList();
-            arr.Add("|人力资源");
+            arr.Add("|人力资源专员"); arr.Add("|人力资源");
             arr.Add("|猎头部");
             arr.Add("|运营管理");
             arr.Add("|广告销售部");
@@ -55,7 +55,7 @@ namespace PribeTor
             arr.Add("|融资经理/融资主管"); arr.Add("|融资经理"); arr.Add("|融资主管"); arr.Add("|预算专员");
             arr.Add("|税务"); arr.Add("|财务助理"); arr.Add("|会计主管"); arr.Add("|投资主管"); arr.Add("|财务分析师"); arr.Add("|投资分析专员");
             arr.Add("|核算专员"); arr.Add("|预算主管"); arr.Add("|财务成本控制主管"); arr.Add("|主设计师"); arr.Add("|董事长");
-            arr.Add("|首席执行官"); arr.Add("|人力资源总监"); arr.Add("|财务总监"); arr.Add("|CFO"); arr.Add("|CEO"); arr.Add("|CTO");
+            arr.Add("|首席执行官"); arr.Add("|人力资源总监"); arr.Add("|财务总监"); arr.Add("|CFO"); arr.Add("|CEO助理"); arr.Add("|CEO"); arr.Add("|CTO");
             arr.Add("|CIO"); arr.Add("|生产总监"); arr.Add("|运营总监"); arr.Add("|首席运营官"); arr.Add("|COO");
             arr.Add("|总经理助理"); arr.Add("|行政经理"); arr.Add("|行政助理"); arr.Add("|行政主管");
             arr.Add("|总经理秘书");
@@ -112,7 +112,7 @@ namespace PribeTor
             arr.Add("|渠道主管");
             arr.Add("|中心主管");
             arr.Add("|华东区总监"); arr.Add("|助理副总裁"); arr.Add("|客户经理"); arr.Add("|银行保险部负责人");
-            arr.Add("|前台领班"); arr.Add("|驻店店长"); arr.Add("|前台"); arr.Add("|经理"); arr.Add("|总裁");
+            arr.Add("|前台领班"); arr.Add("|驻店店长"); arr.Add("|前台"); arr.Add("|经理助理"); arr.Add("|经理"); arr.Add("|总裁助理"); arr.Add("|总裁");
             arr.Add("|副总监");
             arr.Add("|总监");
             arr.Add("|项目总监"); arr.Add("|品牌经理"); arr.Add("|高级品牌经理"); arr.Add("|运营经理");
