@@ -503,7 +503,7 @@ namespace PribeTor
                                 irIndex3 = gb.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
                                 if (alCommoner.Count > 0 && alCommoner.Count > irWorks && strWorks.Length - 10 > 0)
                                 {
-                                    irIndex3 = gb.GetMatchIndex(alCommoner[irWorks].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
+                                    irIndex3 = gb.GetMatchIndex(Regex.Escape(alCommoner[irWorks].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
            
                                     if (irIndex3 < 0)
                                     {
@@ -590,10 +590,15 @@ namespace PribeTor
                                     // cut is assumed to have come too early. The next date range
                                     // after it (searched five characters further on) becomes the
                                     // boundary instead. That index is relative to the substring,
-                                    // so the resulting boundary is offset from the true position.
+                                    // so the substring's start is added back.
                                     if (blPro == false && blNo == false && strTemp.IndexOf("项目职务") < 0 && strTemp.IndexOf("所在公司") < 0 && strTemp.IndexOf("项目描述") < 0 && strTemp.IndexOf("项目职责") < 0 && strTemp.IndexOf("项目业绩") < 0)
                                     {
                                         irIndex3 = gb.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(strTemp.Length + 5, strWorks.Length - strTemp.Length - 5));
+                                        if (irIndex3 > 0)
+                                        {
+                                            irIndex3 = irIndex3 + strTemp.Length + 5;
+                                            irCount = 0;
+                                        }
                                         strTemp = "";
                                         if (irIndex3 > 0)
                                         {
@@ -1349,7 +1354,7 @@ namespace PribeTor
                             work.strEnd = "至今";
                         }
 
-                        work.strTitle = strTemp.Replace(work.strCompany, "").Replace(work.strBegin, "").Replace(work.strEnd, "").Replace("工作经历", "").Replace("-", "");
+                        work.strTitle = (string.IsNullOrEmpty(work.strCompany) ? strTemp : strTemp.Replace(work.strCompany, "")).Replace(work.strBegin, "").Replace(work.strEnd, "").Replace("工作经历", "").Replace("-", "");
 
                         re = new Regex("[0-9]{4}\\.[0-9]{2}\\-[0-9]{4}\\.[0-9]{2}.+[0-9]{4}\\.[0-9]{2}\\-[0-9]{4}\\.[0-9]{2}");
                         // The detail runs to the first pair of closed date ranges found after
