@@ -843,6 +843,10 @@ namespace PribeTor
                                         if (ac1[0].Value.IndexOf("至今") < 0)
                                             il = ac1[0].Value.IndexOf("至");
                                     }
+                                    if (il < 0)
+                                    {
+                                        il = ac1[0].Value.IndexOf(".");
+                                    }
 
                                     // If no separator was found, il stays -1 and Substring throws.
                                     // The outer try then abandons the whole loop, so no further
@@ -852,11 +856,11 @@ namespace PribeTor
 
                                     if (work.strEnd.Length > 2)
                                     {
-                                        // 到 and "/" are single-character separators, so only the
+                                        // 到, "/" and "." are single-character separators, so only the
                                         // first character is cut. Dashes are removed anywhere in
                                         // the end date instead. That also turns an end like
                                         // "-2011-04" into "201104".
-                                        if (work.strEnd.Substring(0, 1) == "到" || work.strEnd.Substring(0, 1) == "/")
+                                        if (work.strEnd.Substring(0, 1) == "到" || work.strEnd.Substring(0, 1) == "/" || work.strEnd.Substring(0, 1) == ".")
                                         {
                                             work.strEnd = work.strEnd.Substring(1, work.strEnd.Length - 1);
                                         }
