@@ -816,7 +816,7 @@ namespace PribeTor
                 else
                 {
                     //解析出生日期
-                    gbi.getBirthForFoxmail(getTxt);
+                    pbirthDay = gbi.getBirthForFoxmail(getTxt).ToString();
                 }
 
                 //婚姻状态
@@ -1021,7 +1021,7 @@ namespace PribeTor
                     string last_key = "";
                     foreach (FlagItem fi in al_key)
                     {
-                        if (fi.Index > pos_jzdh)
+                        if (fi.Index >= pos_jzdh + item_jzdh.Length)
                         {
                             if (fi.Index < last_pos && fi.Value != "电话")
                             {
@@ -1331,7 +1331,8 @@ namespace PribeTor
                 // others.
                 if (pos_qznl < 0)
                 {
-                    pos_qznl = gbi.GetMatchIndex("寻求职位", getTxt);
+                    item_qznl = "寻求职位";
+                    pos_qznl = gbi.GetMatchIndex(item_qznl, getTxt);
                 }
 
                 string pqiwangWorkAddress = "";
