@@ -40,7 +40,7 @@ namespace PribeTor {
             }
             for (int i = 0; i < html.Length; i++) {
                 int startScript = html.IndexOf("<script", i);
-                int endScript = html.IndexOf("</script>", i);
+                int endScript = startScript == -1 ? -1 : html.IndexOf("</script>", startScript);
                 if (startScript != -1 && endScript != -1) {
                     resultHtml = resultHtml + html.Substring(i, startScript - i);
                     // The loop's i++ adds one more, so scanning resumes at endScript + 9, just
