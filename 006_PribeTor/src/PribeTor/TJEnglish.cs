@@ -834,7 +834,7 @@ namespace PribeTor
                         {
                             // An overlapping range with an open end is dropped rather than
                             // starting a new entry.
-                            if (a[4] == "9999")
+                            if (a[4] == "9999" && ta2_2 >= tBegin && ta2_2 <= s1)
                             {
 
                             }
@@ -958,12 +958,12 @@ namespace PribeTor
                         string tt200 = vararr[index20];
                         while (vararr[index20] == "" || tt200.Trim() == w.strTitle.Trim() || TJEnglish.baohanvar(gongxian, tt200) != "")
                         {
-                            tt200 = vararr[index20];
                             if (vararr.Length <= index20 + 1)
                             {
                                 break;
                             }
                             index20 = index20 + 1;
+                            tt200 = vararr[index20];
                         }
                         w.strCompany = vararr[index20];
                     }
