@@ -391,6 +391,8 @@ namespace PribeTor
                 }
                 if ((IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' '))
                 {
+                    shuzu = "";
+                    shuzu2 = "";
                     for (int j = i; j < missingexperincess.Length; j++)
                     {
 
@@ -498,7 +500,7 @@ namespace PribeTor
                 {
                     shuzux = Netchar(experiences.Substring(i, 30), fenge2);//公司名
                     i = i + shuzux.shuzu2;
-                    shuzux2 = Netchar(experiences.Substring(i, 30), fenge3);//职位名称
+                    shuzux2 = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);//职位名称
                     i = i + shuzux2.shuzu2;
 
                 }
@@ -563,10 +565,10 @@ namespace PribeTor
                         i = shuzux4.shuzu2 + i;
                         enumber = shuzux4.shuzu1 + i - shuzux4.shuzu2 - 1;
                         zqs = i;
-                        shuzux2ss = NET2workEX(experiences.Substring(i, 20), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
+                        shuzux2ss = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
                         zqs = zqs + shuzux2ss.shuzu2;
 
-                        shuzux = Netchar(experiences.Substring(zqs, 20), fenge2);//公司名
+                        shuzux = Netchar(experiences.Substring(zqs, Math.Min(20, experiences.Length - zqs)), fenge2);//公司名
 
                         zqs = zqs + shuzux.shuzu2;
                         if (dd == "")
@@ -589,8 +591,8 @@ namespace PribeTor
                         if (shuzux4.shuzu1 == 0)
                         {
                             description = experiences.Substring(llm);
-                            description = description.Replace("/\r|\n", " ");
-                            fulltextvar = description.Split(' ');
+                            // Line breaks count as spaces when the description is split into words.
+                            fulltextvar = Regex.Replace(description, "\r|\n", " ").Split(' ');
                             dr1["title"] = twopossi(zwfenge, zw1fenge, description, fulltextvar);
                             dr1["description"] = description;
 
@@ -617,10 +619,8 @@ namespace PribeTor
                         i = enumber;
                     }
                 }
-                // Replace takes a literal string, not a pattern, so this text is matched character
-                // for character.
-                description = description.Replace("/\r|\n/ig", " ");
-                fulltextvar = description.Split(' ');
+                // Line breaks count as spaces when the description is split into words.
+                fulltextvar = Regex.Replace(description, "\r|\n", " ").Split(' ');
                 dr1["title"] = twopossi(zwfenge, zw1fenge, description, fulltextvar);
                 dr1["description"] = description;
 
