@@ -1232,7 +1232,7 @@ namespace PribeTor
     {
      sqlxx += ",A0112='" + analy.PjuzhuAdd.Replace("'", "''").Replace("?", "") + "'";
     }
-    if (analy.PjuzhuAdd.Trim() != "")
+    else if (analy.PjuzhuAdd.Trim() != "")
     {
      sqlxx += ",A0112='" + getBase.FormatCity(analy.PjuzhuAdd).Replace("'", "''") + "'";
     }
