@@ -442,7 +442,7 @@ namespace PribeTor
             {
                 DataRow row1 = table1.NewRow();
                 int num1 = arrayLocanum[i];
-                int num2 = arrayLocanum[i + 1];
+                int num2 = i + 1 < numnum ? arrayLocanum[i + 1] : 0;
                 int flag250 = 1;
                 //开始和结束终于在/行内的
                 int num3001 = 0;
@@ -505,7 +505,7 @@ namespace PribeTor
                 //工作经历段大于20个字符
                 if (expeArray[num1].Length > 20 && flagnum30 == 0)
                 {
-                    row1["company_name"] = expeArray[num1].Substring(2 * num3001 + text1001.Length);
+                    row1["company_name"] = expeArray[num1].Substring(numxrz20 != 0 ? numxrz20 : expeArray[num1].Length);
                 }
                 else if (expeArray[num1].Length > 20 && flagnum30 == 1)
                 {
@@ -545,7 +545,7 @@ namespace PribeTor
                     string[] Indust = { "Industry", "行业" };
                     string eex = "";
                     eex = jiexi51job.baohanvar3(Indust, expeArray[num1 + n]);
-                    if (eex != "")
+                    if (eex != "" && num1 + n + 4 < expeArray.Length)
                     {
                         // When an Industry line is found, the title is taken from the segment four
                         // after it, replacing any title found above.
@@ -558,7 +558,7 @@ namespace PribeTor
                 #region 找下一段的起始位置
                 // For the last entry, the unused arrayLocanum slot is 0, so the description runs
                 // to the end of the segments.
-                if (num2 == 0 && num1 != 0)
+                if (num2 == 0)
                 {
                     num2 = expeArray.Length;
                 }
