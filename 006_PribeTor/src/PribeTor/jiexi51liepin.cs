@@ -473,12 +473,13 @@ namespace PribeTor
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
 
+                    shuzu1text = "";
+                    shuzu2text = "";
                     for (int ii = i; ii < missingexperincess.Length; ii++)
                     {
                         if (IsNum(missingexperincess[ii].ToString()) || missingexperincess[ii] == ' ' || missingexperincess[ii] == '-' || missingexperincess[ii] == '/' || missingexperincess[ii] == '.')
                         {
-                            // shuzu1text and shuzu2text are not reset between positions, so a
-                            // failed candidate's text stays at the front of the next one.
+                            // shuzu1text and shuzu2text are reset for each candidate position.
                             shuzu1text = shuzu1text + missingexperincess[ii];
                             setshuzu1 = ii;
                         }
@@ -570,7 +571,7 @@ namespace PribeTor
                 {
                     netchar = Netchar(experiences.Substring(i, 30), fenge2);
                     i = i + netchar.shuzu2;
-                    netchar1 = Netchar(experiences.Substring(i, 30), fenge3);
+                    netchar1 = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);
                     i = i + netchar1.shuzu2;
                 }
                 else
@@ -625,11 +626,11 @@ namespace PribeTor
                         i = isnumvar.shuzu2 + i;
                         isss = isnumvar.shuzu1 + i - isnumvar.shuzu2 - 1;
                         setnum = i;
-                        // This always takes a 20-character substring, which throws if fewer than
-                        // 20 characters remain after i.
-                        netchar3 = NET2workEX(experiences.Substring(i, 20), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
+                        // This takes at most a 20-character substring, shorter near the end of
+                        // the text.
+                        netchar3 = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
                         setnum = setnum + netchar3.shuzu2;
-                        netchar = Netchar(experiences.Substring(setnum, 20), fenge2);
+                        netchar = Netchar(experiences.Substring(setnum, Math.Min(20, experiences.Length - setnum)), fenge2);
                         setnum = setnum + netchar.shuzu2;
                         if (csadad == "")
                         {
