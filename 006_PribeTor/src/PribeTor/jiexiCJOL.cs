@@ -436,8 +436,8 @@ namespace PribeTor
 
         /// <summary>
         /// Collects a run of digits and the characters space, '-', '/' and '.' starting at each
-        /// digit, strips it back to digits and separators, and tests it as a date. str is not reset
-        /// between attempts, so a failed run stays as a prefix of the next one.
+        /// digit, strips it back to digits and separators, and tests it as a date. str and strvar
+        /// are reset for each attempt.
         /// </summary>
         public static Point NET2workEX(string missingexperincess, int datelenth, int date2lenth, Regex dataReg1, Regex dataReg2)
         {
@@ -456,6 +456,8 @@ namespace PribeTor
                         char yearvar = missingexperincess[i];
                         if (IsNum(yearvar.ToString()) && missingexperincess[i] != ' ')
                         {
+                            strvar = "";
+                            str = "";
                             for (int k = i; k < missingexperincess.Length; k++)
                             {
                                 if (!IsNum(missingexperincess[k].ToString()) && missingexperincess[k] != ' ' && missingexperincess[k] != '-' && missingexperincess[k] != '/' && missingexperincess[k] != '.')
@@ -524,9 +526,9 @@ namespace PribeTor
                 int a = ExarrayString[i].IndexOf("至");
                 int b = ExarrayString[i].IndexOf("（");
                 int c = ExarrayString[i].IndexOf("/");
-                // A date line needs "至", a full-width "（" and a "/", and it needs at least three
+                // A date line needs "至", a full-width "（" and a "/", and it needs at least two
                 // earlier lines, because company and title are read from the two lines above it.
-                if (c != -1 && a != -1 && b != -1 && i > 2)
+                if (c != -1 && a != -1 && b != -1 && i > 1)
                 {
 
                     DataRow dr = dtDataTable.NewRow();
@@ -547,24 +549,24 @@ namespace PribeTor
                         dr["end"] = ExarrayString[i].Substring(a + 1, b - a - 1);
                     }
 
-                    // Appends the lines that follow as the description until the next date line. i
-                    // is then set back so the outer loop resumes just before that line. Lines two
-                    // and one above a date line are the next entry's company and title, yet they
-                    // are still appended here.
+                    // Appends the lines that follow as the description until the two lines above
+                    // the next date line, which are the next entry's company and title. i is then
+                    // set back so the outer loop resumes just before those lines.
                     for (int j = i - 3; j < ExarrayString.Length-4;j++ )
                     {
-                        int a1 = (ExarrayString[j+4]).IndexOf("至");
-                        int b1 = (ExarrayString[j+4]).IndexOf("/");
-                        int c1 = (ExarrayString[j+4]).IndexOf("（");
+                        string nextLine = j + 6 < ExarrayString.Length ? ExarrayString[j + 6] : "";
+                        int a1 = nextLine.IndexOf("至");
+                        int b1 = nextLine.IndexOf("/");
+                        int c1 = nextLine.IndexOf("（");
                         if (b1==-1 || a1 == -1 || c1 == -1)
                         {
                             dr["description"] = dr["description"]+ExarrayString[j+4];
                         }
                         else
                         {
-                            // The outer loop increments i to j+1, so the next date line at j+4
-                            // will be examined again, with i > 2 still satisfied.
-                            i = j;
+                            // i is set to j+2 and the outer loop increments it to j+3, so the next
+                            // date line at j+6 will be examined again, with i > 1 still satisfied.
+                            i = j + 2;
                             break;
                         }
                     }
@@ -621,7 +623,7 @@ namespace PribeTor
                     // Throws when the line has no "From" and is shorter than 12 characters past
                     // index 0, since flagvar + 4 is then 3 and Substring needs 8 characters; lines
                     // of 12 or fewer characters are skipped above for this reason.
-                    Dvar = ExarrayString[i].Substring(flagvar + 4, 8);
+                    Dvar = ExarrayString[i].Substring(flagvar + 4, Math.Min(8, ExarrayString[i].Length - flagvar - 4));
                     // At most 10 entries are recorded because num has a fixed length of 10; later
                     // entries are dropped.
                     if (riqi(Dvar, dataReg1, dataReg2) && num2 < 10 && endvar != -1)
@@ -721,7 +723,7 @@ namespace PribeTor
             string[] fulltextvar = fulltext2.Split(' ');
             string fulltext1 = fulltext3.Replace("\r\n", "^");
             string[] fulltextvar1 = fulltext1.Split('^');
-            string[] sex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] sex = { "男", "女", "Male", "FEMALE", "MALE", "Female" };
             string[] location = { "目前所在地", "Current Living Location：\r\n" };
             string[] cicy = { "意向地区", "Expected Location：\r\n" };
             string[] age ={"岁","Years old"};
@@ -769,7 +771,7 @@ namespace PribeTor
             jiexiPersume jiexi = new jiexiPersume();
             // baohanvar returns the first candidate found anywhere in the text, in array order, so
             // "男" is tested before "女" and "Male" before "Female". "Female" contains "Male" only
-            // in lower case, so the English order does not cause a wrong match.
+            // in lower case, and "FEMALE" is tested before "MALE", which it contains.
             jiexi.sex = jiexiCJOL.baohanvar(sex, fulltext);
             jiexi.yuyan = jiexiCJOL.location2full(foreigner, fulltext3,fen);
             jiexi.xinzi = jiexiCJOL.location2full(xinzi, fulltext3, fen);
