@@ -240,7 +240,7 @@ namespace PribeTor
                          // The search for the end marker starts at findPos + 1, so a label that
                          // itself contains an end marker can end the section at once.
                          findEnd = findend(findPos + 1, endtipe, bfulltextvar);
-                         int mstart = findPos + location[i].Length + 1;
+                         int mstart = Math.Min(findPos + location[i].Length + 1, bfulltextvar.Length);
                          _shuzu0 = bfulltextvar.Substring(mstart, findEnd - mstart);
                          return _shuzu0;
                     }
@@ -557,15 +557,15 @@ namespace PribeTor
 
                }
 
-               // A row is built for each recorded start except the last, since every row reads the
-               // next start as its boundary.
-               for (int i = 0; i < index - 1; i++)
+               // A row is built for each recorded start; every row reads the next start, or the end
+               // of the text for the last one, as its boundary.
+               for (int i = 0; i < index; i++)
                {
                     try
                     {
                          DataRow myRow = workTable.NewRow();
                          int shuzu = Nu[i];
-                         int shuzux = Nu[i + 1];
+                         int shuzux = i + 1 < index ? Nu[i + 1] : fenge.Length;
                          int jump = 1;
                          int matchpos = 0;
                           //起始提取
@@ -621,7 +621,8 @@ namespace PribeTor
                          }
                          else if  (fenge[shuzu].Length > 20 && _shuzix2 == 1)
                          {
-                              myRow["company_name"] = fenge[shuzu].Substring(findflage+8);
+                              int companyPos = fenge[shuzu].IndexOf(' ', findflage);
+                              myRow["company_name"] = fenge[shuzu].Substring(companyPos != -1 ? companyPos + 1 : findflage + 8);
                          }
                          else
                          {
