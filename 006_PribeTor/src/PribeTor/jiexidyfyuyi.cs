@@ -230,10 +230,9 @@ namespace PribeTor
 
 
                     // Start is a + keyword length, so the keyword is dropped. Length is endindex -
-                    // a - keyword length - 2. Example: keyword "^Education^" (11) at 5, end marker
-                    // at 60: Substring(16, 42). This throws when the end marker lies within two
-                    // characters of the keyword end.
-                    fulltext = bfulltextvar.Substring(tempa2 - 1, endindex - tempa2 - 1);
+                    // a - keyword length, at least 0. Example: keyword "^Education^" (11) at 5, end
+                    // marker at 60: Substring(16, 44). An empty section gives an empty string.
+                    fulltext = bfulltextvar.Substring(tempa2 - 1, Math.Max(0, endindex - tempa2 + 1));
                     return fulltext;
                 }
 
@@ -541,8 +540,8 @@ namespace PribeTor
                 }
             }
             String[] jingyanvar = experiences.Split('^');
-            // Room for 22 dates. A 23rd date row throws IndexOutOfRangeException.
-            int[] jingyannum = new int[22];
+            // Room for one date per segment.
+            int[] jingyannum = new int[jingyanvar.Length];
             int dr = 0;
             // The last two segments are never checked, because a date needs an end and a
             // description after it.
@@ -622,7 +621,7 @@ namespace PribeTor
                        "Name","name"
                     };
             string[] nameIafter = { "^" };
-            string[] I_sex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] I_sex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] I_location ={
                         "Present Locus",
                         "Location",
