@@ -419,6 +419,8 @@ namespace PribeTor
                 }
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
+                    regStr = "";
+                    regStr3 = "";
                     // Collects digits, spaces, '-', '/' and '.' from i onward. Then only the
                     // leading run without spaces is kept for the date test.
                     for (Int32 j = i; j < missingexperincess.Length; j++)
@@ -511,11 +513,15 @@ namespace PribeTor
 
                 experiences.Substring(j);
 
-                // The end date is looked for only when 20 characters remain. Otherwise pdate2
-                // keeps the previous entry's value.
+                // The end date is looked for in the next 20 characters. Otherwise the remaining
+                // tail is searched.
                 if (j + 20 < experiences.Length)
                 {
                     pdate2 = NET2workEX(experiences.Substring(j, 20), pdate1.shuzu2 - pdate1.shuzu1, pdate1.shuzu0.Length, dataReg1, dataReg2);
+                }
+                else
+                {
+                    pdate2 = NET2workEX(experiences.Substring(j), pdate1.shuzu2 - pdate1.shuzu1, pdate1.shuzu0.Length, dataReg1, dataReg2);
                 }
 
                 j = j + pdate2.shuzu2; //j判断字符串用，每一次循环都要重新定义
@@ -531,7 +537,7 @@ namespace PribeTor
                     j = j + pcompany.shuzu2;
 
 
-                    ptitle = Netchar(experiences.Substring(j, 30), fenge3);
+                    ptitle = Netchar(experiences.Substring(j, Math.Min(30, experiences.Length - j)), fenge3);
                     j = j + ptitle.shuzu2;
                 }
                 else
@@ -626,11 +632,11 @@ namespace PribeTor
                         shuzu1Backup = pdate6.shuzu1 + j - pdate6.shuzu2 - 1; //pdate6.shuzu2 该值为开始字符串索引，+j为与后续字符相加计算字符串索引，-1为删除1位
 
                         regStri1 = j;
-                        pdate2 = NET2workEX(experiences.Substring(j, 20), pdate1.shuzu2 - pdate1.shuzu1, pdate1.shuzu0.Length, dataReg1, dataReg2);
+                        pdate2 = NET2workEX(experiences.Substring(j, Math.Min(20, experiences.Length - j)), pdate1.shuzu2 - pdate1.shuzu1, pdate1.shuzu0.Length, dataReg1, dataReg2);
 
                         regStri1 += pdate2.shuzu2;
 
-                        pcompany = Netchar(experiences.Substring(regStri1, 20), fenge2);
+                        pcompany = Netchar(experiences.Substring(regStri1, Math.Min(20, experiences.Length - regStri1)), fenge2);
                         regStri1 += pcompany.shuzu2;
 
 
@@ -703,6 +709,12 @@ namespace PribeTor
 
             }
 
+            // Returns arr[k], or "" when k is past the end.
+            private static string jidongziduan(string[] arr, Int32 k)
+            {
+                return k < arr.Length ? arr[k] : "";
+            }
+
             //````````````````````````````````对航海简历进行处理
             public static DataTable jidongwork(string[] jidongfulltextvar, Regex dataReg1, Regex dataReg2)//第二个参数判断条件数组，第一个参数分割后的数组，第三个参数日期的正则表达式
             {
@@ -727,19 +739,18 @@ namespace PribeTor
                     if (dataReg1.IsMatch(regStr) || dataReg2.IsMatch(regStr))//首先找到第一个时间标识
                     {
                         drt["start"] = jidongfulltextvar[j];//j为msg[j]为2003/08日期格式
-                        drt["end"] = jidongfulltextvar[j + 2];//j+7为日期格式
+                        drt["end"] = jidongziduan(jidongfulltextvar, j + 2);//j+7为日期格式
                         drt["company_name"] = "船名" + jidongfulltextvar[j - 4];
-                        // When j + 6 is past the end, indices j+4..j+8 are also past it, so this
-                        // branch throws IndexOutOfRangeException.
+                        // When j + 6 is past the end, fields beyond the array are left empty.
                         if (j + 6 >= jidongfulltextvar.Length)
                         {
-                            drt["description"] = "离职原因：" + jidongfulltextvar[j + 4] + "\t船舶类型：" + jidongfulltextvar[j + 6] + "\t主型机号：" + jidongfulltextvar[j + 8];
+                            drt["description"] = "离职原因：" + jidongziduan(jidongfulltextvar, j + 4) + "\t船舶类型：" + jidongziduan(jidongfulltextvar, j + 6) + "\t主型机号：" + jidongziduan(jidongfulltextvar, j + 8);
                         }
 
                         else
                         {
-                            drt["description"] = "离职原因：" + jidongfulltextvar[j + 4] + "\t船舶类型：" + jidongfulltextvar[j + 6] + "\t主型机号：" + jidongfulltextvar[j + 8]
-                                + "\t航区：" + jidongfulltextvar[j + 10] + "\t公司名称：" + jidongfulltextvar[j + 12];//该字符串在每隔五行的下面用于简单说明，由于费用不同
+                            drt["description"] = "离职原因：" + jidongfulltextvar[j + 4] + "\t船舶类型：" + jidongfulltextvar[j + 6] + "\t主型机号：" + jidongziduan(jidongfulltextvar, j + 8)
+                                + "\t航区：" + jidongziduan(jidongfulltextvar, j + 10) + "\t公司名称：" + jidongziduan(jidongfulltextvar, j + 12);//该字符串在每隔五行的下面用于简单说明，由于费用不同
                         }
                         drt["title"] = jidongfulltextvar[j - 2];
                         drt["is_current"] = "0";//这个if让字符串循环变成每隔五个字符串必考虑一次
