@@ -213,9 +213,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 end = findend(j + 1, endtipe, bfulltextvar);//他的查找字符串有结束标记
-                                // findend never returns -1, so this fallback branch is not
-                                // reached.
-                                if (end == -1)
+                                // findend returns the text length when no end marker is found,
+                                // so the search then falls back to whitespace.
+                                if (end == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };//结束符等于空格回车换行
                                     end = findend(j + 1, endtipe, bfulltextvar);//用上面方法查找结束位置
@@ -360,6 +360,8 @@ namespace PribeTor
                 if (IsNum((missingexperincess[i].ToString())) && missingexperincess[i] != ' ')
                 {//如果missing某位置在数组中是满足的并且在miss中不是一个空格
                     string str1;
+                    str = "";
+                    str2 = "";
                     for (int j = i; j < missingexperincess.Length; j++)//循环为了判断miss
                     {
                         // The digit run can go on through spaces, '-', '/' and '.', so "2015 - 03"
@@ -367,8 +369,8 @@ namespace PribeTor
                         if (!IsNum(missingexperincess[j].ToString()) && missingexperincess[j] != ' ' && missingexperincess[j] != '-' && missingexperincess[j] != '/' && missingexperincess[j] != '.')//判断tostring不满足，missing不为空格，-  .不满足
                         { break; //满足其中的任意一条就直接执行BREAK循环j
                         }
-                        // str and str2 are never reset between starting positions, so text from an
-                        // earlier failed attempt stays in front of later candidates.
+                        // str and str2 are reset at each starting position, so text from an
+                        // earlier failed attempt does not stay in front of later candidates.
                         str = str + missingexperincess[j];//不break  strmiss不变
                         shuzu12 = j;
                     }
@@ -432,20 +434,24 @@ namespace PribeTor
                 string Missjob3 = baohanvar(yy3, fullarry[i]);
                 if (Missjob1 != "" && Missjob2 != "" && Missjob3 != "")
                 {
-                    // j moves to start + 1, and start here is relative to the substring taken at
-                    // j, not to the whole line.
-                    for (int j = 0; j < fullarry[i].Length; j = start + 1)
+                    // j moves to just past the bracket; start here is relative to the substring
+                    // taken at j, not to the whole line.
+                    for (int j = 0; j < fullarry[i].Length; j = j + start + 1)
                     {
                         Missjob1 = fullarry[i].Substring(j);
                         start = Missjob1.IndexOf("（");
                         end = Missjob1.IndexOf("～");
+                        if (start == -1)
+                        {
+                            break;
+                        }
                         // A start date is accepted only when the full-width "（" and "～" are
                         // exactly 9 characters apart; the substring then drops the bracket and the
                         // character just before "～".
                         if (start != -1 && end != -1 && end - start ==9)
                         {
                             pointBEGIN.shuzu0 =Missjob1.Substring(start + 1, end - start-2);
-                            pointBEGIN.shuzu1 = start;
+                            pointBEGIN.shuzu1 = j + start;
                             pointBEGIN.shuzu2 = end;
                             break;
                         }
@@ -455,7 +461,7 @@ namespace PribeTor
                     start = fullarry[i].IndexOf("～");
                     end = fullarry[i].IndexOf("，");
 
-                    if (start != -1 && end != -1)
+                    if (start != -1 && end != -1 && end - start >= 2)
                     {
                         pointEND.shuzu0 = fullarry[i].Substring(start + 2, end - start-2);
                         pointEND.shuzu1 = start;
@@ -464,9 +470,8 @@ namespace PribeTor
                     dr["start"] =pointBEGIN.shuzu0;
                     dr["end"] =pointEND.shuzu0;
                     // The company name is everything before the start bracket less one character;
-                    // pointBEGIN.shuzu1 is the bracket index within the substring Missjob1, not
-                    // within the whole line.
-                    dr["company_name"] = fullarry[i].Substring(0, pointBEGIN.shuzu1 - 1);
+                    // pointBEGIN.shuzu1 is the bracket index within the whole line.
+                    dr["company_name"] = fullarry[i].Substring(0, Math.Max(0, pointBEGIN.shuzu1 - 1));
                     dr["title"] = location2full(locationString, fullarry[i + 2], null);
                     // location2full returns " " rather than "" when nothing is found, so this test
                     // holds even with no "担任职位" line, and the title is then replaced by the line
@@ -536,7 +541,7 @@ namespace PribeTor
 
             string[] named = { "perName=", "pername=" };
             string[] stoptype = { "\"" };
-            string[] gender = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] gender = { "男", "女", "Female", "FEMALE", "Male", "MALE" };
             string[] location1 = { "现居", "Residence" };//获取方位的字符
             string[] location2 = { "意向地区", "Locations" };//文本中存储的是意向地区获取文本中意向地区
             string[] age = { "岁", "Age" };
