@@ -495,12 +495,15 @@ namespace PribeTor
                 // points at that separator.
                 i = i + NetworkO.shuzu2;//记录标志点
                 texttest0 = experiences.Substring(i);
-                // The end date is only searched when at least 20 characters are left; otherwise
-                // Net2workO keeps its value from the round before.
+                // The end date is searched in the next 20 characters, or in what is left when
+                // fewer remain.
                 if (i+20 < experiences.Length) {
                     Net2workO = NET2workEX(experiences.Substring(i, 20), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
                     
             }
+                else {
+                    Net2workO = NET2workEX(experiences.Substring(i), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
+                }
                 i = i + Net2workO.shuzu2;
                 texttest0 = experiences.Substring(i);//从记录点向下寻找
                 //为了缩短查找时间,只搜索范围30块空间
@@ -508,7 +511,7 @@ namespace PribeTor
                 {
                     NetcharO = Netchar(experiences.Substring(i, 30), fenge2);
                     i = i + NetcharO.shuzu2;
-                    NetcharT = Netchar(experiences.Substring(i, 30), fenge3);
+                    NetcharT = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);
                     i = i + NetcharT.shuzu2;
                 }
                 else {
@@ -573,10 +576,10 @@ namespace PribeTor
                         newstartnum = frist.shuzu1 + i - frist.shuzu2 - 1;
                         newstartnum1 = i;
                         
-                        Net2workO = NET2workEX(experiences.Substring(i, 20), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
+                        Net2workO = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
                         
                         newstartnum1 = newstartnum1 + Net2workO.shuzu2;
-                        NetcharO = Netchar(experiences.Substring(newstartnum1, 20), fenge2);
+                        NetcharO = Netchar(experiences.Substring(newstartnum1, Math.Min(20, experiences.Length - newstartnum1)), fenge2);
                         newstartnum1 = newstartnum1 + NetcharO.shuzu2;
                         if (lpp == "")
                         {
