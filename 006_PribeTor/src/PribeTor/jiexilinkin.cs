@@ -417,9 +417,10 @@ namespace PribeTor
                 string end1a = location2full(end1, xiabiao2, endd2);
                 string end2a = location2full(end2, xiabiao2, endd2);
 
-                // Years are ordered so the earlier one comes first. Convert.ToInt32 throws if a
-                // year is not numeric.
-                if (end1a != " " && start1a != " " && Convert.ToInt32(end1a) < Convert.ToInt32(start1a))
+                // Years are ordered so the earlier one comes first. A year that is not numeric
+                // leaves the order as found.
+                int endYear, startYear;
+                if (end1a != " " && start1a != " " && int.TryParse(end1a, out endYear) && int.TryParse(start1a, out startYear) && endYear < startYear)
                 {
 
                     start11 = start1a + "/" + start2a;
@@ -539,7 +540,8 @@ namespace PribeTor
 
                 // Swaps so the earlier year is in start. If the month is not numeric, only the
                 // year is kept.
-                if (end1 != " " && start1 != " " && Convert.ToInt32(end1) < Convert.ToInt32(start1))
+                int endYear, startYear;
+                if (end1 != " " && start1 != " " && int.TryParse(end1, out endYear) && int.TryParse(start1, out startYear) && endYear < startYear)
                 {
                     datarow["end"] = start1 + "/" + start2;
                     datarow["start"] = end1 + "/" + end2;
