@@ -365,11 +365,12 @@ namespace PribeTor
                 // run past the end is never tried.
                 if (missingexperincess.Length - i < datelenth)
                 { return Nofindreturn; }
-                // Nofindworkg and yuchlidate are never reset between starting positions. Digits
-                // from earlier failed attempts add up, so after the first non-matching run later
-                // matches can fail.
+                // Nofindworkg and yuchlidate are reset at each starting position, so digits from
+                // earlier failed attempts do not carry over.
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
+                    Nofindworkg = "";
+                    yuchlidate = "";
 
                     for (int j = i; j < missingexperincess.Length; j++)
                     {
@@ -506,11 +507,14 @@ namespace PribeTor
                     frowwork["title"] = fulltextvar[aa + 8];
                     frowwork["company_name"] = fulltextvar[aa - 4];
                 }
-                // These assignments always run and overwrite the title and company_name set just
-                // above, so the final values come from the two lines before the date line whenever
-                // aa >= 2. A date line at index 0 or 1 makes aa - 2 negative and throws.
-                frowwork["title"] = fulltextvar[aa - 2];
-                frowwork["company_name"] = fulltextvar[aa - 1];
+                // These assignments run whenever aa >= 2 and overwrite the title and company_name
+                // set just above, so the final values come from the two lines before the date line.
+                // A date line at index 0 or 1 has no such lines, so they are skipped.
+                if (aa >= 2)
+                {
+                    frowwork["title"] = fulltextvar[aa - 2];
+                    frowwork["company_name"] = fulltextvar[aa - 1];
+                }
                 frowwork["description"] = "";
                 frowwork["is_current"] = "0";
 
