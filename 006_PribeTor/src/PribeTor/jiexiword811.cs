@@ -339,7 +339,7 @@ namespace PribeTor
                 // The title is taken two lines below the dated line. The description starts on the
                 // third line and runs up to the next dated line.
                 row1["title"] = jidongfulltextvar[workex + 2];
-                row1["company_name"] = jidongfulltextvar[workex].Substring(20);
+                row1["company_name"] = jidongfulltextvar[workex].Length >= 20 ? jidongfulltextvar[workex].Substring(20) : "";
                 row1["description"] = "";
                 row1["is_current"] = "0";
 
@@ -347,11 +347,12 @@ namespace PribeTor
                 // A zero slot means no later dated line was recorded, so the description runs to
                 // the end of the array. A real later entry can never sit at index 0, because it
                 // always comes after this one.
-                if (shuzu[ii + 1] == 0)
-                    shuzu[ii + 1] = jidongfulltextvar.Length;
+                int next = ii + 1 < shuzu.Length ? shuzu[ii + 1] : 0;
+                if (next == 0)
+                    next = jidongfulltextvar.Length;
                 // Empty lines are left out, and each kept line is prefixed with CR LF, so the
                 // description always starts with a line break when it is not empty.
-                for (int iii = workex + 3; iii < shuzu[ii + 1]; iii++)
+                for (int iii = workex + 3; iii < next; iii++)
                 {
                     if (jidongfulltextvar[iii] != "")
                     {
