@@ -448,7 +448,7 @@ namespace PribeTor
             // Lines are split on CRLF only, so the layout line offsets used below (+2, +4, +8)
             // count these lines.
             string[] workarray = experiences.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            int[] array = new int[10];
+            int[] array = new int[11];
             int leix = 0;
             string wotemp="";
             // Each dated line starts an entry and the two lines after it are skipped; at most 10
@@ -548,7 +548,7 @@ namespace PribeTor
                     // When no company was cut from the date line, another layout is assumed:
                     // company on line two and title from character 18 of the date line, with the
                     // description from eight lines down.
-                    if (dr1["company_name"] == (object)"")
+                    if ((dr1.IsNull("company_name") || (string)dr1["company_name"] == "") && workarray[p1].Length >= 18)
                     {
                         dr1["description"] = "";
                         dr1["company_name"] = workarray[p1+2];
@@ -599,7 +599,7 @@ namespace PribeTor
             string[] jingyan = { "years", "年工作经验" , "年以上" };
             string[] jingyanjingyan = { "工作年限"};
             string[] desiredsalary = { "Desired Salary", "期望薪水" , "期望月薪" };
-            string[] desiredindustry = { "Desired Industry", "期望月薪" };
+            string[] desiredindustry = { "Desired Industry", "期望从事行业" };
             string[] desiredposition = { "Desired Position", "期望从事职业" };
             string[] marriagestatus = { "已婚", "未婚","Unmarried"," Married" };
             // Month-year and year-month with years 1900–2099, e.g. "3/2015" and "2015.03".
@@ -635,7 +635,7 @@ namespace PribeTor
             myresume.dateOfBirth = baohanvar2(dateofbirth, fulltextvar);
             // The age token is split on '/' and searched again, so only the segment holding the
             // age key is kept.
-            string[] birthvar = myresume.dateOfBirth.Split(new char[] { '/' });
+            string[] birthvar = (myresume.dateOfBirth ?? "").Split(new char[] { '/' });
             myresume.dateOfBirth = baohanvar2(dateofbirth, birthvar);
             //////line3
     
@@ -667,7 +667,7 @@ namespace PribeTor
                 // Otherwise the line is split on non-breaking spaces, and index 2 is taken as the
                 // school and index 4 as the major.
                 fulltextvar = myresume.schoolexperience.Split(new char[] { '\u00A0' });
-                if (fulltextvar.Length > 3)
+                if (fulltextvar.Length > 4)
                 {
                     myresume.major = fulltextvar[4];
                     myresume.school = fulltextvar[2];
