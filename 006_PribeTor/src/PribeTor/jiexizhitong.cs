@@ -535,7 +535,7 @@ namespace PribeTor
             mode.marrige = baohanvar(hunarry, fulltext);
             // The phone is read after "联系方式" up to "若", not matched by phonevar.
             mode.phone = location2full(hengliname, jidongfulltext, llander);
-            mode.email = emailvar(fulltextvar);
+            mode.email = emailvar(fulltext.Split(' '));
             mode.zhineng = location2full(qiwangzhiwei, fulltext, altend);
             mode.industry = location2full(hangyearry, fulltext, altend);
             mode.location = location2full(xianjuzhdi, fulltext, altend);
