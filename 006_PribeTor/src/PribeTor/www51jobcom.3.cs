@@ -642,12 +642,12 @@ namespace PribeTor
                         }
                     }
 
-                    // With no later marker, exactly 11 characters are taken after 手机. That
-                    // Substring throws if fewer than 11 remain, and the outer catch then returns
-                    // false.
+                    // With no later marker, up to 11 characters are taken after 手机 and its
+                    // colon.
                     if (iMax == 1000000 || iMax - iIndexPhone2 - strPhone2.Length > getTxt.Length)
                     {
-                        strRetPhone = getTxt.Substring(iIndexPhone2 + strPhone2.Length, 11).Replace("：", "").Replace(":", "");
+                        string strPhoneTail = getTxt.Substring(iIndexPhone2 + strPhone2.Length).TrimStart('：', ':');
+                        strRetPhone = strPhoneTail.Substring(0, Math.Min(11, strPhoneTail.Length)).Replace("：", "").Replace(":", "");
 
                     }
                     else
