@@ -1260,11 +1260,11 @@ namespace PribeTor
                         }
                     }
 
-                    // With no later label, a fixed 11-character window is taken. Substring throws
-                    // when fewer than 11 characters remain, and the outer catch returns false.
+                    // With no later label, a window of up to 11 characters is taken, shorter when
+                    // fewer characters remain before the end of the text.
                     if (MinFlagNo_5 == 1000000 || MinFlagNo_5 - A062_3No - A062_3.Length > getTxt.Length)
                     {
-                        A070V = getTxt.Substring(A062_3No + A062_3.Length, 11).Replace("：", "").Replace(":", "").Replace("'", "''");
+                        A070V = getTxt.Substring(A062_3No + A062_3.Length, Math.Min(11, getTxt.Length - A062_3No - A062_3.Length)).Replace("：", "").Replace(":", "").Replace("'", "''");
                     }
                     else
                     {
@@ -1351,9 +1351,9 @@ namespace PribeTor
                         foreach (FlagItem Fitem in al)
                         {
 
-                            // The 电话 label is skipped as an end marker, so that a second phone
+                            // The 电话： label is skipped as an end marker, so that a second phone
                             // caption does not cut off the mobile number.
-                            if (Fitem.Index > A027No && Fitem.Index < MinFlagNo_14 && Fitem.Value != "电话")
+                            if (Fitem.Index > A027No && Fitem.Index < MinFlagNo_14 && Fitem.Value != A020_1)
                             {
                                 MinFlagNo_14 = Fitem.Index;
                                 MinFlag_14 = Fitem.Value;
@@ -1390,7 +1390,7 @@ namespace PribeTor
                     }
                     if (MinFlagNo_15 == 1000000 || MinFlagNo_15 - A022No - A022.Length > getTxt.Length)
                     {
-                        A020V = getTxt.Substring(A022No + A022.Length, 11).Replace("：", "").Replace(":", "");
+                        A020V = getTxt.Substring(A022No + A022.Length, Math.Min(11, getTxt.Length - A022No - A022.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
