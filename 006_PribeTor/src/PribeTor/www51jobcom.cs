@@ -1164,9 +1164,8 @@ namespace PribeTor
                 }
 
                 string strF4 = "";
-                // Latest title from the last 职位：. With no following label, exactly 11 characters
-                // are taken. The Substring throws if fewer than 11 remain, and the outer catch
-                // then returns false.
+                // Latest title from the last 职位：. With no following label, 11 characters are
+                // taken. If fewer than 11 remain, the rest of the text is taken.
                 if (aldProInfo_Index > 0)
                 {
                     int w_index_min = 1000000;
@@ -1180,7 +1179,7 @@ namespace PribeTor
                     }
                     if (w_index_min == 1000000 || w_index_min - aldProInfo_Index - strCompany.Length > getTxt.Length)
                     {
-                        strF4 = getTxt.Substring(aldProInfo_Index + strCompany.Length, 11).Replace("：", "").Replace(":", "").Replace("'", "''");
+                        strF4 = getTxt.Substring(aldProInfo_Index + strCompany.Length, Math.Min(11, getTxt.Length - aldProInfo_Index - strCompany.Length)).Replace("：", "").Replace(":", "").Replace("'", "''");
                     }
                     else
                     {
@@ -1208,7 +1207,7 @@ namespace PribeTor
                     }
                     if (w_index_min == 1000000 || w_index_min - posInfo2_Index - strCompany2.Length > getTxt.Length)
                     {
-                        F3 = getTxt.Substring(posInfo2_Index + strCompany2.Length, 11).Replace("：", "").Replace(":", "");
+                        F3 = getTxt.Substring(posInfo2_Index + strCompany2.Length, Math.Min(11, getTxt.Length - posInfo2_Index - strCompany2.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -1229,7 +1228,7 @@ namespace PribeTor
                     }
                     if (w_index_min == 1000000 || w_index_min - company3_Index - strCompany3.Length > getTxt.Length)
                     {
-                        F3 = getTxt.Substring(company3_Index + strCompany3.Length, 11).Replace("：", "").Replace(":", "");
+                        F3 = getTxt.Substring(company3_Index + strCompany3.Length, Math.Min(11, getTxt.Length - company3_Index - strCompany3.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
