@@ -2086,7 +2086,7 @@ namespace PribeTor
 						
 					if(NextMatchPos==1000000 || NextMatchPos-A0113Pos-A0113.Length>getTxt.Length)
 					{
-						getPhone=getTxt.Substring(A0113Pos+A0113.Length,11).Replace("：","").Replace(":","");
+						getPhone=getTxt.Substring(A0113Pos+A0113.Length,Math.Min(11,getTxt.Length-A0113Pos-A0113.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -2165,7 +2165,7 @@ namespace PribeTor
 					
 				if(NextMatchPos==1000000 ||  NextMatchPos-A0107_2Pos-A0107_2.Length>getTxt.Length)
 				{
-					getHJS=getTxt.Substring(A0107_2Pos+A0107_2.Length,4).Replace("：","").Replace(":","");
+					getHJS=getTxt.Substring(A0107_2Pos+A0107_2.Length,Math.Min(4,getTxt.Length-A0107_2Pos-A0107_2.Length)).Replace("：","").Replace(":","");
 				}
 				else
 				{
