@@ -118,7 +118,7 @@ namespace PribeTor
                 }
                 // The cut would exceed the text when no later heading exists and the bound is far
                 // past the end, so in that case the section is left empty.
-                if (sourceHtml.Length > ((num9 - matchIndex) - str2.Length))
+                if (sourceHtml.Length >= num9)
                 {
                     // Starts just after the heading text, so the heading itself is not saved.
                     str10 = sourceHtml.Substring(matchIndex + str2.Length, (num9 - matchIndex) - str2.Length);
