@@ -312,9 +312,9 @@ public class baohanvarcs
         for (int i = 0; i < location.Length; i++)
         {
             int xnumber = bfulltextvar.IndexOf(location[i]);
-            // With endtipe null, the first label is used even when it is missing. xnumber is then
-            // -1, and the substring starts at location[0].Length.
-            if (endtipe == null)
+            // With endtipe null, the first label present is used and the rest of the text after
+            // it is returned.
+            if (xnumber != -1 && endtipe == null)
             {
                 text = bfulltextvar.Substring(xnumber + location[i].Length + 1);
                 return text;
@@ -332,7 +332,7 @@ public class baohanvarcs
                 }
                 else
                 {
-                    text = bfulltextvar.Substring(numberstart - 1, bfulltextvar.Length - numberstart);//截取从y 到 z
+                    text = bfulltextvar.Substring(numberstart - 1);//截取从y 到 z
 
                 }
                 return text;
