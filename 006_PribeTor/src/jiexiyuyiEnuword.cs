@@ -496,8 +496,8 @@ public class jiexiyuyiEnuword
         fulltext = fulltext.Replace("^ ", "^");
         int tm1 = 0;
         // This strips leading separators so the first token is real text. The loop is capped at
-        // 500 passes. An empty fulltext throws here, because index 0 does not exist.
-        while (fulltext[0] == '^')
+        // 500 passes. An empty fulltext skips the loop.
+        while (fulltext.Length > 0 && fulltext[0] == '^')
         {
             tm1++;
             if (tm1 > 500) { break; }
@@ -632,9 +632,8 @@ public class jiexiyuyiEnuword
 "\r\n技能\r\n",
 "\r\n数据统计\r\n"
         };
-        // Start headers for the project section, which is cut from fulltext. Entries containing
-        // line breaks cannot match there, because fulltext has had its line breaks replaced by
-        // '^'.
+        // Start headers for the project section, which is cut from str, where line breaks are
+        // kept.
         string[] _beforeWork = new string[] {
 "\r\nProject Experience\r\n",
 "Personal Skills",
@@ -927,7 +926,7 @@ string[] _beforegetSchoolnameMajor = new string[] {"Major","专 业","专业",};
             int self_point = myjiexiPersume.schoolexperience.IndexOf("Self-Assessment");
             myjiexiPersume.schoolexperience = myjiexiPersume.schoolexperience.Substring(0, self_point);
         }
-        myjiexiPersume.projectexperience = baohanvarcs.EXfull(_beforeWork, fulltext, fulltextSplit_3);
+        myjiexiPersume.projectexperience = baohanvarcs.EXfull(_beforeWork, str, fulltextSplit_3);
         string siteQnet = "";
         // The work section comes from the regex-based GetWorks first, and from the header lists
         // only when that finds nothing.
