@@ -19,12 +19,12 @@ public class riqics
     /// half-replaced by "Jan". Each entry lines up by index with the month prefix in the next
     /// array.
     /// </summary>
-    public static string[] Ichushivar = { "January", "Jan.", " JAN ", "Jan", "February", "Feb.", "Feb", " FEB ", "March", "Mar.", "Mar", " MAR ", "April", "Apr.", "Apr", " APR ", "May", " MAY ", "June", " JUN ", "Jun.", "Jun", "July", "Jul.", "Jul", " JUL ", "Aug.", "Aug", " AUG ", "August", "September", "Sep.", "Sep", " SEP ", "Sept", "October", "Oct.", "Oct", " OCT ", "November", "Nov.", "Nov", " NOV ", "December", "Dec.", " DEC ", "Dec" };
+    public static string[] Ichushivar = { "January", "Jan.", " JAN ", "Jan", "February", "Feb.", "Feb", " FEB ", "March", "Mar.", "Mar", " MAR ", "April", "Apr.", "Apr", " APR ", "May", " MAY ", "June", " JUN ", "Jun.", "Jun", "July", "Jul.", "Jul", " JUL ", "August", "Aug.", "Aug", " AUG ", "September", "Sept", "Sep.", "Sep", " SEP ", "October", "Oct.", "Oct", " OCT ", "November", "Nov.", "Nov", " NOV ", "December", "Dec.", " DEC ", "Dec" };
     /// <summary>
     /// Must stay the same length and order as the name list; each name is replaced by its two-digit
     /// month and a slash.
     /// </summary>
-    public static string[] Ijieguovar = { "01/", "01/", "01/", "01/", "02/", "02/", "02/", "02/", "03/", "03/", "03/", "03", "04/", "04/", "04/", "04/", "05/", "05/", "06/", "06/", "06/", "06/", "07/", "07/", "07/", "07/", "08/", "08/", "08/", "08/", "09/", "09/", "09/", "09/", "09/", "10/", "10/", "10/", "10/", "11/", "11/", "11/", "11/", "12/", "12/", "12/", "12/", "12/" };
+    public static string[] Ijieguovar = { "01/", "01/", "01/", "01/", "02/", "02/", "02/", "02/", "03/", "03/", "03/", "03/", "04/", "04/", "04/", "04/", "05/", "05/", "06/", "06/", "06/", "06/", "07/", "07/", "07/", "07/", "08/", "08/", "08/", "08/", "09/", "09/", "09/", "09/", "09/", "10/", "10/", "10/", "10/", "11/", "11/", "11/", "11/", "12/", "12/", "12/", "12/", "12/" };
     /// <summary>
     /// Splits the string around the first separator found; if the separator sits at index 3 or
     /// earlier, the placeholder pair "1","2" is returned unchanged.
@@ -276,7 +276,7 @@ public class riqics
         {
             arry[0] = "9";
             arry[1] = varstring1.Substring(0, 4);
-            arry[2] = varstring1.Substring(4);
+            arry[2] = varstring1.Substring(5);
             arry[3] = arry[1];
             arry[4] = arry[2];
             arry[5] = "0";
@@ -608,7 +608,7 @@ public class riqics
 
         for (int i = 0; i < aa.Length - 1; i++)
         {
-            int indexjj = aa.Substring(i).IndexOf("-") + i;
+            int indexjj = aa.IndexOf("-", i);
             if ((aa.IndexOf(" -") == -1 && aa.IndexOf("- ") == -1) || indexjj == -1)
             {
                 break;
@@ -616,7 +616,7 @@ public class riqics
             str1 = aa.Substring(0, indexjj);
             str2 = aa.Substring(indexjj + 1);
             aa = str1.Trim() + "-" + str2.Trim();
-            i = i + indexjj;
+            i = str1.Trim().Length;
         }
         return aa;
     }
@@ -694,7 +694,7 @@ public class riqics
                 }
                 if (dataReg2.IsMatch(sta1))
                 {
-                    if (dataReg3.IsMatch(sta2) || dataReg3.IsMatch(sta3))
+                    if ((dataReg3.IsMatch(sta2) || dataReg3.IsMatch(sta3)) && !dataReg2.IsMatch(sta4))
                     {
                         aa = aa.Substring(0, i) + aa.Substring(i + 1);
                     }
