@@ -120,6 +120,10 @@ public class toEduTableChinesecs
             }
             experiences = experiences.Substring(1, experiences.Length - 1); //去掉该字符
             experiences = experiences.Trim();
+            if (experiences == "")
+            {
+                return null;
+            }
             temporary_string = experiences[0].ToString(); //更新判断用字符串数组
 
             t++;
