@@ -113,7 +113,7 @@ using System.Collections;
                 // and title are searched only in the lines after the date.
                 if (shuniu[0] == 0)
                 {
-                    for (int i = 0; i < shuniu12 - shuniu11 - 1 && i <= experiencesArray.Length - shuniu11 - i - 1; i++)
+                    for (int i = 0; i < shuniu12 - shuniu11 - 1 && i < experiencesArray.Length - shuniu11 - 1; i++)
                     {
                         string stringwork1Body = experiencesArray[shuniu11 + i + 1];
                         stringwork1Body = stringwork1Body + "\r\n";
