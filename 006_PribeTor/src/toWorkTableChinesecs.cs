@@ -258,7 +258,7 @@ public class toWorkTableChinesecs
             // come before it, and the else branch looks back ff5 tokens from each date.
             if (jishu[0] == 0)
             {
-                for (int ff = 0; ff < index2 - index1 && ff < text1.Length - index1 - ff; ff++)
+                for (int ff = 0; ff < index2 - index1 && ff < text1.Length - index1; ff++)
                 {
                     string aw = text1[index1 + ff];
                     aw = aw + "\r\n";
@@ -393,12 +393,12 @@ public class toWorkTableChinesecs
                         {
                             break;
                         }
-                        jjjjj = text1[dddd];
                         if (text1.Length <= dddd + 1)
                         {
                             break;
                         }
                         dddd += 1;
+                        jjjjj = text1[dddd];
                     }
 
                     workExperience.strCompany = text1[dddd];
