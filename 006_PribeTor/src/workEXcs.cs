@@ -49,7 +49,10 @@ public class workEXcs
             dt.Columns.Add("is_current", typeof(string));
         #region 以括号为分割线，减小公司名和职位重复的情况
         // 最好是考虑到括号，不然会有乱码
-            experiences = experiences.Replace("\r\n\r\n", "\r\n");
+            while (experiences.Contains("\r\n\r\n"))
+            {
+                experiences = experiences.Replace("\r\n\r\n", "\r\n");
+            }
             // For each full-width "（", the text is cut at the first following "）" whose cut leaves
             // text on both sides, removing the bracketed span so names inside brackets are not
             // mistaken for company or title.
@@ -77,8 +80,8 @@ public class workEXcs
             // were collapsed just above.
             experiences = experiences.Replace("\r\n", "^");
          string[] fulltextvar01 = experiences.Split('^');
-        // Holds at most 22 job start indexes; a 23rd dated line throws IndexOutOfRangeException.
-        int[] paratpye = new int[22];// 段落编号
+        // Holds one job start index per line, plus a trailing 0 slot after the last start.
+        int[] paratpye = new int[fulltextvar01.Length + 1];// 段落编号
         int parajishu = 0;// 总段落数量
 
         for (int k = 0; k < fulltextvar01.Length; k++)//找段落编号
@@ -97,7 +100,7 @@ public class workEXcs
             DataRow Mrow = dt.NewRow();
             int mbeg = paratpye[m];
             // The slot after the last found start is still 0, so 0 means "no next job" and the
-            // block runs to the end of the lines. With 22 starts, m + 1 reads past the array.
+            // block runs to the end of the lines.
             int mend = paratpye[m + 1];
             if (mend == 0)
             {
@@ -106,11 +109,14 @@ public class workEXcs
             #region 先来解决比较精确的关系数组
                 string[] adnB = new string[] { "", "" };
                 // A short date line (under 8 chars) is taken as a bare start date, and the company
-                // is assumed three lines further down; that line must exist or the index throws.
+                // is assumed three lines further down, when that line exists.
                 if (fulltextvar01[mbeg].Length < 8)
                 {
                     Mrow["start"] = fulltextvar01[mbeg];
-                    Mrow["company_name"] = fulltextvar01[mbeg + 3];
+                    if (mbeg + 3 < fulltextvar01.Length)
+                    {
+                        Mrow["company_name"] = fulltextvar01[mbeg + 3];
+                    }
                 }
                 else
                 {
@@ -127,7 +133,10 @@ public class workEXcs
                             Mrow["end"] = Mrow["end"] + char2.ToString();
                         }
                     }
-                    Mrow["company_name"] = fulltextvar01[mbeg + 1];
+                    if (mbeg + 1 < fulltextvar01.Length)
+                    {
+                        Mrow["company_name"] = fulltextvar01[mbeg + 1];
+                    }
                 }
                 #endregion
             #region 再来解决不确定元素
@@ -136,7 +145,7 @@ public class workEXcs
                 for (int j = 0; j < (mend - mbeg - 1) && j < 8; j++)
                 {
                     string jstr = fulltextvar01[mbeg + j + 1];
-                    if ((riqics.riqi(jstr, dataReg1, dataReg2, dataReg3)) && fulltextvar01[m].Length < 17 && (Mrow["end"].ToString()) == "")
+                    if ((riqics.riqi(jstr, dataReg1, dataReg2, dataReg3)) && jstr.Length < 17 && (Mrow["end"].ToString()) == "")
                     {
                         Mrow["end"] = jstr;
                     }
