@@ -264,6 +264,7 @@ namespace SelsaRio.UI.Controllers.rest
                         {
                             ip = ip.Replace(" ", "").Replace("\"", "");
                             string[] ips = ip.Split(",;".ToCharArray());
+                            ip = null;
                             //弹出第一个正常的IP地址
                             for (int i = 0; i < ips.Length; i++)
                             {
@@ -278,7 +279,7 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != string.Empty ? System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] : System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
+                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
@@ -329,6 +330,7 @@ namespace SelsaRio.UI.Controllers.rest
                         {
                             ip = ip.Replace(" ", "").Replace("\"", "");
                             string[] ips = ip.Split(",;".ToCharArray());
+                            ip = null;
                             //弹出第一个正常的IP地址
                             for (int i = 0; i < ips.Length; i++)
                             {
@@ -343,7 +345,7 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != string.Empty ? System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] : System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
+                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
@@ -448,6 +450,7 @@ namespace SelsaRio.UI.Controllers.rest
                         {
                             ip = ip.Replace(" ", "").Replace("\"", "");
                             string[] ips = ip.Split(",;".ToCharArray());
+                            ip = null;
                             //弹出第一个正常的IP地址
                             for (int i = 0; i < ips.Length; i++)
                             {
@@ -462,7 +465,7 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != string.Empty ? System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] : System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
+                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
