@@ -69,5 +69,14 @@ namespace SelsaRio.Tests
             c.setselfparams("{\"paramname\":\"OpenNameShowFlag\",\"value\":0}");
             Assert.Equal(0, da.ExecuteScalar("select OpenNameShowFlag from A01 where A0188=9203"));
         }
+
+        [Fact]
+        public void CancelFingerPrintRemovesTheUsersFingerPrint()
+        {
+            TDataAccess da = new TDataAccess();
+            da.ExecuteNonQuery("insert into KeyLockComputerRY (A0188) values (9204)");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<userController>().cancelfingerPrint(9204)));
+            Assert.Equal(0, da.ExecuteScalar("select count(1) from KeyLockComputerRY where A0188=9204"));
+        }
     }
 }
