@@ -43,6 +43,17 @@ namespace SelsaRio.Tests
             Assert.Equal(top.id + "0001 树枝", string.Join(",", children.Select(t => t.id + " " + t.value)));
         }
 
+        [Fact] // J41: a tag edited with its colour (hex digits with letters)
+        public void ATagEditedWithAColourIsRenamed()
+        {
+            Tag tag = new BasicLogic().CreateTag("改色前", new Tag(), "");
+            var c = Signed.As<dataController>();
+            System.Web.HttpContext.Current.Request.Cookies.Add(new System.Web.HttpCookie("token", "J41"));
+            c.Request.Form["properties[color]"] = "#ff9300";
+            Assert.Contains("\"status\":true", Signed.Json(c.UpdateCombotree(tag.id, "改色后", "")));
+            Assert.Equal("改色后", new TDataAccess().ExecuteScalar("select MC0000 from BM_A9901 where BM0000='" + tag.id + "'"));
+        }
+
         [Fact] // J42
         public void ASystemParameterSetIsReadBack()
         {
