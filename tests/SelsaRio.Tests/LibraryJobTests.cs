@@ -49,6 +49,23 @@ namespace SelsaRio.Tests
             Assert.Contains("十七的知识", Signed.Json(Signed.As<knowledgeController>(17).list(new DocumentQuery { page = 1, paginate_by = 10 })));
         }
 
+        [Fact] // a later page of a knowledge list comes from its own query, whatever list ran a page 1 since
+        public void KnowledgePageTwoKeepsToItsOwnQuery()
+        {
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页甲一','2021-01-02',1,-99,'0731')");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页甲二','2021-01-01',1,-99,'0731')");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页乙一','2021-01-01',1,-99,'0732')");
+            var k = Signed.As<knowledgeController>();
+            var d = new documentController();
+            d.ControllerContext = new System.Web.Mvc.ControllerContext(k.ControllerContext.HttpContext, new System.Web.Routing.RouteData(), d);
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0732" });
+            Assert.Contains("翻页甲二", Signed.Json(k.list(new DocumentQuery { page = 2, paginate_by = 1, folder_id = "F0731" })));
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            d.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            Assert.Contains("翻页甲二", Signed.Json(k.list(new DocumentQuery { page = 2, paginate_by = 1, folder_id = "F0731" })));
+        }
+
         [Fact]
         public void FolderAddedIsInTheUsersTree()
         {
