@@ -74,6 +74,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
         }
 
+        [Fact] // the task folders listed after a delete leave the deleted folder out
+        public void TaskFolderDeletedLeavesTheList()
+        {
+            var c = Signed.As<folderController>(9301, "U9301");
+            string id = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(c.add("{\"external_type\":\"tasks\",\"name\":\"待删任务夹\",\"parent_id\":\"0\"}")))["id"].ToString();
+            Assert.Contains("待删任务夹", Signed.Json((System.Web.Mvc.ActionResult)c.list("tasks")));
+            c.delete("{\"external_type\":\"tasks\",\"id\":\"" + id + "\"}");
+            Assert.DoesNotContain("待删任务夹", Signed.Json((System.Web.Mvc.ActionResult)c.list("tasks")));
+        }
+
         [Fact] // a user with rights on a subfolder only sees it under its parent
         public void ASubfolderGrantedAloneStaysUnderItsParent()
         {
