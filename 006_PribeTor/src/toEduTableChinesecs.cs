@@ -194,7 +194,7 @@ public class toEduTableChinesecs
             //通过开始日期的索引来判断时间是在字符传的前面还是后面,教育经历的上一个日期的索引是零所以先判断1
             if (timeindex2[0] == 0)
             {
-                for (Int32 k = 0; k < jieshu - kaishi - 1&&k<=experienceByeles.Length - kaishi-k; k++)
+                for (Int32 k = 0; k < jieshu - kaishi - 1&&k<experienceByeles.Length - kaishi; k++)
                 {
                     string experqq = experienceByeles[kaishi + k];
                     //使用替换函数替换
