@@ -510,8 +510,9 @@ public class baohanvarcs
                         if (endtipe != null)
                         {
                             array = findend(j + 1, endtipe, bfulltextvar);
-                            // findend never returns -1, so this branch does not run.
-                            if (array == -1)
+                            // findend returns the text length when no terminator follows; the
+                            // value then ends at the first whitespace instead.
+                            if (array == bfulltextvar.Length)
                             {
                                 endtipe = new string[] { " ", "\r", "\n", "\t" };
                                 array = findend(j + 1, endtipe, bfulltextvar);
