@@ -182,7 +182,7 @@ public static string phonevar(string[] bfulltextvar)
             for (int iii = 0; iii < location.Length; iii++)
             {
                 int fvar = bfulltextvar.IndexOf(location[iii]);
-                if (endtipe == null)//对在末尾的特殊处理
+                if (fvar != -1 && endtipe == null)//对在末尾的特殊处理
                 {
                     // With no end words, everything after the heading is taken.
                     y = bfulltextvar.Substring(fvar + location[iii].Length + 1);
