@@ -35,6 +35,8 @@ namespace SelsaRio.Tests
             "李四", "13700001111", "广州某某网络有限公司")]
         [InlineData("<html><body><div>Resume<br>Name: John Smith<br>Male<br>Email: john@example.com  Phone: +86 139 0000 0000<br>Education<br>2008 - 2012 University of Toronto, Bachelor, Computer Science<br>Work Experience<br>2015 - Now  Globex Co Ltd.  Software Engineer<br>2012 - 2015  Initech CoLtd.  Developer</div></body></html>",
             "John Smith", "13900000000", "Globex Co.,Ltd.")] // English text: its parser runs only with AnalysisFlag 5 (read on each call)
+        [InlineData("<html><body><div>Resume<br>Name: John Smith<br>Male<br>Email: john@example.com  Phone: +86 139 0000 0000<br>Work Experience<br>2015 - Now  Globex Co Ltd.  Software Engineer<br>Project Experience<br>Order system rebuild for Globex<br>Education<br>2008 - 2012 University of Toronto, Bachelor, Computer Science</div></body></html>",
+            "John Smith", "13900000000", "Order system rebuild")] // its project section, cut from the text with line breaks
         public void CapturedResumePageIsParsedIntoACandidate(string html, string name, string contact, string company)
         {
             new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ySysParams where ParamName='AnalysisFlag' insert into ySysParams (ParamName,ParamValue) values ('AnalysisFlag','5')");
