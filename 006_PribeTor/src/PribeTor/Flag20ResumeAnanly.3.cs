@@ -1070,7 +1070,7 @@ namespace PribeTor
                         }
                         if (minindex == 1000000 || minindex - itmp3 - sysMobile2.Length > getTxt.Length)
                         {
-                            phone = getTxt.Substring(itmp3 + sysMobile2.Length, 8).Replace("：", "").Replace(":", "");
+                            phone = getTxt.Substring(itmp3 + sysMobile2.Length, Math.Min(8, getTxt.Length - itmp3 - sysMobile2.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1093,7 +1093,7 @@ namespace PribeTor
                         }
                         if (minindex == 1000000 || minindex - sysPhone1ZhiPing - sysPhone1.Length > getTxt.Length)
                         {
-                            phone = getTxt.Substring(sysPhone1ZhiPing + sysPhone1.Length, 8).Replace("：", "").Replace(":", "");
+                            phone = getTxt.Substring(sysPhone1ZhiPing + sysPhone1.Length, Math.Min(8, getTxt.Length - sysPhone1ZhiPing - sysPhone1.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1116,7 +1116,7 @@ namespace PribeTor
                         }
                         if (minindex == 1000000 || minindex - sysPhone5joume - sysPhone5.Length > getTxt.Length)
                         {
-                            phone = getTxt.Substring(sysPhone5joume + sysPhone5.Length, 11).Replace("：", "").Replace(":", "");
+                            phone = getTxt.Substring(sysPhone5joume + sysPhone5.Length, Math.Min(11, getTxt.Length - sysPhone5joume - sysPhone5.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
