@@ -574,7 +574,7 @@ namespace PribeTor
                     }
                     if (xend == 1000000 || xend - xat16 - strCodeFlag16.Length > getTxt.Length)
                     {
-                        A0118 = getTxt.Substring(xat16 + strCodeFlag16.Length, 8).Replace("：", "").Replace(":", "");
+                        A0118 = getTxt.Substring(xat16 + strCodeFlag16.Length, Math.Min(8, getTxt.Length - xat16 - strCodeFlag16.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -595,7 +595,7 @@ namespace PribeTor
                     }
                     if (xend == 1000000 || xend - xat26 - strCodeFlag26.Length > getTxt.Length)
                     {
-                        A0118 = getTxt.Substring(xat26 + strCodeFlag26.Length, 8).Replace("：", "").Replace(":", "");
+                        A0118 = getTxt.Substring(xat26 + strCodeFlag26.Length, Math.Min(8, getTxt.Length - xat26 - strCodeFlag26.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -615,7 +615,7 @@ namespace PribeTor
                     }
                     if (xend == 1000000 || xend - xat48 - strCodeFlag48.Length > getTxt.Length)
                     {
-                        A0118 = getTxt.Substring(xat48 + strCodeFlag48.Length, 11).Replace("：", "").Replace(":", "");
+                        A0118 = getTxt.Substring(xat48 + strCodeFlag48.Length, Math.Min(11, getTxt.Length - xat48 - strCodeFlag48.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -988,7 +988,7 @@ namespace PribeTor
                 }
                 if (xend == 1000000 || xend - xat63 - strCodeFlag63.Length > getTxt.Length || xend - xat63 - strCodeFlag63.Length < 0)
                 {
-                    A0125 = getTxt.Substring(xat63 + strCodeFlag63.Length, 4).Replace("：", "").Replace(":", "");
+                    A0125 = getTxt.Substring(xat63 + strCodeFlag63.Length, Math.Min(4, getTxt.Length - xat63 - strCodeFlag63.Length)).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1255,11 +1255,11 @@ namespace PribeTor
                 }
 
             }
-            F16 = F16.Replace("'", "''");
             if (F16.Length > 100)
             {
                 F16 = F16.Substring(0, 100);
             }
+            F16 = F16.Replace("'", "''");
 
             #endregion
 
