@@ -2306,7 +2306,7 @@ namespace PribeTor
                         }
                         if (ipb1 == 1000000 || ipb1 - zwdh - keyword.Length > getTxt.Length)
                         {
-                            Mobile = getTxt.Substring(zwdh + keyword.Length, 8).Replace("：", "").Replace(":", "");
+                            Mobile = getTxt.Substring(zwdh + keyword.Length, Math.Min(8, getTxt.Length - zwdh - keyword.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2325,7 +2325,7 @@ namespace PribeTor
                         }
                         if (ipb1 == 1000000 || ipb1 - sj_chj12 - sj.Length > getTxt.Length)
                         {
-                            Mobile = getTxt.Substring(sj_chj12 + sj.Length, 11).Replace("：", "").Replace(":", "");
+                            Mobile = getTxt.Substring(sj_chj12 + sj.Length, Math.Min(11, getTxt.Length - sj_chj12 - sj.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
