@@ -690,7 +690,7 @@ namespace PribeTor
 
                     if (tempInt02 == 1000000 || (tempInt02 - index28 - keyStr30.Length) > getTxt.Length)
                     {
-                        ph1 = getTxt.Substring(index28 + keyStr30.Length, 8).Replace("：", "").Replace(":", "");
+                        ph1 = getTxt.Substring(index28 + keyStr30.Length, Math.Min(8, getTxt.Length - index28 - keyStr30.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -712,7 +712,7 @@ namespace PribeTor
 
                     if (tempInt02 == 1000000 || (tempInt02 - index50 - keyStr52.Length) > getTxt.Length)
                     {
-                        ph1 = getTxt.Substring(index50 + keyStr52.Length, 11).Replace("：", "").Replace(":", "");
+                        ph1 = getTxt.Substring(index50 + keyStr52.Length, Math.Min(11, getTxt.Length - index50 - keyStr52.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -1073,10 +1073,10 @@ namespace PribeTor
                         tempInt02 = fi.Index;
                     }
                 }
-                // For "户口所在地" with no usable end, exactly 4 characters after the label are taken.
+                // For "户口所在地" with no usable end, up to 4 characters after the label are taken.
                 if (tempInt02 == 1000000 || tempInt02 - index65 - keyStr67.Length > getTxt.Length || tempInt02 - index65 - keyStr67.Length < 0)
                 {
-                    h01 = getTxt.Substring(index65 + keyStr67.Length, 4).Replace("：", "").Replace(":", "");
+                    h01 = getTxt.Substring(index65 + keyStr67.Length, Math.Min(4, getTxt.Length - index65 - keyStr67.Length)).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
