@@ -972,10 +972,10 @@ namespace PribeTor
 							}
 							if (theInt==1000000 || theInt-strUrTelIndex-strUrTel.Length>getTxt.Length)
 							{
-								// With no later label, a fixed 11 characters after the label are
+								// With no later label, up to 11 characters after the label are
 								// taken. Eleven is the length of a mobile number with no
 								// separator.
-								reTel=getTxt.Substring(strUrTelIndex+strUrTel.Length,11).Replace("：","").Replace(":","");
+								reTel=getTxt.Substring(strUrTelIndex+strUrTel.Length,Math.Min(11,getTxt.Length-strUrTelIndex-strUrTel.Length)).Replace("：","").Replace(":","");
 							}
 							else
 							{
@@ -995,7 +995,7 @@ namespace PribeTor
 							}
 							if (theInt==1000000 || theInt-strSearchTelIndex-strSearchTel.Length>getTxt.Length)
 							{
-								reTel=getTxt.Substring(strSearchTelIndex+strSearchTel.Length,11).Replace("：","").Replace(":","");
+								reTel=getTxt.Substring(strSearchTelIndex+strSearchTel.Length,Math.Min(11,getTxt.Length-strSearchTelIndex-strSearchTel.Length)).Replace("：","").Replace(":","");
 							}
 							else
 							{
@@ -1015,7 +1015,7 @@ namespace PribeTor
 							}
 							if (theInt==1000000 || theInt-strMobileIndex-strMobile.Length>getTxt.Length)
 							{
-								reTel=getTxt.Substring(strMobileIndex+strMobile.Length,11).Replace("：","").Replace(":","");
+								reTel=getTxt.Substring(strMobileIndex+strMobile.Length,Math.Min(11,getTxt.Length-strMobileIndex-strMobile.Length)).Replace("：","").Replace(":","");
 							}
 							else
 							{
@@ -2463,7 +2463,7 @@ namespace PribeTor
 					}
 					if (theInt==1000000 || theInt-strSearchTelIndex-strSearchTel.Length>getTxt.Length)
 					{
-						reTel=getTxt.Substring(strSearchTelIndex+strSearchTel.Length,11).Replace("：","").Replace(":","");
+						reTel=getTxt.Substring(strSearchTelIndex+strSearchTel.Length,Math.Min(11,getTxt.Length-strSearchTelIndex-strSearchTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -2483,7 +2483,7 @@ namespace PribeTor
 					}
 					if (theInt==1000000 || theInt-strMobileIndex-strMobile.Length>getTxt.Length)
 					{
-						reTel=getTxt.Substring(strMobileIndex+strMobile.Length,11).Replace("：","").Replace(":","");
+						reTel=getTxt.Substring(strMobileIndex+strMobile.Length,Math.Min(11,getTxt.Length-strMobileIndex-strMobile.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
