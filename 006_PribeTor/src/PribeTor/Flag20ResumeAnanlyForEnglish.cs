@@ -344,7 +344,7 @@ namespace PribeTor
                     if (getTxt.Length > iMin - iCurrentCity - temp3.Length)
                         A0101 = getTxt.Substring(iCurrentCity + temp3.Length, iMin - iCurrentCity - temp3.Length).Replace("：", "").Replace(":", "");
                     else
-                        A0101 = getTxt.Substring(iCurrentCity + temp3.Length, 20).Replace("：", "").Replace(":", "");
+                        A0101 = getTxt.Substring(iCurrentCity + temp3.Length, Math.Min(20, getTxt.Length - iCurrentCity - temp3.Length)).Replace("：", "").Replace(":", "");
                     if (A0101.Length > 20)
                         A0101 = A0101.Substring(0, 20);
                 }
