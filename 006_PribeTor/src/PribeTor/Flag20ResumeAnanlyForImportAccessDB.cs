@@ -1071,7 +1071,7 @@ namespace PribeTor
                         }
                         if (nextIndex == 1000000 || nextIndex - indexx28 - strKey28.Length > getTxt.Length)
                         {
-                            strA0125 = (getTxt.Substring(indexx28 + strKey28.Length, 8)).Replace("：", "").Replace(":", "");
+                            strA0125 = (getTxt.Substring(indexx28 + strKey28.Length, Math.Min(8, getTxt.Length - indexx28 - strKey28.Length))).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1092,7 +1092,7 @@ namespace PribeTor
                         }
                         if (nextIndex == 1000000 || nextIndex - indexx49 - strKey49.Length > getTxt.Length)
                         {
-                            strA0125 = (getTxt.Substring(indexx49 + strKey49.Length, 11)).Replace("：", "").Replace(":", "");
+                            strA0125 = (getTxt.Substring(indexx49 + strKey49.Length, Math.Min(11, getTxt.Length - indexx49 - strKey49.Length))).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1144,8 +1144,8 @@ namespace PribeTor
                     }
                     if (nextIndex == 1000000 || nextIndex - indexx100 - strKey100.Length > getTxt.Length)
                     {
-                        // With no bounding label, only the 4 characters after 户口所在地 are read.
-                        strA0105_1 = (getTxt.Substring(indexx100 + strKey100.Length, 4)).Replace("：", "").Replace(":", "");
+                        // With no bounding label, only up to 4 characters after 户口所在地 are read.
+                        strA0105_1 = (getTxt.Substring(indexx100 + strKey100.Length, Math.Min(4, getTxt.Length - indexx100 - strKey100.Length))).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -2519,7 +2519,7 @@ namespace PribeTor
                     }
                     if (nextIndex == 1000000 || nextIndex - indexx28 - strKey28.Length > getTxt.Length)
                     {
-                        strA0125 = (getTxt.Substring(indexx28 + strKey28.Length, 8)).Replace("：", "").Replace(":", "");
+                        strA0125 = (getTxt.Substring(indexx28 + strKey28.Length, Math.Min(8, getTxt.Length - indexx28 - strKey28.Length))).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
