@@ -704,11 +704,11 @@ namespace PribeTor
 
                         }
                     }
-                    // With no later label, a fixed 8 characters after the label are taken, or 11
-                    // for the cell-phone label. This throws if the text ends sooner.
+                    // With no later label, up to 8 characters after the label are taken, or 11
+                    // for the cell-phone label.
                     if (wz == 1000000 || wz - iContactInfo - rContactInfo.Length > getTxt.Length)
                     {
-                        istel = getTxt.Substring(iContactInfo + rContactInfo.Length, 8).Replace("：", "").Replace(":", "");
+                        istel = getTxt.Substring(iContactInfo + rContactInfo.Length, Math.Min(8, getTxt.Length - iContactInfo - rContactInfo.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -729,7 +729,7 @@ namespace PribeTor
                     }
                     if (wz == 1000000 || wz - itel2 - strtel2.Length > getTxt.Length)
                     {
-                        istel = getTxt.Substring(itel2 + strtel2.Length, 8).Replace("：", "").Replace(":", "");
+                        istel = getTxt.Substring(itel2 + strtel2.Length, Math.Min(8, getTxt.Length - itel2 - strtel2.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -750,7 +750,7 @@ namespace PribeTor
                     }
                     if (wz == 1000000 || wz - itel3 - strtel3.Length > getTxt.Length)
                     {
-                        istel = getTxt.Substring(itel3 + strtel3.Length, 11).Replace("：", "").Replace(":", "");
+                        istel = getTxt.Substring(itel3 + strtel3.Length, Math.Min(11, getTxt.Length - itel3 - strtel3.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
