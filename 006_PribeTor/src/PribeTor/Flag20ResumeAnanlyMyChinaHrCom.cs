@@ -676,7 +676,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-TelIndex-pTel.Length >getTxt.Length) )
 					{
-						HMobile=getTxt.Substring(TelIndex+ pTel.Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(TelIndex+ pTel.Length,Math.Min(11,getTxt.Length-TelIndex-pTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -695,7 +695,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-strSJPH-StrMobileTel.Length >getTxt.Length) )
 					{
-						HMobile=getTxt.Substring(strSJPH+ StrMobileTel.Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(strSJPH+ StrMobileTel.Length,Math.Min(11,getTxt.Length-strSJPH-StrMobileTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -1327,7 +1327,7 @@ namespace PribeTor
 						nextIndex =item.Index;
 					}
 				}
-				HCity= getTxt.Substring(strBirthPlaceIndex+ StrBirthPlace .Length,nextIndex-strBirthPlaceIndex-StrBirthPlace .Length).Replace("：","").Replace(":","");
+				HCity= getTxt.Substring(strBirthPlaceIndex+ StrBirthPlace .Length,Math.Min(nextIndex,getTxt.Length)-strBirthPlaceIndex-StrBirthPlace .Length).Replace("：","").Replace(":","");
 			}
 			else if(strAddr>0)
 			{
@@ -1523,7 +1523,7 @@ namespace PribeTor
 				for(int i=0;i<strEmpType .Length ;i++)
 				{
 					int Inx=getInfo.GetMatchIndex(strEmpType[i].ToString (),getTxt);
-					if(Inx>0)
+					if(Inx>=EncomeIndex+ StrEmpNeed .Length)
 					{
 						HSalary= getTxt.Substring(EncomeIndex+ StrEmpNeed .Length,Inx-EncomeIndex-StrEmpNeed .Length).Trim().ToString ().Replace("：","").Replace(":","");
 						HSalaryL=strEmpType[i].ToString ().Replace("：","").Replace(":","");
@@ -1615,7 +1615,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-PhoneIndex-StrTelNum.Length >getTxt.Length))
 					{
-						HMobile=getTxt.Substring(PhoneIndex+ StrTelNum .Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(PhoneIndex+ StrTelNum .Length,Math.Min(11,getTxt.Length-PhoneIndex-StrTelNum .Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -1634,7 +1634,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-TelIndex-pTel.Length >getTxt.Length) )
 					{
-						HMobile=getTxt.Substring(TelIndex+ pTel.Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(TelIndex+ pTel.Length,Math.Min(11,getTxt.Length-TelIndex-pTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -1653,7 +1653,7 @@ namespace PribeTor
 					}
 					if(nextIndex==1000000 || (nextIndex-strCellP-StrMobileTel.Length >getTxt.Length) )
 					{
-						HMobile=getTxt.Substring(strCellP+ StrMobileTel.Length,11).Replace("：","").Replace(":","");
+						HMobile=getTxt.Substring(strCellP+ StrMobileTel.Length,Math.Min(11,getTxt.Length-strCellP-StrMobileTel.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
