@@ -604,7 +604,7 @@ namespace PribeTor
                     }
                     if (tmpMin5 == 1000000 || (tmpMin5 - CountKeyOfMobilePhone1 - Key24.Length) > getTxt.Length)
                     {
-                        Tel = getTxt.Substring(CountKeyOfMobilePhone1 + Key24.Length, 8).Replace("：", "").Replace(":", "");
+                        Tel = getTxt.Substring(CountKeyOfMobilePhone1 + Key24.Length, Math.Min(8, getTxt.Length - CountKeyOfMobilePhone1 - Key24.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -628,7 +628,7 @@ namespace PribeTor
                     }
                     if (tmpMin5 == 1000000 || (tmpMin5 - CountKeyOfPhone1 - Key41.Length) > getTxt.Length)
                     {
-                        Tel = getTxt.Substring(CountKeyOfPhone1 + Key41.Length, 8).Replace("：", "").Replace(":", "");
+                        Tel = getTxt.Substring(CountKeyOfPhone1 + Key41.Length, Math.Min(8, getTxt.Length - CountKeyOfPhone1 - Key41.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -652,7 +652,7 @@ namespace PribeTor
                     }
                     if (tmpMin5 == 1000000 || (tmpMin5 - CountKeyOfMobilePhone2 - Key67.Length) > getTxt.Length)
                     {
-                        Tel = getTxt.Substring(CountKeyOfMobilePhone2 + Key67.Length, 11).Replace("：", "").Replace(":", "");
+                        Tel = getTxt.Substring(CountKeyOfMobilePhone2 + Key67.Length, Math.Min(11, getTxt.Length - CountKeyOfMobilePhone2 - Key67.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -851,7 +851,7 @@ namespace PribeTor
                 }
                 if (tmpMin7 == 1000000 || (tmpMin7 - CountKeyOfHuKou1 - Key81.Length) > getTxt.Length || (tmpMin7 - CountKeyOfHuKou1 - Key81.Length) < 0)
                 {
-                    G3 = getTxt.Substring(CountKeyOfHuKou1 + Key81.Length, 4).Replace("：", "").Replace(":", "");
+                    G3 = getTxt.Substring(CountKeyOfHuKou1 + Key81.Length, Math.Min(4, getTxt.Length - CountKeyOfHuKou1 - Key81.Length)).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
