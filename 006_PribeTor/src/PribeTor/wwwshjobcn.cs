@@ -779,7 +779,7 @@ namespace PribeTor
 						
 						if(NextMatchPos==1000000 || NextMatchPos-A0113Pos-A0113.Length>getTxt.Length)
 						{
-							getPhone=getTxt.Substring(A0113Pos+A0113.Length,11).Replace("：","").Replace(":","");
+							getPhone=getTxt.Substring(A0113Pos+A0113.Length,Math.Min(11,getTxt.Length-A0113Pos-A0113.Length)).Replace("：","").Replace(":","");
 						}
 						else
 						{
@@ -801,7 +801,7 @@ namespace PribeTor
 						
 						if(NextMatchPos==1000000 || NextMatchPos-A0109_2Pos-A0109_2.Length>getTxt.Length)
 						{
-							getPhone=getTxt.Substring(A0109_2Pos+A0109_2.Length,11).Replace("：","").Replace(":","");
+							getPhone=getTxt.Substring(A0109_2Pos+A0109_2.Length,Math.Min(11,getTxt.Length-A0109_2Pos-A0109_2.Length)).Replace("：","").Replace(":","");
 						}
 						else
 						{
@@ -822,7 +822,7 @@ namespace PribeTor
 						
 						if(NextMatchPos==1000000 || NextMatchPos-A0118_2Pos-A0118_2.Length>getTxt.Length)
 						{
-							getPhone=getTxt.Substring(A0118_2Pos+A0118_2.Length,11).Replace("：","").Replace(":","");
+							getPhone=getTxt.Substring(A0118_2Pos+A0118_2.Length,Math.Min(11,getTxt.Length-A0118_2Pos-A0118_2.Length)).Replace("：","").Replace(":","");
 						}
 						else
 						{
@@ -858,7 +858,7 @@ namespace PribeTor
 					
 					if(NextMatchPos==1000000 ||  NextMatchPos-A0107_2Pos-A0107_2.Length>getTxt.Length)
 					{
-						getHJS=getTxt.Substring(A0107_2Pos+A0107_2.Length,4).Replace("：","").Replace(":","");
+						getHJS=getTxt.Substring(A0107_2Pos+A0107_2.Length,Math.Min(4,getTxt.Length-A0107_2Pos-A0107_2.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -2108,7 +2108,7 @@ namespace PribeTor
 						
 					if(NextMatchPos==1000000 || NextMatchPos-A0109_2Pos-A0109_2.Length>getTxt.Length)
 					{
-						getPhone=getTxt.Substring(A0109_2Pos+A0109_2.Length,11).Replace("：","").Replace(":","");
+						getPhone=getTxt.Substring(A0109_2Pos+A0109_2.Length,Math.Min(11,getTxt.Length-A0109_2Pos-A0109_2.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
@@ -2129,7 +2129,7 @@ namespace PribeTor
 						
 					if(NextMatchPos==1000000 || NextMatchPos-A0118_2Pos-A0118_2.Length>getTxt.Length)
 					{
-						getPhone=getTxt.Substring(A0118_2Pos+A0118_2.Length,11).Replace("：","").Replace(":","");
+						getPhone=getTxt.Substring(A0118_2Pos+A0118_2.Length,Math.Min(11,getTxt.Length-A0118_2Pos-A0118_2.Length)).Replace("：","").Replace(":","");
 					}
 					else
 					{
