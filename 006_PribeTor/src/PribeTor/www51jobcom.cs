@@ -1296,7 +1296,8 @@ namespace PribeTor
                     }
                     if (E_index_min == 1000000 || E_index_min - strMyPhone2Pos_Index - strMyPhone2.Length > getTxt.Length)
                     {
-                        strphone = getTxt.Substring(strMyPhone2Pos_Index + strMyPhone2.Length, 11).Replace("：", "").Replace(":", "");
+                        string strPhoneTail = getTxt.Substring(strMyPhone2Pos_Index + strMyPhone2.Length).TrimStart('：', ':');
+                        strphone = strPhoneTail.Substring(0, Math.Min(11, strPhoneTail.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
