@@ -1298,7 +1298,7 @@ namespace PribeTor
                     }
                     if (MinFlagNo_6 == 1000000 || MinFlagNo_6 - A044_1No - A044_1.Length > getTxt.Length)
                     {
-                        A068V = getTxt.Substring(A044_1No + A044_1.Length, 11).Replace("：", "").Replace(":", "").Replace("'", "''");
+                        A068V = getTxt.Substring(A044_1No + A044_1.Length, Math.Min(11, getTxt.Length - A044_1No - A044_1.Length)).Replace("：", "").Replace(":", "").Replace("'", "''");
                     }
                     else
                     {
@@ -1390,7 +1390,8 @@ namespace PribeTor
                     }
                     if (MinFlagNo_15 == 1000000 || MinFlagNo_15 - A022No - A022.Length > getTxt.Length)
                     {
-                        A020V = getTxt.Substring(A022No + A022.Length, Math.Min(11, getTxt.Length - A022No - A022.Length)).Replace("：", "").Replace(":", "");
+                        string strPhoneTail = getTxt.Substring(A022No + A022.Length).TrimStart('：', ':');
+                        A020V = strPhoneTail.Substring(0, Math.Min(11, strPhoneTail.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
