@@ -636,21 +636,22 @@ namespace PribeTor
 
             string A0201B1 = "";
             string A0201B2 = "";
-            if (index_A0201B3 > 0)
+            if (index_A0201B3 > 0 && index_A0201B3 >= A0201B1_Add_Length)
             {
                 A0201B2 = getTxt.Substring(A0201B1_Add_Length, index_A0201B3 - A0201B1_Add_Length).Trim().ToString();
             }
             string A0201A3 = "";
-            if (index_A0201A > 0)
+            if (index_A0201A > 0 && index_A0201A >= A0201B2_Add_Length)
             {
                 A0201A3 = getTxt.Substring(A0201B2_Add_Length, index_A0201A - A0201B2_Add_Length).Trim().ToString();
             }
             string A0201B6 = "";
             if (index_A0201B6 > 0)
             {
-                A0201B6 = getTxt.Substring(A0201A_Add_Length, index_A0201B6 - A0201A_Add_Length).Trim().ToString();
+                if (index_A0201B6 >= A0201A_Add_Length)
+                    A0201B6 = getTxt.Substring(A0201A_Add_Length, index_A0201B6 - A0201A_Add_Length).Trim().ToString();
             }
-            else if (index_A0201A > 0 && index_B039K > 0)
+            else if (index_A0201A > 0 && index_B039K > 0 && index_B039K >= A0201A_Add_Length)
             {
                 A0201B6 = getTxt.Substring(A0201A_Add_Length, index_B039K - A0201A_Add_Length).Trim().ToString();
             }
@@ -744,7 +745,7 @@ namespace PribeTor
                         ArrayList FlagFlagResume = new ArrayList();
 
                         int index_QZYX = getBaseInfo.GetMatchIndex("求职意向", getTxt);
-                        FlagFlagResume.Add(new FlagItem(index_QZYX, "求职意向"));
+                        FlagFlagResume.Add(new FlagItem(0, "求职意向"));
 
                         int index_ZWPJ = -1;
                         int index_WorkExperience = -1;
