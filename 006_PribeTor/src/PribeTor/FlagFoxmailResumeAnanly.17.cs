@@ -701,6 +701,10 @@ namespace PribeTor
                                 {
                                     index = gc[0].Value.IndexOf("至");
                                 }
+                                if (index < 0)
+                                {
+                                    index = gc[0].Value.IndexOf(".");
+                                }
                                 // index must be 0 or more here. If no separator was found,
                                 // Substring throws, the catch around this pass ends the loop, and
                                 // the entries read so far are returned.
@@ -715,7 +719,7 @@ namespace PribeTor
                                 }
                                 else
                                 {
-                                    objWork.strEnd = objWork.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").Replace("―", "");
+                                    objWork.strEnd = objWork.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").Replace("―", "").TrimStart('.');
                                 }
                                 if (blDay == 1)
                                 {
