@@ -682,7 +682,7 @@ namespace PribeTor
                             }
                             oWork.strEnd = "至今";
 
-                            strBeginTime = "2011/4-至今";
+                            strBeginTime = gc[0].Value;
                             iBeginTimePos = (int)gc[0].Index;
                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
