@@ -892,6 +892,14 @@ namespace PribeTor
                             if (iPos < 0)
                             {
                                 iPos = g[0].Value.IndexOf("-");
+                                if (iPos > 0 && char.IsDigit(g[0].Value[iPos + 1]))
+                                {
+                                    iPos = g[0].Value.LastIndexOf("-");
+                                    if (char.IsDigit(g[0].Value[iPos + 1]))
+                                    {
+                                        iPos = g[0].Value.IndexOf("至");
+                                    }
+                                }
                             }
                             if (iPos < 0)
                             {
