@@ -651,6 +651,14 @@ namespace PribeTor
                             if (iStartDate < 0)
                             {
                                 iStartDate = gc[0].Value.IndexOf("-");
+                                if (iStartDate > 0 && char.IsDigit(gc[0].Value[iStartDate + 1]))
+                                {
+                                    iStartDate = gc[0].Value.LastIndexOf("-");
+                                    if (char.IsDigit(gc[0].Value[iStartDate + 1]))
+                                    {
+                                        iStartDate = gc[0].Value.IndexOf("至");
+                                    }
+                                }
                             }
                             if (iStartDate < 0)
                             {
