@@ -48,6 +48,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LiepinEducationDatesAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n教育经历\n复旦大学 人力资源管理 博士 2019-09至今\n北京大学 哲学 硕士 201509.201806", 4);
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e1 = (TWork)p.alEducation[0], e2 = (TWork)p.alEducation[1];
+            Assert.Equal("2019-09|至今|201509|201806", e1.strBegin + "|" + e1.strEnd + "|" + e2.strBegin + "|" + e2.strEnd);
+        }
+
+        [Fact]
         public void LinkedInProfileCityIsTranslated()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.linkedin.com/in/jane-doe\">领英", "Jane Doe\nShanghai, China\nExperience\nSenior Product Manager\nAcme Corp\nJan 2019 - Present\nEducation\nFudan University", 1114);
