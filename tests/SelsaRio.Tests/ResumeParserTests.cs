@@ -71,6 +71,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void Job51ProjectsAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n手机：13700001111\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n项目经验\n2019/10-至今 订单中台\n项目描述：订单系统重构\n2018/3-2019/5 支付网关\n项目描述：对接银行\n教育经历\n2013/09-2017/06 华南理工大学 软件工程 本科", 2);
+            TWork p1 = (TWork)p.alProject[0], p2 = (TWork)p.alProject[1];
+            Assert.Equal("订单中台|2018/3|2019/5", p1.strCompany.Trim() + "|" + p2.strBegin + "|" + p2.strEnd);
+        }
+
+        [Fact]
         public void SchoolRanks()
         {
             FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
