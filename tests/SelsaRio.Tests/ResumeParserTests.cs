@@ -79,6 +79,16 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void BossPageDatesAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.bosszhipin.com\">BOSS直聘", "姓名：赵六\n性别：男\n手机：13500002222\n工作经历\n2018/07-至今 杭州某某科技有限公司 产品经理\n项目经历\n2019/10-至今 会员系统\n项目描述：会员积分\n2016-3-2017-5 报表平台\n项目描述：报表\n教育经历\n2014-09至今 浙江大学 计算机科学与技术 硕士\n200909.201306 杭州电子科技大学 软件工程 本科", 20200112);
+            TWork e1 = (TWork)p.alEducation[0], e2 = (TWork)p.alEducation[p.alEducation.Count - 1];
+            Assert.Equal("2014-09|杭州电子科技大学|201306", e1.strBegin + "|" + e2.strCompany + "|" + e2.strEnd);
+            TWork p1 = (TWork)p.alProject[0], p2 = (TWork)p.alProject[1];
+            Assert.Equal("会员系统|2017-5", p1.strCompany.Trim() + "|" + p2.strEnd);
+        }
+
+        [Fact]
         public void SchoolRanks()
         {
             FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
