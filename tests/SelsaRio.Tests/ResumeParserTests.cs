@@ -57,6 +57,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LiepinProjectsAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n项目经历\n2019.03-2020.06 招聘系统上线\n2018.01-2018.12 薪酬体系改革\n项目职务：负责人\n2017.02-2017.09 绩效项目\n项目职务：成员\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            Assert.Equal(2, p.alProject.Count);
+            TWork w = (TWork)p.alProject[1];
+            Assert.Equal("绩效项目|2017.02|2017.09", w.strCompany.Trim() + "|" + w.strBegin + "|" + w.strEnd);
+        }
+
+        [Fact]
         public void LinkedInProfileCityIsTranslated()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.linkedin.com/in/jane-doe\">领英", "Jane Doe\nShanghai, China\nExperience\nSenior Product Manager\nAcme Corp\nJan 2019 - Present\nEducation\nFudan University", 1114);
