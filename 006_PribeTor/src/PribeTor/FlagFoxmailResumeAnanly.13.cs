@@ -183,7 +183,7 @@ namespace PribeTor
                         }
                         else
                         {
-                            strTmp = strWorks;
+                            strTmp = strWorks.Replace("（", "(").Replace("）", ")");
                             strWorks = "";
                         }
 
