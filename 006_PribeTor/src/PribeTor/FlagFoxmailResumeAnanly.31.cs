@@ -374,10 +374,10 @@ namespace PribeTor
                     string sNv = "女";
                     int a = GBase.GetMatchIndex(sNan, getTxt);
                     int b = GBase.GetMatchIndex(sNv, getTxt);
-                    // The first "男" (or else "女") in the text decides gender. posBase[1] is then
+                    // The first "男" or "女" in the text decides gender. posBase[1] is then
                     // moved back by the label length so the "性别" label appears to sit just before
                     // that value. A hit at index 0 is ignored because the test is > 0.
-                    if (a > 0)
+                    if (a > 0 && (b <= 0 || a < b))
                     {
                         gender51Job = sNan;
                         posBase[1] = a - strBase[1].Length;
@@ -3800,7 +3800,7 @@ namespace PribeTor
                 int iPosNext = 1000000;
                 foreach (FlagItem item in alPos)
                 {
-                    if (item.Index > posBase[72] && item.Index < iPosNext && item.Value != "公司")
+                    if (item.Index > posBase[72] && item.Index < iPosNext && item.Value != "公司：")
                     {
                         iPosNext = item.Index;
                         string sStrTemp = item.Value;
