@@ -562,7 +562,7 @@ namespace PribeTor
                 int int_str731 = GBI.GetMatchIndex(str731, getTxt);
                 alFlag.Add(new FlagItem(int_str731, str731));
 
-                // Sex is the first of 男 or 女 found after position 0; 男 is checked first. flagSex1
+                // Sex is the first of 男 or 女 found after position 0, whichever comes first. flagSex1
                 // is moved to sit just before that character, so the value for "性别" has the right
                 // length and the character acts as its boundary. "先生" and "小姐" serve only as a
                 // last resort and leave flagSex1 unchanged.
@@ -571,7 +571,7 @@ namespace PribeTor
                 int F04_1 = GBI.GetMatchIndex(F04, getTxt);
                 int F05_1 = GBI.GetMatchIndex(F05, getTxt);
                 string NumPA0107 = "";
-                if (F04_1 > 0)
+                if (F04_1 > 0 && (F05_1 <= 0 || F04_1 < F05_1))
                 {
                     NumPA0107 = F04;
                     flagSex1 = F04_1 - flagSex.Length;
@@ -4002,9 +4002,9 @@ namespace PribeTor
                 }
                 if (stroffPhoneNum1 > 0)
                 {
-                    // The company phone is a fixed 16 characters after its label. Fewer remaining
-                    // characters make Substring throw, and the method then returns false.
-                    Ph_GD1 = getTxt.Substring(stroffPhoneNum1 + stroffPhoneNum.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // The company phone is up to 16 characters after its label, fewer when the text
+                    // ends sooner.
+                    Ph_GD1 = getTxt.Substring(stroffPhoneNum1 + stroffPhoneNum.Length, Math.Min(16, getTxt.Length - stroffPhoneNum1 - stroffPhoneNum.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
