@@ -529,7 +529,7 @@ namespace PribeTor
                 int posMale = gb.GetMatchIndex(male, getTxt);
                 int posFemale = gb.GetMatchIndex(female, getTxt);
                 string getsex = "";
-                if (posMale > 0)
+                if (posMale > 0 && (posFemale <= 0 || posMale < posFemale))
                 {
                     getsex = male;
                 }
@@ -1448,6 +1448,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tempwork);
+                                            break;
                                         }
                                     }
                                 }
@@ -4170,7 +4171,7 @@ namespace PribeTor
                     int next = 1000000;
                     foreach (FlagItem flagItem in list)
                     {
-                        if (flagItem.Index > posInCompany && flagItem.Index < next && flagItem.Value != "公司")
+                        if (flagItem.Index > posInCompany && flagItem.Index < next && flagItem.Value != "公司：")
                         {
                             next = flagItem.Index;
                         }
