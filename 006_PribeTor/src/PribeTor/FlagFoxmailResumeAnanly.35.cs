@@ -1600,6 +1600,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(twork);
+                                            break;
                                         }
                                     }
 
@@ -4753,9 +4754,8 @@ namespace PribeTor
                     Int32 varm4 = 1000000;
                     foreach (FlagItem fit in alist)
                     {
-                        // 公司 is skipped as a stop label; no item has exactly that value, so in
-                        // practice every label counts.
-                        if (fit.Index > indF117 && fit.Index < varm4 && fit.Value != "公司")
+                        // 公司： is skipped as a stop label, since 所在公司： contains it.
+                        if (fit.Index > indF117 && fit.Index < varm4 && fit.Value != "公司：")
                         {
                             varm4 = fit.Index;
                         }
@@ -5171,11 +5171,11 @@ namespace PribeTor
                     if (asAsd > 0)
                     {
                         varxueli = "";
-                        if (varzser > 0)
+                        if (varzser > asAsd)
                         {
                             varxueli = getTxt.Substring(asAsd, varzser - asAsd);
                         }
-                        else if (varassd > 0)
+                        else if (varassd > asAsd)
                         {
                             varxueli = getTxt.Substring(asAsd, varassd - asAsd);
                         }
