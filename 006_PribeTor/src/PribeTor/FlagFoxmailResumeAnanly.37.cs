@@ -560,15 +560,14 @@ namespace PribeTor
                 alMain.Add(new FlagItem(icanshu126, canshu125));
 
                 #region 性别
-                // Sex is the first "男" or "女" anywhere in the text. "男" is checked first, so a
-                // text with both gives "男" whatever the order. "先生" or "小姐" are used only when
-                // neither character appears.
+                // Sex is the first "男" or "女" anywhere in the text, whichever comes first. "先生"
+                // or "小姐" are used only when neither character appears.
                 string str5 = "男";
                 string str6 = "女";
                 int i5 = GetBase.GetMatchIndex(str5, getTxt);
                 int i6 = GetBase.GetMatchIndex(str6, getTxt);
                 string strA0107 = "";
-                if (i5 > 0)
+                if (i5 > 0 && (i6 <= 0 || i5 < i6))
                 {
                     strA0107 = str5;
                     // iD0131 is moved to just before the sex value, as if the "性别" label stood
@@ -4233,9 +4232,8 @@ namespace PribeTor
                     string b1 = "";
                     foreach (FlagItem fi in alMain)
                     {
-                        // The comparison is with "公司", without a colon, so the label "公司：" can
-                        // still end the value.
-                        if (fi.Index > icanshu113 && fi.Index < a1 && fi.Value != "公司")
+                        // The label "公司：" is skipped as a boundary, since "所在公司：" contains it.
+                        if (fi.Index > icanshu113 && fi.Index < a1 && fi.Value != "公司：")
                         {
                             a1 = fi.Index;
                             b1 = fi.Value;
@@ -4583,7 +4581,7 @@ namespace PribeTor
                         {
                             strPF1 = getTxt.Substring(iK1, iK2 - iK1);
                         }
-                        else if (iK3 > 0)
+                        else if (iK3 > iK1)
                         {
                             strPF1 = getTxt.Substring(iK1, iK3 - iK1);
                         }
