@@ -491,7 +491,7 @@ namespace PribeTor
             string sexStr = "";
             // The first 男 or 女 found decides the gender. sexIndex is moved back by the label
             // length so it points to where a "性别" label would start before the value.
-            if (int1 > 0)
+            if (int1 > 0 && (int0 <= 0 || int1 < int0))
             {
                 sexStr = int3;
                 sexIndex = int1 - key47.Length;
@@ -2858,9 +2858,9 @@ namespace PribeTor
                     }
                     if (worktel > 0)
                     {
-                        // The work phone is a fixed 16 characters after its label. Text shorter
-                        // than that throws and returns false.
-                        A0128 = getTxt.Substring(worktel + key33.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                        // The work phone is up to 16 characters after its label, fewer when the
+                        // text ends sooner.
+                        A0128 = getTxt.Substring(worktel + key33.Length, Math.Min(16, getTxt.Length - worktel - key33.Length)).Trim().Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -4005,12 +4005,12 @@ namespace PribeTor
                 if (otdz1 > 0)
                 {
                     GW2 = "";
-                    if (pp1 > 0)
+                    if (pp1 > otdz1)
                     {
                         // GW2 is reassigned here, after PF1 has already been set from it.
                         GW2 = getTxt.Substring(otdz1, pp1 - otdz1);
                     }
-                    else if (pp2 > 0)
+                    else if (pp2 > otdz1)
                     {
                         GW2 = getTxt.Substring(otdz1, pp2 - otdz1);
                     }
