@@ -527,9 +527,9 @@ namespace PribeTor
                 int strWIndex = c.GetMatchIndex(strW, getTxt);
                 string strSexVal = "";
                 // Only an index above 0 counts, so a 男 or 女 in the very first character is
-                // ignored. 男 is checked first, so any 男 anywhere wins over 女. 先生 and 小姐 are used
+                // ignored. Whichever of 男 and 女 comes first wins. 先生 and 小姐 are used
                 // only when neither character appears.
-                if (strMenIndex > 0)
+                if (strMenIndex > 0 && (strWIndex <= 0 || strMenIndex < strWIndex))
                 {
                     strSexVal = strMen;
                     SexIndex = strMenIndex - strSex.Length;
@@ -796,7 +796,7 @@ namespace PribeTor
                     }
                     else if (strSourceWork > 0 && sourceHtml.Length > strSourceWork + 5000)
                     {
-                        strWorkSource = sourceHtml.Substring(strSourceWork + rew, sourceHtml.Length - strSourceWork - rew);
+                        strWorkSource = sourceHtml.Substring(strSourceWork + (rew == 9999 ? 0 : rew), sourceHtml.Length - strSourceWork - (rew == 9999 ? 0 : rew));
                     }
 
                     // The cleanup applies only when the slice did not start on a tag. It drops a
@@ -1167,6 +1167,7 @@ namespace PribeTor
                                                     }
                                                 }
                                                 alWork.Add(tWorkBefore);
+                                                break;
                                             }
                                         }
                                     }
@@ -4041,11 +4042,11 @@ namespace PribeTor
                     if (a1 > 0)
                     {
                         StrIdeaFrame = "";
-                        if (a2 > 0)
+                        if (a2 > a1)
                         {
                             StrIdeaFrame = getTxt.Substring(a1, a2 - a1);
                         }
-                        else if (a3 > 0)
+                        else if (a3 > a1)
                         {
                             StrIdeaFrame = getTxt.Substring(a1, a3 - a1);
                         }
