@@ -444,15 +444,14 @@ namespace PribeTor{
                 list.Add(new FlagItem(reportToIndex, reportToLabel));
                 int trainingEducationIndex = info.GetMatchIndex(trainingEducationLabel, getTxt);
                 list.Add(new FlagItem(trainingEducationIndex, trainingEducationLabel));
-                // Sex is decided by priority, not by which word comes first. Any 男 past position 0
-                // wins over 女, even if it appears in other text. 先生 and 小姐 are checked only when
+                // Sex is the first of 男 and 女 past position 0. 先生 and 小姐 are checked only when
                 // neither character is present.
                 string maleLabel = "男";
                 string femaleLabel = "女";
                 int maleIndex = info.GetMatchIndex(maleLabel, getTxt);
                 int femaleIndex = info.GetMatchIndex(femaleLabel, getTxt);
                 string sex = "";
-                if (maleIndex > 0)
+                if (maleIndex > 0 && (femaleIndex <= 0 || maleIndex < femaleIndex))
                 {
                     sex = maleLabel;
                 }
@@ -987,6 +986,7 @@ namespace PribeTor{
                                                 }
                                             }
                                             alWork.Add(existing);
+                                            break;
                                         }
                                     }
                                 }
