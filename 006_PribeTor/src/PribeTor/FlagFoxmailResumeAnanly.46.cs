@@ -575,14 +575,13 @@ namespace PribeTor
                 int wy125 = g.GetMatchIndex(strEducation23, getTxt);
                 alFlag.Add(new FlagItem(wy125, strEducation23));
                 // Sex is the first of 男 / 女 found anywhere in the text. 先生 / 小姐 are used only when
-                // neither character appears. Because 男 is checked first, a text containing both
-                // always gives 男.
+                // neither character appears.
                 string sXb1 = "男";
                 string sXb2 = "女";
                 int wy126 = g.GetMatchIndex(sXb1, getTxt);
                 int wy127 = g.GetMatchIndex(sXb2, getTxt);
                 string sXb = "";
-                if (wy126 > 0)
+                if (wy126 > 0 && (wy127 <= 0 || wy126 < wy127))
                 {
                     sXb = sXb1;
                     // The sex label position is moved to just before the matched character. This
@@ -1041,8 +1040,8 @@ namespace PribeTor
                                 if (tw.strBegin.Trim() != "" && tw.strEnd.Trim() != "")
                                 {
                                     // alWork is changed while indexing it. The RemoveAt then Add
-                                    // keeps the count the same, so the loop still ends. The moved
-                                    // item can be visited again at the last index.
+                                    // moves the merged item to the end, and the loop stops there,
+                                    // so it is not visited again.
                                     for (int i = 0; i < alWork.Count; i++)
                                     {
                                         TWork tf = (TWork)alWork[i];
@@ -1085,6 +1084,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tf);
+                                            break;
                                         }
                                     }
                                 }
@@ -3838,7 +3838,7 @@ namespace PribeTor
                     if (wjyInr > 0)
                     {
                         sEducationInfo = "";
-                        if (wjyAdd > 0)
+                        if (wjyAdd > wjyInr)
                         {
                             sEducationInfo = getTxt.Substring(wjyInr, wjyAdd - wjyInr);
                         }
