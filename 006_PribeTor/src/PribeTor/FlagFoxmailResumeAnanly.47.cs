@@ -444,12 +444,11 @@ namespace PribeTor
 					arrayList.Add(new FlagItem(IndexHb, str142));
 					string str143 = "男";
 					string str144 = "女";
-					// The sex is read from the first "男" or "女" anywhere in the text. "男" is
-					// checked first, so a résumé that contains both anywhere gets "男".
+					// The sex is read from the first "男" or "女" anywhere in the text.
 					int IndexA0121_AK = GBI.GetMatchIndex(str143, getTxt);
 					int IndexA0121_H = GBI.GetMatchIndex(str144, getTxt);
 					string strSex = "";
-					if (IndexA0121_AK > 0)
+					if (IndexA0121_AK > 0 && (IndexA0121_H <= 0 || IndexA0121_AK < IndexA0121_H))
 					{
 						strSex = str143;
 						// Moves the sex marker back by the label length, so that the next-label
