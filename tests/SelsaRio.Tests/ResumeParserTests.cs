@@ -98,6 +98,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void JobcnPageIsParsed()
+        {
+            string body = "李梅\n性别：女\n手机：13812345678\n邮箱：limei@example.com\n工作经历\n2016.05-至今 广州某某服饰有限公司 男装设计师\n教育经历\n2008.09-2012.06 华南理工大学 服装设计 本科\n公司电话：020-1234";
+            FlagFoxmailResumeAnanly p = Parse("http://www.jobcn.com\">卓博人才网", body, 27);
+            Assert.Equal("李梅|女|limei@example.com|020-1234", string.Join("|", p.Pusernamejob.Trim(), p.PjobuseSex, p.Pemail, p.Pworkphone51job));
+        }
+
+        [Fact]
         public void SchoolRanks()
         {
             FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
