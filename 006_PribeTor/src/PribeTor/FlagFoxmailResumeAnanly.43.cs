@@ -3599,7 +3599,7 @@ namespace PribeTor
                 int ChinaHr2R1 = 1000000;
                 foreach (FlagItem ww1 in alFlagItem)
                 {
-                    if (ww1.Index > Index52 && ww1.Index < ChinaHr2R1 && ww1.Value != "公司")
+                    if (ww1.Index > Index52 && ww1.Index < ChinaHr2R1 && ww1.Value != "公司：")
                     {
                         ChinaHr2R1 = ww1.Index;
                     }
