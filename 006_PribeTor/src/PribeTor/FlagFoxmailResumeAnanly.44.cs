@@ -3643,7 +3643,7 @@ namespace PribeTor
                     int n666 = 1000000;
                     foreach (FlagItem fi in alist)
                     {
-                        if (fi.Index > strCompanyIndexNow3 && fi.Index < n666 && fi.Value != "公司")
+                        if (fi.Index > strCompanyIndexNow3 && fi.Index < n666 && fi.Value != "公司：")
                         {
                             n666 = fi.Index;
                             string strNamesdf = fi.Value;
