@@ -2900,8 +2900,8 @@ namespace PribeTor
 						int indexCC_GS = 1000000;
 						foreach (FlagItem fiArr in arrayList)
 						{
-							// "公司" is skipped as an end marker.
-							if (fiArr.Index > IndexgszwFor21605 && fiArr.Index < indexCC_GS && fiArr.Value != "公司")
+							// "公司：" is skipped as an end marker, since "所在公司：" contains it.
+							if (fiArr.Index > IndexgszwFor21605 && fiArr.Index < indexCC_GS && fiArr.Value != "公司：")
 							{
 								indexCC_GS = fiArr.Index;
 							}
