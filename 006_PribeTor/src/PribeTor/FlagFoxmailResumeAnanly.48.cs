@@ -1795,7 +1795,7 @@ namespace PribeTor
                     int tmpPA0108 = 1000000;
                     foreach (FlagItem tmpItem in alIndex)
                     {
-                        if (tmpItem.Index > pIndexPA0108_2 && tmpItem.Index < tmpPA0108 && tmpItem.Value != "户口")
+                        if (tmpItem.Index >= pIndexPA0108_2 + PA0108_2.Length && tmpItem.Index < tmpPA0108 && tmpItem.Value != "户口")
                         {
                             tmpPA0108 = tmpItem.Index;
                             string tmpStr = tmpItem.Value;
@@ -2803,7 +2803,7 @@ namespace PribeTor
                     if (flageNianYue > 0)
                     {
                         strTxtPF1 = "";
-                        if (flageZhuJia > 0)
+                        if (flageZhuJia > flageNianYue)
                         {
                             strTxtPF1 = getTxt.Substring(flageNianYue, flageZhuJia - flageNianYue);
                         }
