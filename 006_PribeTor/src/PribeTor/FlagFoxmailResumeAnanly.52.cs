@@ -1365,7 +1365,7 @@ namespace PribeTor
                     int numberIndex2 = 1000000;
                     foreach (FlagItem lll1 in al)
                     {
-                        if (lll1.Index > iHKAdd && lll1.Index < numberIndex2 && lll1.Value != "户口")
+                        if (lll1.Index >= iHKAdd + strHKAdd.Length && lll1.Index < numberIndex2 && lll1.Value != "户口")
                         {
                             numberIndex2 = lll1.Index;
                             string sss1 = lll1.Value;
