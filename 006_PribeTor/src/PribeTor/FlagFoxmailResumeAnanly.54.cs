@@ -2205,6 +2205,11 @@ namespace PribeTor
                                              ("搜索同事") < 0 && getWorkTxt1.IndexOf("薪资：") < 0 && getWorkTxt1.IndexOf("查看企业") < 0)
                                          {
                                              intOldIndex7 = getBase.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", getWorkTxt.Substring(getWorkTxt1.Length + 5, getWorkTxt.Length - getWorkTxt1.Length - 5));
+                                             if (intOldIndex7 > 0)
+                                             {
+                                                 intOldIndex7 = intOldIndex7 + getWorkTxt1.Length + 5;
+                                                 istart1 = 0;
+                                             }
                                              getWorkTxt1 = "";
                                              if (intOldIndex7 > 0)
                                              {
@@ -2272,6 +2277,10 @@ namespace PribeTor
                                          alItem.Add(new FlagItem(ia1, flagItem1));
                                          flagItem1b = "-2011.04";
                                          ia1b = getWorkTxt1.Substring(15, getWorkTxt1.Length - 15).IndexOf("-" + wTestWork.strEnd);
+                                         if (ia1b >= 0)
+                                         {
+                                             ia1b = ia1b + 15;
+                                         }
 
                                          alItem.Add(new FlagItem(ia1b, flagItem1b));
                                      }
