@@ -1278,7 +1278,7 @@ namespace PribeTor
                                 tmpWorkindex1 = myGetBaseInfo.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", tmpWork.Substring(10, tmpWork.Length - 10));
                                 if (alCompany.Count > 0 && alCompany.Count > intWorkAdd && tmpWork.Length - 10 > 0)
                                 {
-                                    tmpWorkindex1 = myGetBaseInfo.GetMatchIndex(alCompany[intWorkAdd].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", tmpWork.Substring(10, tmpWork.Length - 10));
+                                    tmpWorkindex1 = myGetBaseInfo.GetMatchIndex(Regex.Escape(alCompany[intWorkAdd].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", tmpWork.Substring(10, tmpWork.Length - 10));
                                     if (tmpWorkindex1 < 0)
                                     {
                                         tmpWorkindex1 = tmpWork.Substring(10, tmpWork.Length - 10).IndexOf(alCompany[intWorkAdd].ToString());
