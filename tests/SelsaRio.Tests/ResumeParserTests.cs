@@ -47,6 +47,15 @@ namespace SelsaRio.Tests
             Assert.Equal("复旦大学|硕士|人力资源管理|2011.06", e.strCompany + "|" + e.strTitle + "|" + e.strDept + "|" + e.strEnd);
         }
 
+        // A job with its duration right before the position's own date range.
+        [Fact]
+        public void LiepinCompanyBeforeItsDurationIsKeptWhole()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历搜索同事2012.06-2016.12某某医药集团(4年6个月)2012.06-2016.12人力资源总监所在地区：上海\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            TWork w = (TWork)p.alWork[0];
+            Assert.Equal("某某医药集团|人力资源总监", w.strCompany.Trim() + "|" + w.strTitle.Trim());
+        }
+
         [Fact]
         public void LiepinEducationDatesAreSplit()
         {
