@@ -38,6 +38,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ZhilianDoubleDashRangeEndsWithoutDash()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.zhaopin.com\">智联招聘", Zhilian.Replace("2018.03-至今", "2018/07--2021/06"), 1);
+            TWork w = (TWork)p.alWork[0];
+            Assert.Equal("2018/07|2021/06", w.strBegin + "|" + w.strEnd);
+        }
+
+        [Fact]
         public void LiepinPageIsParsed()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n邮箱：wangfang@example.com\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n所在地区：上海 所在部门：人力资源部 汇报对象：CEO\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
