@@ -123,6 +123,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void Job51EducationWithDotBetweenSixDigitDatesIsRead()
+        {
+            FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n手机：13700001111\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n教育经历\n201309.201706 华南理工大学 软件工程 本科\n201006.201306 广州市第一中学 高中", 2);
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e = (TWork)p.alEducation[1];
+            Assert.Equal("201006|201306|广州市第一中学", e.strBegin + "|" + e.strEnd + "|" + e.strCompany);
+        }
+
+        [Fact]
         public void SchoolRanks()
         {
             FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
