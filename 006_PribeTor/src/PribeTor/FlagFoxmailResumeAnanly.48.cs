@@ -399,7 +399,8 @@ namespace PribeTor
 
                 if (jzjl <= 0)
                 {
-                    jzjl = getBaseInfo.GetMatchIndex(strPA0113, getTxt);
+                    Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + strPA0113);
+                    jzjl = zwMatch.Success ? zwMatch.Index : -1;
                     alIndex.Add(new FlagItem(jzjl, strPA0113));
                 }
                 int pIndexA121 = getBaseInfo.GetMatchIndex(strPA0140_4, getTxt);
@@ -2494,7 +2495,7 @@ namespace PribeTor
                     int tmp110 = 1000000;
                     foreach (FlagItem tmpItem in alIndex)
                     {
-                        if (tmpItem.Index > pIndexA14 && tmpItem.Index < tmp110 && tmpItem.Value != "公司")
+                        if (tmpItem.Index > pIndexA14 && tmpItem.Index < tmp110 && tmpItem.Value != strPA03)
                         {
                             tmp110 = tmpItem.Index;
                             string tmpStr = tmpItem.Value;
