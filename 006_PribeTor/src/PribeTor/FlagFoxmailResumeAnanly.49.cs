@@ -503,7 +503,8 @@ namespace PribeTor
                 // second case a second zwName entry is added, one of them being 0 or -1.
                 if (flagTN <= 0)
                 {
-                    flagTN = getBase.GetMatchIndex(zwName, getTxt);
+                    Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + zwName);
+                    flagTN = zwMatch.Success ? zwMatch.Index : -1;
                     flagAdd.Add(new FlagItem(flagTN, zwName));
                 }
 
@@ -2318,7 +2319,7 @@ namespace PribeTor
                     {
                         if (obj.Index > zhilianflag2)
                         {
-                            if (obj.Index < minIndex && obj.Value != "公司")
+                            if (obj.Index < minIndex && obj.Value != companyZL)
                             {
                                 minIndex = obj.Index;
                                 findminIndex = obj.Value;
