@@ -387,7 +387,8 @@ namespace PribeTor
                 al.Add(new FlagItem(iJianli, strJianli));           //简历个人信息
                 int iWorkIndustory = gbi.GetMatchIndex(strWorkIndustory, getTxt);
                 al.Add(new FlagItem(iWorkIndustory, strWorkIndustory)); //所属行业
-                int istrTitle = gbi.GetMatchIndex(strTitle, getTxt);
+                Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + strTitle);
+                int istrTitle = zwMatch.Success ? zwMatch.Index : -1;
                 al.Add(new FlagItem(istrTitle, strTitle));           //职位：
                 int istrNowUser = gbi.GetMatchIndex(strNowUser, getTxt);
                 al.Add(new FlagItem(istrNowUser, strNowUser));           //目前岗位：
