@@ -487,11 +487,15 @@ namespace PribeTor
                 shuzux3 = NETworkEX(substr1, fenge4, fenge1, dataReg1, dataReg2, i);
                 i = i + shuzux3.shuzu2;
                 substr1 = experiences.Substring(i);
-                // The end date is searched only when more than 20 characters remain. Otherwise the
-                // values from the previous pass are kept.
+                // The end date is searched in the next 20 characters, or in what is left when fewer
+                // remain.
                 if (i + 20 < experiences.Length)
                 {
                     shuzux2ss = NET2workEX(experiences.Substring(i, 20), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
+                }
+                else
+                {
+                    shuzux2ss = NET2workEX(experiences.Substring(i), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
                 }
                 i = i + shuzux2ss.shuzu2;
                 substr1 = experiences.Substring(i);
