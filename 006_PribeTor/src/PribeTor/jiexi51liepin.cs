@@ -558,11 +558,14 @@ namespace PribeTor
                 // moves i to the end of the start date.
                 i = i + netchar2.shuzu2;
                 string setip1 = experiences.Substring(i);
-                // NET2workEX only ever sees a 20-character window. Near the end of the text
-                // netchar3 keeps its value from the previous job.
+                // NET2workEX sees a 20-character window, or what is left near the end of the text.
                 if (i + 20 < experiences.Length)
                 {
                     netchar3 = NET2workEX(experiences.Substring(i, 20), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
+                }
+                else
+                {
+                    netchar3 = NET2workEX(experiences.Substring(i), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
                 }
                 i = i + netchar3.shuzu2;
                 string setip2 = experiences.Substring(i);
