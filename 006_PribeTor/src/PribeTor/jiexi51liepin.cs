@@ -653,10 +653,8 @@ namespace PribeTor
                         if (isnumvar.shuzu1 == 0)
                         {
                             description = experiences.Substring(SETCHANGE);
-                            // String.Replace is literal, so this replaces the text "/\r|\n" rather
-                            // than every line break.
-                            description = description.Replace("/\r|\n", " ");
-                            textvarArray = description.Split(' ');
+                            // Line breaks count as spaces when the description is split into words.
+                            textvarArray = Regex.Replace(description, "\r|\n", " ").Split(' ');
                             dr1["title"] = twopossi(zwfenge, zw1fenge, description, textvarArray);
                             dr1["description"] = description;
                             dt.Rows.Add(dr1);
@@ -682,8 +680,7 @@ namespace PribeTor
                         i = isss;
                     }
                 }
-                description = description.Replace("/\r|\n/ig", " ");
-                textvarArray = description.Split(' ');
+                textvarArray = Regex.Replace(description, "\r|\n", " ").Split(' ');
                 dr1["title"] = twopossi(zwfenge, zw1fenge, description, textvarArray);
                 dr1["description"] = description;
                 dt.Rows.Add(dr1);
