@@ -665,8 +665,7 @@ namespace PribeTor
                             //pdate6.shuzu1是为了这个该值为开始字符串索引
                             regStrit = experiences.Substring(textumheadbackup1);
                             //以下过滤
-                            regStrit = regStrit.Replace("/\r|\n", " ");
-                            experteim_times = regStrit.Split(' ');
+                            experteim_times = Regex.Replace(regStrit, "\r|\n", " ").Split(' ');
 
                             dr["title"] = twopossi(zwfenge, zw1fenge, regStrit, experteim_times);
                             dr["description"] = regStrit;
@@ -694,8 +693,7 @@ namespace PribeTor
 
                     }
                 }
-                regStrit = regStrit.Replace("/\r|\n/ig", " ");
-                experteim_times = regStrit.Split(' ');
+                experteim_times = Regex.Replace(regStrit, "\r|\n", " ").Split(' ');
 
                 dr["title"] = twopossi(zwfenge, zw1fenge, regStrit, experteim_times);
                 dr["description"] = regStrit; 
