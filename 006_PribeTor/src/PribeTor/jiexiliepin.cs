@@ -647,8 +647,7 @@ namespace PribeTor
                         i = newstartnum;
                     }
                 }
-                fuckcsharp = fuckcsharp.Replace("/\r|\n/ig", " ");
-                quanwenshuzu = fuckcsharp.Split(' ');
+                quanwenshuzu = Regex.Replace(fuckcsharp, "\r|\n", " ").Split(' ');
                 // The title is looked for first after "职位名称", and otherwise in the first token
                 // that holds a common job word such as "经理".
                 dr["title"] = twopossi(zwfenge, zw1fenge, fuckcsharp, quanwenshuzu);
