@@ -421,6 +421,8 @@ namespace PribeTor
                 }
                 if (IsNum(missingexperincess[i].ToString())&& missingexperincess[i] != ' ')
                 {
+                    returnstr = "";
+                    returnstr1 = "";
                     for (int q = i; q < missingexperincess.Length; q++)
                     {
                         if (!IsNum(missingexperincess[q].ToString())&& (missingexperincess[q] != '-' ) && (missingexperincess[q] != '/') && (missingexperincess[q] != '.') && (missingexperincess[q] != ' '))
