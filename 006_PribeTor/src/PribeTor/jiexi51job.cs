@@ -617,7 +617,7 @@ namespace PribeTor
             string[] coby1 = { "PROFILE ", "^" };
             string[] coby2 = { "<span style=\"font-size:25px;\"><b>", "fc6699cc", "pfd=#" };
             string[] coby3 = { "</b>", "_files/" };
-            string[] sex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] sex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] location = { "Location", "Residency", "Address", "居住地" };
             string[] city = { "Desired Location", "目标地点", "期望工作地区", "期望工作地点" };
             //候选{年龄}
