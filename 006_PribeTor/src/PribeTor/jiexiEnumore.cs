@@ -711,7 +711,7 @@ namespace PribeTor
                string[] mainChineseName = { "PROFILE ", "^" };
                string[] mainChineseName1 = { "Name", "fc6699cc", @"pfd=#" };
                string[] mainChineseName2 = { "^", "_files/" };
-               string[] mainSex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+               string[] mainSex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
                string[] mainpCity = { "Location", "Residency", "Address", "现居住地" };
                string[] mainCity = { "Desired Location", "期望工作地区", "期望工作地点" };
                string[] mainBirth = { "Age", "岁", "Born in", "生" };
