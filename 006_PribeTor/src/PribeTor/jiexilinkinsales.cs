@@ -579,7 +579,7 @@ namespace PribeTor
 
 
 
-            string[] sexv = new string[] { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] sexv = new string[] { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] companyv = new string[] { "工作地区","Locations"};
             string[] birthv = new string[] { "出生日期","Age" };
             string[] locationv = new string[] { "户籍","Location" };
