@@ -127,8 +127,7 @@ namespace PribeTor
 
         /// <summary>
         /// Returns the earliest index at or after Istart of any string in Iarry, or
-        /// ffulltext.Length when none is found. It never returns -1, so the -1 check in
-        /// location2full never fires.
+        /// ffulltext.Length when none is found.
         /// </summary>
         public static int findend(int Istart, string[] Iarry, string ffulltext)
         {
@@ -252,7 +251,7 @@ namespace PribeTor
                             {
                                 endnum = findend(j + 1, endtipe, bfulltextvar);
 
-                                if (endnum == -1)
+                                if (endnum == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     endnum = findend(j + 1, endtipe, bfulltextvar);
