@@ -720,7 +720,7 @@ namespace PribeTor
                string[] mainJJingyan = { "years", "年工作经验", "年以上", ">" };
                string[] mainJJingyan1 = { "Work Experience", "工作年限" };
                string[] mainXinzi = { "Current Salary", "Desired Salary", "期望薪水", "期望月薪" };
-               string[] mainXinzi1 = { "Current Salary", "Desired Industry", "期望月薪" };
+               string[] mainXinzi1 = { "Current Salary", "Desired Industry", "期望从事行业" };
                string[] mainZhi = { "Desired Position", "期望从事职业" };
                string[] mainMarrige = { "已婚", "未婚", "Unmarried", " Married", "Married", "Single" };
                // Both patterns accept exactly a four-digit year from 1900 to 2099.
