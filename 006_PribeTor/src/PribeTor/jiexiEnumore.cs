@@ -616,7 +616,7 @@ namespace PribeTor
                          //第一个公司提取
                          if (fenge[shuzu].Length > 20 && _shuzix2 == 0)
                          {
-                              myRow["company_name"] =fenge[shuzu].Substring(2 * matchpos + tempfenge.Length);
+                              myRow["company_name"] =fenge[shuzu].Substring(findflage != 0 ? findflage : fenge[shuzu].Length);
                               
                          }
                          else if  (fenge[shuzu].Length > 20 && _shuzix2 == 1)
