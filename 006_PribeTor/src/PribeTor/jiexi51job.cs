@@ -509,7 +509,8 @@ namespace PribeTor
                 }
                 else if (expeArray[num1].Length > 20 && flagnum30 == 1)
                 {
-                    row1["company_name"] = expeArray[num1].Substring(numxrz20 + 8);
+                    int companyPos = expeArray[num1].IndexOf(' ', numxrz20);
+                    row1["company_name"] = expeArray[num1].Substring(companyPos != -1 ? companyPos + 1 : numxrz20 + 8);
                 }
                 #endregion
                 #region 找公司名
