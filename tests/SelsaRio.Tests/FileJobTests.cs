@@ -49,6 +49,18 @@ namespace SelsaRio.Tests
             Assert.Contains(company, json);
         }
 
+        // Month-first dates: the plain-text parser finds no job, so the second analyser (TJAnalysis) reads the work history.
+        [Theory]
+        [InlineData("负责华北区销售工作和客户")] // the job's header lies 30 to 60 characters before the section end
+        public void CapturedPageWithMonthFirstDatesGivesItsJob(string duties)
+        {
+            var c = Signed.As<fileController>();
+            string html = "<html><body><div>姓名：李雷<br>性别：男<br>工作经历<br>07/2015 - 06/2018 北京某某贸易有限公司 销售经理<br>" + duties + "<br>教育经历<br>09/2011 - 06/2015 北京理工大学 本科</div></body></html>";
+            string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { html } })));
+            string json = Signed.Json(c.temp(System.Text.RegularExpressions.Regex.Match(link, "NV[0-9]+").Value));
+            Assert.Contains("\"name\":\"北京某某贸易有限公司\"", json);
+        }
+
         [Fact]
         public void LeaveAttachmentOpensAsItsHtmlCopy()
         {
