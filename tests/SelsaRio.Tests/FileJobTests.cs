@@ -52,6 +52,7 @@ namespace SelsaRio.Tests
         // Month-first dates: the plain-text parser finds no job, so the second analyser (TJAnalysis) reads the work history.
         [Theory]
         [InlineData("负责华北区销售工作和客户")] // the job's header lies 30 to 60 characters before the section end
+        [InlineData("负责")] // under 20 characters left after the job: no end date is searched there
         public void CapturedPageWithMonthFirstDatesGivesItsJob(string duties)
         {
             var c = Signed.As<fileController>();
