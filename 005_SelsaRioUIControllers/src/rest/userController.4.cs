@@ -174,6 +174,7 @@ namespace SelsaRio.UI.Controllers.rest
                                 //有",",估计为代理ip
                                 result = result.Replace(" ", "").Replace("\"", "");
                                 string[] temparyip = result.Split(",;".ToCharArray());
+                                result = null;
                                 for (int i = 0; i < temparyip.Length; i++)
                                 {
                                     if (dataController.IsIPAddress(temparyip[i])
@@ -195,7 +196,7 @@ namespace SelsaRio.UI.Controllers.rest
 
                     if (Convert.IsDBNull(result) || result == null || result == "")
                     {
-                        result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != string.Empty ? System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] : System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
+                        result = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
 
                         if (Convert.IsDBNull(result) || result == null || result == "")
                         {
