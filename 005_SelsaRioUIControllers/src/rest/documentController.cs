@@ -131,9 +131,11 @@ namespace SelsaRio.UI.Controllers.rest
         public JsonResult list(DocumentQuery queryParam)
         {
             DataView dv = null;
-            // A cached view is reused only for pages after the first; page 1, or an empty session,
-            // passes null so GetDocumentList can build a fresh result set.
-            if (queryParam.page > 1 && Session["DocumentLogic"] != null)
+            string queryKey = knowledgeController.QueryKey(queryParam);
+            // A cached view is reused only for pages after the first of the same query; page 1, another
+            // query, or an empty session passes null so GetDocumentList can build a fresh result set.
+            if (queryParam.page > 1 && Session["DocumentLogic"] != null
+                && queryKey == (string)Session["DocumentLogicQuery"])
             {
                 dv = (DataView)Session["DocumentLogic"];
             }
@@ -143,13 +145,11 @@ namespace SelsaRio.UI.Controllers.rest
             // dv goes by ref, so the view GetDocumentList sets or builds is the one cached below.
             BaseList<SelsaRio.Entity.Basic.document_document> list = logic.GetDocumentList(queryParam, ref dv);
 
-            // Only page 1 stores the view in the session, so a later page never replaces it and
-            // paging keeps reading the set built by the last page-1 request.
+            // Only page 1 stores the view in the session, with the query it was built for.
             if (queryParam.page == 1)
             {
-                // The session key is shared by every list request in the same session, so a new
-                // page-1 query replaces the set that later pages will read.
                 Session["DocumentLogic"] = dv;
+                Session["DocumentLogicQuery"] = queryKey;
             }
             return this.Json(list, JsonRequestBehavior.AllowGet);
         }

@@ -84,7 +84,7 @@ namespace SelsaRio.UI.Controllers.rest
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
-        private static string QueryKey(DocumentQuery queryParam)
+        internal static string QueryKey(DocumentQuery queryParam)
         {
             var page = queryParam.page;
             queryParam.page = 1;
