@@ -84,9 +84,9 @@ namespace SelsaRio.UI.Controllers.rest
 
         public JsonResult cancellock(int id)
         {
-            JobOrderLogic mj = new JobOrderLogic();
-            mj.user = this.GetCurrentUser();
-            var v = mj.AutoDelete(id);
+            UserLogic userLogic = new UserLogic();
+            userLogic.user = this.GetCurrentUser();
+            var v = userLogic.CalcelLock(id);
             return Json(v, JsonRequestBehavior.AllowGet);
         }
 
