@@ -78,5 +78,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(Signed.As<userController>().cancelfingerPrint(9204)));
             Assert.Equal(0, da.ExecuteScalar("select count(1) from KeyLockComputerRY where A0188=9204"));
         }
+
+        [Fact]
+        public void CancelLockClearsTheUsersLoginErrors()
+        {
+            TDataAccess da = new TDataAccess();
+            da.ExecuteNonQuery("insert into A01 (A0188,A0101,LoginErrCnt,A0191,Deleted) values (9205,'U9205',5,1,0)");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<userController>().cancellock(9205)));
+            Assert.Equal(0, da.ExecuteScalar("select LoginErrCnt from A01 where A0188=9205"));
+        }
     }
 }
