@@ -672,7 +672,7 @@ namespace PribeTor
                 catch (Exception)
                 {
                 }
-                // The sex is the first of male or female found anywhere in the text, male checked
+                // The sex is whichever of male or female is found earliest in the text, not male
                 // first. Honorifics are used only if neither character is present. A position of 0
                 // counts as "not found" here.
                 string text124 = "男";
@@ -680,7 +680,7 @@ namespace PribeTor
                 int matchIndex118 = getBaseInfo.GetMatchIndex(text124, getTxt);
                 int matchIndex119 = getBaseInfo.GetMatchIndex(text125, getTxt);
                 string text126 = "";
-                if (matchIndex118 > 0)
+                if (matchIndex118 > 0 && (matchIndex119 <= 0 || matchIndex118 < matchIndex119))
                 {
                     text126 = text124;
                     // Moves the sex label position back so that the sex value becomes a boundary
@@ -1817,8 +1817,8 @@ namespace PribeTor
                             {
                                 // An entry with the same start and end as an earlier one is
                                 // appended to that earlier job, and the job is moved to the end of
-                                // alWork. Because the loop index is not adjusted after RemoveAt,
-                                // the element that moves into the removed slot is skipped.
+                                // alWork. The loop then stops, so the moved job is not matched
+                                // again.
                                 if (tWork.strBegin.Trim() != "" && tWork.strEnd.Trim() != "")
                                 {
                                     for (int i = 0; i < alWork.Count; i++)
@@ -1861,6 +1861,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tWork2);
+                                            break;
                                         }
                                     }
                                 }
@@ -4340,9 +4341,9 @@ namespace PribeTor
                 }
                 if (matchIndex10 > 0)
                 {
-                    // The company phone is the 16 characters after its label. Throws into the
-                    // outer catch when fewer remain.
-                    workPhone = getTxt.Substring(matchIndex10 + text11.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // The company phone is up to 16 characters after its label, fewer when the
+                    // text ends sooner.
+                    workPhone = getTxt.Substring(matchIndex10 + text11.Length, Math.Min(16, getTxt.Length - matchIndex10 - text11.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -5503,13 +5504,13 @@ namespace PribeTor
                         if (num170 > 0)
                         {
                             string workSection = "";
-                            if (num171 > 0)
+                            if (num171 > num170)
                             {
                                 workSection = getTxt.Substring(num170, num171 - num170);
                             }
                             else
                             {
-                                if (num172 > 0)
+                                if (num172 > num170)
                                 {
                                     workSection = getTxt.Substring(num170, num172 - num170);
                                 }
