@@ -573,7 +573,7 @@ namespace PribeTor
                 ///从ZP得到一些信息
                 string nan = "男"; string nv = "女"; int nanNo = Getinfo.GetMatchIndex(nan, getTxt); int nvNo = Getinfo.GetMatchIndex(nv, getTxt);
                 string js = "";
-                if (nanNo > 0)
+                if (nanNo > 0 && (nvNo <= 0 || nanNo < nvNo))
                 {
                     js = nan;
                     // Moves the gender marker to just before the gender character (its index minus
@@ -1450,6 +1450,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(twork11);
+                                            break;
                                         }
                                     }
                                 }
@@ -3427,9 +3428,8 @@ namespace PribeTor
                 }
                 if (PA0126BeginNo > 0)
                 {
-                    // Takes 16 characters after "公司电话". This requires at least that many
-                    // characters to follow the label.
-                    ph6 = getTxt.Substring(PA0126BeginNo + PA0126IndexTitle.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Takes up to 16 characters after "公司电话", fewer when the text ends sooner.
+                    ph6 = getTxt.Substring(PA0126BeginNo + PA0126IndexTitle.Length, Math.Min(16, getTxt.Length - PA0126BeginNo - PA0126IndexTitle.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                     ph6 = "";
@@ -4111,9 +4111,8 @@ namespace PribeTor
                     int tempint = 1000000; string tmpStr = "";
                     foreach (FlagItem fItem in alArrayList)
                     {
-                        // The marker "公司" without a colon is never added, so this exclusion has no
-                        // effect.
-                        if (fItem.Index > JK542BeginNo && fItem.Index < tempint && fItem.Value != "公司")
+                        // "公司：" is skipped, because it sits inside "所在公司：".
+                        if (fItem.Index > JK542BeginNo && fItem.Index < tempint && fItem.Value != JK536IndexTitle2)
                         {
                             tempint = fItem.Index;
                             tmpStr = fItem.Value;
