@@ -582,14 +582,13 @@ namespace PribeTor
                 alFlag.Add(new FlagItem(posA2042, textX114));
 
 
-                // Gender is the first of 男 or 女 found anywhere, and 男 is checked first. A stray 男
-                // anywhere in the text therefore wins.
+                // Gender is the first of 男 or 女 found anywhere, whichever comes first.
                 string textA0104 = "男";
                 string textA0104_1 = "女";
                 int posA01041 = oInfo.GetMatchIndex(textA0104, getTxt);
                 int posA010411 = oInfo.GetMatchIndex(textA0104_1, getTxt);
                 string A0104 = "";
-                if (posA01041 > 0)
+                if (posA01041 > 0 && (posA010411 <= 0 || posA01041 < posA010411))
                 {
                     A0104 = textA0104;
                     // This moves the gender label position so it sits just before the matched
@@ -855,6 +854,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tmpWork);
+                                            break;
 
                                         }
                                     }
@@ -2305,8 +2305,8 @@ namespace PribeTor
                 }
                 if (posA0160 > 0)
                 {
-                    // The company phone is a fixed 16 characters after its label.
-                    A0143 = getTxt.Substring(posA0160 + textX9.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // The company phone is up to 16 characters after its label.
+                    A0143 = getTxt.Substring(posA0160 + textX9.Length, Math.Min(16, getTxt.Length - posA0160 - textX9.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -2322,7 +2322,7 @@ namespace PribeTor
                     int Next = 1000000;
                     foreach (FlagItem oneFlag in alFlag)
                     {
-                        if (oneFlag.Index > posA1118)
+                        if (oneFlag.Index >= posA1118 + textX60.Length)
                         {
                             // "户口" is skipped as an end marker, because it is a substring of
                             // "户口所在地".
@@ -3219,9 +3219,9 @@ namespace PribeTor
                     {
                         if (oneFlag.Index > posA2037)
                         {
-                            // "公司" is skipped as an end marker, because it is part of the label
+                            // "公司：" is skipped as an end marker, because it is part of the label
                             // itself.
-                            if (oneFlag.Index < Next && oneFlag.Value != "公司")
+                            if (oneFlag.Index < Next && oneFlag.Value != textX106)
                             {
                                 Next = oneFlag.Index;
                                 string tmpText = oneFlag.Value;
