@@ -428,7 +428,7 @@ namespace PribeTor
                 int pStrPA0107_1 = getBaseInfo.GetMatchIndex(flag1, getTxt);
                 int pStrPA0107_2 = getBaseInfo.GetMatchIndex(flag2, getTxt);
                 string strPA0107 = "";
-                if (pStrPA0107_1 > 0)
+                if (pStrPA0107_1 > 0 && (pStrPA0107_2 <= 0 || pStrPA0107_1 < pStrPA0107_2))
                 {
                     strPA0107 = flag1;
                     pIndexPA0107 = pStrPA0107_1 - PA0107.Length;
@@ -655,6 +655,7 @@ namespace PribeTor
                                             }
 
                                             this.alWork.Add(mTWorkTemp);
+                                            break;
                                         }
 
                                     }
