@@ -542,10 +542,10 @@ namespace PribeTor
 
                 string sex = "";
 
-                // Any "男" anywhere in the text wins over "女", and a match at offset 0 counts as
+                // Whichever of "男" and "女" comes first wins, and a match at offset 0 counts as
                 // not found. The sex index is moved back by the length of "性别", since the value is
                 // taken to follow that label directly.
-                if (manIndex > 0)
+                if (manIndex > 0 && (womanIndex <= 0 || manIndex < womanIndex))
                 {
                     sex = manCH; sexIndex = manIndex - flagSex.Length;
                 }
@@ -2649,7 +2649,7 @@ namespace PribeTor
                         {
                             p_eduCollege_str = getTxt.Substring(workExpIndex, projExpIndex - workExpIndex);
                         }
-                        else if (eduExpIndex > 0)
+                        else if (eduExpIndex > workExpIndex)
                         {
                             p_eduCollege_str = getTxt.Substring(workExpIndex, eduExpIndex - workExpIndex);
                         }
