@@ -453,12 +453,12 @@ namespace PribeTor
 
                 string manName1 = "男";
                 string womanName1 = "女";
-                // The first "男" or "女" anywhere in the text decides the sex, checked in that
-                // order, so a text containing both is read as male.
+                // The first "男" or "女" anywhere in the text decides the sex, whichever comes
+                // first.
                 int tempIndex = zpinfo.GetMatchIndex(manName1, getTxt);
                 int tempIndex2 = zpinfo.GetMatchIndex(womanName1, getTxt);
                 string sex = "";
-                if (tempIndex > 0)
+                if (tempIndex > 0 && (tempIndex2 <= 0 || tempIndex < tempIndex2))
                 {
                     sex = manName1;
                     // Moves the sex position to where the "性别" label would sit if it directly
