@@ -1272,7 +1272,7 @@ namespace PribeTor
 
                 string strPA0105val = "";
 
-                if (ipos1 > 0)
+                if (ipos1 > 0 && (ipos2 <= 0 || ipos1 < ipos2))
                 {
                     strPA0105val = strPA0105;
                     i3 = ipos1 - strSex.Length;
@@ -2083,9 +2083,9 @@ namespace PribeTor
                     }
                     if (i11 > 0)
                     {
-                        // Exactly 16 characters after the label are taken. Fewer remaining makes
-                        // Substring throw, and the method returns false.
-                        str25 = getTxt.Substring(i11 + strPA0109.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                        // Up to 16 characters after the label are taken, fewer when the text ends
+                        // sooner.
+                        str25 = getTxt.Substring(i11 + strPA0109.Length, Math.Min(16, getTxt.Length - i11 - strPA0109.Length)).Trim().Replace("：", "").Replace(":", "");
                     }
                     else
                     {
