@@ -695,12 +695,12 @@ namespace PribeTor
 
                 string strMan = "男";
                 string strWoman = "女";
-                // Sex is taken from the first "男" in the text, even when "女" also occurs. "先生" or
+                // Sex is taken from whichever of "男" and "女" comes first in the text. "先生" or
                 // "小姐" is used only when neither character is found after index 0.
                 int iMan = gbi.GetMatchIndex(strMan, getTxt);
                 int iWoman = gbi.GetMatchIndex(strWoman, getTxt);
                 string sex = "";
-                if (iMan > 0)
+                if (iMan > 0 && (iWoman <= 0 || iMan < iWoman))
                 {
                     sex = strMan;
                     position1 = iMan - stringSex.Length;
@@ -1342,9 +1342,9 @@ namespace PribeTor
                 }
                 if (iiCompanyPhone > 0)
                 {
-                    // The work phone is always a fixed 16 characters after the label. If fewer
-                    // than 16 remain, Substring throws and the method returns false.
-                    workphone = getTxt.Substring(iiCompanyPhone + stringCompanyPhone.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // The work phone is up to 16 characters after the label, fewer when the text
+                    // ends sooner.
+                    workphone = getTxt.Substring(iiCompanyPhone + stringCompanyPhone.Length, Math.Min(16, getTxt.Length - iiCompanyPhone - stringCompanyPhone.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
