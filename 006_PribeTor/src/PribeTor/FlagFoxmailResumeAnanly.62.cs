@@ -265,7 +265,7 @@ namespace PribeTor
                 string sex = "";
                 // Only matches after position 0 count. sexIndex is moved back by the length of 性别,
                 // which assumes the label sits right before the sex character.
-                if (maleIndex > 0)
+                if (maleIndex > 0 && (femaleIndex <= 0 || maleIndex < femaleIndex))
                 {
                     sex = maleKey;
                     sexIndex = maleIndex - sexKey.Length;
