@@ -299,7 +299,7 @@ namespace PribeTor
             int xingbie_nan = getBaseInfo.GetMatchIndex(xb_男, getTxt);
             int xingbie_nv = getBaseInfo.GetMatchIndex(xb_女, getTxt);
             string Value_jbaseuser_user_sex = "";
-            if (xingbie_nan > 0)
+            if (xingbie_nan > 0 && (xingbie_nv <= 0 || xingbie_nan < xingbie_nv))
             {
                 Value_jbaseuser_user_sex = xb_男;
                 // Only the local index changes. The entry already in arrayListFlag keeps the
