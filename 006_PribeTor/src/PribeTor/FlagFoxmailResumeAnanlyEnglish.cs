@@ -1036,11 +1036,11 @@ namespace PribeTor
                     }
                 }
 
-                // The work phone is a fixed 16-character take after the label, trimmed afterwards.
-                // The text must have 16 characters after the label, or the parse fails.
+                // The work phone is up to 16 characters after the label (fewer when the text ends
+                // sooner), trimmed afterwards.
                 if (pos_gz_tel > 0)
                 {
-                    pworkphone51job = getTxt.Substring(pos_gz_tel + item_gz_tel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    pworkphone51job = getTxt.Substring(pos_gz_tel + item_gz_tel.Length, Math.Min(16, getTxt.Length - pos_gz_tel - item_gz_tel.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
