@@ -123,6 +123,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void Wuba58PageIsParsed()
+        {
+            string body = "李梅\n性别：女\n手机：13812345678\n邮箱：limei@example.com\n工作经历\n2016.05-至今 广州某某服饰有限公司 男装设计师\n教育经历\n2008.09-2012.06 华南理工大学 服装设计 本科\n公司电话：020-1234";
+            FlagFoxmailResumeAnanly p = Parse("https://www.58.com\">58同城", body, 201605);
+            Assert.Equal("女|limei@example.com|020-1234", string.Join("|", p.PjobuseSex, p.Pemail, p.Pworkphone51job));
+        }
+
+        [Fact]
         public void Job51EducationWithDotBetweenSixDigitDatesIsRead()
         {
             FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n手机：13700001111\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n教育经历\n201309.201706 华南理工大学 软件工程 本科\n201006.201306 广州市第一中学 高中", 2);
