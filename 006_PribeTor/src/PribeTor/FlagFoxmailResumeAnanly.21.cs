@@ -896,7 +896,7 @@ namespace PribeTor
                                     // plain date search above.
                                     if (alCompany.Count > 0 && alCompany.Count > ic && strWorks.Length - 10 > 0)
                                     {
-                                        iLast = info.GetMatchIndex(alCompany[ic].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
+                                        iLast = info.GetMatchIndex(Regex.Escape(alCompany[ic].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
                                         if (iLast < 0)
                                         {
                                             iLast = strWorks.Substring(10, strWorks.Length - 10).IndexOf(alCompany[ic].ToString());
