@@ -845,7 +845,7 @@ namespace PribeTor
                                 // from the line above.
                                 if (alTitle.Count > 0 && alTitle.Count > iValue && strWorks.Length - 10 > 0)
                                 {
-                                    iStart = s.GetMatchIndex(alTitle[iValue].ToString().Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
+                                    iStart = s.GetMatchIndex(Regex.Escape(alTitle[iValue].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
                                     if (iStart < 0)
                                     {
                                         iStart = strWorks.Substring(10, strWorks.Length - 10).IndexOf(alTitle[iValue].ToString());
