@@ -555,7 +555,7 @@ namespace PribeTor
                             i485 = gbi.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", strWorks.Substring(10, strWorks.Length - 10));
                             if (al_com.Count > 0 && al_com.Count > iTmpWork && strWorks.Length - 10 > 0)
                         {
-                                i485 = gbi.GetMatchIndex(al_com[iTmpWork].ToString().Replace("*", "\\*").Replace("(", "\\(").Replace(")", "\\)") + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-"
+                                i485 = gbi.GetMatchIndex(Regex.Escape(al_com[iTmpWork].ToString()) + "[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-"
                                 , strWorks.Substring(10, strWorks.Length - 10));
                                 if (i485 < 0)
                                 {
