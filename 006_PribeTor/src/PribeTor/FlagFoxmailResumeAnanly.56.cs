@@ -1184,6 +1184,10 @@ namespace PribeTor
                                             if (work0.IndexOf("工作地点") < 0 && work0.IndexOf("所在部门") < 0 && work0.IndexOf("汇报对象") < 0 && work0.IndexOf("下属人数") < 0 && work0.IndexOf("工作职责") < 0 && work0.IndexOf("主要业绩") < 0 && work0.IndexOf("薪酬情况") < 0 && work0.IndexOf("职责业绩") < 0)
                                             {
                                                 iNowkey = gb.GetMatchIndex("[0-9]{4}[\\.\\/]{1}[0-9]{1,2}\\-", work.Substring(work0.Length + 5, work.Length - work0.Length - 5));
+                                                if (iNowkey > 0)
+                                                {
+                                                    ikey = work0.Length + 5;
+                                                }
                                                 work0 = "";
                                                 if (iNowkey > 0)
                                                 {
