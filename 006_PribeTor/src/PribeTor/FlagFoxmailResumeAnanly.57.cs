@@ -1150,9 +1150,12 @@ namespace PribeTor
                                             && tempwork.IndexOf("主要业绩") < 0)
                                         {
                                             // The search skips tempwork.Length + 5 characters, and
-                                            // the offset it returns is relative to that shortened
-                                            // string.
+                                            // mmindex adds that skip back to the offset it returns.
                                             tempIndex = baseinfo.GetMatchIndex(@"[0-9]{4}[\.\/]{1}[0-9]{1,2}[ ]{0,1}\-[ ]{0,1}", Start_WorkCheck.Substring(tempwork.Length + 5, Start_WorkCheck.Length - tempwork.Length - 5));
+                                            if (tempIndex > 0)
+                                            {
+                                                mmindex = tempwork.Length + 5;
+                                            }
                                             tempwork = "";
                                             if (tempIndex > 0)
                                             {
