@@ -869,6 +869,10 @@ namespace PribeTor
                                 {
                                     id = gc[0].Value.IndexOf(@"至");
                                 }
+                                if (id < 0)
+                                {
+                                    id = gc[0].Value.IndexOf(@".");
+                                }
                                 // If no separator was found, id stays -1 and Substring throws. The
                                 // enclosing catch then ends the loop.
                                 twk.strBegin = gc[0].Value.Substring(0, id);
@@ -882,7 +886,7 @@ namespace PribeTor
                                 }
                                 else
                                 {
-                                    twk.strEnd = twk.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+                                    twk.strEnd = twk.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").TrimStart('.');
                                 }
 
                                 #region
@@ -923,6 +927,14 @@ namespace PribeTor
                             if (idw < 0)
                             {
                                 idw = str.IndexOf("-");
+                                if (idw > 0 && char.IsDigit(str[idw + 1]))
+                                {
+                                    idw = str.LastIndexOf("-");
+                                    if (char.IsDigit(str[idw + 1]))
+                                    {
+                                        idw = str.IndexOf("至");
+                                    }
+                                }
                             }
                             if (idw < 0)
                             {
