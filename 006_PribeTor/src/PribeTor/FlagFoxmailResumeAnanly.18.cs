@@ -903,6 +903,10 @@ namespace PribeTor
                                   {
                                       iTime = gp[0].Value.IndexOf("至");
                                   }
+                                  if (iTime < 0)
+                                  {
+                                      iTime = gp[0].Value.IndexOf(".");
+                                  }
 
                                   // If no separator was found, iTime is -1 and Substring throws.
                                   // The catch at the end of the loop then ends parsing and returns
@@ -920,7 +924,7 @@ namespace PribeTor
                                   }
                                   else
                                   {
-                                      wJob.strEnd = wJob.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+                                      wJob.strEnd = wJob.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").TrimStart('.');
                                   }
 
                                   // Dash-separated dates must keep their inner dashes. So only the
@@ -960,6 +964,14 @@ namespace PribeTor
                               if (iTime < 0)
                               {
                                   iTime = gp[0].Value.IndexOf("-");
+                                  if (iTime > 0 && char.IsDigit(gp[0].Value[iTime + 1]))
+                                  {
+                                      iTime = gp[0].Value.LastIndexOf("-");
+                                      if (char.IsDigit(gp[0].Value[iTime + 1]))
+                                      {
+                                          iTime = gp[0].Value.IndexOf("至");
+                                      }
+                                  }
                               }
 
                               if (iTime < 0)
