@@ -760,6 +760,10 @@ namespace PribeTor
 								{
 									iq = gc[0].Value.IndexOf("至");
 								}
+								if(iq < 0)
+								{
+									iq = gc[0].Value.IndexOf(".");
+								}
 								eiTemp.strBegin = gc[0].Value.Substring(0, iq);
 								eiTemp.strEnd = gc[0].Value.Substring(iq, gc[0].Value.Length - iq);
 								if(eiTemp.strEnd.Length > 2 && eiTemp.strEnd.Substring(0, 1) == "到")
@@ -769,7 +773,7 @@ namespace PribeTor
 								{
 									// The separator at the start of the end part is removed. With
 									// "到" only that one character is removed.
-									eiTemp.strEnd = eiTemp.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "");
+									eiTemp.strEnd = eiTemp.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").TrimStart('.');
 								}
 								if(flg == 1)
 								{
@@ -798,6 +802,14 @@ namespace PribeTor
 							if(iq < 0)
 							{
 								iq = gc[0].Value.IndexOf("-");
+								if(iq > 0 && char.IsDigit(gc[0].Value[iq + 1]))
+								{
+									iq = gc[0].Value.LastIndexOf("-");
+									if(char.IsDigit(gc[0].Value[iq + 1]))
+									{
+										iq = gc[0].Value.IndexOf("至");
+									}
+								}
 							}
 							if(iq < 0)
 							{
