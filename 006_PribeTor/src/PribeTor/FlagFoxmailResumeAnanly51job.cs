@@ -918,6 +918,14 @@ namespace PribeTor
                                 if (il < 0)
                                 {
                                     il = ac1[0].Value.IndexOf("-");
+                                    if (il > 0 && char.IsDigit(ac1[0].Value[il + 1]))
+                                    {
+                                        il = ac1[0].Value.LastIndexOf("-");
+                                        if (char.IsDigit(ac1[0].Value[il + 1]))
+                                        {
+                                            il = ac1[0].Value.IndexOf("至");
+                                        }
+                                    }
                                 }
                                 if (il == -1)
                                 {
