@@ -16,6 +16,17 @@ namespace SelsaRio.Tests
             Assert.Equal("北京某某贸易有限公司", ((TWork)p.alWork[0]).strCompany);
         }
 
+        [Fact]
+        public void GenericEducationWithDotBetweenSixDigitDatesIsRead()
+        {
+            string txt = "姓名：李雷\r\n性别：男\r\n手机：13912345678\r\n工作经历\r\n2018/07-至今 北京某某科技有限公司 大客户总监\r\n教育经历\r\n201109.201506 北京理工大学 市场营销 本科\r\n200806.201106 北京市第一中学 高中";
+            FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
+            Assert.Equal(20, p.AnanlyResumeForNewWWW(txt, txt, "1", "", true, false));
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e = (TWork)p.alEducation[0];
+            Assert.Equal("201109|201506|北京理工大学", e.strBegin + "|" + e.strEnd + "|" + e.strCompany);
+        }
+
         // A saved page: the site's marker link and the résumé lines; the text is what ClearHtml makes of it (as in 004).
         private static FlagFoxmailResumeAnanly Parse(string link, string body, int code)
         {
