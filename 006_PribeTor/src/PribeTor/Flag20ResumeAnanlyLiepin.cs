@@ -1486,8 +1486,8 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem18 - strItem17.Length > getTxt.Length)
                         {
-                            // With no closing label, a fixed 8 characters after 联系电话 are taken.
-                            strA0128 = getTxt.Substring(iItem18 + strItem17.Length, 8).Replace("：", "").Replace(":", "");
+                            // With no closing label, up to 8 characters after 联系电话 are taken.
+                            strA0128 = getTxt.Substring(iItem18 + strItem17.Length, Math.Min(8, getTxt.Length - iItem18 - strItem17.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1511,7 +1511,7 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem28 - strItem27.Length > getTxt.Length)
                         {
-                            strA0128 = getTxt.Substring(iItem28 + strItem27.Length, 8).Replace("：", "").Replace(":", "");
+                            strA0128 = getTxt.Substring(iItem28 + strItem27.Length, Math.Min(8, getTxt.Length - iItem28 - strItem27.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1535,9 +1535,9 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem47 - strItem46.Length > getTxt.Length)
                         {
-                            // With no closing label after 手机, a fixed 11 characters (one mobile
+                            // With no closing label after 手机, up to 11 characters (one mobile
                             // number) are taken.
-                            strA0128 = getTxt.Substring(iItem47 + strItem46.Length, 11).Replace("：", "").Replace(":", "");
+                            strA0128 = getTxt.Substring(iItem47 + strItem46.Length, Math.Min(11, getTxt.Length - iItem47 - strItem46.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1585,9 +1585,9 @@ namespace PribeTor
 
                     if (iNext == 1000000 || iNext - iItem62 - strItem61.Length > getTxt.Length || iNext - iItem62 - strItem61.Length < 0)
                     {
-                        // With no usable boundary, four characters after 户口所在地 are taken, e.g.
+                        // With no usable boundary, up to four characters after 户口所在地 are taken, e.g.
                         // "：北京市" becomes "北京市".
-                        strA0114 = getTxt.Substring(iItem62 + strItem61.Length, 4).Replace("：", "").Replace(":", "");
+                        strA0114 = getTxt.Substring(iItem62 + strItem61.Length, Math.Min(4, getTxt.Length - iItem62 - strItem61.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -3448,7 +3448,7 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem18 - strItem17.Length > getTxt.Length)
                         {
-                            strA0128 = getTxt.Substring(iItem18 + strItem17.Length, 8).Replace("：", "").Replace(":", "");
+                            strA0128 = getTxt.Substring(iItem18 + strItem17.Length, Math.Min(8, getTxt.Length - iItem18 - strItem17.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -3472,7 +3472,7 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem28 - strItem27.Length > getTxt.Length)
                         {
-                            strA0128 = getTxt.Substring(iItem28 + strItem27.Length, 8).Replace("：", "").Replace(":", "");
+                            strA0128 = getTxt.Substring(iItem28 + strItem27.Length, Math.Min(8, getTxt.Length - iItem28 - strItem27.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -3496,7 +3496,7 @@ namespace PribeTor
 
                         if (iNext == 1000000 || iNext - iItem47 - strItem46.Length > getTxt.Length)
                         {
-                            strA0128 = getTxt.Substring(iItem47 + strItem46.Length, 11).Replace("：", "").Replace(":", "");
+                            strA0128 = getTxt.Substring(iItem47 + strItem46.Length, Math.Min(11, getTxt.Length - iItem47 - strItem46.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -3538,7 +3538,7 @@ namespace PribeTor
 
                     if (iNext == 1000000 || iNext - iItem62 - strItem61.Length > getTxt.Length || iNext - iItem62 - strItem61.Length < 0)
                     {
-                        strA0114 = getTxt.Substring(iItem62 + strItem61.Length, 4).Replace("：", "").Replace(":", "");
+                        strA0114 = getTxt.Substring(iItem62 + strItem61.Length, Math.Min(4, getTxt.Length - iItem62 - strItem61.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -4680,7 +4680,7 @@ namespace PribeTor
                 strA0107 = objE.getBirthForOther(getTxt);
             }
             // When the birth text is 12 characters or fewer it is replaced by the "岁（yyyy年m月d日）|"
-            // pattern, and becomes "" when that pattern is absent. E.g. "28岁（1995年3月5日）|" gives
+            // pattern when that pattern is present, and is kept otherwise. E.g. "28岁（1995年3月5日）|" gives
             // "1995年3月5日".
             if (strA0107.Length > 12)
             {
@@ -4691,10 +4691,9 @@ namespace PribeTor
                 Regex re1 = new Regex("岁\\（[0-9]{4}年[0-9]{1,2}月[0-9]{1,2}日\\）\\|");
                 Match matM = re1.Match(getTxt);
                 GroupCollection matG = matM.Groups;
-                strA0107 = matG[0].Value;
-                if (strA0107.Trim() != "")
+                if (matG[0].Value.Trim() != "")
                 {
-                    strA0107 = strA0107.Replace("岁（", "").Replace("）|", "");
+                    strA0107 = matG[0].Value.Replace("岁（", "").Replace("）|", "");
                 }
             }
 
@@ -4748,7 +4747,7 @@ namespace PribeTor
 
                     if (iNext == 1000000 || iNext - iItem18 - strItem17.Length > getTxt.Length)
                     {
-                        strA0128 = getTxt.Substring(iItem18 + strItem17.Length, 8).Replace("：", "").Replace(":", "");
+                        strA0128 = getTxt.Substring(iItem18 + strItem17.Length, Math.Min(8, getTxt.Length - iItem18 - strItem17.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -4772,7 +4771,7 @@ namespace PribeTor
 
                     if (iNext == 1000000 || iNext - iItem28 - strItem26.Length > getTxt.Length)
                     {
-                        strA0128 = getTxt.Substring(iItem28 + strItem26.Length, 8).Replace("：", "").Replace(":", "");
+                        strA0128 = getTxt.Substring(iItem28 + strItem26.Length, Math.Min(8, getTxt.Length - iItem28 - strItem26.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -4796,7 +4795,7 @@ namespace PribeTor
 
                     if (iNext == 1000000 || iNext - iItem49 - strItem47.Length > getTxt.Length)
                     {
-                        strA0128 = getTxt.Substring(iItem49 + strItem47.Length, 11).Replace("：", "").Replace(":", "");
+                        strA0128 = getTxt.Substring(iItem49 + strItem47.Length, Math.Min(11, getTxt.Length - iItem49 - strItem47.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -5173,7 +5172,7 @@ namespace PribeTor
 
                 if (iNext == 1000000 || iNext - iItem64 - strItem62.Length > getTxt.Length || iNext - iItem64 - strItem62.Length < 0)
                 {
-                    strA0114 = getTxt.Substring(iItem64 + strItem62.Length, 4).Replace("：", "").Replace(":", "");
+                    strA0114 = getTxt.Substring(iItem64 + strItem62.Length, Math.Min(4, getTxt.Length - iItem64 - strItem62.Length)).Replace("：", "").Replace(":", "");
                 }
                 else
                 {
