@@ -982,7 +982,7 @@ namespace PribeTor
                     }
                     if (flag1 == 1000000 || flag1 - flag75 - strJobHK2.Length > getTxt.Length || flag1 - flag75 - strJobHK2.Length < 0)
                     {
-                        strJuzhudi = getTxt.Substring(flag75 + strJobHK2.Length, 4).Replace("：", "").Replace(":", "");
+                        strJuzhudi = getTxt.Substring(flag75 + strJobHK2.Length, Math.Min(4, getTxt.Length - flag75 - strJobHK2.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                         strJuzhudi = getTxt.Substring(flag75 + strJobHK2.Length, flag1 - flag75 - strJobHK2.Length).Replace("：", "").Replace(":", "");
@@ -1207,11 +1207,11 @@ namespace PribeTor
                         strQwzw = getTxt.Substring(flag28 + strJobQwzw.Length, flag1 - flag28 - strJobQwzw.Length).Replace("：", "").Replace(":", "");
                     }
                 }
-                strQwzw = strQwzw.Replace("'", "''");
                 if (strQwzw.Length > 100)
                 {
                     strQwzw = strQwzw.Substring(0, 100);
                 }
+                strQwzw = strQwzw.Replace("'", "''");
 
                 string strDanweigongsi = "";
                 if (flag100 > 0)
