@@ -959,7 +959,7 @@ namespace PribeTor
                         }
                         if ((ss == 1000000) || (((ss - myphoneindex) - strMyPhone.Length) > getTxt.Length))
                         {
-                            getmphone = getTxt.Substring(myphoneindex + strMyPhone.Length, 8).Replace("：", "").Replace(":", "");
+                            getmphone = getTxt.Substring(myphoneindex + strMyPhone.Length, Math.Min(8, getTxt.Length - myphoneindex - strMyPhone.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -979,7 +979,7 @@ namespace PribeTor
                         }
                         if ((ss == 1000000) || (((ss - telindex) - strTel.Length) > getTxt.Length))
                         {
-                            getmphone = getTxt.Substring(telindex + strTel.Length, 8).Replace("：", "").Replace(":", "");
+                            getmphone = getTxt.Substring(telindex + strTel.Length, Math.Min(8, getTxt.Length - telindex - strTel.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -999,7 +999,7 @@ namespace PribeTor
                         }
                         if ((ss == 1000000) || (((ss - sj) - strSj.Length) > getTxt.Length))
                         {
-                            getmphone = getTxt.Substring(sj + strSj.Length, 11).Replace("：", "").Replace(":", "");
+                            getmphone = getTxt.Substring(sj + strSj.Length, Math.Min(11, getTxt.Length - sj - strSj.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1053,11 +1053,11 @@ namespace PribeTor
                     }
                     if ((ss == 1000000) || (((ss - hateAdr) - strHzAddress.Length) > getTxt.Length))
                     {
-                        huaty = getTxt.Substring(hateAdr + strHzAddress.Length, 4).Replace("：", "").Replace(":", "");
+                        huaty = getTxt.Substring(hateAdr + strHzAddress.Length, Math.Min(4, getTxt.Length - hateAdr - strHzAddress.Length)).Replace("：", "").Replace(":", "");
                     }
                     else if (((ss - hateAdr) - strHzAddress.Length) < 0)
                     {
-                        huaty = getTxt.Substring(hateAdr + strHzAddress.Length, 4).Replace("：", "").Replace(":", "");
+                        huaty = getTxt.Substring(hateAdr + strHzAddress.Length, Math.Min(4, getTxt.Length - hateAdr - strHzAddress.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
