@@ -2062,7 +2062,7 @@ namespace PribeTor
                         }
                         if (lngTemp == 1000000 || lngTemp - lngPos14 - str14.Length > getTxt.Length)
                         {
-                            strSJ = getTxt.Substring(lngPos14 + str14.Length, 8).Replace("：", "").Replace(":", "");
+                            strSJ = getTxt.Substring(lngPos14 + str14.Length, Math.Min(8, getTxt.Length - lngPos14 - str14.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2085,7 +2085,7 @@ namespace PribeTor
                         }
                         if (lngTemp == 1000000 || lngTemp - lngPos24 - str24.Length > getTxt.Length)
                         {
-                            strSJ = getTxt.Substring(lngPos24 + str24.Length, 8).Replace("：", "").Replace(":", "");
+                            strSJ = getTxt.Substring(lngPos24 + str24.Length, Math.Min(8, getTxt.Length - lngPos24 - str24.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2108,7 +2108,7 @@ namespace PribeTor
                         }
                         if (lngTemp == 1000000 || lngTemp - lngPos46 - str46.Length > getTxt.Length)
                         {
-                            strSJ = getTxt.Substring(lngPos46 + str46.Length, 11).Replace("：", "").Replace(":", "");
+                            strSJ = getTxt.Substring(lngPos46 + str46.Length, Math.Min(11, getTxt.Length - lngPos46 - str46.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -2151,7 +2151,7 @@ namespace PribeTor
                     }
                     if (lngTemp == 1000000 || lngTemp - lngPos61 - str61.Length > getTxt.Length || lngTemp - lngPos61 - str61.Length < 0)
                     {
-                        strHKSZD = getTxt.Substring(lngPos61 + str61.Length, 4).Replace("：", "").Replace(":", "");
+                        strHKSZD = getTxt.Substring(lngPos61 + str61.Length, Math.Min(4, getTxt.Length - lngPos61 - str61.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
