@@ -1046,7 +1046,7 @@ namespace PribeTor
                             }
                             if (getEndA0108 == 1000000 || getEndA0108 - getA0118Index - getA0118.Length > getTxt.Length)
                             {
-                                getTelInFiveOne = getTxt.Substring(getA0118Index + getA0118.Length, 8).Replace("：", "").Replace(":", "");
+                                getTelInFiveOne = getTxt.Substring(getA0118Index + getA0118.Length, Math.Min(8, getTxt.Length - getA0118Index - getA0118.Length)).Replace("：", "").Replace(":", "");
                             }
                             else
                             {
@@ -1066,7 +1066,7 @@ namespace PribeTor
                             }
                             if (getEndA0108 == 1000000 || getEndA0108 - getA0118UnderIndex - getA0118Under.Length > getTxt.Length)
                             {
-                                getTelInFiveOne = getTxt.Substring(getA0118UnderIndex + getA0118Under.Length, 8).Replace("：", "").Replace(":", "");
+                                getTelInFiveOne = getTxt.Substring(getA0118UnderIndex + getA0118Under.Length, Math.Min(8, getTxt.Length - getA0118UnderIndex - getA0118Under.Length)).Replace("：", "").Replace(":", "");
                             }
                             else
                             {
@@ -1086,7 +1086,7 @@ namespace PribeTor
 
                             if (getEndA0108 == 1000000 || getEndA0108 - getF9_1Index - getF9_1.Length > getTxt.Length)
                             {
-                                getTelInFiveOne = getTxt.Substring(getF9_1Index + getF9_1.Length, 11).Replace("：", "").Replace(":", "");
+                                getTelInFiveOne = getTxt.Substring(getF9_1Index + getF9_1.Length, Math.Min(11, getTxt.Length - getF9_1Index - getF9_1.Length)).Replace("：", "").Replace(":", "");
                             }
                             else
                             {
@@ -1121,7 +1121,7 @@ namespace PribeTor
                         }
                         if (getA0117End == 1000000 || getA0117End - getA0109UnderIndex - getA0109Under.Length > getTxt.Length || (getA0117End - getA0109UnderIndex - getA0109Under.Length) < 0)
                         {
-                            getA0111Value = (getTxt.Substring(getA0109UnderIndex + getA0109Under.Length, 4)).Replace("：", "").Replace(":", "");
+                            getA0111Value = (getTxt.Substring(getA0109UnderIndex + getA0109Under.Length, Math.Min(4, getTxt.Length - getA0109UnderIndex - getA0109Under.Length))).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1336,11 +1336,11 @@ namespace PribeTor
                             getA0125Value = (getTxt.Substring(getA0125Index + getA0125.Length, getEndIndex - getA0125Index - getA0125.Length)).Replace("：", "").Replace(":", "");
                         }
                     }
-                    getA0125Value = getA0125Value.Replace("'", "''");
                     if (getA0125Value.Length > 100)
                     {
                         getA0125Value = getA0125Value.Substring(0, 100);
                     }
+                    getA0125Value = getA0125Value.Replace("'", "''");
                     string getCompanyValue = "";
                     if (anothergetRemark0101Index > 0)
                     {
