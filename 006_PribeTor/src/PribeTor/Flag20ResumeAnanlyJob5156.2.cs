@@ -1005,7 +1005,7 @@ namespace PribeTor
                         }
                         if (tempflag == 1000000 || tempflag - lianxdianhuaflag - lianxdianstr.Length > getTxt.Length)
                         {
-                            strPhone = getTxt.Substring(lianxdianhuaflag + lianxdianstr.Length, 8).Replace("：", "").Replace(":", "");
+                            strPhone = getTxt.Substring(lianxdianhuaflag + lianxdianstr.Length, Math.Min(8, getTxt.Length - lianxdianhuaflag - lianxdianstr.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1024,7 +1024,7 @@ namespace PribeTor
                         }
                         if (tempflag == 1000000 || tempflag - dianhuaflag - dianhuastr.Length > getTxt.Length)
                         {
-                            strPhone = getTxt.Substring(dianhuaflag + dianhuastr.Length, 8).Replace("：", "").Replace(":", "");
+                            strPhone = getTxt.Substring(dianhuaflag + dianhuastr.Length, Math.Min(8, getTxt.Length - dianhuaflag - dianhuastr.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1043,7 +1043,7 @@ namespace PribeTor
                         }
                         if (tempflag == 1000000 || tempflag - shoujiflag - shoujistr.Length > getTxt.Length)
                         {
-                            strPhone = getTxt.Substring(shoujiflag + shoujistr.Length, 11).Replace("：", "").Replace(":", "");
+                            strPhone = getTxt.Substring(shoujiflag + shoujistr.Length, Math.Min(11, getTxt.Length - shoujiflag - shoujistr.Length)).Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -1096,7 +1096,7 @@ namespace PribeTor
                     }
                     if (tempflag == 1000000 || tempflag - hukzaiduiflag - hukdizhistr.Length > getTxt.Length || tempflag - hukzaiduiflag - hukdizhistr.Length < 0)
                     {
-                        strhklx = getTxt.Substring(hukzaiduiflag + hukdizhistr.Length, 4).Replace("：", "").Replace(":", "");
+                        strhklx = getTxt.Substring(hukzaiduiflag + hukdizhistr.Length, Math.Min(4, getTxt.Length - hukzaiduiflag - hukdizhistr.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -1301,11 +1301,11 @@ namespace PribeTor
                         qiuzhiyx = getTxt.Substring(qiangzhiwflag + qiangzhiwstr.Length, tempflag - qiangzhiwflag - qiangzhiwstr.Length).Replace("：", "").Replace(":", "");
                     }
                 }
-                qiuzhiyx = qiuzhiyx.Replace("'", "''");
                 if (qiuzhiyx.Length > 100)
                 {
                     qiuzhiyx = qiuzhiyx.Substring(0, 100);
                 }
+                qiuzhiyx = qiuzhiyx.Replace("'", "''");
                 string strbywx = "";
                 if (gongsuflag > 0)
                 {
