@@ -644,8 +644,7 @@ namespace PribeTor
                     }
                 }
                 // 手机 is used only when none of the other phone labels exist. Without a following
-                // label, exactly 11 characters are taken. If fewer than 11 characters remain,
-                // Substring throws and the outer catch makes the method return false.
+                // label, up to 11 characters are taken after 手机 and its colon.
                 if (a0206 == -1 && zxq3 == -1 && zxq5 == -1 && A0107 == "" && zxq40 > 0)
                 {
                     int minIndex = 1000000;
@@ -660,7 +659,8 @@ namespace PribeTor
                     }
                     if (minIndex == 1000000 || minIndex - zxq40 - yidongDianhua3.Length > getTxt.Length)
                     {
-                        A0107 = getTxt.Substring(zxq40 + yidongDianhua3.Length, 11).Replace("：", "").Replace(":", "");
+                        string strPhoneTail = getTxt.Substring(zxq40 + yidongDianhua3.Length).TrimStart('：', ':');
+                        A0107 = strPhoneTail.Substring(0, Math.Min(11, strPhoneTail.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -964,12 +964,11 @@ namespace PribeTor
                             Item = f.Value;
                         }
                     }
-                    // With no following label, exactly 11 characters after 职位： are taken. This
-                    // throws, and the method returns false, when fewer than 11 characters remain.
+                    // With no following label, up to 11 characters after 职位： are taken.
                     // The result is limited to 138 characters when over 140.
                     if (minIndex == 1000000 || minIndex - zxq42 - getDqZw.Length > getTxt.Length)
                     {
-                        A0121_1 = getTxt.Substring(zxq42 + getDqZw.Length, 11).Replace("：", "").Replace(":", "");
+                        A0121_1 = getTxt.Substring(zxq42 + getDqZw.Length, Math.Min(11, getTxt.Length - zxq42 - getDqZw.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -1000,7 +999,7 @@ namespace PribeTor
                         // Same 11-character rule applies after the company label. The company name
                         // is then limited to 96 characters and cut at 行业 when that word appears
                         // after its first character.
-                        A9999_2 = getTxt.Substring(zxq44 + getGsName.Length, 11).Replace("：", "").Replace(":", "");
+                        A9999_2 = getTxt.Substring(zxq44 + getGsName.Length, Math.Min(11, getTxt.Length - zxq44 - getGsName.Length)).Replace("：", "").Replace(":", "");
                     }
                     else
                     {
