@@ -680,6 +680,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tWork);
+                                            break;
                                         }
                                     }
                                 }
