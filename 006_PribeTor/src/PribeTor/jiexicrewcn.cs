@@ -197,8 +197,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 end = findend(g + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, so this branch is not taken.
-                                if (end == -1)
+                                // findend returns the text length when no terminator follows; the
+                                // value then ends at the first whitespace instead.
+                                if (end == bfulltextvar.Length)
                                 {
                                     string[] tempendtipe = new string[]
                                     {
@@ -368,6 +369,8 @@ namespace PribeTor
                 }
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
+                    preWorkExs = "";
+                    preWorkI = "";
                     for (int j = i; j < missingexperincess.Length; j++)
                     {
                         if (!IsNum(missingexperincess[j].ToString()) && missingexperincess[j] != ' ' && missingexperincess[j] != '-' && missingexperincess[j] != '/' && missingexperincess[j] != '.')
@@ -440,17 +443,17 @@ namespace PribeTor
                 {
                     thepointq = NET2workEX(experiences.Substring(i, 20), thepointt.shuzu2 - thepointt.shuzu1, thepointt.shuzu0.Length, dataReg1, dataReg2);
                 }
-                // When the 20-char window is too short, thepointq keeps its value from the
-                // previous record.
+                else
+                {
+                    thepointq = NET2workEX(experiences.Substring(i), thepointt.shuzu2 - thepointt.shuzu1, thepointt.shuzu0.Length, dataReg1, dataReg2);
+                }
                 i = i + thepointq.shuzu2;
                 string JKJKJK = experiences.Substring(i);
                 if (i + 30 < experiences.Length)
                 {
                     thepointc = Netchar(experiences.Substring(i, 30), fenge2);
                     i = i + thepointc.shuzu2;
-                    // The window after the company advance can go past the text end, and Substring
-                    // would then throw.
-                    thepointp = Netchar(experiences.Substring(i, 30), fenge3);
+                    thepointp = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);
                     i = i + thepointp.shuzu2;
                 }
                 else
@@ -506,9 +509,9 @@ namespace PribeTor
                         i = thepointT.shuzu2 + i;
                         last = thepointT.shuzu1 + i - thepointT.shuzu2 - 1;
                         strplace = i;
-                        thepointq = NET2workEX(experiences.Substring(i, 20), thepointt.shuzu2 - thepointt.shuzu1, thepointt.shuzu0.Length, dataReg1, dataReg2);
+                        thepointq = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), thepointt.shuzu2 - thepointt.shuzu1, thepointt.shuzu0.Length, dataReg1, dataReg2);
                         strplace = strplace + thepointq.shuzu2;
-                        thepointc = Netchar(experiences.Substring(strplace, 20), fenge2);
+                        thepointc = Netchar(experiences.Substring(strplace, Math.Min(20, experiences.Length - strplace)), fenge2);
                         strplace = strplace + thepointc.shuzu2;
                         if (strtemp == "")
                         {
@@ -527,8 +530,7 @@ namespace PribeTor
                         if (thepointT.shuzu1 == 0)
                         {
                             workExs = experiences.Substring(ikk);
-                            workExs = workExs.Replace("/\r" + "|" + "\n", " ");
-                            array = workExs.Split(new char[] { ' ' });
+                            array = Regex.Replace(workExs, "\r|\n", " ").Split(new char[] { ' ' });
                             dr["title"] = jiexicrewcn.twopossi(zwfenge, zw1fenge, workExs, array);
                             dr["description"] = workExs;
                             dt.Rows.Add(dr);
@@ -551,9 +553,8 @@ namespace PribeTor
 
 
                 }
-                // Replace works on literal text here, not a pattern, so line breaks stay in place.
-                workExs = workExs.Replace("/\r|\n/ig", " ");
-                array = workExs.Split(new char[] { ' ' });
+                // Line breaks count as spaces when the description is split into words.
+                array = Regex.Replace(workExs, "\r|\n", " ").Split(new char[] { ' ' });
                 dr["title"] = jiexicrewcn.twopossi(zwfenge, zw1fenge, workExs, array);
                 dr["description"] = workExs;
                 dt.Rows.Add(dr);
