@@ -869,7 +869,7 @@ namespace PribeTor
             #region 截取用的关键词
             string[] qufen = { "PROFILE ", "^" };
             string[] Name = { "Name", "NAME" };
-            string[] gender = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] gender = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] location = { "Location", "Residency", "Address", "居住地", "现居", "现居住", "目前所在地" };
             string[] city = { "Desired Location", "目标地点", "期望工作地区", "期望工作地点", "地点", "意向地区" };
             string[] DateOfBirth = { "Years old", "岁", "Born in", "生" };
