@@ -55,7 +55,7 @@ namespace BelteRix
             string[] indexName = { "PROFILE ", "\r\n" };
             string[] nameTitle = { "English Name", "姓名", "姓 名", "Name", "name" };
             string[] nameTitle1 = { "\r\n" };
-            String[] gender = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            String[] gender = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             String[] location = { "Present Locus", "Location", "Residency", "Address", "Residential Address", "居住地", "现居", "现居住", "目前所在地" };
             string[] city = { "Desired Location", "目标地点", "期望工作地区", "期望工作地点", "地点", "意向地区", "Expected Location" };
 
