@@ -189,9 +189,9 @@ namespace BelteRix
                         }
                         else
                         {
-                            // An end value of "9999" means riqi3 found no end part. Such one-sided
-                            // dates are never accepted after the first range.
-                            if (temp[4] != "9999")
+                            // An end value of "9999" means the range is open. Such a range is
+                            // dropped only when it starts inside the previous range.
+                            if (temp[4] != "9999" || t1 < End || t1 > Begin)
                             {
                                 start[k] = temp[1];
                                 end[k] = temp[2];
