@@ -227,9 +227,9 @@ public class toWorkTableChinesecs
                     // dates within a job, are skipped.
                     if (ff1 < indexNowLess || ff1 > ac1 || ff2 < indexNowLess || ff2 > ac1)
                     {
-                        // A range whose end field is 9999 is accepted only as the first job, never
-                        // as a later one.
-                        if (Time[4] != "9999")
+                        // A range whose end field is 9999 is dropped only when it starts inside the
+                        // last accepted job.
+                        if (Time[4] != "9999" || ff1 < indexNowLess || ff1 > ac1)
                         {
                             arrgongzuodanwei[ii1] = Time[1];
                             arrriqistart1[ii1] = Time[2];
