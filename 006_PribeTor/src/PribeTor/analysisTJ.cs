@@ -180,9 +180,9 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)
             {
                 int weizhi = bfulltextvar.IndexOf(location[i]);
-                // With no terminators, the first label is used even when it is absent. With weizhi
-                // = -1, Substring starts at the label length, so the result is not empty.
-                if (endtipe == null)
+                // With no terminators, the first label present is used and the rest of the text
+                // after it is returned.
+                if (weizhi != -1 && endtipe == null)
                 {
                     s = bfulltextvar.Substring(weizhi + location[i].Length + 1);
                     return s;
@@ -234,8 +234,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 end12 = findend(j + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, so this branch is never taken.
-                                if (end12 == -1)
+                                // findend returns the text length when no terminator follows; the
+                                // value then ends at the first whitespace instead.
+                                if (end12 == bfulltextvar.Length)
                                 {
                                     // Replacing endtipe here also affects later labels in the
                                     // loop. This only matters if the loop keeps running, and it
