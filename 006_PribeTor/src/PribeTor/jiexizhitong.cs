@@ -200,9 +200,9 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)
             {
                 int index = bfulltextvar.IndexOf(location[i]);
-                // With no terminators the loop only tries the first heading; if it is absent,
-                // index is -1 and Substring starts mid-text.
-                if (endtipe == null)
+                // With no terminators the first heading present is used and the rest of the text
+                // after it is returned.
+                if (index != -1 && endtipe == null)
                 {
                     s = bfulltextvar.Substring(index + location[i].Length + 1);
                     return s;
@@ -251,8 +251,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 jianliimaxlen = findend(j + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, so this branch is not reached.
-                                if (jianliimaxlen == -1)
+                                // findend returns the text length when no terminator follows; the
+                                // value then ends at the first whitespace instead.
+                                if (jianliimaxlen == bfulltextvar.Length)
                                 {//姓名错误判定
                                     endtipe = new string[3] { " ", "\r", "\n" };
                                     jianliimaxlen = findend(j + 1, endtipe, bfulltextvar);
