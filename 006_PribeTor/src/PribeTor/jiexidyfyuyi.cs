@@ -211,10 +211,8 @@ namespace PribeTor
                 // Position of the first keyword found, or -1 when absent. Only a keyword that is
                 // present is used below. If no keyword is found the result stays " ".
                 int a = bfulltextvar.IndexOf(location[i]);
-                // With no end markers, the text after the first keyword in the list is returned.
-                // That holds even when that keyword is absent (a == -1), so the start index
-                // becomes keyword length. Example: "Skills" absent gives Substring(6).
-                if (endtipe == null)
+                // With no end markers, the text after the first keyword present is returned.
+                if (a != -1 && endtipe == null)
                 {
                     fulltext = bfulltextvar.Substring(a + location[i].Length + 1);
                     return fulltext;
@@ -270,12 +268,10 @@ namespace PribeTor
                             fulltext = bfulltextvar[j] + fulltext;
                             if (endtipe != null)
                             {
-                                // findend never returns -1; it returns the text length when no
-                                // marker follows. So this branch always runs and the value runs to
-                                // the end of the text when nothing matches. Example: phone value
-                                // at the last marker yields the rest of the text.
+                                // findend returns the text length when no marker follows; the
+                                // value then ends at the first space, CR or LF instead.
                                 endindex = findend(j + 1, endtipe, bfulltextvar);
-                                if (endindex == -1)
+                                if (endindex == bfulltextvar.Length)
                                 {
 
                                     string[] newIending = new string[3];
