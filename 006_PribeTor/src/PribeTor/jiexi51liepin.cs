@@ -218,11 +218,10 @@ namespace PribeTor
             for (int fvar = 0; fvar < location.Length; fvar++)
             {
                 int ii = bfulltextvar.IndexOf(location[fvar]);
-                if (endtipe == null)
+                if (ii != -1 && endtipe == null)
                 {
-                    // With no terminators the section runs from one character past the label to
-                    // the end of the text. This branch runs even when the label is absent (ii ==
-                    // -1), so with a label of length 4 the text starts at index 4.
+                    // With no terminators the section runs from one character past the first label
+                    // present to the end of the text.
                     returntext = bfulltextvar.Substring(ii + location[fvar].Length + 1);
                     return returntext;
                 }
@@ -272,10 +271,10 @@ namespace PribeTor
                             returntext = bfulltextvar[ivar] + returntext;
                             if (endtipe != null)
                             {
-                                // findend never returns -1; when no terminator is found it returns
-                                // the text length instead.
+                                // findend returns the text length when no terminator is found; the
+                                // value then ends at the first space, CR or LF instead.
                                 end = findend(ivar + 1, endtipe, bfulltextvar);
-                                if (end == -1)
+                                if (end == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     end = findend(ivar + 1, endtipe, bfulltextvar);
