@@ -228,9 +228,9 @@ namespace PribeTor
                for (int i = 0; i < location.Length; i++)
                {
                     int findPos = bfulltextvar.IndexOf(location[i]);
-                    // With no end markers, the rest of the text is returned from the first label,
-                    // without checking whether that label was found.
-                    if (endtipe == null)
+                    // With no end markers, the rest of the text is returned from the first label
+                    // found.
+                    if (findPos != -1 && endtipe == null)
                     {
                          _shuzu0 = bfulltextvar.Substring(findPos + location[i].Length + 1);
                          return _shuzu0;
@@ -279,10 +279,9 @@ namespace PribeTor
                                    if (endtipe != null)
                                    {
                                         findEnd = findend(j + 1, endtipe, bfulltextvar);
-                                        // findend never returns -1, so this branch is never taken;
-                                        // the else branch handles every label that has end
-                                        // markers.
-                                        if (findEnd == -1)
+                                        // findend returns the text length when no end marker
+                                        // follows; the value then ends at the first whitespace.
+                                        if (findEnd == bfulltextvar.Length)
                                         {
                                              endtipe = new string[] { " ", "\r", "\n" };
                                              findEnd = findend(j + 1, endtipe, bfulltextvar);
