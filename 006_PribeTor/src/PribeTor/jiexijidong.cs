@@ -240,8 +240,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 endtipet = findend(j+1, endtipe, bfulltextvar);
-                                // findend never returns -1, so this branch is never taken.
-                                if (endtipet == -1)
+                                // findend returns the text length when no terminator follows; the
+                                // value then ends at the first whitespace instead.
+                                if (endtipet == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     endtipet = findend(j + 1, endtipe, bfulltextvar);
