@@ -193,10 +193,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 eeend = findend(m + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, since it falls back to the text
-                                // length, so this branch never runs. The value always ends at the
-                                // nearest end marker or at the end of the text.
-                                if (eeend == -1)
+                                // findend returns the text length when no end marker follows;
+                                // the value then ends at the first whitespace instead.
+                                if (eeend == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
 
