@@ -203,7 +203,7 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 array = findend(j + 1, endtipe, bfulltextvar);
-                                if (array == -1)
+                                if (array == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     array = findend(j + 1, endtipe, bfulltextvar);
