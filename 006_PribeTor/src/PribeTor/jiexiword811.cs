@@ -56,9 +56,9 @@ namespace PribeTor
             for (int jj = 0; jj < location.Length; jj++)
             {
                 int leftIndex = bfulltextvar.IndexOf(location[jj]);   //查找前一个字符串所在位置，
-                // With no end words given, everything after the label and one separator character
-                // is returned.
-                if (endtipe == null)
+                // With no end words given, everything after the first label found and one
+                // separator character is returned.
+                if (leftIndex != -1 && endtipe == null)
                 {
                     shuzu0 = bfulltextvar.Substring(leftIndex + location[jj].Length + 1);
                     return shuzu0;
