@@ -140,7 +140,7 @@ namespace PribeTor
             for (int m = 0; m < location.Length; m++)
             {
                 int locnum = bfulltextvar.IndexOf(location[m]);
-                if (endtipe == null)
+                if (locnum != -1 && endtipe == null)
                 {
                     // With no end markers, the result skips one character after the heading and
                     // runs to the end of the text.
