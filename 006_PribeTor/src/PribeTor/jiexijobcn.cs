@@ -166,10 +166,10 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)//遍历数组
             {
                 int point = bfulltextvar.IndexOf(location[i]);//点位等于文本中开始点位与数组中的i相同的地方
-                if (endtipe == null)//结束符是无
+                if (point != -1 && endtipe == null)//结束符是无
                 {
-                    // With no end markers the rest of the text is returned; if the label is
-                    // missing point is -1, and the start becomes location[i].Length.
+                    // With no end markers the rest of the text after the first label found is
+                    // returned.
                     shuzu0 = bfulltextvar.Substring(point + location[i].Length + 1);//将点位从开始字符串后+1字符串截取开始位置往后的字符串全部输出
                     return shuzu0;
                 }
