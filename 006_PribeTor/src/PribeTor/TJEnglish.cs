@@ -230,7 +230,7 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)
             {
                 int d = bfulltextvar.IndexOf(location[i]);
-                if (endtipe == null)
+                if (d != -1 && endtipe == null)
                 {
                     a = bfulltextvar.Substring(d + location[i].Length + 1);
                     return a;
@@ -871,7 +871,7 @@ namespace PribeTor
                 // headings then precede the dates.
                 if (iAry[0] == 0)
                 {
-                    for (int j = 0; j < varInt2 - varInt1 && j < vararr.Length - varInt1 - j; j++)
+                    for (int j = 0; j < varInt2 - varInt1 && j < vararr.Length - varInt1; j++)
                     {
                         string t = vararr[varInt1 + j];
                         t = t + "\r\n";
@@ -1239,7 +1239,7 @@ namespace PribeTor
             fulltext = fulltext.Replace(" ^", "^");
             fulltext = fulltext.Replace("^ ", "^");
             // Leading separators are removed so that vararr[0] is the first real field.
-            while (fulltext[0] == '^')
+            while (fulltext.Length > 0 && fulltext[0] == '^')
             {
                 fulltext = fulltext.Substring(1, fulltext.Length - 1);
             }
