@@ -227,9 +227,9 @@ public class toWorkTableChinesecs
                     // dates within a job, are skipped.
                     if (ff1 < indexNowLess || ff1 > ac1 || ff2 < indexNowLess || ff2 > ac1)
                     {
-                        // A range whose end field is 9999 is accepted only as the first job, never
-                        // as a later one.
-                        if (Time[4] != "9999")
+                        // A range whose end field is 9999 is dropped only when it starts inside the
+                        // last accepted job.
+                        if (Time[4] != "9999" || ff1 < indexNowLess || ff1 > ac1)
                         {
                             arrgongzuodanwei[ii1] = Time[1];
                             arrriqistart1[ii1] = Time[2];
@@ -258,7 +258,7 @@ public class toWorkTableChinesecs
             // come before it, and the else branch looks back ff5 tokens from each date.
             if (jishu[0] == 0)
             {
-                for (int ff = 0; ff < index2 - index1 && ff < text1.Length - index1 - ff; ff++)
+                for (int ff = 0; ff < index2 - index1 && ff < text1.Length - index1; ff++)
                 {
                     string aw = text1[index1 + ff];
                     aw = aw + "\r\n";
@@ -393,12 +393,12 @@ public class toWorkTableChinesecs
                         {
                             break;
                         }
-                        jjjjj = text1[dddd];
                         if (text1.Length <= dddd + 1)
                         {
                             break;
                         }
                         dddd += 1;
+                        jjjjj = text1[dddd];
                     }
 
                     workExperience.strCompany = text1[dddd];

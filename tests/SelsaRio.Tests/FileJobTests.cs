@@ -35,6 +35,8 @@ namespace SelsaRio.Tests
             "李四", "13700001111", "广州某某网络有限公司")]
         [InlineData("<html><body><div>Resume<br>Name: John Smith<br>Male<br>Email: john@example.com  Phone: +86 139 0000 0000<br>Education<br>2008 - 2012 University of Toronto, Bachelor, Computer Science<br>Work Experience<br>2015 - Now  Globex Co Ltd.  Software Engineer<br>2012 - 2015  Initech CoLtd.  Developer</div></body></html>",
             "John Smith", "13900000000", "Globex Co.,Ltd.")] // English text: its parser runs only with AnalysisFlag 5 (read on each call)
+        [InlineData("<html><body><div>Resume<br>Name: John Smith<br>Male<br>Email: john@example.com  Phone: +86 139 0000 0000<br>Work Experience<br>2015 - Now  Globex Co Ltd.  Software Engineer<br>Project Experience<br>Order system rebuild for Globex<br>Education<br>2008 - 2012 University of Toronto, Bachelor, Computer Science</div></body></html>",
+            "John Smith", "13900000000", "Order system rebuild")] // its project section, cut from the text with line breaks
         public void CapturedResumePageIsParsedIntoACandidate(string html, string name, string contact, string company)
         {
             new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ySysParams where ParamName='AnalysisFlag' insert into ySysParams (ParamName,ParamValue) values ('AnalysisFlag','5')");
@@ -45,6 +47,19 @@ namespace SelsaRio.Tests
             Assert.Contains("\"chineseName\":\"" + name + "\"", json);
             Assert.Contains(contact, json);
             Assert.Contains(company, json);
+        }
+
+        // Month-first dates: the plain-text parser finds no job, so the second analyser (TJAnalysis) reads the work history.
+        [Theory]
+        [InlineData("负责华北区销售工作和客户")] // the job's header lies 30 to 60 characters before the section end
+        [InlineData("负责")] // under 20 characters left after the job: no end date is searched there
+        public void CapturedPageWithMonthFirstDatesGivesItsJob(string duties)
+        {
+            var c = Signed.As<fileController>();
+            string html = "<html><body><div>姓名：李雷<br>性别：男<br>工作经历<br>07/2015 - 06/2018 北京某某贸易有限公司 销售经理<br>" + duties + "<br>教育经历<br>09/2011 - 06/2015 北京理工大学 本科</div></body></html>";
+            string link = Signed.Json(c.htmlfile(Newtonsoft.Json.JsonConvert.SerializeObject(new { html = new[] { html } })));
+            string json = Signed.Json(c.temp(System.Text.RegularExpressions.Regex.Match(link, "NV[0-9]+").Value));
+            Assert.Contains("\"name\":\"北京某某贸易有限公司\"", json);
         }
 
         [Fact]

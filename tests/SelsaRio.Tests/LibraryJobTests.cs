@@ -49,12 +49,39 @@ namespace SelsaRio.Tests
             Assert.Contains("十七的知识", Signed.Json(Signed.As<knowledgeController>(17).list(new DocumentQuery { page = 1, paginate_by = 10 })));
         }
 
+        [Fact] // a later page of a knowledge list comes from its own query, whatever list ran a page 1 since
+        public void KnowledgePageTwoKeepsToItsOwnQuery()
+        {
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页甲一','2021-01-02',1,-99,'0731')");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页甲二','2021-01-01',1,-99,'0731')");
+            Row("insert into ZPZSInfo (Title,CreDate,Active,A0188,FolderID) values (N'翻页乙一','2021-01-01',1,-99,'0732')");
+            var k = Signed.As<knowledgeController>();
+            var d = new documentController();
+            d.ControllerContext = new System.Web.Mvc.ControllerContext(k.ControllerContext.HttpContext, new System.Web.Routing.RouteData(), d);
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0732" });
+            Assert.Contains("翻页甲二", Signed.Json(k.list(new DocumentQuery { page = 2, paginate_by = 1, folder_id = "F0731" })));
+            k.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            d.list(new DocumentQuery { page = 1, paginate_by = 1, folder_id = "F0731" });
+            Assert.Contains("翻页甲二", Signed.Json(k.list(new DocumentQuery { page = 2, paginate_by = 1, folder_id = "F0731" })));
+        }
+
         [Fact]
         public void FolderAddedIsInTheUsersTree()
         {
             var c = Signed.As<folderController>();
             Assert.Contains("\"id\":\"0001\"", Signed.Json(c.add("{\"external_type\":\"candidate\",\"name\":\"热门人选\",\"parent_id\":\"0\"}")));
             Assert.Contains("\"name\":\"热门人选\"", Signed.Json((System.Web.Mvc.ActionResult)c.list("candidate")));
+        }
+
+        [Fact] // the task folders listed after a delete leave the deleted folder out
+        public void TaskFolderDeletedLeavesTheList()
+        {
+            var c = Signed.As<folderController>(9301, "U9301");
+            string id = Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(c.add("{\"external_type\":\"tasks\",\"name\":\"待删任务夹\",\"parent_id\":\"0\"}")))["id"].ToString();
+            Assert.Contains("待删任务夹", Signed.Json((System.Web.Mvc.ActionResult)c.list("tasks")));
+            c.delete("{\"external_type\":\"tasks\",\"id\":\"" + id + "\"}");
+            Assert.DoesNotContain("待删任务夹", Signed.Json((System.Web.Mvc.ActionResult)c.list("tasks")));
         }
 
         [Fact] // a user with rights on a subfolder only sees it under its parent

@@ -16,6 +16,17 @@ namespace SelsaRio.Tests
             Assert.Equal("北京某某贸易有限公司", ((TWork)p.alWork[0]).strCompany);
         }
 
+        [Fact]
+        public void GenericEducationWithDotBetweenSixDigitDatesIsRead()
+        {
+            string txt = "姓名：李雷\r\n性别：男\r\n手机：13912345678\r\n工作经历\r\n2018/07-至今 北京某某科技有限公司 大客户总监\r\n教育经历\r\n201109.201506 北京理工大学 市场营销 本科\r\n200806.201106 北京市第一中学 高中";
+            FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
+            Assert.Equal(20, p.AnanlyResumeForNewWWW(txt, txt, "1", "", true, false));
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e = (TWork)p.alEducation[0];
+            Assert.Equal("201109|201506|北京理工大学", e.strBegin + "|" + e.strEnd + "|" + e.strCompany);
+        }
+
         // A saved page: the site's marker link and the résumé lines; the text is what ClearHtml makes of it (as in 004).
         private static FlagFoxmailResumeAnanly Parse(string link, string body, int code)
         {
@@ -38,6 +49,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ZhilianDoubleDashRangeEndsWithoutDash()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.zhaopin.com\">智联招聘", Zhilian.Replace("2018.03-至今", "2018/07--2021/06"), 1);
+            TWork w = (TWork)p.alWork[0];
+            Assert.Equal("2018/07|2021/06", w.strBegin + "|" + w.strEnd);
+        }
+
+        [Fact]
         public void LiepinPageIsParsed()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n邮箱：wangfang@example.com\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n所在地区：上海 所在部门：人力资源部 汇报对象：CEO\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
@@ -45,6 +64,33 @@ namespace SelsaRio.Tests
             TWork w = (TWork)p.alWork[0], e = (TWork)p.alEducation[0];
             Assert.Equal("2016.05|某某医药集团|人力资源总监|上海", w.strBegin + "|" + w.strCompany.Trim() + "|" + w.strTitle + "|" + w.strCity.Trim());
             Assert.Equal("复旦大学|硕士|人力资源管理|2011.06", e.strCompany + "|" + e.strTitle + "|" + e.strDept + "|" + e.strEnd);
+        }
+
+        // A job with its duration right before the position's own date range.
+        [Fact]
+        public void LiepinCompanyBeforeItsDurationIsKeptWhole()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历搜索同事2012.06-2016.12某某医药集团(4年6个月)2012.06-2016.12人力资源总监所在地区：上海\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            TWork w = (TWork)p.alWork[0];
+            Assert.Equal("某某医药集团|人力资源总监", w.strCompany.Trim() + "|" + w.strTitle.Trim());
+        }
+
+        [Fact]
+        public void LiepinEducationDatesAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n教育经历\n复旦大学 人力资源管理 博士 2019-09至今\n北京大学 哲学 硕士 201509.201806", 4);
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e1 = (TWork)p.alEducation[0], e2 = (TWork)p.alEducation[1];
+            Assert.Equal("2019-09|至今|201509|201806", e1.strBegin + "|" + e1.strEnd + "|" + e2.strBegin + "|" + e2.strEnd);
+        }
+
+        [Fact]
+        public void LiepinProjectsAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 35岁 上海 本科\n手机：13911112222\n工作经历\n2016.05-至今 某某医药集团 人力资源总监\n项目经历\n2019.03-2020.06 招聘系统上线\n2018.01-2018.12 薪酬体系改革\n项目职务：负责人\n2017.02-2017.09 绩效项目\n项目职务：成员\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            Assert.Equal(2, p.alProject.Count);
+            TWork w = (TWork)p.alProject[1];
+            Assert.Equal("绩效项目|2017.02|2017.09", w.strCompany.Trim() + "|" + w.strBegin + "|" + w.strEnd);
         }
 
         [Fact]
@@ -59,6 +105,49 @@ namespace SelsaRio.Tests
         {
             FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n出生日期：1994年3月\n手机：13700001111\nE-mail：lisi@example.com\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n教育经历\n2013/09-2017/06 华南理工大学 软件工程 本科", 2);
             Assert.Equal("李四|男|13700001111|lisi@example.com|本科", string.Join("|", p.Pusernamejob.Trim(), p.PjobuseSex, p.Pphone51job, p.Pemail, p.Pxueli));
+        }
+
+        [Fact]
+        public void Job51ProjectsAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n手机：13700001111\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n项目经验\n2019/10-至今 订单中台\n项目描述：订单系统重构\n2018/3-2019/5 支付网关\n项目描述：对接银行\n教育经历\n2013/09-2017/06 华南理工大学 软件工程 本科", 2);
+            TWork p1 = (TWork)p.alProject[0], p2 = (TWork)p.alProject[1];
+            Assert.Equal("订单中台|2018/3|2019/5", p1.strCompany.Trim() + "|" + p2.strBegin + "|" + p2.strEnd);
+        }
+
+        [Fact]
+        public void BossPageDatesAreSplit()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.bosszhipin.com\">BOSS直聘", "姓名：赵六\n性别：男\n手机：13500002222\n工作经历\n2018/07-至今 杭州某某科技有限公司 产品经理\n项目经历\n2019/10-至今 会员系统\n项目描述：会员积分\n2016-3-2017-5 报表平台\n项目描述：报表\n教育经历\n2014-09至今 浙江大学 计算机科学与技术 硕士\n200909.201306 杭州电子科技大学 软件工程 本科", 20200112);
+            TWork e1 = (TWork)p.alEducation[0], e2 = (TWork)p.alEducation[p.alEducation.Count - 1];
+            Assert.Equal("2014-09|杭州电子科技大学|201306", e1.strBegin + "|" + e2.strCompany + "|" + e2.strEnd);
+            TWork p1 = (TWork)p.alProject[0], p2 = (TWork)p.alProject[1];
+            Assert.Equal("会员系统|2017-5", p1.strCompany.Trim() + "|" + p2.strEnd);
+        }
+
+        [Fact]
+        public void JobcnPageIsParsed()
+        {
+            string body = "李梅\n性别：女\n手机：13812345678\n邮箱：limei@example.com\n工作经历\n2016.05-至今 广州某某服饰有限公司 男装设计师\n教育经历\n2008.09-2012.06 华南理工大学 服装设计 本科\n公司电话：020-1234";
+            FlagFoxmailResumeAnanly p = Parse("http://www.jobcn.com\">卓博人才网", body, 27);
+            Assert.Equal("李梅|女|limei@example.com|020-1234", string.Join("|", p.Pusernamejob.Trim(), p.PjobuseSex, p.Pemail, p.Pworkphone51job));
+        }
+
+        [Fact]
+        public void Wuba58PageIsParsed()
+        {
+            string body = "李梅\n性别：女\n手机：13812345678\n邮箱：limei@example.com\n工作经历\n2016.05-至今 广州某某服饰有限公司 男装设计师\n教育经历\n2008.09-2012.06 华南理工大学 服装设计 本科\n公司电话：020-1234";
+            FlagFoxmailResumeAnanly p = Parse("https://www.58.com\">58同城", body, 201605);
+            Assert.Equal("女|limei@example.com|020-1234", string.Join("|", p.PjobuseSex, p.Pemail, p.Pworkphone51job));
+        }
+
+        [Fact]
+        public void Job51EducationWithDotBetweenSixDigitDatesIsRead()
+        {
+            FlagFoxmailResumeAnanly p = Parse("http://www.51job.com\">前程无忧", "姓名：李四\n性别：男\n手机：13700001111\n工作经验\n2019/07-至今 广州某某网络有限公司 测试工程师\n教育经历\n201309.201706 华南理工大学 软件工程 本科\n201006.201306 广州市第一中学 高中", 2);
+            Assert.Equal(2, p.alEducation.Count);
+            TWork e = (TWork)p.alEducation[1];
+            Assert.Equal("201006|201306|广州市第一中学", e.strBegin + "|" + e.strEnd + "|" + e.strCompany);
         }
 
         [Fact]

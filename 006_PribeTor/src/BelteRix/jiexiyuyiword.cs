@@ -43,9 +43,9 @@ namespace BelteRix
             // eff is the line-token view used by the phone, email, birth-date and school lookups.
             // The "工 作\r\n" replace after this has no match left, because every "\r\n" is already
             // gone.
-            fulltext = fulltext.Replace("\r\n", "^");
-            fulltext = fulltext.Replace("工 作\r\n", "工 作");
-            string[] eff = fulltext.Split(new char[] { '^' });
+            string effText = fulltext.Replace("\r\n", "^");
+            effText = effText.Replace("工 作\r\n", "工 作");
+            string[] eff = effText.Split(new char[] { '^' });
             // ef2 is a space-split view of the raw text. It is the second try for email when the
             // line tokens yield nothing.
             strData = strData.Replace("\r\n", " ");
@@ -55,7 +55,7 @@ namespace BelteRix
             string[] indexName = { "PROFILE ", "\r\n" };
             string[] nameTitle = { "English Name", "姓名", "姓 名", "Name", "name" };
             string[] nameTitle1 = { "\r\n" };
-            String[] gender = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            String[] gender = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             String[] location = { "Present Locus", "Location", "Residency", "Address", "Residential Address", "居住地", "现居", "现居住", "目前所在地" };
             string[] city = { "Desired Location", "目标地点", "期望工作地区", "期望工作地点", "地点", "意向地区", "Expected Location" };
 

@@ -182,7 +182,7 @@ public static string phonevar(string[] bfulltextvar)
             for (int iii = 0; iii < location.Length; iii++)
             {
                 int fvar = bfulltextvar.IndexOf(location[iii]);
-                if (endtipe == null)//对在末尾的特殊处理
+                if (fvar != -1 && endtipe == null)//对在末尾的特殊处理
                 {
                     // With no end words, everything after the heading is taken.
                     y = bfulltextvar.Substring(fvar + location[iii].Length + 1);
@@ -228,7 +228,7 @@ public static string phonevar(string[] bfulltextvar)
                             if (endtipe != null)
                             {
                                 bvar = findend(fishy + 1, endtipe, bfulltextvar);
-                                if (bvar == -1)
+                                if (bvar == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     bvar = findend(fishy + 1, endtipe, bfulltextvar);
@@ -509,7 +509,7 @@ public static string phonevar(string[] bfulltextvar)
                 int iaabb = 0;
                 // Stops 6 lines before the next date line, so that the next job's title (5 lines
                 // above its date) is left out of this description.
-                for (iaabb = finallabel2 + 1; iaabb < finallabel[ccc + 1] - 6; iaabb++)
+                for (iaabb = finallabel2 + 1; iaabb < (ccc + 1 == finallabel1 ? ldatestr.Length : finallabel[ccc + 1] - 6); iaabb++)
                 {
                     if (ldatestr[iaabb] != "")
                     {

@@ -701,6 +701,10 @@ namespace PribeTor
                                 {
                                     index = gc[0].Value.IndexOf("至");
                                 }
+                                if (index < 0)
+                                {
+                                    index = gc[0].Value.IndexOf(".");
+                                }
                                 // index must be 0 or more here. If no separator was found,
                                 // Substring throws, the catch around this pass ends the loop, and
                                 // the entries read so far are returned.
@@ -715,7 +719,7 @@ namespace PribeTor
                                 }
                                 else
                                 {
-                                    objWork.strEnd = objWork.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").Replace("―", "");
+                                    objWork.strEnd = objWork.strEnd.Replace("--", "").Replace("-", "").Replace("—", "").Replace("–", "").Replace("～", "").Replace("~", "").Replace("―", "").TrimStart('.');
                                 }
                                 if (blDay == 1)
                                 {
@@ -754,6 +758,21 @@ namespace PribeTor
                             if (index < 0)
                             {
                                 index = gc[0].Value.IndexOf("-");
+                                // A "-" at position 4 lies inside the start date, as in
+                                // "2010-09至今". When a "至" comes later, the split moves there, or to the "-" just
+                                // before it, as in "2010-09-至今".
+                                if (index == 4)
+                                {
+                                    int index2 = gc[0].Value.IndexOf("至");
+                                    if (index2 > index + 1)
+                                    {
+                                        index = index2;
+                                        if (gc[0].Value.Substring(index - 1, 1) == "-")
+                                        {
+                                            index = index - 1;
+                                        }
+                                    }
+                                }
                             }
                             if (index < 0)
                             {

@@ -529,7 +529,7 @@ namespace PribeTor
                 int posMale = gb.GetMatchIndex(male, getTxt);
                 int posFemale = gb.GetMatchIndex(female, getTxt);
                 string getsex = "";
-                if (posMale > 0)
+                if (posMale > 0 && (posFemale <= 0 || posMale < posFemale))
                 {
                     getsex = male;
                 }
@@ -1282,6 +1282,10 @@ namespace PribeTor
                                         posdd = gs[0].Value.IndexOf("至");
                                     }
 
+                                    if (posdd < 0 && quyang == 2)
+                                    {
+                                        posdd = gs[0].Value.IndexOf("/");
+                                    }
                                     // If no separator was found, posdd is -1 and Substring throws.
                                     // The enclosing catch then ends the work loop.
                                     tw.strBegin = gs[0].Value.Substring(0, posdd);
@@ -1444,6 +1448,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tempwork);
+                                            break;
                                         }
                                     }
                                 }
@@ -4166,7 +4171,7 @@ namespace PribeTor
                     int next = 1000000;
                     foreach (FlagItem flagItem in list)
                     {
-                        if (flagItem.Index > posInCompany && flagItem.Index < next && flagItem.Value != "公司")
+                        if (flagItem.Index > posInCompany && flagItem.Index < next && flagItem.Value != "公司：")
                         {
                             next = flagItem.Index;
                         }

@@ -662,7 +662,7 @@ namespace PribeTor
                 Int32 indF130 = getInfo.GetMatchIndex(varxb1, getTxt);
                 Int32 indF131 = getInfo.GetMatchIndex(varxb2, getTxt);
                 String sssjob = "";
-                if (indF130 > 0)
+                if (indF130 > 0 && (indF131 <= 0 || indF130 < indF131))
                 {
                     sssjob = varxb1;
                     // Moves the 性别 position to just before the sex character, so the name
@@ -1600,6 +1600,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(twork);
+                                            break;
                                         }
                                     }
 
@@ -3951,9 +3952,8 @@ namespace PribeTor
                 }
                 if (indF16 > 0)
                 {
-                    // Takes exactly 16 characters after 公司电话. The text must extend that far past
-                    // the label or Substring throws into the outer catch.
-                    varre1 = getTxt.Substring(indF16 + varworkphone.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Takes up to 16 characters after 公司电话, fewer when the text ends sooner.
+                    varre1 = getTxt.Substring(indF16 + varworkphone.Length, Math.Min(16, getTxt.Length - indF16 - varworkphone.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -4754,9 +4754,8 @@ namespace PribeTor
                     Int32 varm4 = 1000000;
                     foreach (FlagItem fit in alist)
                     {
-                        // 公司 is skipped as a stop label; no item has exactly that value, so in
-                        // practice every label counts.
-                        if (fit.Index > indF117 && fit.Index < varm4 && fit.Value != "公司")
+                        // 公司： is skipped as a stop label, since 所在公司： contains it.
+                        if (fit.Index > indF117 && fit.Index < varm4 && fit.Value != "公司：")
                         {
                             varm4 = fit.Index;
                         }
@@ -5172,11 +5171,11 @@ namespace PribeTor
                     if (asAsd > 0)
                     {
                         varxueli = "";
-                        if (varzser > 0)
+                        if (varzser > asAsd)
                         {
                             varxueli = getTxt.Substring(asAsd, varzser - asAsd);
                         }
-                        else if (varassd > 0)
+                        else if (varassd > asAsd)
                         {
                             varxueli = getTxt.Substring(asAsd, varassd - asAsd);
                         }

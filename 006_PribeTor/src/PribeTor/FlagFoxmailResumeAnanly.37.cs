@@ -560,15 +560,14 @@ namespace PribeTor
                 alMain.Add(new FlagItem(icanshu126, canshu125));
 
                 #region 性别
-                // Sex is the first "男" or "女" anywhere in the text. "男" is checked first, so a
-                // text with both gives "男" whatever the order. "先生" or "小姐" are used only when
-                // neither character appears.
+                // Sex is the first "男" or "女" anywhere in the text, whichever comes first. "先生"
+                // or "小姐" are used only when neither character appears.
                 string str5 = "男";
                 string str6 = "女";
                 int i5 = GetBase.GetMatchIndex(str5, getTxt);
                 int i6 = GetBase.GetMatchIndex(str6, getTxt);
                 string strA0107 = "";
-                if (i5 > 0)
+                if (i5 > 0 && (i6 <= 0 || i5 < i6))
                 {
                     strA0107 = str5;
                     // iD0131 is moved to just before the sex value, as if the "性别" label stood
@@ -1428,9 +1427,8 @@ namespace PribeTor
                                         if (twtemp1.strBegin == tw.strBegin && twtemp1.strEnd == tw.strEnd)
                                         {
                                             // RemoveAt followed by Add moves the merged entry to
-                                            // the end of the list. The for loop still moves on to
-                                            // i8 + 1, so the entry that was just after it is
-                                            // skipped in this pass.
+                                            // the end of the list. The for loop then stops, so the
+                                            // moved entry is not matched again in this pass.
                                             alWork.RemoveAt(i8);
                                             twtemp1.strDetail = twtemp1.strDetail + strFullWorkCanshu.Replace("。", "。\r\n").Replace("公司描述：", "\r\n公司描述：").Replace("工作业绩：", "\r\n工作业绩：").Replace("工作职责：", "\r\n工作职责：").Replace("；", "；\r\n")
                                         .Replace(";", ";\r\n").Replace("公司介绍：", "公司介绍：\r\n").Replace("所属行业：", "所属行业：\r\n").Replace("公司性质：", "公司性质：\r\n").Replace("公司规模：", "公司规模：\r\n").Replace("职位类别：", "职位类别：\r\n").Replace("汇报对象：", "汇报对象：\r\n").Replace("下属人数：", "\r\n下属人数：").Replace("职位月薪（税前）：", "职位月薪（税前）：\r\n").Replace(
@@ -1466,6 +1464,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(twtemp1);
+                                            break;
                                         }
                                     }
                                 }
@@ -3496,8 +3495,8 @@ namespace PribeTor
                 }
                 if (iPA0183 > 0)
                 {
-                    // A fixed 16-character window follows the company phone label.
-                    Workphone51job = getTxt.Substring(iPA0183 + canshu13.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // A window of up to 16 characters follows the company phone label.
+                    Workphone51job = getTxt.Substring(iPA0183 + canshu13.Length, Math.Min(16, getTxt.Length - iPA0183 - canshu13.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -4233,9 +4232,8 @@ namespace PribeTor
                     string b1 = "";
                     foreach (FlagItem fi in alMain)
                     {
-                        // The comparison is with "公司", without a colon, so the label "公司：" can
-                        // still end the value.
-                        if (fi.Index > icanshu113 && fi.Index < a1 && fi.Value != "公司")
+                        // The label "公司：" is skipped as a boundary, since "所在公司：" contains it.
+                        if (fi.Index > icanshu113 && fi.Index < a1 && fi.Value != "公司：")
                         {
                             a1 = fi.Index;
                             b1 = fi.Value;
@@ -4579,11 +4577,11 @@ namespace PribeTor
                     if (iK1 > 0)
                     {
                         strPF1 = "";
-                        if (iK2 > 0)
+                        if (iK2 > iK1)
                         {
                             strPF1 = getTxt.Substring(iK1, iK2 - iK1);
                         }
-                        else if (iK3 > 0)
+                        else if (iK3 > iK1)
                         {
                             strPF1 = getTxt.Substring(iK1, iK3 - iK1);
                         }

@@ -491,7 +491,7 @@ namespace PribeTor
             string sexStr = "";
             // The first 男 or 女 found decides the gender. sexIndex is moved back by the label
             // length so it points to where a "性别" label would start before the value.
-            if (int1 > 0)
+            if (int1 > 0 && (int0 <= 0 || int1 < int0))
             {
                 sexStr = int3;
                 sexIndex = int1 - key47.Length;
@@ -788,7 +788,7 @@ namespace PribeTor
                 }
                 else if (intChinaHr3 > 0 && sourceHtml.Length > intChinaHr3 + 5000)
                 {
-                    strList = sourceHtml.Substring(intChinaHr3 + spIndex1, sourceHtml.Length - intChinaHr3 - spIndex1);
+                    strList = sourceHtml.Substring(intChinaHr3 + (spIndex1 == 9999 ? 0 : spIndex1), sourceHtml.Length - intChinaHr3 - (spIndex1 == 9999 ? 0 : spIndex1));
                 }
 
                 // A leading colon after the heading is dropped. Text before the first "alt=" is
@@ -1159,6 +1159,7 @@ namespace PribeTor
                                             }
                                         }
                                         alWork.Add(ww1);
+                                        break;
                                     }
                                 }
                             }
@@ -1288,6 +1289,15 @@ namespace PribeTor
                         if (KKFF11 > 0)
                         {
                             czzS1 = czzS1.Substring(KKFF11 + 1, czzS1.Length - KKFF11 - 1);
+                            // Label positions are moved to match the shortened text. Labels that
+                            // were in the dropped part count as not found.
+                            ArrayList alFlagItem2 = new ArrayList();
+                            foreach (FlagItem fi1 in alFlagItem1)
+                            {
+                                alFlagItem2.Add(new FlagItem(fi1.Index > KKFF11 ? fi1.Index - KKFF11 - 1 : -1, fi1.Value));
+                            }
+                            alFlagItem1 = alFlagItem2;
+                            GSXZ1 = GSXZ1 > KKFF11 ? GSXZ1 - KKFF11 - 1 : -1;
                             // Chinese profile layout: title, then 公司名称, then 入职日期. The title is
                             // also removed from the company text because both slices start at 0.
                             int ChinaHr2131 = czzS1.IndexOf("公司名称");
@@ -2848,9 +2858,9 @@ namespace PribeTor
                     }
                     if (worktel > 0)
                     {
-                        // The work phone is a fixed 16 characters after its label. Text shorter
-                        // than that throws and returns false.
-                        A0128 = getTxt.Substring(worktel + key33.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                        // The work phone is up to 16 characters after its label, fewer when the
+                        // text ends sooner.
+                        A0128 = getTxt.Substring(worktel + key33.Length, Math.Min(16, getTxt.Length - worktel - key33.Length)).Trim().Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -3589,7 +3599,7 @@ namespace PribeTor
                 int ChinaHr2R1 = 1000000;
                 foreach (FlagItem ww1 in alFlagItem)
                 {
-                    if (ww1.Index > Index52 && ww1.Index < ChinaHr2R1 && ww1.Value != "公司")
+                    if (ww1.Index > Index52 && ww1.Index < ChinaHr2R1 && ww1.Value != "公司：")
                     {
                         ChinaHr2R1 = ww1.Index;
                     }
@@ -3995,12 +4005,12 @@ namespace PribeTor
                 if (otdz1 > 0)
                 {
                     GW2 = "";
-                    if (pp1 > 0)
+                    if (pp1 > otdz1)
                     {
                         // GW2 is reassigned here, after PF1 has already been set from it.
                         GW2 = getTxt.Substring(otdz1, pp1 - otdz1);
                     }
-                    else if (pp2 > 0)
+                    else if (pp2 > otdz1)
                     {
                         GW2 = getTxt.Substring(otdz1, pp2 - otdz1);
                     }

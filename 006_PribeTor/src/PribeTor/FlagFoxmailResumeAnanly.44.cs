@@ -527,9 +527,9 @@ namespace PribeTor
                 int strWIndex = c.GetMatchIndex(strW, getTxt);
                 string strSexVal = "";
                 // Only an index above 0 counts, so a 男 or 女 in the very first character is
-                // ignored. 男 is checked first, so any 男 anywhere wins over 女. 先生 and 小姐 are used
+                // ignored. Whichever of 男 and 女 comes first wins. 先生 and 小姐 are used
                 // only when neither character appears.
-                if (strMenIndex > 0)
+                if (strMenIndex > 0 && (strWIndex <= 0 || strMenIndex < strWIndex))
                 {
                     strSexVal = strMen;
                     SexIndex = strMenIndex - strSex.Length;
@@ -796,7 +796,7 @@ namespace PribeTor
                     }
                     else if (strSourceWork > 0 && sourceHtml.Length > strSourceWork + 5000)
                     {
-                        strWorkSource = sourceHtml.Substring(strSourceWork + rew, sourceHtml.Length - strSourceWork - rew);
+                        strWorkSource = sourceHtml.Substring(strSourceWork + (rew == 9999 ? 0 : rew), sourceHtml.Length - strSourceWork - (rew == 9999 ? 0 : rew));
                     }
 
                     // The cleanup applies only when the slice did not start on a tag. It drops a
@@ -1167,6 +1167,7 @@ namespace PribeTor
                                                     }
                                                 }
                                                 alWork.Add(tWorkBefore);
+                                                break;
                                             }
                                         }
                                     }
@@ -1290,6 +1291,7 @@ namespace PribeTor
                                 // ss1 may still start with tag residue. Everything up to the first
                                 // ">" is dropped before the Chinese labels 公司名称 and 入职日期 are
                                 // looked for.
+                                string ss1Old = ss1;
                                 int jj = ss1.IndexOf(">");
                                 if (jj > 0)
                                 {
@@ -1498,9 +1500,9 @@ namespace PribeTor
                                             string strIndexken = fi.Value;
                                         }
                                     }
-                                    if (n22 - dsd - strTimeFrom.Length < ss1.Length)
+                                    if (n22 - dsd - strTimeFrom.Length < ss1Old.Length)
                                     {
-                                        string strJobs = ss1.Substring(dsd + strTimeFrom.Length, n22 - dsd - strTimeFrom.Length).Replace("：", "").Replace(":", "").Replace("公司名称", "");
+                                        string strJobs = ss1Old.Substring(dsd + strTimeFrom.Length, n22 - dsd - strTimeFrom.Length).Replace("：", "").Replace(":", "").Replace("公司名称", "");
                                         // The text between the date and the first label can take
                                         // the form company|title（duration）. The part before the
                                         // first "|" is the company, and the title is what remains
@@ -1585,9 +1587,9 @@ namespace PribeTor
                                             string strIndexken = fi.Value;
                                         }
                                     }
-                                    if (n22 - nComSignIndex1 - strComSignIndex1.Length < ss1.Length)
+                                    if (n22 - nComSignIndex1 - strComSignIndex1.Length < ss1Old.Length)
                                     {
-                                        twWork.strCity = ss1.Substring(nComSignIndex1 + strComSignIndex1.Length, n22 - nComSignIndex1 - strComSignIndex1.Length).Replace("：", "").Replace(":", "").Replace("|", "");
+                                        twWork.strCity = ss1Old.Substring(nComSignIndex1 + strComSignIndex1.Length, n22 - nComSignIndex1 - strComSignIndex1.Length).Replace("：", "").Replace(":", "").Replace("|", "");
                                     }
                                 }
                                 if (twWork.strCompany.Trim() != "" && twWork.strDetail.Trim() == "")
@@ -2877,8 +2879,8 @@ namespace PribeTor
                         }
                         if (companyTelIndex > 0)
                         {
-                            // The company phone is the 16 characters after the label.
-                            strTelFax = getTxt.Substring(companyTelIndex + strCompanyTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                            // The company phone is up to 16 characters after the label.
+                            strTelFax = getTxt.Substring(companyTelIndex + strCompanyTel.Length, Math.Min(16, getTxt.Length - companyTelIndex - strCompanyTel.Length)).Trim().Replace("：", "").Replace(":", "");
                         }
                         else
                         {
@@ -3641,7 +3643,7 @@ namespace PribeTor
                     int n666 = 1000000;
                     foreach (FlagItem fi in alist)
                     {
-                        if (fi.Index > strCompanyIndexNow3 && fi.Index < n666 && fi.Value != "公司")
+                        if (fi.Index > strCompanyIndexNow3 && fi.Index < n666 && fi.Value != "公司：")
                         {
                             n666 = fi.Index;
                             string strNamesdf = fi.Value;
@@ -4040,11 +4042,11 @@ namespace PribeTor
                     if (a1 > 0)
                     {
                         StrIdeaFrame = "";
-                        if (a2 > 0)
+                        if (a2 > a1)
                         {
                             StrIdeaFrame = getTxt.Substring(a1, a2 - a1);
                         }
-                        else if (a3 > 0)
+                        else if (a3 > a1)
                         {
                             StrIdeaFrame = getTxt.Substring(a1, a3 - a1);
                         }

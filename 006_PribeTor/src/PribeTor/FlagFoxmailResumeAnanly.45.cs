@@ -444,15 +444,14 @@ namespace PribeTor{
                 list.Add(new FlagItem(reportToIndex, reportToLabel));
                 int trainingEducationIndex = info.GetMatchIndex(trainingEducationLabel, getTxt);
                 list.Add(new FlagItem(trainingEducationIndex, trainingEducationLabel));
-                // Sex is decided by priority, not by which word comes first. Any 男 past position 0
-                // wins over 女, even if it appears in other text. 先生 and 小姐 are checked only when
+                // Sex is the first of 男 and 女 past position 0. 先生 and 小姐 are checked only when
                 // neither character is present.
                 string maleLabel = "男";
                 string femaleLabel = "女";
                 int maleIndex = info.GetMatchIndex(maleLabel, getTxt);
                 int femaleIndex = info.GetMatchIndex(femaleLabel, getTxt);
                 string sex = "";
-                if (maleIndex > 0)
+                if (maleIndex > 0 && (femaleIndex <= 0 || maleIndex < femaleIndex))
                 {
                     sex = maleLabel;
                 }
@@ -987,6 +986,7 @@ namespace PribeTor{
                                                 }
                                             }
                                             alWork.Add(existing);
+                                            break;
                                         }
                                     }
                                 }
@@ -2655,8 +2655,8 @@ namespace PribeTor{
                     }
                     if (companyPhoneIndex > 0)
                     {
-                        // Takes the 16 characters after 公司电话.
-                        workPhone = getTxt.Substring(companyPhoneIndex + companyPhoneLabel.Length, 0x10).Trim().Replace("：", "").Replace(":", "");
+                        // Takes up to 16 characters after 公司电话.
+                        workPhone = getTxt.Substring(companyPhoneIndex + companyPhoneLabel.Length, Math.Min(0x10, getTxt.Length - companyPhoneIndex - companyPhoneLabel.Length)).Trim().Replace("：", "").Replace(":", "");
                     }
                     else
                     {
@@ -3338,7 +3338,7 @@ namespace PribeTor{
                     int nextIndex = 0xf4240;
                     foreach (FlagItem flag in list)
                     {
-                        if ((flag.Index > workingCompanyIndex) && (flag.Index < nextIndex) && (flag.Value != "公司"))
+                        if ((flag.Index > workingCompanyIndex) && (flag.Index < nextIndex) && (flag.Value != companyLabel))
                         {
                             nextIndex = flag.Index;
                         }

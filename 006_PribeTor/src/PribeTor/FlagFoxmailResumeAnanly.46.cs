@@ -575,14 +575,13 @@ namespace PribeTor
                 int wy125 = g.GetMatchIndex(strEducation23, getTxt);
                 alFlag.Add(new FlagItem(wy125, strEducation23));
                 // Sex is the first of 男 / 女 found anywhere in the text. 先生 / 小姐 are used only when
-                // neither character appears. Because 男 is checked first, a text containing both
-                // always gives 男.
+                // neither character appears.
                 string sXb1 = "男";
                 string sXb2 = "女";
                 int wy126 = g.GetMatchIndex(sXb1, getTxt);
                 int wy127 = g.GetMatchIndex(sXb2, getTxt);
                 string sXb = "";
-                if (wy126 > 0)
+                if (wy126 > 0 && (wy127 <= 0 || wy126 < wy127))
                 {
                     sXb = sXb1;
                     // The sex label position is moved to just before the matched character. This
@@ -1041,8 +1040,8 @@ namespace PribeTor
                                 if (tw.strBegin.Trim() != "" && tw.strEnd.Trim() != "")
                                 {
                                     // alWork is changed while indexing it. The RemoveAt then Add
-                                    // keeps the count the same, so the loop still ends. The moved
-                                    // item can be visited again at the last index.
+                                    // moves the merged item to the end, and the loop stops there,
+                                    // so it is not visited again.
                                     for (int i = 0; i < alWork.Count; i++)
                                     {
                                         TWork tf = (TWork)alWork[i];
@@ -1085,6 +1084,7 @@ namespace PribeTor
                                                 }
                                             }
                                             alWork.Add(tf);
+                                            break;
                                         }
                                     }
                                 }
@@ -2759,10 +2759,9 @@ namespace PribeTor
                 }
                 if (wy13 > 0)
                 {
-                    // A fixed 16 characters after "公司电话" are taken. The label must be at least 16
-                    // characters before the end of the text, otherwise Substring throws and the
-                    // method returns false.
-                    sWorkPhone = getTxt.Substring(wy13 + strOfficeTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // Up to 16 characters after "公司电话" are taken, fewer when the text ends
+                    // sooner.
+                    sWorkPhone = getTxt.Substring(wy13 + strOfficeTel.Length, Math.Min(16, getTxt.Length - wy13 - strOfficeTel.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -3502,14 +3501,14 @@ namespace PribeTor
                     sAdd = g.GetA0112(getTxt);
                 }
                 PjuzhuAdd = sAdd;
-                // Current company: the first present of these labels. "公司" never matches a label
-                // text, so it excludes nothing, and "公司：" is skipped as a boundary after "]公司：".
+                // Current company: the first present of these labels. "公司：" is skipped as a
+                // boundary after "所在公司：" and after "]公司：", since both contain it.
                 if (wy115 > 0)
                 {
                     int sao2 = 1000000;
                     foreach (FlagItem f in alFlag)
                     {
-                        if (f.Index > wy115 && f.Index < sao2 && f.Value != "公司")
+                        if (f.Index > wy115 && f.Index < sao2 && f.Value != strCompany1)
                         {
                             sao2 = f.Index;
                         }
@@ -3839,11 +3838,11 @@ namespace PribeTor
                     if (wjyInr > 0)
                     {
                         sEducationInfo = "";
-                        if (wjyAdd > 0)
+                        if (wjyAdd > wjyInr)
                         {
                             sEducationInfo = getTxt.Substring(wjyInr, wjyAdd - wjyInr);
                         }
-                        else if (wjyEnd > 0)
+                        else if (wjyEnd > wjyInr)
                         {
                             sEducationInfo = getTxt.Substring(wjyInr, wjyEnd - wjyInr);
                         }

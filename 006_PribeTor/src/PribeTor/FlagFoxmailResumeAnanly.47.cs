@@ -444,12 +444,11 @@ namespace PribeTor
 					arrayList.Add(new FlagItem(IndexHb, str142));
 					string str143 = "男";
 					string str144 = "女";
-					// The sex is read from the first "男" or "女" anywhere in the text. "男" is
-					// checked first, so a résumé that contains both anywhere gets "男".
+					// The sex is read from the first "男" or "女" anywhere in the text.
 					int IndexA0121_AK = GBI.GetMatchIndex(str143, getTxt);
 					int IndexA0121_H = GBI.GetMatchIndex(str144, getTxt);
 					string strSex = "";
-					if (IndexA0121_AK > 0)
+					if (IndexA0121_AK > 0 && (IndexA0121_H <= 0 || IndexA0121_AK < IndexA0121_H))
 					{
 						strSex = str143;
 						// Moves the sex marker back by the label length, so that the next-label
@@ -565,6 +564,7 @@ namespace PribeTor
 								string UWDate = "";
 								ArrayList alSY = new ArrayList();
 								TWork tw = new TWork();
+								bool merged = false;
 								// The search starts at offset 1, so the date at the very start of
 								// the current entry is skipped and the next entry's date is found.
 								// The result is relative to that shifted string, which is why +1
@@ -752,6 +752,8 @@ namespace PribeTor
 													}
 												}
 												alWork.Add(tworUpdate);
+												merged = true;
+												break;
 
 											}
 
@@ -1197,7 +1199,10 @@ namespace PribeTor
 										tw.strDetail = tw.strDetail.Replace("1、", "\r\n1、").Replace("（1）", "\r\n（1）").Replace("1。", "\r\n1。").Replace("工作职责及业绩：", "\r\n工作职责及业绩：").
 											Replace("\r\n\r\n", "\r\n").Replace("\r\n\r\n", "\r\n");
 									}
-									alWork.Add(tw);  /// 工作经历
+									if (!merged)
+									{
+										alWork.Add(tw);  /// 工作经历
+									}
 								}
 								// An empty remainder means the last entry was just handled.
 								if (ss09011 == "")
@@ -2193,7 +2198,7 @@ namespace PribeTor
 					if (IndexHC42 > 0)  // 公司电话
 					{
 						// The company phone is taken as a fixed 16 characters after the label.
-						gongsiphone2 = getTxt.Substring(IndexHC42 + str33.Length, 16).Trim().Replace("：", "").Replace(":", "");
+						gongsiphone2 = getTxt.Substring(IndexHC42 + str33.Length, Math.Min(16, getTxt.Length - IndexHC42 - str33.Length)).Trim().Replace("：", "").Replace(":", "");
 					}
 					else
 					{
@@ -2493,7 +2498,7 @@ namespace PribeTor
 						int indexCC_QW = 1000000;
 						foreach (FlagItem fiArr in arrayList)
 						{
-							if (fiArr.Index > IndexA0211 && fiArr.Index < indexCC_QW)
+							if (fiArr.Index >= IndexA0211 + str77.Length && fiArr.Index < indexCC_QW)
 							{
 								indexCC_QW = fiArr.Index;
 							}
@@ -2895,8 +2900,8 @@ namespace PribeTor
 						int indexCC_GS = 1000000;
 						foreach (FlagItem fiArr in arrayList)
 						{
-							// "公司" is skipped as an end marker.
-							if (fiArr.Index > IndexgszwFor21605 && fiArr.Index < indexCC_GS && fiArr.Value != "公司")
+							// "公司：" is skipped as an end marker, since "所在公司：" contains it.
+							if (fiArr.Index > IndexgszwFor21605 && fiArr.Index < indexCC_GS && fiArr.Value != "公司：")
 							{
 								indexCC_GS = fiArr.Index;
 							}

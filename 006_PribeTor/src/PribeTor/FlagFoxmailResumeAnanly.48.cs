@@ -399,7 +399,8 @@ namespace PribeTor
 
                 if (jzjl <= 0)
                 {
-                    jzjl = getBaseInfo.GetMatchIndex(strPA0113, getTxt);
+                    Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + strPA0113);
+                    jzjl = zwMatch.Success ? zwMatch.Index : -1;
                     alIndex.Add(new FlagItem(jzjl, strPA0113));
                 }
                 int pIndexA121 = getBaseInfo.GetMatchIndex(strPA0140_4, getTxt);
@@ -427,7 +428,7 @@ namespace PribeTor
                 int pStrPA0107_1 = getBaseInfo.GetMatchIndex(flag1, getTxt);
                 int pStrPA0107_2 = getBaseInfo.GetMatchIndex(flag2, getTxt);
                 string strPA0107 = "";
-                if (pStrPA0107_1 > 0)
+                if (pStrPA0107_1 > 0 && (pStrPA0107_2 <= 0 || pStrPA0107_1 < pStrPA0107_2))
                 {
                     strPA0107 = flag1;
                     pIndexPA0107 = pStrPA0107_1 - PA0107.Length;
@@ -654,6 +655,7 @@ namespace PribeTor
                                             }
 
                                             this.alWork.Add(mTWorkTemp);
+                                            break;
                                         }
 
                                     }
@@ -1777,7 +1779,7 @@ namespace PribeTor
 
                 if (pIndexPA0132 > 0)
                 {
-                    strA146 = getTxt.Substring(pIndexPA0132 + PA0132.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    strA146 = getTxt.Substring(pIndexPA0132 + PA0132.Length, Math.Min(16, getTxt.Length - pIndexPA0132 - PA0132.Length)).Trim().Replace("：", "").Replace(":", "");
 
                 }
                 else
@@ -1795,7 +1797,7 @@ namespace PribeTor
                     int tmpPA0108 = 1000000;
                     foreach (FlagItem tmpItem in alIndex)
                     {
-                        if (tmpItem.Index > pIndexPA0108_2 && tmpItem.Index < tmpPA0108 && tmpItem.Value != "户口")
+                        if (tmpItem.Index >= pIndexPA0108_2 + PA0108_2.Length && tmpItem.Index < tmpPA0108 && tmpItem.Value != "户口")
                         {
                             tmpPA0108 = tmpItem.Index;
                             string tmpStr = tmpItem.Value;
@@ -2494,7 +2496,7 @@ namespace PribeTor
                     int tmp110 = 1000000;
                     foreach (FlagItem tmpItem in alIndex)
                     {
-                        if (tmpItem.Index > pIndexA14 && tmpItem.Index < tmp110 && tmpItem.Value != "公司")
+                        if (tmpItem.Index > pIndexA14 && tmpItem.Index < tmp110 && tmpItem.Value != strPA03)
                         {
                             tmp110 = tmpItem.Index;
                             string tmpStr = tmpItem.Value;
@@ -2803,7 +2805,7 @@ namespace PribeTor
                     if (flageNianYue > 0)
                     {
                         strTxtPF1 = "";
-                        if (flageZhuJia > 0)
+                        if (flageZhuJia > flageNianYue)
                         {
                             strTxtPF1 = getTxt.Substring(flageNianYue, flageZhuJia - flageNianYue);
                         }

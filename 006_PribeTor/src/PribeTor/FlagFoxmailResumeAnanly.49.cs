@@ -503,7 +503,8 @@ namespace PribeTor
                 // second case a second zwName entry is added, one of them being 0 or -1.
                 if (flagTN <= 0)
                 {
-                    flagTN = getBase.GetMatchIndex(zwName, getTxt);
+                    Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + zwName);
+                    flagTN = zwMatch.Success ? zwMatch.Index : -1;
                     flagAdd.Add(new FlagItem(flagTN, zwName));
                 }
 
@@ -541,10 +542,10 @@ namespace PribeTor
 
                 string sex = "";
 
-                // Any "男" anywhere in the text wins over "女", and a match at offset 0 counts as
+                // Whichever of "男" and "女" comes first wins, and a match at offset 0 counts as
                 // not found. The sex index is moved back by the length of "性别", since the value is
                 // taken to follow that label directly.
-                if (manIndex > 0)
+                if (manIndex > 0 && (womanIndex <= 0 || manIndex < womanIndex))
                 {
                     sex = manCH; sexIndex = manIndex - flagSex.Length;
                 }
@@ -1378,9 +1379,9 @@ namespace PribeTor
                 //工作电话
                 if (flag_addressTel > 0)
                 {
-                    // This takes a fixed 16 characters after "公司电话". It throws into the outer
-                    // catch if the text ends sooner.
-                    Workphone51job = getTxt.Substring(flag_addressTel + flagCompTel.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // This takes up to 16 characters after "公司电话", fewer if the text ends
+                    // sooner.
+                    Workphone51job = getTxt.Substring(flag_addressTel + flagCompTel.Length, Math.Min(16, getTxt.Length - flag_addressTel - flagCompTel.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1401,7 +1402,7 @@ namespace PribeTor
                     string findminIndex = "";
                     foreach (FlagItem obj in flagAdd)
                     {
-                        if (obj.Index > flag_hjsz)
+                        if (obj.Index >= flag_hjsz + huji1.Length)
                         {
                             if (obj.Index < minIndex && obj.Value != flagHuKou)
                             {
@@ -2318,7 +2319,7 @@ namespace PribeTor
                     {
                         if (obj.Index > zhilianflag2)
                         {
-                            if (obj.Index < minIndex && obj.Value != "公司")
+                            if (obj.Index < minIndex && obj.Value != companyZL)
                             {
                                 minIndex = obj.Index;
                                 findminIndex = obj.Value;
@@ -2644,11 +2645,11 @@ namespace PribeTor
                     if (workExpIndex > 0)
                     {
                         p_eduCollege_str = "";
-                        if (projExpIndex > 0)
+                        if (projExpIndex > workExpIndex)
                         {
                             p_eduCollege_str = getTxt.Substring(workExpIndex, projExpIndex - workExpIndex);
                         }
-                        else if (eduExpIndex > 0)
+                        else if (eduExpIndex > workExpIndex)
                         {
                             p_eduCollege_str = getTxt.Substring(workExpIndex, eduExpIndex - workExpIndex);
                         }

@@ -387,7 +387,8 @@ namespace PribeTor
                 al.Add(new FlagItem(iJianli, strJianli));           //简历个人信息
                 int iWorkIndustory = gbi.GetMatchIndex(strWorkIndustory, getTxt);
                 al.Add(new FlagItem(iWorkIndustory, strWorkIndustory)); //所属行业
-                int istrTitle = gbi.GetMatchIndex(strTitle, getTxt);
+                Match zwMatch = Regex.Match(getTxt, "(?<!期望)" + strTitle);
+                int istrTitle = zwMatch.Success ? zwMatch.Index : -1;
                 al.Add(new FlagItem(istrTitle, strTitle));           //职位：
                 int istrNowUser = gbi.GetMatchIndex(strNowUser, getTxt);
                 al.Add(new FlagItem(istrNowUser, strNowUser));           //目前岗位：
@@ -401,8 +402,8 @@ namespace PribeTor
                 GroupCollection g2 = null;
                 try
                 {
-                    // The positions are measured in the HTML and then used to cut getTxt. The
-                    // extra 4 skips the four characters of "工作经历".
+                    // The positions are measured in the HTML, and the section cut from the HTML is
+                    // turned into text. The extra 4 skips the four characters of "工作经历".
                     int t21 = gbi.GetMatchIndex("工作经历</td>", sourceHtml);
                     int t22 = gbi.GetMatchIndex("技能专长</td>", sourceHtml);
                     int t23 = gbi.GetMatchIndex("教育背景</td>", sourceHtml);
@@ -412,11 +413,11 @@ namespace PribeTor
                     // run.
                     if (t21 > 0 && t22 > 0)
                     {
-                        getTxt2 = getTxt.Substring(t21 + 4, t22 - t21 - 4);
+                        getTxt2 = ch.parsehtml(sourceHtml.Substring(t21 + 4, t22 - t21 - 4));
                     }
                     else if (t21 > 0 && t23 > 0)
                     {
-                        getTxt2 = getTxt.Substring(t21 + 4, t23 - t21 - 4);
+                        getTxt2 = ch.parsehtml(sourceHtml.Substring(t21 + 4, t23 - t21 - 4));
                     }
                     // alWork is replaced by a new list on every call, so jobs from an earlier
                     // résumé are not kept.
@@ -694,12 +695,12 @@ namespace PribeTor
 
                 string strMan = "男";
                 string strWoman = "女";
-                // Sex is taken from the first "男" in the text, even when "女" also occurs. "先生" or
+                // Sex is taken from whichever of "男" and "女" comes first in the text. "先生" or
                 // "小姐" is used only when neither character is found after index 0.
                 int iMan = gbi.GetMatchIndex(strMan, getTxt);
                 int iWoman = gbi.GetMatchIndex(strWoman, getTxt);
                 string sex = "";
-                if (iMan > 0)
+                if (iMan > 0 && (iWoman <= 0 || iMan < iWoman))
                 {
                     sex = strMan;
                     position1 = iMan - stringSex.Length;
@@ -1341,9 +1342,9 @@ namespace PribeTor
                 }
                 if (iiCompanyPhone > 0)
                 {
-                    // The work phone is always a fixed 16 characters after the label. If fewer
-                    // than 16 remain, Substring throws and the method returns false.
-                    workphone = getTxt.Substring(iiCompanyPhone + stringCompanyPhone.Length, 16).Trim().Replace("：", "").Replace(":", "");
+                    // The work phone is up to 16 characters after the label, fewer when the text
+                    // ends sooner.
+                    workphone = getTxt.Substring(iiCompanyPhone + stringCompanyPhone.Length, Math.Min(16, getTxt.Length - iiCompanyPhone - stringCompanyPhone.Length)).Trim().Replace("：", "").Replace(":", "");
                 }
                 else
                 {
@@ -1365,7 +1366,7 @@ namespace PribeTor
                     int numberIndex2 = 1000000;
                     foreach (FlagItem lll1 in al)
                     {
-                        if (lll1.Index > iHKAdd && lll1.Index < numberIndex2 && lll1.Value != "户口")
+                        if (lll1.Index >= iHKAdd + strHKAdd.Length && lll1.Index < numberIndex2 && lll1.Value != "户口")
                         {
                             numberIndex2 = lll1.Index;
                             string sss1 = lll1.Value;

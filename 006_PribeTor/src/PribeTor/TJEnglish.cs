@@ -230,7 +230,7 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)
             {
                 int d = bfulltextvar.IndexOf(location[i]);
-                if (endtipe == null)
+                if (d != -1 && endtipe == null)
                 {
                     a = bfulltextvar.Substring(d + location[i].Length + 1);
                     return a;
@@ -834,7 +834,7 @@ namespace PribeTor
                         {
                             // An overlapping range with an open end is dropped rather than
                             // starting a new entry.
-                            if (a[4] == "9999")
+                            if (a[4] == "9999" && ta2_2 >= tBegin && ta2_2 <= s1)
                             {
 
                             }
@@ -871,7 +871,7 @@ namespace PribeTor
                 // headings then precede the dates.
                 if (iAry[0] == 0)
                 {
-                    for (int j = 0; j < varInt2 - varInt1 && j < vararr.Length - varInt1 - j; j++)
+                    for (int j = 0; j < varInt2 - varInt1 && j < vararr.Length - varInt1; j++)
                     {
                         string t = vararr[varInt1 + j];
                         t = t + "\r\n";
@@ -958,12 +958,12 @@ namespace PribeTor
                         string tt200 = vararr[index20];
                         while (vararr[index20] == "" || tt200.Trim() == w.strTitle.Trim() || TJEnglish.baohanvar(gongxian, tt200) != "")
                         {
-                            tt200 = vararr[index20];
                             if (vararr.Length <= index20 + 1)
                             {
                                 break;
                             }
                             index20 = index20 + 1;
+                            tt200 = vararr[index20];
                         }
                         w.strCompany = vararr[index20];
                     }
@@ -1239,7 +1239,7 @@ namespace PribeTor
             fulltext = fulltext.Replace(" ^", "^");
             fulltext = fulltext.Replace("^ ", "^");
             // Leading separators are removed so that vararr[0] is the first real field.
-            while (fulltext[0] == '^')
+            while (fulltext.Length > 0 && fulltext[0] == '^')
             {
                 fulltext = fulltext.Substring(1, fulltext.Length - 1);
             }

@@ -180,9 +180,9 @@ namespace PribeTor
             for (int i = 0; i < location.Length; i++)
             {
                 int weizhi = bfulltextvar.IndexOf(location[i]);
-                // With no terminators, the first label is used even when it is absent. With weizhi
-                // = -1, Substring starts at the label length, so the result is not empty.
-                if (endtipe == null)
+                // With no terminators, the first label present is used and the rest of the text
+                // after it is returned.
+                if (weizhi != -1 && endtipe == null)
                 {
                     s = bfulltextvar.Substring(weizhi + location[i].Length + 1);
                     return s;
@@ -234,8 +234,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 end12 = findend(j + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, so this branch is never taken.
-                                if (end12 == -1)
+                                // findend returns the text length when no terminator follows; the
+                                // value then ends at the first whitespace instead.
+                                if (end12 == bfulltextvar.Length)
                                 {
                                     // Replacing endtipe here also affects later labels in the
                                     // loop. This only matters if the loop keeps running, and it
@@ -391,6 +392,8 @@ namespace PribeTor
                 }
                 if ((IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' '))
                 {
+                    shuzu = "";
+                    shuzu2 = "";
                     for (int j = i; j < missingexperincess.Length; j++)
                     {
 
@@ -485,11 +488,15 @@ namespace PribeTor
                 shuzux3 = NETworkEX(substr1, fenge4, fenge1, dataReg1, dataReg2, i);
                 i = i + shuzux3.shuzu2;
                 substr1 = experiences.Substring(i);
-                // The end date is searched only when more than 20 characters remain. Otherwise the
-                // values from the previous pass are kept.
+                // The end date is searched in the next 20 characters, or in what is left when fewer
+                // remain.
                 if (i + 20 < experiences.Length)
                 {
                     shuzux2ss = NET2workEX(experiences.Substring(i, 20), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
+                }
+                else
+                {
+                    shuzux2ss = NET2workEX(experiences.Substring(i), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
                 }
                 i = i + shuzux2ss.shuzu2;
                 substr1 = experiences.Substring(i);
@@ -498,7 +505,7 @@ namespace PribeTor
                 {
                     shuzux = Netchar(experiences.Substring(i, 30), fenge2);//公司名
                     i = i + shuzux.shuzu2;
-                    shuzux2 = Netchar(experiences.Substring(i, 30), fenge3);//职位名称
+                    shuzux2 = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);//职位名称
                     i = i + shuzux2.shuzu2;
 
                 }
@@ -563,10 +570,10 @@ namespace PribeTor
                         i = shuzux4.shuzu2 + i;
                         enumber = shuzux4.shuzu1 + i - shuzux4.shuzu2 - 1;
                         zqs = i;
-                        shuzux2ss = NET2workEX(experiences.Substring(i, 20), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
+                        shuzux2ss = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), (shuzux3.shuzu2 - shuzux3.shuzu1), (shuzux3.shuzu0.Length), dataReg1, dataReg2);
                         zqs = zqs + shuzux2ss.shuzu2;
 
-                        shuzux = Netchar(experiences.Substring(zqs, 20), fenge2);//公司名
+                        shuzux = Netchar(experiences.Substring(zqs, Math.Min(20, experiences.Length - zqs)), fenge2);//公司名
 
                         zqs = zqs + shuzux.shuzu2;
                         if (dd == "")
@@ -589,8 +596,8 @@ namespace PribeTor
                         if (shuzux4.shuzu1 == 0)
                         {
                             description = experiences.Substring(llm);
-                            description = description.Replace("/\r|\n", " ");
-                            fulltextvar = description.Split(' ');
+                            // Line breaks count as spaces when the description is split into words.
+                            fulltextvar = Regex.Replace(description, "\r|\n", " ").Split(' ');
                             dr1["title"] = twopossi(zwfenge, zw1fenge, description, fulltextvar);
                             dr1["description"] = description;
 
@@ -617,10 +624,8 @@ namespace PribeTor
                         i = enumber;
                     }
                 }
-                // Replace takes a literal string, not a pattern, so this text is matched character
-                // for character.
-                description = description.Replace("/\r|\n/ig", " ");
-                fulltextvar = description.Split(' ');
+                // Line breaks count as spaces when the description is split into words.
+                fulltextvar = Regex.Replace(description, "\r|\n", " ").Split(' ');
                 dr1["title"] = twopossi(zwfenge, zw1fenge, description, fulltextvar);
                 dr1["description"] = description;
 

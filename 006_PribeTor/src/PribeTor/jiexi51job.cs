@@ -140,7 +140,7 @@ namespace PribeTor
             for (int m = 0; m < location.Length; m++)
             {
                 int locnum = bfulltextvar.IndexOf(location[m]);
-                if (endtipe == null)
+                if (locnum != -1 && endtipe == null)
                 {
                     // With no end markers, the result skips one character after the heading and
                     // runs to the end of the text.
@@ -442,7 +442,7 @@ namespace PribeTor
             {
                 DataRow row1 = table1.NewRow();
                 int num1 = arrayLocanum[i];
-                int num2 = arrayLocanum[i + 1];
+                int num2 = i + 1 < numnum ? arrayLocanum[i + 1] : 0;
                 int flag250 = 1;
                 //开始和结束终于在/行内的
                 int num3001 = 0;
@@ -505,11 +505,12 @@ namespace PribeTor
                 //工作经历段大于20个字符
                 if (expeArray[num1].Length > 20 && flagnum30 == 0)
                 {
-                    row1["company_name"] = expeArray[num1].Substring(2 * num3001 + text1001.Length);
+                    row1["company_name"] = expeArray[num1].Substring(numxrz20 != 0 ? numxrz20 : expeArray[num1].Length);
                 }
                 else if (expeArray[num1].Length > 20 && flagnum30 == 1)
                 {
-                    row1["company_name"] = expeArray[num1].Substring(numxrz20 + 8);
+                    int companyPos = expeArray[num1].IndexOf(' ', numxrz20);
+                    row1["company_name"] = expeArray[num1].Substring(companyPos != -1 ? companyPos + 1 : numxrz20 + 8);
                 }
                 #endregion
                 #region 找公司名
@@ -545,7 +546,7 @@ namespace PribeTor
                     string[] Indust = { "Industry", "行业" };
                     string eex = "";
                     eex = jiexi51job.baohanvar3(Indust, expeArray[num1 + n]);
-                    if (eex != "")
+                    if (eex != "" && num1 + n + 4 < expeArray.Length)
                     {
                         // When an Industry line is found, the title is taken from the segment four
                         // after it, replacing any title found above.
@@ -558,7 +559,7 @@ namespace PribeTor
                 #region 找下一段的起始位置
                 // For the last entry, the unused arrayLocanum slot is 0, so the description runs
                 // to the end of the segments.
-                if (num2 == 0 && num1 != 0)
+                if (num2 == 0)
                 {
                     num2 = expeArray.Length;
                 }
@@ -617,7 +618,7 @@ namespace PribeTor
             string[] coby1 = { "PROFILE ", "^" };
             string[] coby2 = { "<span style=\"font-size:25px;\"><b>", "fc6699cc", "pfd=#" };
             string[] coby3 = { "</b>", "_files/" };
-            string[] sex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] sex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] location = { "Location", "Residency", "Address", "居住地" };
             string[] city = { "Desired Location", "目标地点", "期望工作地区", "期望工作地点" };
             //候选{年龄}

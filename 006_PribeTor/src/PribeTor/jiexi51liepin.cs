@@ -218,11 +218,10 @@ namespace PribeTor
             for (int fvar = 0; fvar < location.Length; fvar++)
             {
                 int ii = bfulltextvar.IndexOf(location[fvar]);
-                if (endtipe == null)
+                if (ii != -1 && endtipe == null)
                 {
-                    // With no terminators the section runs from one character past the label to
-                    // the end of the text. This branch runs even when the label is absent (ii ==
-                    // -1), so with a label of length 4 the text starts at index 4.
+                    // With no terminators the section runs from one character past the first label
+                    // present to the end of the text.
                     returntext = bfulltextvar.Substring(ii + location[fvar].Length + 1);
                     return returntext;
                 }
@@ -272,10 +271,10 @@ namespace PribeTor
                             returntext = bfulltextvar[ivar] + returntext;
                             if (endtipe != null)
                             {
-                                // findend never returns -1; when no terminator is found it returns
-                                // the text length instead.
+                                // findend returns the text length when no terminator is found; the
+                                // value then ends at the first space, CR or LF instead.
                                 end = findend(ivar + 1, endtipe, bfulltextvar);
-                                if (end == -1)
+                                if (end == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
                                     end = findend(ivar + 1, endtipe, bfulltextvar);
@@ -473,12 +472,13 @@ namespace PribeTor
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
 
+                    shuzu1text = "";
+                    shuzu2text = "";
                     for (int ii = i; ii < missingexperincess.Length; ii++)
                     {
                         if (IsNum(missingexperincess[ii].ToString()) || missingexperincess[ii] == ' ' || missingexperincess[ii] == '-' || missingexperincess[ii] == '/' || missingexperincess[ii] == '.')
                         {
-                            // shuzu1text and shuzu2text are not reset between positions, so a
-                            // failed candidate's text stays at the front of the next one.
+                            // shuzu1text and shuzu2text are reset for each candidate position.
                             shuzu1text = shuzu1text + missingexperincess[ii];
                             setshuzu1 = ii;
                         }
@@ -557,11 +557,14 @@ namespace PribeTor
                 // moves i to the end of the start date.
                 i = i + netchar2.shuzu2;
                 string setip1 = experiences.Substring(i);
-                // NET2workEX only ever sees a 20-character window. Near the end of the text
-                // netchar3 keeps its value from the previous job.
+                // NET2workEX sees a 20-character window, or what is left near the end of the text.
                 if (i + 20 < experiences.Length)
                 {
                     netchar3 = NET2workEX(experiences.Substring(i, 20), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
+                }
+                else
+                {
+                    netchar3 = NET2workEX(experiences.Substring(i), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
                 }
                 i = i + netchar3.shuzu2;
                 string setip2 = experiences.Substring(i);
@@ -570,7 +573,7 @@ namespace PribeTor
                 {
                     netchar = Netchar(experiences.Substring(i, 30), fenge2);
                     i = i + netchar.shuzu2;
-                    netchar1 = Netchar(experiences.Substring(i, 30), fenge3);
+                    netchar1 = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);
                     i = i + netchar1.shuzu2;
                 }
                 else
@@ -625,11 +628,11 @@ namespace PribeTor
                         i = isnumvar.shuzu2 + i;
                         isss = isnumvar.shuzu1 + i - isnumvar.shuzu2 - 1;
                         setnum = i;
-                        // This always takes a 20-character substring, which throws if fewer than
-                        // 20 characters remain after i.
-                        netchar3 = NET2workEX(experiences.Substring(i, 20), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
+                        // This takes at most a 20-character substring, shorter near the end of
+                        // the text.
+                        netchar3 = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), netchar2.shuzu2 - netchar2.shuzu1, netchar2.shuzu0.Length, dataReg1, dataReg2);
                         setnum = setnum + netchar3.shuzu2;
-                        netchar = Netchar(experiences.Substring(setnum, 20), fenge2);
+                        netchar = Netchar(experiences.Substring(setnum, Math.Min(20, experiences.Length - setnum)), fenge2);
                         setnum = setnum + netchar.shuzu2;
                         if (csadad == "")
                         {
@@ -649,10 +652,8 @@ namespace PribeTor
                         if (isnumvar.shuzu1 == 0)
                         {
                             description = experiences.Substring(SETCHANGE);
-                            // String.Replace is literal, so this replaces the text "/\r|\n" rather
-                            // than every line break.
-                            description = description.Replace("/\r|\n", " ");
-                            textvarArray = description.Split(' ');
+                            // Line breaks count as spaces when the description is split into words.
+                            textvarArray = Regex.Replace(description, "\r|\n", " ").Split(' ');
                             dr1["title"] = twopossi(zwfenge, zw1fenge, description, textvarArray);
                             dr1["description"] = description;
                             dt.Rows.Add(dr1);
@@ -678,8 +679,7 @@ namespace PribeTor
                         i = isss;
                     }
                 }
-                description = description.Replace("/\r|\n/ig", " ");
-                textvarArray = description.Split(' ');
+                textvarArray = Regex.Replace(description, "\r|\n", " ").Split(' ');
                 dr1["title"] = twopossi(zwfenge, zw1fenge, description, textvarArray);
                 dr1["description"] = description;
                 dt.Rows.Add(dr1);

@@ -228,9 +228,9 @@ namespace PribeTor
                for (int i = 0; i < location.Length; i++)
                {
                     int findPos = bfulltextvar.IndexOf(location[i]);
-                    // With no end markers, the rest of the text is returned from the first label,
-                    // without checking whether that label was found.
-                    if (endtipe == null)
+                    // With no end markers, the rest of the text is returned from the first label
+                    // found.
+                    if (findPos != -1 && endtipe == null)
                     {
                          _shuzu0 = bfulltextvar.Substring(findPos + location[i].Length + 1);
                          return _shuzu0;
@@ -240,7 +240,7 @@ namespace PribeTor
                          // The search for the end marker starts at findPos + 1, so a label that
                          // itself contains an end marker can end the section at once.
                          findEnd = findend(findPos + 1, endtipe, bfulltextvar);
-                         int mstart = findPos + location[i].Length + 1;
+                         int mstart = Math.Min(findPos + location[i].Length + 1, bfulltextvar.Length);
                          _shuzu0 = bfulltextvar.Substring(mstart, findEnd - mstart);
                          return _shuzu0;
                     }
@@ -279,10 +279,9 @@ namespace PribeTor
                                    if (endtipe != null)
                                    {
                                         findEnd = findend(j + 1, endtipe, bfulltextvar);
-                                        // findend never returns -1, so this branch is never taken;
-                                        // the else branch handles every label that has end
-                                        // markers.
-                                        if (findEnd == -1)
+                                        // findend returns the text length when no end marker
+                                        // follows; the value then ends at the first whitespace.
+                                        if (findEnd == bfulltextvar.Length)
                                         {
                                              endtipe = new string[] { " ", "\r", "\n" };
                                              findEnd = findend(j + 1, endtipe, bfulltextvar);
@@ -557,15 +556,15 @@ namespace PribeTor
 
                }
 
-               // A row is built for each recorded start except the last, since every row reads the
-               // next start as its boundary.
-               for (int i = 0; i < index - 1; i++)
+               // A row is built for each recorded start; every row reads the next start, or the end
+               // of the text for the last one, as its boundary.
+               for (int i = 0; i < index; i++)
                {
                     try
                     {
                          DataRow myRow = workTable.NewRow();
                          int shuzu = Nu[i];
-                         int shuzux = Nu[i + 1];
+                         int shuzux = i + 1 < index ? Nu[i + 1] : fenge.Length;
                          int jump = 1;
                          int matchpos = 0;
                           //起始提取
@@ -616,12 +615,13 @@ namespace PribeTor
                          //第一个公司提取
                          if (fenge[shuzu].Length > 20 && _shuzix2 == 0)
                          {
-                              myRow["company_name"] =fenge[shuzu].Substring(2 * matchpos + tempfenge.Length);
+                              myRow["company_name"] =fenge[shuzu].Substring(findflage != 0 ? findflage : fenge[shuzu].Length);
                               
                          }
                          else if  (fenge[shuzu].Length > 20 && _shuzix2 == 1)
                          {
-                              myRow["company_name"] = fenge[shuzu].Substring(findflage+8);
+                              int companyPos = fenge[shuzu].IndexOf(' ', findflage);
+                              myRow["company_name"] = fenge[shuzu].Substring(companyPos != -1 ? companyPos + 1 : findflage + 8);
                          }
                          else
                          {
@@ -710,7 +710,7 @@ namespace PribeTor
                string[] mainChineseName = { "PROFILE ", "^" };
                string[] mainChineseName1 = { "Name", "fc6699cc", @"pfd=#" };
                string[] mainChineseName2 = { "^", "_files/" };
-               string[] mainSex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+               string[] mainSex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
                string[] mainpCity = { "Location", "Residency", "Address", "现居住地" };
                string[] mainCity = { "Desired Location", "期望工作地区", "期望工作地点" };
                string[] mainBirth = { "Age", "岁", "Born in", "生" };
@@ -719,7 +719,7 @@ namespace PribeTor
                string[] mainJJingyan = { "years", "年工作经验", "年以上", ">" };
                string[] mainJJingyan1 = { "Work Experience", "工作年限" };
                string[] mainXinzi = { "Current Salary", "Desired Salary", "期望薪水", "期望月薪" };
-               string[] mainXinzi1 = { "Current Salary", "Desired Industry", "期望月薪" };
+               string[] mainXinzi1 = { "Current Salary", "Desired Industry", "期望从事行业" };
                string[] mainZhi = { "Desired Position", "期望从事职业" };
                string[] mainMarrige = { "已婚", "未婚", "Unmarried", " Married", "Married", "Single" };
                // Both patterns accept exactly a four-digit year from 1900 to 2099.

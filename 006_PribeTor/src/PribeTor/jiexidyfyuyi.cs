@@ -211,10 +211,8 @@ namespace PribeTor
                 // Position of the first keyword found, or -1 when absent. Only a keyword that is
                 // present is used below. If no keyword is found the result stays " ".
                 int a = bfulltextvar.IndexOf(location[i]);
-                // With no end markers, the text after the first keyword in the list is returned.
-                // That holds even when that keyword is absent (a == -1), so the start index
-                // becomes keyword length. Example: "Skills" absent gives Substring(6).
-                if (endtipe == null)
+                // With no end markers, the text after the first keyword present is returned.
+                if (a != -1 && endtipe == null)
                 {
                     fulltext = bfulltextvar.Substring(a + location[i].Length + 1);
                     return fulltext;
@@ -230,10 +228,9 @@ namespace PribeTor
 
 
                     // Start is a + keyword length, so the keyword is dropped. Length is endindex -
-                    // a - keyword length - 2. Example: keyword "^Education^" (11) at 5, end marker
-                    // at 60: Substring(16, 42). This throws when the end marker lies within two
-                    // characters of the keyword end.
-                    fulltext = bfulltextvar.Substring(tempa2 - 1, endindex - tempa2 - 1);
+                    // a - keyword length, at least 0. Example: keyword "^Education^" (11) at 5, end
+                    // marker at 60: Substring(16, 44). An empty section gives an empty string.
+                    fulltext = bfulltextvar.Substring(tempa2 - 1, Math.Max(0, endindex - tempa2 + 1));
                     return fulltext;
                 }
 
@@ -271,12 +268,10 @@ namespace PribeTor
                             fulltext = bfulltextvar[j] + fulltext;
                             if (endtipe != null)
                             {
-                                // findend never returns -1; it returns the text length when no
-                                // marker follows. So this branch always runs and the value runs to
-                                // the end of the text when nothing matches. Example: phone value
-                                // at the last marker yields the rest of the text.
+                                // findend returns the text length when no marker follows; the
+                                // value then ends at the first space, CR or LF instead.
                                 endindex = findend(j + 1, endtipe, bfulltextvar);
-                                if (endindex == -1)
+                                if (endindex == bfulltextvar.Length)
                                 {
 
                                     string[] newIending = new string[3];
@@ -541,8 +536,8 @@ namespace PribeTor
                 }
             }
             String[] jingyanvar = experiences.Split('^');
-            // Room for 22 dates. A 23rd date row throws IndexOutOfRangeException.
-            int[] jingyannum = new int[22];
+            // Room for one date per segment.
+            int[] jingyannum = new int[jingyanvar.Length];
             int dr = 0;
             // The last two segments are never checked, because a date needs an end and a
             // description after it.
@@ -622,7 +617,7 @@ namespace PribeTor
                        "Name","name"
                     };
             string[] nameIafter = { "^" };
-            string[] I_sex = { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] I_sex = { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] I_location ={
                         "Present Locus",
                         "Location",

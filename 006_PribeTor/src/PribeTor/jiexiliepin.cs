@@ -421,6 +421,8 @@ namespace PribeTor
                 }
                 if (IsNum(missingexperincess[i].ToString())&& missingexperincess[i] != ' ')
                 {
+                    returnstr = "";
+                    returnstr1 = "";
                     for (int q = i; q < missingexperincess.Length; q++)
                     {
                         if (!IsNum(missingexperincess[q].ToString())&& (missingexperincess[q] != '-' ) && (missingexperincess[q] != '/') && (missingexperincess[q] != '.') && (missingexperincess[q] != ' '))
@@ -495,12 +497,15 @@ namespace PribeTor
                 // points at that separator.
                 i = i + NetworkO.shuzu2;//记录标志点
                 texttest0 = experiences.Substring(i);
-                // The end date is only searched when at least 20 characters are left; otherwise
-                // Net2workO keeps its value from the round before.
+                // The end date is searched in the next 20 characters, or in what is left when
+                // fewer remain.
                 if (i+20 < experiences.Length) {
                     Net2workO = NET2workEX(experiences.Substring(i, 20), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
                     
             }
+                else {
+                    Net2workO = NET2workEX(experiences.Substring(i), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
+                }
                 i = i + Net2workO.shuzu2;
                 texttest0 = experiences.Substring(i);//从记录点向下寻找
                 //为了缩短查找时间,只搜索范围30块空间
@@ -508,7 +513,7 @@ namespace PribeTor
                 {
                     NetcharO = Netchar(experiences.Substring(i, 30), fenge2);
                     i = i + NetcharO.shuzu2;
-                    NetcharT = Netchar(experiences.Substring(i, 30), fenge3);
+                    NetcharT = Netchar(experiences.Substring(i, Math.Min(30, experiences.Length - i)), fenge3);
                     i = i + NetcharT.shuzu2;
                 }
                 else {
@@ -573,10 +578,10 @@ namespace PribeTor
                         newstartnum = frist.shuzu1 + i - frist.shuzu2 - 1;
                         newstartnum1 = i;
                         
-                        Net2workO = NET2workEX(experiences.Substring(i, 20), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
+                        Net2workO = NET2workEX(experiences.Substring(i, Math.Min(20, experiences.Length - i)), NetworkO.shuzu2 - NetworkO.shuzu1, NetworkO.shuzu0.Length, dataReg1, dataReg2);
                         
                         newstartnum1 = newstartnum1 + Net2workO.shuzu2;
-                        NetcharO = Netchar(experiences.Substring(newstartnum1, 20), fenge2);
+                        NetcharO = Netchar(experiences.Substring(newstartnum1, Math.Min(20, experiences.Length - newstartnum1)), fenge2);
                         newstartnum1 = newstartnum1 + NetcharO.shuzu2;
                         if (lpp == "")
                         {
@@ -644,8 +649,7 @@ namespace PribeTor
                         i = newstartnum;
                     }
                 }
-                fuckcsharp = fuckcsharp.Replace("/\r|\n/ig", " ");
-                quanwenshuzu = fuckcsharp.Split(' ');
+                quanwenshuzu = Regex.Replace(fuckcsharp, "\r|\n", " ").Split(' ');
                 // The title is looked for first after "职位名称", and otherwise in the first token
                 // that holds a common job word such as "经理".
                 dr["title"] = twopossi(zwfenge, zw1fenge, fuckcsharp, quanwenshuzu);

@@ -193,10 +193,9 @@ namespace PribeTor
                             if (endtipe != null)
                             {
                                 eeend = findend(m + 1, endtipe, bfulltextvar);
-                                // findend never returns -1, since it falls back to the text
-                                // length, so this branch never runs. The value always ends at the
-                                // nearest end marker or at the end of the text.
-                                if (eeend == -1)
+                                // findend returns the text length when no end marker follows;
+                                // the value then ends at the first whitespace instead.
+                                if (eeend == bfulltextvar.Length)
                                 {
                                     endtipe = new string[] { " ", "\r", "\n" };
 
@@ -365,11 +364,12 @@ namespace PribeTor
                 // run past the end is never tried.
                 if (missingexperincess.Length - i < datelenth)
                 { return Nofindreturn; }
-                // Nofindworkg and yuchlidate are never reset between starting positions. Digits
-                // from earlier failed attempts add up, so after the first non-matching run later
-                // matches can fail.
+                // Nofindworkg and yuchlidate are reset at each starting position, so digits from
+                // earlier failed attempts do not carry over.
                 if (IsNum(missingexperincess[i].ToString()) && missingexperincess[i] != ' ')
                 {
+                    Nofindworkg = "";
+                    yuchlidate = "";
 
                     for (int j = i; j < missingexperincess.Length; j++)
                     {
@@ -506,11 +506,14 @@ namespace PribeTor
                     frowwork["title"] = fulltextvar[aa + 8];
                     frowwork["company_name"] = fulltextvar[aa - 4];
                 }
-                // These assignments always run and overwrite the title and company_name set just
-                // above, so the final values come from the two lines before the date line whenever
-                // aa >= 2. A date line at index 0 or 1 makes aa - 2 negative and throws.
-                frowwork["title"] = fulltextvar[aa - 2];
-                frowwork["company_name"] = fulltextvar[aa - 1];
+                // These assignments run whenever aa >= 2 and overwrite the title and company_name
+                // set just above, so the final values come from the two lines before the date line.
+                // A date line at index 0 or 1 has no such lines, so they are skipped.
+                if (aa >= 2)
+                {
+                    frowwork["title"] = fulltextvar[aa - 2];
+                    frowwork["company_name"] = fulltextvar[aa - 1];
+                }
                 frowwork["description"] = "";
                 frowwork["is_current"] = "0";
 
@@ -575,7 +578,7 @@ namespace PribeTor
 
 
 
-            string[] sexv = new string[] { "男", "女", "Male", "MALE", "Female", "FEMALE" };
+            string[] sexv = new string[] { "男", "女", "Male", "Female", "FEMALE", "MALE" };
             string[] companyv = new string[] { "工作地区","Locations"};
             string[] birthv = new string[] { "出生日期","Age" };
             string[] locationv = new string[] { "户籍","Location" };
