@@ -320,19 +320,7 @@ namespace SelsaRio.Logic
                 cand.email = "";
                 cand.mobile = "";
                 cand.id = 0;
-                cand.current.candidate_id = 0;
-                if (cand.experiences != null)
-                {
-                    foreach (basic_experiences exp in cand.experiences)
-                    {
-                        exp.candidate_id = 0;
-                    }
-                }
-                if (int.Parse(drv["F4ID"].ToString()) == 0)
-                {
-                    cand.company.id = 0;
-                    cand.current.client.id = 0;
-                }
+                GlobalCandidate.ClearMaskedIds(cand, drv);
             }
 
             cand.rctitle = drv["RCTitle"].ToString();

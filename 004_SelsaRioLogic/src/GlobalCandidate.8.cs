@@ -23,6 +23,27 @@ namespace SelsaRio.Logic
     {
 
         /// <summary>
+        /// A card masked for another user's recent recommendation also loses the ids that lead back to
+        /// the candidate: its own in current and in each experience, and the client's when F4ID is 0.
+        /// </summary>
+        internal static void ClearMaskedIds(basic_candidate candidate, DataRowView drv)
+        {
+            candidate.current.candidate_id = 0;
+            if (candidate.experiences != null)
+            {
+                foreach (basic_experiences exp in candidate.experiences)
+                {
+                    exp.candidate_id = 0;
+                }
+            }
+            if (int.Parse(drv["F4ID"].ToString()) == 0)
+            {
+                candidate.company.id = 0;
+                candidate.current.client.id = 0;
+            }
+        }
+
+        /// <summary>
         /// Builds a contact-type entry from one row, with owner, counts, title, email, mobile,
         /// gender, tags and the raw update time. It throws if any count column or CreUser is not an
         /// integer string.
@@ -539,19 +560,7 @@ namespace SelsaRio.Logic
                 _basic_candidate.email = "";
                 _basic_candidate.mobile = "";
                 _basic_candidate.id = 0;
-                _basic_candidate.current.candidate_id = 0;
-                if (_basic_candidate.experiences != null)
-                {
-                    foreach (basic_experiences exp in _basic_candidate.experiences)
-                    {
-                        exp.candidate_id = 0;
-                    }
-                }
-                if (int.Parse(drv["F4ID"].ToString()) == 0)
-                {
-                    _basic_candidate.company.id = 0;
-                    _basic_candidate.current.client.id = 0;
-                }
+                ClearMaskedIds(_basic_candidate, drv);
             }
 
             _basic_candidate.rctitle = drv["RCTitle"].ToString();

@@ -436,12 +436,7 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
-                    candidate.current.candidate_id = 0;
-                    if (int.Parse(drv["F4ID"].ToString()) == 0)
-                    {
-                        candidate.company.id = 0;
-                        candidate.current.client.id = 0;
-                    }
+                    ClearMaskedIds(candidate, drv);
                 }
             }
             catch (Exception ex)
@@ -575,12 +570,7 @@ namespace SelsaRio.Logic
                     candidate.email = "";
                     candidate.mobile = "";
                     candidate.id = 0;
-                    candidate.current.candidate_id = 0;
-                    if (int.Parse(drv["F4ID"].ToString()) == 0)
-                    {
-                        candidate.company.id = 0;
-                        candidate.current.client.id = 0;
-                    }
+                    ClearMaskedIds(candidate, drv);
                 }
             }
             catch (Exception ex)
