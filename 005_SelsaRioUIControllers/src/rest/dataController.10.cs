@@ -206,7 +206,6 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
@@ -279,7 +278,6 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
@@ -345,7 +343,6 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
@@ -465,7 +462,6 @@ namespace SelsaRio.UI.Controllers.rest
                     }
                     if (Convert.IsDBNull(ip) || ip == null || ip == "")
                     {
-                        ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")
                             ip = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
                         if (Convert.IsDBNull(ip) || ip == null || ip == "")

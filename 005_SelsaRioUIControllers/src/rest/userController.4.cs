@@ -196,7 +196,6 @@ namespace SelsaRio.UI.Controllers.rest
 
                     if (Convert.IsDBNull(result) || result == null || result == "")
                     {
-                        result = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
 
                         if (Convert.IsDBNull(result) || result == null || result == "")
                         {
