@@ -124,7 +124,7 @@ namespace SelsaRio.Logic
         }
 
         /// <summary>Panel data API: merges the candidates pidsList (or pid) into candidateID (else the first of them);
-        /// created without a user (dataController.13), it merges as the Administrator, as the session-less actions do.</summary>
+        /// created without a user (dataController.PanelData), it merges as the Administrator, as the session-less actions do.</summary>
         public void mergeCandidate(List<string> pidsList, string pid, int? candidateID)
         {
             List<string> ids = new List<string>(pidsList ?? new List<string>());

@@ -6,7 +6,7 @@ using SelsaRio.Entity;
 
 namespace SelsaRio.Logic
 {
-    /// <summary>Panel data API (dataController.13) over clients, and a client's invoice titles.</summary>
+    /// <summary>Panel data API (dataController.PanelData) over clients, and a client's invoice titles.</summary>
     public partial class CompanyLogic : BaseLogic
     {
         /// <summary>

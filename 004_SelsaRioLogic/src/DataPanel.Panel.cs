@@ -9,7 +9,7 @@ using SelsaRio.Entity.PageModels;
 namespace SelsaRio.Logic
 {
     /// <summary>
-    /// Panel data API (dataController.13): a panel is a table of the data dictionary (ySysTables), its fields the
+    /// Panel data API (dataController.PanelData): a panel is a table of the data dictionary (ySysTables), its fields the
     /// ySysColumns rows of that table; the tag combotree reads the tag table BM_A9901.
     /// </summary>
     public partial class DataPanel : BaseLogic
