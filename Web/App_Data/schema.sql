@@ -3881,7 +3881,7 @@ CREATE TABLE [ySysmoduleinfo] (
   [moduleId] nvarchar(500) NULL,
   [moduleName] nvarchar(500) NULL
 );
--- Modules and functions LoadFuncFrameTree (BasicLogic.22.cs) lists, and the rights the code checks (TWebUser.HaveRight,
+-- Modules and functions LoadFuncFrameTree (BasicLogic.LoadTrees.cs) lists, and the rights the code checks (TWebUser.HaveRight,
 -- HavePageRight) under them: a function's parent is its code less the last two digits; names as the code gives them, else the code.
 INSERT INTO [ySysmoduleinfo] ([moduleId], [moduleName]) VALUES ('00', '00'), ('03', '03'), ('04', '04'), ('11', '11'), ('12', '12'), ('19', '19'), ('23', '23'), ('24', '24'), ('25', '25'), ('26', '26');
 INSERT INTO [ySysFuncframe] ([Func_Code], [moduleid], [func_name], [func_parent]) VALUES
