@@ -4363,7 +4363,7 @@ CREATE TABLE [KeyAppRegedit] (
 -- Built-in Administrator (the code treats A0188 = -99 as a user) and its department.
 insert into B01 (Dept_Code, Content) values ('01', 'SelsaRio');
 insert into A01 (A0188, A0101, A0190, Dept_Code, A0191, Deleted, LoginErrCnt) values (-99, 'Administrator', 'Administrator', '01', 1, 0, 0);
--- Parameter rows read without a missing-row check (CandidateLogic.29.cs).
+-- Parameter rows read without a missing-row check (CandidateLogic.AddAttentioned.cs).
 insert into ySysParams (ParamName, ParamValue, EditFormat) values ('CVAttentionedFlag', '0', '0');
 CREATE TABLE [BM_Title] (
   [BM0000] nvarchar(500) NULL,

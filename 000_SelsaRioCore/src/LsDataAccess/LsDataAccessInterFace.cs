@@ -2,7 +2,7 @@ using System.Data;
 
 namespace LsDataAccess
 {
-    /// <summary>The statement/query part of TDataAccess (CandidateLogic.9 holds TDataAccess through it).</summary>
+    /// <summary>The statement/query part of TDataAccess (CandidateLogic.DesktopList holds TDataAccess through it).</summary>
     public interface LsDataAccessInterFace
     {
         bool ExecuteNonQuery(string strSql);
