@@ -58,17 +58,17 @@ namespace SelsaRio.Logic
             {
                 // The stored name has its single quotes doubled so it can sit inside the SQL
                 // literal; a name that comes back null is stored as an empty string.
-                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString().ToString() + ",'" + (GlobalDocument.GetDocumentNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),78," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
+                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString() + ",'" + (GlobalDocument.GetDocumentNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),78," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
                 da.ExecuteNonQuery(sql);
             }
             else if (Type == "project")
             {
-                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString().ToString() + ",'" + (GlobalProject.GetPNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),79," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
+                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString() + ",'" + (GlobalProject.GetPNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),79," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
                 da.ExecuteNonQuery(sql);
             }
             else if (Type == "company")//企业提交审批
             {
-                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString().ToString() + ",'" + (GlobalCompany.GetCNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),80," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
+                sql = " insert into KeySPTS (RID,RA0101,TSFlag,TSA0188,TSDate,StepFlag,CreUser,CreTime,FID) values (" + ID.ToString() + ",'" + (GlobalCompany.GetCNameByID(ID.ToString()) ?? "").Replace("'", "''") + "',0," + objid.ToString() + ",getdate(),80," + user.UserID.ToString() + ",getdate()," + ID.ToString() + ") ";
                 da.ExecuteNonQuery(sql);
             }
             else if (Type == "cv")

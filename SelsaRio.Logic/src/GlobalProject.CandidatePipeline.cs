@@ -52,7 +52,7 @@ namespace SelsaRio.Logic
                     //copy值到joborder_shortlist的joborder属性
                     SelsaRio.Entity.Basic.joborder_shortlist_joborder j = new joborder_shortlist_joborder();
                     j.id = int.Parse(dr["pid"].ToString());
-                    j.jobTitle = dr["pname"].ToString().ToString();
+                    j.jobTitle = dr["pname"].ToString();
                     // IsToPMStep goes into both the job order and the shortlist entry as the same
                     // string. ISNULL makes it "0" when the column is null.
                     j.ispm = dr["IsToPMStep"].ToString();

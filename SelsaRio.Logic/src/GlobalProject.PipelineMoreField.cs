@@ -97,12 +97,12 @@ namespace SelsaRio.Logic
                             }
                             else
                             {
-                                function.id = drv["A0204"].ToString().ToString();
+                                function.id = drv["A0204"].ToString();
                             }
                         }
                         else
                         {
-                            function.id = drv["A0204"].ToString().ToString();
+                            function.id = drv["A0204"].ToString();
                         }
                         function.name = GlobalView.GetGlobalFunctionMC(drv["A0204"].ToString());
                         joborder.function = function;

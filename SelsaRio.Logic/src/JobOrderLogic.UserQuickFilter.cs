@@ -93,7 +93,7 @@ namespace SelsaRio.Logic
                     #region F8-F12
                     if (DR["F9C"].ToString() == "1")
                     {
-                        Filter = Filter + " and (ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + DR["F9"].ToString().ToString().Replace("'", "''") + "%')) or PCreater in (select A0188 from A01 where Dept_Code like '" + DR["F9"].ToString().ToString().Replace("'", "''") + "%') )";
+                        Filter = Filter + " and (ID in (select PID from KeyProjectGroup where A0188 in (select A0188 from A01 where Dept_Code like '" + DR["F9"].ToString().Replace("'", "''") + "%')) or PCreater in (select A0188 from A01 where Dept_Code like '" + DR["F9"].ToString().Replace("'", "''") + "%') )";
                     }
                     if (DR["F10C"].ToString() == "1")
                     {
@@ -101,7 +101,7 @@ namespace SelsaRio.Logic
                     }
                     if (DR["F12C"].ToString() == "1")
                     {
-                        Filter = Filter + " and (KeyProject.MainConsultant in (select A0188 from A01 where A0101 like '%" + DR["F12"].ToString().ToString().Trim().Replace("'", "''") + "%')) ";
+                        Filter = Filter + " and (KeyProject.MainConsultant in (select A0188 from A01 where A0101 like '%" + DR["F12"].ToString().Trim().Replace("'", "''") + "%')) ";
                     }
                     #endregion
                     #region F13-F17

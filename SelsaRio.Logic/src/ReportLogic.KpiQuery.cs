@@ -284,13 +284,13 @@ namespace SelsaRio.Logic
                         {
                             det1 = new SelsaRio.Entity.Reoprt.Item { id = int.Parse(model["A0188"].ToString()), column = "USER", text = GlobalView.GetChineseA0101byA0188(model["A0188"].ToString()), url = "/user/preview#" + model["A0188"].ToString(), action = "user/open" }
                             , det2 = new SelsaRio.Entity.Reoprt.Item { id = -98, column = "COLUMN0", text = GlobalView.GetB01ContentByDeptCode(model["Dept_Code"].ToString()), url = "" }
-                            , det3 = new SelsaRio.Entity.Reoprt.Item { id = 2, column = "COLUMN2", text = model["F1"].ToString().ToString(), url = "" }
-                            , det4 = new SelsaRio.Entity.Reoprt.Item { id = 3, column = "COLUMN3", text = model["F2"].ToString().ToString(), url = "" }
-                            , det5 = new SelsaRio.Entity.Reoprt.Item { id = 4, column = "COLUMN4", text = model["F3"].ToString().ToString(), url = "" }
-                            , det6 = new SelsaRio.Entity.Reoprt.Item { id = 5, column = "COLUMN5", text = model["F4"].ToString().ToString(), url = "" }
-                            , det7 = new SelsaRio.Entity.Reoprt.Item { id = 6, column = "COLUMN6", text = model["F5"].ToString().ToString(), url = "" }
-                            , det8 = new SelsaRio.Entity.Reoprt.Item { id = 7, column = "COLUMN7", text = model["F6"].ToString().ToString(), url = "" }
-                            , det9 = new SelsaRio.Entity.Reoprt.Item { id = 8, column = "COLUMN8", text = model["F7"].ToString().ToString(), url = "" }
+                            , det3 = new SelsaRio.Entity.Reoprt.Item { id = 2, column = "COLUMN2", text = model["F1"].ToString(), url = "" }
+                            , det4 = new SelsaRio.Entity.Reoprt.Item { id = 3, column = "COLUMN3", text = model["F2"].ToString(), url = "" }
+                            , det5 = new SelsaRio.Entity.Reoprt.Item { id = 4, column = "COLUMN4", text = model["F3"].ToString(), url = "" }
+                            , det6 = new SelsaRio.Entity.Reoprt.Item { id = 5, column = "COLUMN5", text = model["F4"].ToString(), url = "" }
+                            , det7 = new SelsaRio.Entity.Reoprt.Item { id = 6, column = "COLUMN6", text = model["F5"].ToString(), url = "" }
+                            , det8 = new SelsaRio.Entity.Reoprt.Item { id = 7, column = "COLUMN7", text = model["F6"].ToString(), url = "" }
+                            , det9 = new SelsaRio.Entity.Reoprt.Item { id = 8, column = "COLUMN8", text = model["F7"].ToString(), url = "" }
                             });
 
 

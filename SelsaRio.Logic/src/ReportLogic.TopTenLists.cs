@@ -84,11 +84,11 @@ namespace SelsaRio.Logic
                         // clause.
                         if (GlobalView.GetKeyStatisticsCustomrParam() == "1")
                         {
-                            strSQL = strSQL + " and (KeyProject_LY.PID in (select ID from KeyProject where ID in ( select PID from KeyProjectGroup where A0188=" + user.UserID.ToString().ToString() + ") or keyproject_ly.LastUser=" + user.UserID.ToString() + " or PCreater=" + user.UserID.ToString().ToString() + " or PCreater in (select A0188 from A01 where " + GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")))";
+                            strSQL = strSQL + " and (KeyProject_LY.PID in (select ID from KeyProject where ID in ( select PID from KeyProjectGroup where A0188=" + user.UserID.ToString() + ") or keyproject_ly.LastUser=" + user.UserID.ToString() + " or PCreater=" + user.UserID.ToString() + " or PCreater in (select A0188 from A01 where " + GlobalView.KeyStatisticsCustomrAssign(user.UserID) + " and " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")))";
                         }
                         else
                         {
-                            strSQL = strSQL + " and (KeyProject_LY.PID in (select ID from KeyProject where ID in ( select PID from KeyProjectGroup where A0188=" + user.UserID.ToString().ToString() + ") or keyproject_ly.LastUser=" + user.UserID.ToString() + " or PCreater=" + user.UserID.ToString().ToString() + " or PCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")))";
+                            strSQL = strSQL + " and (KeyProject_LY.PID in (select ID from KeyProject where ID in ( select PID from KeyProjectGroup where A0188=" + user.UserID.ToString() + ") or keyproject_ly.LastUser=" + user.UserID.ToString() + " or PCreater=" + user.UserID.ToString() + " or PCreater in (select A0188 from A01 where " + TWebUser.GetTableFilter("", "A01", user.UserID) + ")))";
                         }
                     }
                 }
