@@ -172,7 +172,7 @@ namespace PribeTor
                                 // past the date match the company text is assumed to begin, so
                                 // changing its length moves the company cut.
                                 strBeginTime = "2011/4-2011/4";
-                                iBeginTimePos = (int)gc[0].Index;
+                                iBeginTimePos = gc[0].Index;
                                 arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
                                 
                                 strEndTime = "--2011/4";
@@ -195,7 +195,7 @@ namespace PribeTor
                                     oWork.strEnd = gc[0].Value.Substring(7, gc[0].Value.Length - 7).Replace("-", "");
 
                                     strBeginTime = "2011/4--2011/4";
-                                    iBeginTimePos = (int)gc[0].Index;
+                                    iBeginTimePos = gc[0].Index;
                                     arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                                     strEndTime = "-2011/4";
@@ -211,7 +211,7 @@ namespace PribeTor
                             oWork.strEnd = "至今";
 
                             strBeginTime = "2011/4-至今";
-                            iBeginTimePos = (int)gc[0].Index;
+                            iBeginTimePos = gc[0].Index;
                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                             strEndTime = "-至今";
@@ -224,7 +224,7 @@ namespace PribeTor
                             oWork.strEnd = "至今";
 
                             strBeginTime = "2011/4--至今";
-                            iBeginTimePos = (int)gc[0].Index;
+                            iBeginTimePos = gc[0].Index;
                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                             strEndTime = "--至今";
@@ -242,7 +242,7 @@ namespace PribeTor
                         gc = m.Groups;
                         if (gc[0].Value != "")
                         {
-                            iLengthPos = (int)gc[0].Index;
+                            iLengthPos = gc[0].Index;
                             strLengthTemp = gc[0].Value;
                         }
                         else
@@ -252,7 +252,7 @@ namespace PribeTor
                             gc = m.Groups;
                             if (gc[0].Value != "")
                             {
-                                iLengthPos = (int)gc[0].Index;
+                                iLengthPos = gc[0].Index;
                                 strLengthTemp = gc[0].Value;
                             }
                         }
@@ -585,7 +585,7 @@ namespace PribeTor
                                 oWork.strEnd = gc[0].Value.Substring(8, gc[0].Value.Length - 8).Replace("-", "");
 
                                 strBeginTime = "2011/4--2011/4";
-                                iBeginTimePos = (int)gc[0].Index;
+                                iBeginTimePos = gc[0].Index;
                                 arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                                 strEndTime = "--2011/4";
@@ -602,7 +602,7 @@ namespace PribeTor
                                     oWork.strBegin = gc[0].Value.Substring(0, 7).Replace("-", "");
                                     oWork.strEnd = gc[0].Value.Substring(7, gc[0].Value.Length - 7).Replace("-", "");
                                     strBeginTime = "2011/4-2011/4";
-                                    iBeginTimePos = (int)gc[0].Index;
+                                    iBeginTimePos = gc[0].Index;
                                     arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                                     strEndTime = "-2011/4";
@@ -633,7 +633,7 @@ namespace PribeTor
                                         }
 
                                         strBeginTime = "2011/4-2011/4";
-                                        iBeginTimePos = (int)gc[0].Index;
+                                        iBeginTimePos = gc[0].Index;
                                         arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                                         strEndTime = "-2011/4";
@@ -659,7 +659,7 @@ namespace PribeTor
                                             }
 
                                             strBeginTime = "2011/4-2011/4";
-                                            iBeginTimePos = (int)gc[0].Index;
+                                            iBeginTimePos = gc[0].Index;
                                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                                             strEndTime = "-2011/4";
@@ -683,7 +683,7 @@ namespace PribeTor
                             oWork.strEnd = "至今";
 
                             strBeginTime = gc[0].Value;
-                            iBeginTimePos = (int)gc[0].Index;
+                            iBeginTimePos = gc[0].Index;
                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                             strEndTime = "-至今";
@@ -696,7 +696,7 @@ namespace PribeTor
                             oWork.strEnd = "至今";
 
                             strBeginTime = "2011/4--至今";
-                            iBeginTimePos = (int)gc[0].Index;
+                            iBeginTimePos = gc[0].Index;
                             arrWorkFlag.Add(new FlagItem(iBeginTimePos, strBeginTime));
 
                             strEndTime = "--至今";

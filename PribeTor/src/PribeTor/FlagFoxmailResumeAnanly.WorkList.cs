@@ -1011,7 +1011,7 @@ namespace PribeTor
                             {
                                 if (f.Index > index27 && f.Index < min3)
                                 {
-                                    min3 = (int)f.Index;
+                                    min3 = f.Index;
                                 }
                             }
                             // Substring can still run past the end of temp when the next label is
@@ -1028,7 +1028,7 @@ namespace PribeTor
                             {
                                 if (f.Index > index && f.Index < min3)
                                 {
-                                    min3 = (int)f.Index;
+                                    min3 = f.Index;
                                 }
                             }
                             if ((min3 - index - flag.Length) < temp.Length)
@@ -1147,7 +1147,7 @@ namespace PribeTor
                             {
                                 if (f.Index > index3 && f.Index < min5)
                                 {
-                                    min5 = (int)f.Index;
+                                    min5 = f.Index;
                                 }
                             }
                             // The value after 公司性质 is stored in strCity, and is read the same way
@@ -1201,7 +1201,7 @@ namespace PribeTor
                                             // because the recorded label is "任职：".
                                             if (f.Index > index18 && f.Index < min1&&f.Value!="任职")
                                             {
-                                                min1 = (int)f.Index;
+                                                min1 = f.Index;
                                             }
                                         }
                                         // The value must be non-empty and must end inside temp;
@@ -1218,7 +1218,7 @@ namespace PribeTor
                                         {
                                             if (f.Index > index6a && f.Index < min1)
                                             {
-                                                min1 = (int)f.Index;
+                                                min1 = f.Index;
                                             }
                                         }
                                         if (min1 - index6a - str6a.Length < temp.Length && (min1 - index6a - str6a.Length) > 0)
@@ -1233,7 +1233,7 @@ namespace PribeTor
                                         {
                                             if (f.Index > index25 && f.Index < min1)
                                             {
-                                                min1 = (int)f.Index;
+                                                min1 = f.Index;
                                             }
                                         }
                                         if (min1 - index25 - str25.Length < temp.Length && (min1 - index25 - str25.Length) > 0)

@@ -21,7 +21,7 @@ namespace PribeTor
         {
             Match m = Regex.Match(s ?? "", "((?:19|20)[0-9]{2})(?:[^0-9]{1,2}([0-9]{1,2}))?");
             int month = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 1;
-            return m.Success ? (object)new DateTime(int.Parse(m.Groups[1].Value), month >= 1 && month <= 12 ? month : 1, 1) : DBNull.Value;
+            return m.Success ? new DateTime(int.Parse(m.Groups[1].Value), month >= 1 && month <= 12 ? month : 1, 1) : DBNull.Value;
         }
 
         private static SqlCommand Command(string sql, params object[] nameValue)
@@ -59,7 +59,7 @@ namespace PribeTor
                 + " set @NewID = @@IDentity; update ZPResumeInfo set A0125=@NewID where ID=@NewID",
                 "@A0101", p.Pusernamejob, "@A0102", p.PjobuseSex, "@A0103", birth, "@A0112", p.PjuzhuAdd, "@A0116", p.PhukouAdd,
                 "@A0118", p.Pphone51job, "@A0122", p.Pemail, "@A0124", p.Pxueli, "@A0110", p.PA0110, "@A0206", p.PA0202, "@F4", p.PA0204,
-                "@CreUser", int.TryParse(getUser, out user) ? (object)user : DBNull.Value, "@subject", getSubject,
+                "@CreUser", int.TryParse(getUser, out user) ? user : DBNull.Value, "@subject", getSubject,
                 "@RDate", getDate == "" ? DateTime.Now : Convert.ToDateTime(getDate), "@MessageID", MessageID, "@A0123", ResumeName);
             id = insert.Parameters.Add("@NewID", SqlDbType.Int);
             id.Direction = ParameterDirection.Output;

@@ -84,7 +84,7 @@ namespace PribeTor
             int xxx = ffulltext.Length;
             for (int i = 0; i < Iarry.Length; i++)
             {
-                string tem = Iarry[i] as string;
+                string tem = Iarry[i];
                 
                 int yyy = ffulltext.IndexOf(tem, Istart);
 
