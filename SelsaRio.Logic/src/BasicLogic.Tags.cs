@@ -32,7 +32,7 @@ namespace SelsaRio.Logic
         private static void SetRecordTags(string[] t, int id, IEnumerable<string> names)
         {
             // The candidate's change time (A0117) is kept as text, the client's (LastDate) as a date.
-            object now = t[2] == "A0117" ? (object)DateTime.Now.ToString("yyyy-MM-dd HH:mm") : DateTime.Now;
+            object now = t[2] == "A0117" ? DateTime.Now.ToString("yyyy-MM-dd HH:mm") : DateTime.Now;
             ParamSql.Exec("update " + t[0] + " set " + t[1] + "=@p0," + t[2] + "=@p2 where ID=@p1", string.Join(";", names.Distinct()), id, now);
         }
 

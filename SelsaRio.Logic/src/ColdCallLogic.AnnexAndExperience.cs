@@ -316,13 +316,13 @@ namespace SelsaRio.Logic
                 case "email":
                     // Single quotes in the value are doubled so the value stays inside the SQL
                     // string literal.
-                    strSql = "select ID from ZPResumeInfo where A0122='" + Convert.ToString((object)check.value).Replace("'", "''") + "'";
+                    strSql = "select ID from ZPResumeInfo where A0122='" + Convert.ToString(check.value).Replace("'", "''") + "'";
                     break;
                 case "linkedin":
                     //not support
                     return new { status = false, info = new { } };
                 case "mobile":
-                    strSql = "select ID from ZPResumeInfo where A0118='" + Convert.ToString((object)check.value).Replace("'", "''") + "'";
+                    strSql = "select ID from ZPResumeInfo where A0118='" + Convert.ToString(check.value).Replace("'", "''") + "'";
                     break;
             }
 

@@ -97,7 +97,7 @@ namespace SelsaRio.Logic
                             // The content is cleaned of HTML and straight single quotes are
                             // turned into typographic ones before storing. It is passed as a
                             // parameter, so the replacement is not needed for quoting.
-                            ap.Value = lch.parsehtml1((string)objread5Content.ToString()).Replace("'", "’");
+                            ap.Value = lch.parsehtml1(objread5Content.ToString()).Replace("'", "’");
                             da.ExecuteNonQuery(cmdcv5QS53);
                         }
                     }
@@ -171,7 +171,7 @@ namespace SelsaRio.Logic
                                 sql = " insert into ZPResumeInfo_5 (AnnexOtherID,ResumeID,Content,ResumeAnnexOtherID) values (" + objnewAnnoex_ID.ToString() + "," + objnewZPResumeInfoID.ToString() + ",@Content," + objnewAnnoex_ID.ToString() + ")";
                                 SqlCommand cmdcv5QS53C = new SqlCommand(sql);
                                 SqlParameter apc = cmdcv5QS53C.Parameters.Add("@Content", SqlDbType.Text);
-                                apc.Value = lch.parsehtml1((string)objread5Content.ToString()).Replace("'", "’");
+                                apc.Value = lch.parsehtml1(objread5Content.ToString()).Replace("'", "’");
                                 da.ExecuteNonQuery(cmdcv5QS53C);
                             }
                         }

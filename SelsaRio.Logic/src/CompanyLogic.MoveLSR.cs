@@ -35,7 +35,7 @@ namespace SelsaRio.Logic
                 return new BaseEntity<string, string>() { status = false, data = "", message = "操作失败" };
             }
             cmdText = "select FID from keyconnect where id=" + lsrId.ToString();
-            object result = (object)dbHelper.ExecuteScalar(cmdText);
+            object result = dbHelper.ExecuteScalar(cmdText);
             // The current owner is compared as text with the raw client id, so a value with
             // leading zeros or spaces that still parses is not caught here.
             if (result != null && !Convert.IsDBNull(result) && (result != null && result.ToString() == data.clientid.ToString()))

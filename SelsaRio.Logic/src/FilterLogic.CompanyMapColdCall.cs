@@ -84,65 +84,65 @@ namespace SelsaRio.Logic
                     item.type = "client";
                     if (ItemFilter["F1C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("company_name", ItemFilter["F1"].ToString());
+                        item.QueryItem.Add("company_name", ItemFilter["F1"].ToString());
                     }
 
                     if (ItemFilter["F2C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("city_id", ItemFilter["F2"].ToString());
+                        item.QueryItem.Add("city_id", ItemFilter["F2"].ToString());
                     }
 
                     if (ItemFilter["F3C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("industry_name", ItemFilter["F3"].ToString());
+                        item.QueryItem.Add("industry_name", ItemFilter["F3"].ToString());
                     }
 
                     if (ItemFilter["F4C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("type__eq", ItemFilter["F4"].ToString());
+                        item.QueryItem.Add("type__eq", ItemFilter["F4"].ToString());
                     }
 
                     if (ItemFilter["F5C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("user_id", ItemFilter["F5"].ToString());
+                        item.QueryItem.Add("user_id", ItemFilter["F5"].ToString());
                     }
 
                     if (ItemFilter["F6C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("team_id", ItemFilter["F6"].ToString());
+                        item.QueryItem.Add("team_id", ItemFilter["F6"].ToString());
                     }
 
                     if (ItemFilter["F7C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("folder_id", ItemFilter["F7"].ToString());
+                        item.QueryItem.Add("folder_id", ItemFilter["F7"].ToString());
                     }
 
                     if (ItemFilter["F8C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext1__icontains", ItemFilter["F8"].ToString());
+                        item.QueryItem.Add("ext1__icontains", ItemFilter["F8"].ToString());
                     }
 
                     if (ItemFilter["F9C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext2__icontains", ItemFilter["F9"].ToString());
+                        item.QueryItem.Add("ext2__icontains", ItemFilter["F9"].ToString());
                     }
 
                     if (ItemFilter["F10C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext3__icontains", ItemFilter["F10"].ToString());
+                        item.QueryItem.Add("ext3__icontains", ItemFilter["F10"].ToString());
                     }
 
                     if (ItemFilter["F11C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("city_text", ItemFilter["F11"].ToString());
+                        item.QueryItem.Add("city_text", ItemFilter["F11"].ToString());
                     }
 
                     if (ItemFilter["F12C"].ToString() == "1" && !Convert.IsDBNull(ItemFilter["F12"]) && ItemFilter["F12"] != null && ItemFilter["F12"].ToString() != "")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("user_type", ItemFilter["F12"].ToString());
+                        item.QueryItem.Add("user_type", ItemFilter["F12"].ToString());
                     }
 
-                    ((Dictionary<string, object>)item.QueryItem).Add("QuickFilterMasterID", Int32.Parse(ItemFilter["ID"].ToString()));
+                    item.QueryItem.Add("QuickFilterMasterID", Int32.Parse(ItemFilter["ID"].ToString()));
                     arrFilter.Add(item);
                 }
                 catch (Exception)
@@ -230,55 +230,55 @@ namespace SelsaRio.Logic
 
                     if (ItemFilter["F1C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("company_name", ItemFilter["F1"].ToString());
+                        item.QueryItem.Add("company_name", ItemFilter["F1"].ToString());
                     }
 
                     if (ItemFilter["F2C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("city_text", ItemFilter["F2"].ToString());
+                        item.QueryItem.Add("city_text", ItemFilter["F2"].ToString());
                     }
 
                     if (ItemFilter["F3C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("industry_name", ItemFilter["F3"].ToString());
+                        item.QueryItem.Add("industry_name", ItemFilter["F3"].ToString());
                     }
 
                     if (ItemFilter["F4C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("type__eq", ItemFilter["F4"].ToString());
+                        item.QueryItem.Add("type__eq", ItemFilter["F4"].ToString());
                     }
 
                     if (ItemFilter["F5C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("user_id", ItemFilter["F5"].ToString());
+                        item.QueryItem.Add("user_id", ItemFilter["F5"].ToString());
                     }
 
                     if (ItemFilter["F6C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("team_id", ItemFilter["F6"].ToString());
+                        item.QueryItem.Add("team_id", ItemFilter["F6"].ToString());
                     }
 
                     if (ItemFilter["F7C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("folder_id", ItemFilter["F7"].ToString());
+                        item.QueryItem.Add("folder_id", ItemFilter["F7"].ToString());
                     }
 
                     if (ItemFilter["F8C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext1__icontains", ItemFilter["F8"].ToString());
+                        item.QueryItem.Add("ext1__icontains", ItemFilter["F8"].ToString());
                     }
 
                     if (ItemFilter["F9C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext2__icontains", ItemFilter["F9"].ToString());
+                        item.QueryItem.Add("ext2__icontains", ItemFilter["F9"].ToString());
                     }
 
                     if (ItemFilter["F10C"].ToString() == "1")
                     {
-                        ((Dictionary<string, object>)item.QueryItem).Add("ext3__icontains", ItemFilter["F10"].ToString());
+                        item.QueryItem.Add("ext3__icontains", ItemFilter["F10"].ToString());
                     }
 
-                    ((Dictionary<string, object>)item.QueryItem).Add("QuickFilterMasterID", Int32.Parse(ItemFilter["ID"].ToString()));
+                    item.QueryItem.Add("QuickFilterMasterID", Int32.Parse(ItemFilter["ID"].ToString()));
                     arrFilter.Add(item);
                 }
                 catch (Exception)

@@ -448,7 +448,7 @@ namespace SelsaRio.Logic
                         // Criteria are added to the filter's own QueryItem dictionary. Each Fn
                         // value is only used when its FnC flag is "1" and the value is not null,
                         // DBNull or blank. F2 is read but never mapped.
-                        Dictionary<string, object> queryItem = (Dictionary<string, object>)aobj.QueryItem;
+                        Dictionary<string, object> queryItem = aobj.QueryItem;
                         if (myrow["F1C"].ToString() == "1" && !Convert.IsDBNull(myrow["F1"]) && myrow["F1"] != null && myrow["F1"].ToString().Trim() != "")
                         {
                             queryItem.Add("jobTitle__icontains", myrow["F1"].ToString());

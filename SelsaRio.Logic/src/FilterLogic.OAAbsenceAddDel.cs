@@ -23,7 +23,7 @@ namespace SelsaRio.Logic
             string ssql = "";
             ssql = "delete from QuickFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString() + " and QCreUser=" + user.UserID.ToString();
             sb.ExecuteNonQuery(ssql);
-            return new { sucess = (bool)true, id = data.id, msg = "" };
+            return new { sucess = true, id = data.id, msg = "" };
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace SelsaRio.Logic
             string ssql = "";
             ssql = "delete from QuickInvoiceFilterMaster where ID=" + long.Parse((string)(data.id).ToString()).ToString() + " and QCreUser=" + user.UserID.ToString();
             sb.ExecuteNonQuery(ssql);
-            return new { sucess = (bool)true, id = data.id, msg = "" };
+            return new { sucess = true, id = data.id, msg = "" };
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace SelsaRio.Logic
         public object DelNewsQueryFilter(dynamic data)
         {
 
-            return new { sucess = (bool)false, id = data.id, msg = "删除失败" };
+            return new { sucess = false, id = data.id, msg = "删除失败" };
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace SelsaRio.Logic
 
             if (ssqlF.Trim() == "")
             {
-                return new { sucess = (bool)false, id = 0 };
+                return new { sucess = false, id = 0 };
             }
             ssqlF = ssqlF.Substring(0, ssqlF.Length - 1);
             ssqlV = ssqlV.Substring(0, ssqlV.Length - 1);
@@ -138,11 +138,11 @@ namespace SelsaRio.Logic
 
             if (obj != null)
             {
-                return new { sucess = (bool)true, id = int.Parse(obj.ToString()), msg = "搜索器保存成功" };
+                return new { sucess = true, id = int.Parse(obj.ToString()), msg = "搜索器保存成功" };
             }
             else
             {
-                return new { sucess = (bool)false, id = 0, msg = "搜索器保存失败" };
+                return new { sucess = false, id = 0, msg = "搜索器保存失败" };
             }
         }
 

@@ -39,7 +39,7 @@ namespace SelsaRio.Logic
             DateTime dbSunday =  new DateTime(1, 1, 1);
 
             //本周星期一
-            if (((int)dtNow.DayOfWeek) == 0)
+            if (dtNow.DayOfWeek == DayOfWeek.Sunday)
             {
                 dbMonday = dtNow.AddDays(-6);
                 dbSunday = dtNow; 

@@ -130,7 +130,7 @@ namespace SelsaRio.Logic
 
             DateTime weekEndDateTime = new DateTime();
 
-            if ((int)thisDate.DayOfWeek == 0)
+            if (thisDate.DayOfWeek == DayOfWeek.Sunday)
             {
                 weekStartDateTime = thisDate.AddDays(-6);
 

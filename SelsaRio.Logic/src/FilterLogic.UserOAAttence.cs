@@ -214,7 +214,7 @@ namespace SelsaRio.Logic
             // DayOfWeek counts Sunday as 0, so weeks run Monday to Sunday. On a Wednesday (3) the
             // week starts at now-2 and ends at now+4. On a Sunday it starts at now-6 and ends
             // today.
-            if ((int)now.DayOfWeek == 0)
+            if (now.DayOfWeek == DayOfWeek.Sunday)
             {
                 week_s = now.AddDays(-6);
                 week_e = now;

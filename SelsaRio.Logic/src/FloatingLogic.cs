@@ -52,7 +52,7 @@ namespace SelsaRio.Logic
         {
             int id = Convert.ToInt32(data.id ?? 0);
             bool ok = ParamSql.Run(ParamSql.Cmd("update KeyFloating set Feedback=isnull(@fb,Feedback),Remark=isnull(@note,Remark),LastDate=getdate() where ID=@id",
-                "@fb", (object)(string)data.feedback, "@note", (object)(string)data.note, "@id", id));
+                "@fb", (string)data.feedback, "@note", (string)data.note, "@id", id));
             return new BaseEntity<int, string> { status = ok, data = id, message = ok ? "修改成功" : "修改失败" };
         }
     }

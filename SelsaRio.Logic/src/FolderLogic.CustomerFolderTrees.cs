@@ -218,15 +218,15 @@ namespace SelsaRio.Logic
                 foreach (DataRowView drv in (dstemp.Tables[0].DefaultView))
                 {
                     dr = dsPrivlidge2.Tables[0].NewRow();
-                    dr["DEPT_CODE"] = (object)drv["Dept_Code"].ToString();
-                    dr["CONTENT"] = (object)drv["Content"].ToString();
-                    dr["PARENTCODE"] = (object)drv["ParentCode"].ToString();
-                    dr["endmark"] = (object)drv["EndMark"].ToString();
-                    dr["grade"] = (object)drv["Grade"].ToString();
-                    dr["power"] = (object)"1";
-                    dr["CVCount"] = (object)drv["CVCount"].ToString();
-                    dr["ColOrder"] = (object)drv["ColOrder"].ToString();
-                    dr["CreUser"] = (object)drv["CreUser"].ToString();
+                    dr["DEPT_CODE"] = drv["Dept_Code"].ToString();
+                    dr["CONTENT"] = drv["Content"].ToString();
+                    dr["PARENTCODE"] = drv["ParentCode"].ToString();
+                    dr["endmark"] = drv["EndMark"].ToString();
+                    dr["grade"] = drv["Grade"].ToString();
+                    dr["power"] = "1";
+                    dr["CVCount"] = drv["CVCount"].ToString();
+                    dr["ColOrder"] = drv["ColOrder"].ToString();
+                    dr["CreUser"] = drv["CreUser"].ToString();
 
                     dsPrivlidge2.Tables[0].Rows.Add(dr);
 
@@ -264,15 +264,15 @@ namespace SelsaRio.Logic
                     while (strPR.ToLower() != "root" && dsDept.Tables[0].Rows.Find(strPR) == null)
                     {
                         dr = dsDept.Tables[0].NewRow();
-                        dr["DEPT_CODE"] = (object)dstemp.Tables[0].Rows.Find(strPR)["DEPT_CODE"].ToString();
-                        dr["CONTENT"] = (object)dstemp.Tables[0].Rows.Find(strPR)["CONTENT"].ToString();
-                        dr["PARENTCODE"] = (object)dstemp.Tables[0].Rows.Find(strPR)["PARENTCODE"].ToString();
-                        dr["endmark"] = (object)dstemp.Tables[0].Rows.Find(strPR)["endmark"].ToString();
-                        dr["grade"] = (object)dstemp.Tables[0].Rows.Find(strPR)["grade"].ToString();
-                        dr["power"] = (object)"0";
-                        dr["CVCount"] = (object)dstemp.Tables[0].Rows.Find(strPR)["CVCount"].ToString();
-                        dr["ColOrder"] = (object)dstemp.Tables[0].Rows.Find(strPR)["ColOrder"].ToString();
-                        dr["CreUser"] = (object)dstemp.Tables[0].Rows.Find(strPR)["CreUser"].ToString();
+                        dr["DEPT_CODE"] = dstemp.Tables[0].Rows.Find(strPR)["DEPT_CODE"].ToString();
+                        dr["CONTENT"] = dstemp.Tables[0].Rows.Find(strPR)["CONTENT"].ToString();
+                        dr["PARENTCODE"] = dstemp.Tables[0].Rows.Find(strPR)["PARENTCODE"].ToString();
+                        dr["endmark"] = dstemp.Tables[0].Rows.Find(strPR)["endmark"].ToString();
+                        dr["grade"] = dstemp.Tables[0].Rows.Find(strPR)["grade"].ToString();
+                        dr["power"] = "0";
+                        dr["CVCount"] = dstemp.Tables[0].Rows.Find(strPR)["CVCount"].ToString();
+                        dr["ColOrder"] = dstemp.Tables[0].Rows.Find(strPR)["ColOrder"].ToString();
+                        dr["CreUser"] = dstemp.Tables[0].Rows.Find(strPR)["CreUser"].ToString();
                         dsDept.Tables[0].Rows.Add(dr);
                         strPR = dr["PARENTCODE"].ToString();
                         if (strPR.Trim() == "")

@@ -62,7 +62,7 @@ namespace SelsaRio.Logic
                 oBaseEntity.uuidname = "KL" + drv["ID"].ToString();
                 // FileSize is parsed as Int32 before widening, so values above Int32.MaxValue
                 // throw here.
-                oBaseEntity.filesize = (long)Int32.Parse(drv["FileSize"].ToString());
+                oBaseEntity.filesize = Int32.Parse(drv["FileSize"].ToString());
                 oBaseEntity.originname = drv["Title"].ToString();
                 oBaseEntity.id = Int32.Parse(drv["ID"].ToString());
 

@@ -157,7 +157,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 //接口横1
                                 if (!active)
                                 {
@@ -224,7 +224,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 //接口横2
                                 string nstatus = "";
                                 // IndexOf > 0 requires the suffix to come after some text, which
@@ -389,7 +389,7 @@ namespace SelsaRio.Logic
                                             id = int.Parse(drv[0]["LastUser"].ToString())
                                         }
                                     };
-                                    ls.Add((i_joborder_shortlist_detail)jo);
+                                    ls.Add(jo);
                                     //接口横3
                                     p.candidateStatus = "签订Offer " + GlobalView.BMKeyProjectResumeStatusBMToMC(drnote["NoteStatus"].ToString());
                                     // A non-empty PayFlag marks an offer that already has a
@@ -427,7 +427,7 @@ namespace SelsaRio.Logic
                                             id = int.Parse(drnote["ModifyUser"].ToString())
                                         }
                                     };
-                                    ls.Add((i_joborder_shortlist_detail)jo);
+                                    ls.Add(jo);
                                     p.candidateStatus = "业绩分配";
                                     // PayStep values 0 to 8 each have their own text. Any other
                                     // value keeps the plain "业绩分配" set just above.
@@ -461,7 +461,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 p.candidateStatus = "推荐给顾问";
                                 p.candidateType = "RecommendC";
                             }
@@ -481,7 +481,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 p.candidateStatus = "推荐给客户";
                                 if (!Convert.IsDBNull(drnote["NoteStatus"]) && drnote["NoteStatus"] != null && drnote["NoteStatus"].ToString() != "")
                                 {
@@ -507,7 +507,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 p.candidateStatus = "PM审核通过";
                                 p.candidateType = "PMCheck";
                             }
@@ -539,7 +539,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 p.candidateStatus = "入职 " + GlobalView.BMKeyProjectResumeStatusBMToMC(drnote["NoteStatus"].ToString());
                                 p.candidateType = "Onboard";
                             }
@@ -585,7 +585,7 @@ namespace SelsaRio.Logic
                                         feeCharge=100
 
                                     };
-                                    ls.Add((i_joborder_shortlist_detail)jo);
+                                    ls.Add(jo);
                                     p.candidateStatus = "分配业绩";
                                     p.candidateType = "RevenueAllocation";
                                 }
@@ -615,7 +615,7 @@ namespace SelsaRio.Logic
                                             englishName = GlobalView.GetChineseA0101byA0188(drnote["ModifyUser"].ToString())
                                         }
                                     };
-                                    ls.Add((i_joborder_shortlist_detail)jo);
+                                    ls.Add(jo);
                                     p.candidateStatus = "申请发票";
                                     p.candidateType = "Invoice";
                                 }
@@ -640,7 +640,7 @@ namespace SelsaRio.Logic
                                         englishName = GlobalView.GetChineseA0101byA0188(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 // The displayed status is the rejection text itself.
                                 p.candidateStatus = drnote["NoteContent"].ToString();
                                 p.candidateType = "Reject";
@@ -668,7 +668,7 @@ namespace SelsaRio.Logic
                                         id = int.Parse(drnote["ModifyUser"].ToString())
                                     }
                                 };
-                                ls.Add((i_joborder_shortlist_detail)jo);
+                                ls.Add(jo);
                                 p.candidateStatus = drnote["Type"].ToString();
                                 p.candidateType = "Shortlist";
                             }

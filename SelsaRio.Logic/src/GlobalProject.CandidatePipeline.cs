@@ -720,7 +720,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice jsdInvoice = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(dvKeyProject_LY[0]["PID"].ToString()),
-                                        invoiceAmount = (float)int.Parse(dvKeyProject_LY[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = int.Parse(dvKeyProject_LY[0]["ProjectMoney"].ToString()),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(drNote["ID"].ToString()),

@@ -937,7 +937,7 @@ namespace SelsaRio.Logic
                                             joborder_shortlist_detail_Invoice temp_Invoice = new joborder_shortlist_detail_Invoice()
                                             {
                                                 joborder = int.Parse(dvly[0]["PID"].ToString()),
-                                                invoiceAmount = (float)int.Parse(dvly[0]["ProjectMoney"].ToString()),
+                                                invoiceAmount = int.Parse(dvly[0]["ProjectMoney"].ToString()),
                                                 invalidReason = String.Empty,
                                                 clientContract = String.Empty,
                                                 jobsubmission = int.Parse(rowPRNote["ID"].ToString()),

@@ -674,7 +674,7 @@ namespace SelsaRio.Logic
                                         joborder_shortlist_detail_Invoice Invoice = new joborder_shortlist_detail_Invoice()
                                         {
                                             joborder = Convert.ToInt32(dv1[0]["PID"].ToString()),
-                                            invoiceAmount = (float)Convert.ToInt32(dv1[0]["ProjectMoney"].ToString()),
+                                            invoiceAmount = Convert.ToInt32(dv1[0]["ProjectMoney"].ToString()),
                                             invalidReason = string.Empty,
                                             clientContract = string.Empty,
                                             jobsubmission = Convert.ToInt32(drv2["ID"].ToString()),

@@ -641,7 +641,7 @@ namespace SelsaRio.Logic
                                         joborder_shortlist_detail_Invoice bj = new joborder_shortlist_detail_Invoice()
                                         {
                                             joborder = int.Parse(dvLY[0]["PID"].ToString()),
-                                            invoiceAmount = (float)(int.Parse(dvLY[0]["ProjectMoney"].ToString())),
+                                            invoiceAmount = int.Parse(dvLY[0]["ProjectMoney"].ToString()),
                                             invalidReason = String.Empty,
                                             clientContract = String.Empty,
                                             jobsubmission = int.Parse(abcRow1["ID"].ToString()),
@@ -660,7 +660,7 @@ namespace SelsaRio.Logic
                                             client = int.Parse(abcClient.ToString()),
                                             receiver = String.Empty,
                                             estimatepaymentReceivedDate = String.Empty,
-                                            feeCharge = (float)(int.Parse(dvLY[0]["ProjectMoney"].ToString()))
+                                            feeCharge = int.Parse(dvLY[0]["ProjectMoney"].ToString())
                                         };
                                         bjdetail.Add(bj);
                                         bjshort.candidateStatus = "分配业绩";

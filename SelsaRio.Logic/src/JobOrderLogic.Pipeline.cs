@@ -42,7 +42,7 @@ namespace SelsaRio.Logic
         private static object DateOrNull(object value)
         {
             DateTime d;
-            return value != null && DateTime.TryParse(value.ToString(), out d) ? (object)d : null;
+            return value != null && DateTime.TryParse(value.ToString(), out d) ? d : null;
         }
 
         private static string TextOf(object value)

@@ -37,7 +37,7 @@ namespace SelsaRio.Logic
             string sql = "";
             foreach (int  i  in  data.ids)
             {
-                int ID = (int)i;
+                int ID = i;
                 string PID = "0";
                 string RID = "0";
                 string Status = "";

@@ -525,7 +525,7 @@ namespace SelsaRio.Logic
 
                 // The view, its SQL and blSqlChange go back to the caller through ref, so the next
                 // page request can reuse this result.
-                dv = (DataView)dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
+                dv = dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
                 strOldSql = sql;
                 blSqlChange = true;
             }
@@ -565,7 +565,7 @@ namespace SelsaRio.Logic
             // 1=2 returns no rows, only the ProjectID and folderid column schema. This empty view
             // is handed to GetProjectInfoByDataRowViewWX for every row.
             sql = "select ProjectID,folderid from KeyProject_SC where 1=2";
-            dvSubProjectID = (DataView)dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
+            dvSubProjectID = dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
 
             from = 0;
             to = 0;
@@ -687,7 +687,7 @@ namespace SelsaRio.Logic
             sql = "select KeyProject.ID,KeyProject.PName,KeyProject.PCustomer,KeyProject.PCustomerName from KeyProject inner join KeyProjectResume"
                     + " on KeyProject.ID=KeyProjectResume.PID where KeyProjectResume.RID=" + candidateID.ToString() + " order by KeyProjectResume.LastUpdateDate desc ";
 
-            DataView dv = (DataView)dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
+            DataView dv = dbo.ExecuteWithQuery(sql).Tables[0].DefaultView;
             foreach (DataRowView dr in dv)
             {
                 Project project = new Project();

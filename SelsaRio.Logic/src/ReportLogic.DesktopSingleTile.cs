@@ -525,14 +525,14 @@ namespace SelsaRio.Logic
                         {
                             // The float casts keep the division from being integer division.
                             // Without them, 5 against 4 would give 1/4 = 0 instead of 25.
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -607,14 +607,14 @@ namespace SelsaRio.Logic
                     {
                         if (monthCount > befMonthCount)
                         {
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -685,14 +685,14 @@ namespace SelsaRio.Logic
                     {
                         if (monthCount > befMonthCount)
                         {
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -773,14 +773,14 @@ namespace SelsaRio.Logic
                     {
                         if (monthCount > befMonthCount)
                         {
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -851,14 +851,14 @@ namespace SelsaRio.Logic
                     {
                         if (monthCount > befMonthCount)
                         {
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -922,14 +922,14 @@ namespace SelsaRio.Logic
                     {
                         if (monthCount > befMonthCount)
                         {
-                            float days = (((float)monthCount - (float)befMonthCount) / befMonthCount) * 100;
+                            float days = ((monthCount - (float)befMonthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befMonthCount - (float)monthCount) / befMonthCount) * 100;
+                            float days = ((befMonthCount - (float)monthCount) / befMonthCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本月至今:" + monthCount.ToString() + "上月同期:" + befMonthCount + "环比下降:" + dayBaifenbi;
@@ -1008,14 +1008,14 @@ namespace SelsaRio.Logic
                     {
                         if (weekCount > befWeekCount)
                         {
-                            float days = (((float)weekCount - (float)befWeekCount) / befWeekCount) * 100;
+                            float days = ((weekCount - (float)befWeekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befWeekCount - (float)weekCount) / befWeekCount) * 100;
+                            float days = ((befWeekCount - (float)weekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比下降:" + dayBaifenbi;
@@ -1085,14 +1085,14 @@ namespace SelsaRio.Logic
                     {
                         if (weekCount > befWeekCount)
                         {
-                            float days = (((float)weekCount - (float)befWeekCount) / befWeekCount) * 100;
+                            float days = ((weekCount - (float)befWeekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befWeekCount - (float)weekCount) / befWeekCount) * 100;
+                            float days = ((befWeekCount - (float)weekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比下降:" + dayBaifenbi;
@@ -1162,14 +1162,14 @@ namespace SelsaRio.Logic
                     {
                         if (weekCount > befWeekCount)
                         {
-                            float days = (((float)weekCount - (float)befWeekCount) / befWeekCount) * 100;
+                            float days = ((weekCount - (float)befWeekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befWeekCount - (float)weekCount) / befWeekCount) * 100;
+                            float days = ((befWeekCount - (float)weekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比下降:" + dayBaifenbi;
@@ -1238,14 +1238,14 @@ namespace SelsaRio.Logic
                     {
                         if (weekCount > befWeekCount)
                         {
-                            float days = (((float)weekCount - (float)befWeekCount) / befWeekCount) * 100;
+                            float days = ((weekCount - (float)befWeekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比增长:" + dayBaifenbi;
                         }
                         else
                         {
-                            float days = (((float)befWeekCount - (float)weekCount) / befWeekCount) * 100;
+                            float days = ((befWeekCount - (float)weekCount) / befWeekCount) * 100;
                             int tempDays = (int)days;
                             dayBaifenbi = tempDays + "%";
                             baifenbi = "本周至今:" + weekCount.ToString() + "上周同期:" + befWeekCount + "环比下降:" + dayBaifenbi;

@@ -565,14 +565,14 @@ namespace SelsaRio.Logic
                 {
                     if (defValue_a > defValue_b)
                     {
-                        float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                        float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                     }
                     else
                     {
-                        float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                        float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -665,14 +665,14 @@ namespace SelsaRio.Logic
                     {
                         if (defValue_a > defValue_b)
                         {
-                            float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                            float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                         }
                         else
                         {
-                            float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                            float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -761,14 +761,14 @@ namespace SelsaRio.Logic
                 {
                     if (defValue_a > defValue_b)
                     {
-                        float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                        float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                     }
                     else
                     {
-                        float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                        float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -852,14 +852,14 @@ namespace SelsaRio.Logic
                     {
                         if (defValue_a > defValue_b)
                         {
-                            float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                            float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                         }
                         else
                         {
-                            float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                            float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -937,14 +937,14 @@ namespace SelsaRio.Logic
                 {
                     if (defValue_a > defValue_b)
                     {
-                        float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                        float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                     }
                     else
                     {
-                        float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                        float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -1014,14 +1014,14 @@ namespace SelsaRio.Logic
                 {
                     if (defValue_a > defValue_b)
                     {
-                        float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                        float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比增长:" + Membercnt;
                     }
                     else
                     {
-                        float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                        float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本月至今:" + defValue_a.ToString() + "上月同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -1101,7 +1101,7 @@ namespace SelsaRio.Logic
                     {
                         if (defValue_a > defValue_b)
                         {
-                            float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                            float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             // The weekly tiles use "本周至今" and "上周同期" in place of the monthly
@@ -1110,7 +1110,7 @@ namespace SelsaRio.Logic
                         }
                         else
                         {
-                            float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                            float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -1199,14 +1199,14 @@ namespace SelsaRio.Logic
                     {
                         if (defValue_a > defValue_b)
                         {
-                            float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                            float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比增长:" + Membercnt;
                         }
                         else
                         {
-                            float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                            float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -1288,14 +1288,14 @@ namespace SelsaRio.Logic
                     {
                         if (defValue_a > defValue_b)
                         {
-                            float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                            float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比增长:" + Membercnt;
                         }
                         else
                         {
-                            float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                            float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                             int fint = (int)fl;
                             Membercnt = fint.ToString() + "%";
                             tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比下降:" + Membercnt;
@@ -1374,14 +1374,14 @@ namespace SelsaRio.Logic
                 {
                     if (defValue_a > defValue_b)
                     {
-                        float fl = (float)(defValue_a - defValue_b) / (float)defValue_b * 100;
+                        float fl = (defValue_a - defValue_b) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比增长:" + Membercnt;
                     }
                     else
                     {
-                        float fl = (float)(defValue_b - defValue_a) / (float)defValue_b * 100;
+                        float fl = (defValue_b - defValue_a) / (float)defValue_b * 100;
                         int fint = (int)fl;
                         Membercnt = fint.ToString() + "%";
                         tip = "本周至今:" + defValue_a.ToString() + "上周同期:" + defValue_b + "环比下降:" + Membercnt;

@@ -72,7 +72,7 @@ namespace SelsaRio.Logic
                 List<Chart_data_item> cdata = new List<Chart_data_item>();
                 Chart_data_item items = new Chart_data_item();
                 items.y = int.Parse(drv["F1"].ToString());
-                items.x = (float)tick1;
+                items.x = tick1;
                 cdata.Add(items);
                 if (query.table_type == "CustomerTJ")
                 {

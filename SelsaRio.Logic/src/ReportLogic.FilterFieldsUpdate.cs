@@ -30,7 +30,7 @@ namespace SelsaRio.Logic {
             if(TWebUser.HaveRight("25020315",user.UserID)){
                 // A missing applyAll counts as false, so only an explicit true with the right
                 // replaces the shared setting.
-                if ((data.applyAll != null?((dynamic)data.applyAll):false)) {
+                if ((data.applyAll != null? data.applyAll : false)) {
                     sqlStr = " delete from KPIFieldSetApplyAll where TableName='" + SqlText(tableName) + "'";
                     sqlStr += " insert into KPIFieldSetApplyAll (Fields,TableName,CreUser) values ('" + SqlText((object)data.kpiFields) + "','" + SqlText(tableName) + "','" + SqlText(userId) + "')";
                     // Runs after the shared row is written, so other users fall back to the shared

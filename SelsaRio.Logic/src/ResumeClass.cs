@@ -219,7 +219,7 @@ namespace SelsaRio.Logic {
                                 // Each entry becomes one TWork in alEducation. School maps to
                                 // strCompany, major to strDept and degree to strTitle, so the
                                 // education list reuses the work-entry shape.
-                                SelsaRio.Logic.education_experience education = (SelsaRio.Logic.education_experience)resumeInfo.english_parsing_result.education_experience[i];
+                                SelsaRio.Logic.education_experience education = resumeInfo.english_parsing_result.education_experience[i];
                                 PribeTor.TWork edu = new PribeTor.TWork();
                                 // The dates are joined as year "-" month with no padding, so year
                                 // "2015" and month "9" give "2015-9". A null part leaves an empty
@@ -260,7 +260,7 @@ namespace SelsaRio.Logic {
                             for (int i = 0; i < resumeInfo.english_parsing_result.work_experience.Count; i++) {
                                 // Department goes into strDept and the full description into
                                 // strDetail, so alWork keeps more detail than alEducation.
-                                work_experience work = (SelsaRio.Logic.work_experience)resumeInfo.english_parsing_result.work_experience[i];
+                                work_experience work = resumeInfo.english_parsing_result.work_experience[i];
                                 PribeTor.TWork wor = new PribeTor.TWork();
                                 wor.strBegin = work.start_time_year + "-" + work.start_time_month;
                                 wor.strEnd = work.end_time_year + "-" + work.end_time_month;
@@ -316,7 +316,7 @@ namespace SelsaRio.Logic {
                             // The "项目N：" prefix has no newline after it, so the start-time label
                             // follows on the same line, as in "项目1：开始时间：2018-3".
                             strPX += "项目" + (i + 1).ToString() + "：";
-                            SelsaRio.Logic.project_experience project = (SelsaRio.Logic.project_experience)resumeInfo.english_parsing_result.project_experience[i];
+                            SelsaRio.Logic.project_experience project = resumeInfo.english_parsing_result.project_experience[i];
                             PribeTor.TWork pro = new PribeTor.TWork();
                             pro.strBegin = project.start_time_year + "-" + project.start_time_month;
                             pro.strEnd = project.end_time_year + "-" + project.end_time_month;
@@ -356,7 +356,7 @@ namespace SelsaRio.Logic {
                             for (int i = 0; i < resumeInfo.english_parsing_result.training_experience.Count; i++) {
                                 strKeyWord += "培训" + (i + 1).ToString() + "：";
                                 // The local is named work but holds a training_experience entry.
-                                SelsaRio.Logic.training_experience work = (SelsaRio.Logic.training_experience)resumeInfo.english_parsing_result.training_experience[i];
+                                SelsaRio.Logic.training_experience work = resumeInfo.english_parsing_result.training_experience[i];
                                 strKeyWord += "开始时间：" + work.start_time_year + "-" + work.start_time_month + "\n";
                                 strKeyWord += "结束时间：" + work.end_time_year + "-" + work.end_time_month + "\n";
                                 if (work.organization_name != null) {
@@ -454,7 +454,7 @@ namespace SelsaRio.Logic {
                             // The mapping is the same as in the English branch, so both languages
                             // give alEducation entries of the same shape.
                             for (int i = 0; i < resumeInfo.parsing_result.education_experience.Count; i++) {
-                                SelsaRio.Logic.education_experience education = (SelsaRio.Logic.education_experience)resumeInfo.parsing_result.education_experience[i];
+                                SelsaRio.Logic.education_experience education = resumeInfo.parsing_result.education_experience[i];
                                 PribeTor.TWork edu = new PribeTor.TWork();
                                 edu.strBegin = education.start_time_year + "-" + education.start_time_month;
                                 edu.strEnd = education.end_time_year + "-" + education.end_time_month;
@@ -471,7 +471,7 @@ namespace SelsaRio.Logic {
                     if (resumeInfo.parsing_result.work_experience != null) {
                         if (resumeInfo.parsing_result.work_experience.Count > 0) {
                             for (int i = 0; i < resumeInfo.parsing_result.work_experience.Count; i++) {
-                                work_experience work = (SelsaRio.Logic.work_experience)resumeInfo.parsing_result.work_experience[i];
+                                work_experience work = resumeInfo.parsing_result.work_experience[i];
                                 PribeTor.TWork wor = new PribeTor.TWork();
                                 wor.strBegin = work.start_time_year + "-" + work.start_time_month;
                                 wor.strEnd = work.end_time_year + "-" + work.end_time_month;
@@ -491,7 +491,7 @@ namespace SelsaRio.Logic {
                         string strPX = "";
                         for (int i = 0; i < resumeInfo.parsing_result.project_experience.Count; i++) {
                             strPX += "项目" + (i + 1).ToString() + "：";
-                            SelsaRio.Logic.project_experience project = (SelsaRio.Logic.project_experience)resumeInfo.parsing_result.project_experience[i];
+                            SelsaRio.Logic.project_experience project = resumeInfo.parsing_result.project_experience[i];
                             PribeTor.TWork pro = new PribeTor.TWork();
                             pro.strBegin = project.start_time_year + "-" + project.start_time_month;
                             pro.strEnd = project.end_time_year + "-" + project.end_time_month;

@@ -31,7 +31,7 @@ namespace SelsaRio.Logic
 
 
                 DateTime monday;
-                if ((int)dateTime.DayOfWeek == 0)
+                if (dateTime.DayOfWeek == DayOfWeek.Sunday)
                 {
 
                     monday = dateTime.AddDays(-6);  //当前日期在星期天的话，-6到本周的星期一  

@@ -42,7 +42,7 @@ namespace SelsaRio.Logic
                 JToken v = o[f];
                 if (v == null) continue;
                 cols += "," + f; vals += ",@" + f; sets += "," + f + "=@" + f;
-                cmd.Parameters.AddWithValue("@" + f, v.Type == JTokenType.Null ? (object)System.DBNull.Value : ParamSql.Str(v));
+                cmd.Parameters.AddWithValue("@" + f, v.Type == JTokenType.Null ? System.DBNull.Value : ParamSql.Str(v));
             }
             cmd.Parameters.AddWithValue("@u", user.UserID);
             long id;

@@ -175,7 +175,7 @@ namespace SelsaRio.Logic
                 {
                     string value = Field(o, map[i, 0]);
                     set += "," + map[i, 1] + "=@p" + i;
-                    values.AddRange(new object[] { "@p" + i, string.IsNullOrEmpty(value) ? (object)DBNull.Value : value });
+                    values.AddRange(new object[] { "@p" + i, string.IsNullOrEmpty(value) ? DBNull.Value : value });
                 }
             }
             if (set != "")

@@ -42,12 +42,12 @@ namespace SelsaRio.Logic
             sql = (string)("delete from KeySmtpList where a0188='" + SqlText(data.id) + "'");
             sql += (string)(" insert into KeySmtpList (A0188,SmtpUserEmail,SmptServer,SmtpUserName,SmtpPassword,PopServer,PopPort,SmtpPort) values ('" + SqlText(data.id) + "','");
             sql += (string)(SqlText(data.username) + "','");
-            sql += (string)(SqlText(smtp) + "','");
+            sql += SqlText(smtp) + "','";
             sql += (string)(SqlText(data.useraccount) + "','");
             sql += (string)(SqlText(data.emailpassword) + "','");
-            sql += (string)(SqlText(pop) + "','");
-            sql += (string)(SqlText(popport) + "','");
-            sql += (string)(SqlText(smtpport) + "')");
+            sql += SqlText(pop) + "','";
+            sql += SqlText(popport) + "','";
+            sql += SqlText(smtpport) + "')";
             if (ta.ExecuteNonQuery(sql))
             {
                 if (MailLogic.TestSendMail(data.username, "test", "test", int.Parse(smtpport), smtp, data.useraccount, data.emailpassword))

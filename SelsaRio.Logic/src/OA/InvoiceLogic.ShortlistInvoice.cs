@@ -32,7 +32,7 @@ namespace SelsaRio.Logic.OA
             
             // SqlNumber turns a non-numeric id into NULL, so "ID=NULL" matches no row and the
             // method falls through to the empty page.
-            query1 = "select PID,RID from KeyProjectResume where ID=" + SqlNumber((object)query.jobsubmission__id__eq);
+            query1 = "select PID,RID from KeyProjectResume where ID=" + SqlNumber(query.jobsubmission__id__eq);
             DataView dvtemp = da.ExecuteWithQuery(query1).Tables[0].DefaultView;
             if (dvtemp.Count > 0)
             {

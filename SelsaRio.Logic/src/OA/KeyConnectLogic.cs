@@ -339,61 +339,61 @@ namespace SelsaRio.Logic.OA
                     realsql = "update KeyInvoiceCount set F1=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF1 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF1 = dv.Count;
                 }
                 else if (query.byfilter == -8886 && GlobalView.GlobalInvoiceCountF2 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F2=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF2 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF2 = dv.Count;
                 }
                 else if (query.byfilter == -8884 && GlobalView.GlobalInvoiceCountF3 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F3=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF3 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF3 = dv.Count;
                 }
                 else if (query.byfilter == -8882 && GlobalView.GlobalInvoiceCountF4 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F4=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF4 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF4 = dv.Count;
                 }
                 else if (query.byfilter == -8880 && GlobalView.GlobalInvoiceCountF5 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F5=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF5 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF5 = dv.Count;
                 }
                 else if (query.byfilter == -8878 && GlobalView.GlobalInvoiceCountF6 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF6 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF6 = dv.Count;
                 }
                 else if (query.byfilter == -8876 && GlobalView.GlobalInvoiceCountF7 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF7 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF7 = dv.Count;
                 }
                 else if (query.byfilter == -8874 && GlobalView.GlobalInvoiceCountF8 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF8 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF8 = dv.Count;
                 }
             }
             else if ((dv == null || query.page == 1) && query.QuickResumeFilterMasterID == 0 && query.byfilter == -8888)
             {
-                GlobalView.GlobalInvoiceCountF1 = (int)dv.Count;
+                GlobalView.GlobalInvoiceCountF1 = dv.Count;
             }
 
             // pageYears is the page count rounded up: 25 rows at 10 per page give 3. With no rows
@@ -619,61 +619,61 @@ namespace SelsaRio.Logic.OA
                     realsql = "update KeyInvoiceCount set F1=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF1 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF1 = dv.Count;
                 }
                 else if (query.byfilter == -8886 && GlobalView.GlobalInvoiceCountF2 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F2=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF2 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF2 = dv.Count;
                 }
                 else if (query.byfilter == -8884 && GlobalView.GlobalInvoiceCountF3 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F3=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF3 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF3 = dv.Count;
                 }
                 else if (query.byfilter == -8882 && GlobalView.GlobalInvoiceCountF4 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F4=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF4 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF4 = dv.Count;
                 }
                 else if (query.byfilter == -8880 && GlobalView.GlobalInvoiceCountF5 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F5=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF5 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF5 = dv.Count;
                 }
                 else if (query.byfilter == -8878 && GlobalView.GlobalInvoiceCountF6 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F6=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF6 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF6 = dv.Count;
                 }
                 else if (query.byfilter == -8876 && GlobalView.GlobalInvoiceCountF7 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F7=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF7 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF7 = dv.Count;
                 }
                 else if (query.byfilter == -8874 && GlobalView.GlobalInvoiceCountF8 != dv.Count)
                 {
                     realsql = "update KeyInvoiceCount set F8=" + dv.Count.ToString() + " where A0188=" + user.UserID.ToString();
                     da.ExecuteNonQuery(realsql);
 
-                    GlobalView.GlobalInvoiceCountF8 = (int)dv.Count;
+                    GlobalView.GlobalInvoiceCountF8 = dv.Count;
                 }
             }
             else if ((dv == null || query.page == 1) && query.QuickResumeFilterMasterID == 0 && query.byfilter == -8888)
             {
-                GlobalView.GlobalInvoiceCountF1 = (int)dv.Count;
+                GlobalView.GlobalInvoiceCountF1 = dv.Count;
             }
 
             return new

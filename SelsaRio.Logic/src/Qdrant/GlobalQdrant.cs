@@ -79,7 +79,7 @@ namespace SelsaRio.Logic.Qdrant
                 {
                     isFull = true;
                 }
-                if ((bool)(strFullText != null && strFullText.Trim() != "" ))
+                if (strFullText != null && strFullText.Trim() != "")
                 {
                     if(isFull)
                          searchBean.searchMap.Add("content", strFullText.Trim());
@@ -98,7 +98,7 @@ namespace SelsaRio.Logic.Qdrant
                     {
                         genderStr = "女";
                     }
-                    if ((bool)(genderStr != ""))
+                    if (genderStr != "")
                     {
                         list.Add(genderStr);
                         searchBean.searchMap.Add("gender", list);

@@ -80,7 +80,7 @@ namespace SelsaRio.Core.Cache
             this.Remove(key);
             // Absolute expiry in seconds from now: 1800 drops the entry 30 minutes after it is
             // set, however often it is read.
-            MemoryCache.Default.Add(key, value, DateTime.Now.AddSeconds((double) ativeTime), null);
+            MemoryCache.Default.Add(key, value, DateTime.Now.AddSeconds(ativeTime), null);
         }
     }
 }
