@@ -43,7 +43,7 @@ namespace SelsaRio.UI.Controllers.filter
                 return;
             }
 
-            User u = AuthLogic.GetEntity().Get(token) as User;
+            User u = AuthLogic.GetEntity().Get(token);
             // Writing the same user back under the token renews the cache entry, so each valid
             // call extends the session.
             AuthLogic.GetEntity().Set(token, u); // reset expiration time

@@ -94,7 +94,7 @@ namespace SelsaRio.UI.Controllers.rest
         {
             if (Session["Globalcustom_tags_folder"] != null)
             {
-                var data = Session["Globalcustom_tags_folder"] as object;
+                var data = Session["Globalcustom_tags_folder"];
                 return Json(data, JsonRequestBehavior.AllowGet);
             }
             BasicLogic logic = new BasicLogic() { user = GetCurrentUser() };
@@ -117,7 +117,7 @@ namespace SelsaRio.UI.Controllers.rest
         {
             if (Session["Globalcustom_dept_folder"] != null)
             {
-                var data = Session["Globalcustom_dept_folder"] as object;
+                var data = Session["Globalcustom_dept_folder"];
                 return Json(data, JsonRequestBehavior.AllowGet);
             }
             BasicLogic logic = new BasicLogic() { user = GetCurrentUser() };
@@ -218,7 +218,7 @@ namespace SelsaRio.UI.Controllers.rest
         public JsonResult deptcompanymap(int id)
         {
             if (Session["Globaldeptcompany" + id.ToString()] != null) {
-                var data = Session["Globaldeptcompany" + id.ToString()] as object;
+                var data = Session["Globaldeptcompany" + id.ToString()];
                 return Json(data, JsonRequestBehavior.AllowGet);
             }
             BasicLogic logic = new BasicLogic() { user = GetCurrentUser() };

@@ -119,7 +119,7 @@ namespace SelsaRio.UI.Controllers.rest
                 dv = (DataView)Session["KeyConnectLogic"];
             }
             var logic = new KeyConnectLogic { user = base.GetCurrentUser() };
-            var rst = logic.GetConnectList(query, ref dv) as object;
+            var rst = logic.GetConnectList(query, ref dv);
             if (query.page == 1)
             {
                 Session["KeyConnectLogic"] = dv;
@@ -136,7 +136,7 @@ namespace SelsaRio.UI.Controllers.rest
                 dv = (DataView)Session["KeyConnectLogic"];
             }
             var logic = new KeyConnectLogic { user = base.GetCurrentUser() };
-            var rst = logic.GetListMoreField(query, ref dv) as object;
+            var rst = logic.GetListMoreField(query, ref dv);
             if (query.page == 1)
             {
                 Session["KeyConnectLogic"] = dv;

@@ -486,7 +486,7 @@ namespace SelsaRio.UI.Controllers.rest
             {
                 // No session query text is read or stored here, unlike kpi and list.
                 List<dynamic> list = logic.GetListByHr(query);
-                var result = (List<dynamic>)list;
+                var result = list;
                 var page = new { results = result };
                 return Json(page, JsonRequestBehavior.AllowGet);
             }
