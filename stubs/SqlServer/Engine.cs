@@ -387,8 +387,8 @@ static class Funcs
         c.CreateFunction("left", (object a, long n) => Null(a) ? null : Val.Text(a).Substring(0, (int)Math.Min(n, Val.Text(a).Length)), true);
         c.CreateFunction("tsql_add", (object a, object b) => Add(a, b), true);
         c.CreateFunction("tsql_date", (object a) => Null(a) ? null : Val.DateText(Val.Date(a)), true);
-        c.CreateFunction("tsql_int", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(long)d : a, true);
-        c.CreateFunction("tsql_num", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(double)d : a, true);
+        c.CreateFunction("tsql_int", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (long)d : a, true);
+        c.CreateFunction("tsql_num", (object a) => Null(a) ? null : Val.IsNum(a, out var d) ? (double)d : a, true);
         c.CreateFunction("tsql_to_int", (object a, string type) => Null(a) ? null : Val.IsNum(a, out var d) && d == Math.Truncate(d) ? (object)(long)d
             : type == "bit" && bool.TryParse(Val.Text(a).Trim(), out var b) ? (b ? 1L : 0L) : throw new FormatException($"在将 varchar 值 '{Val.Text(a)}' 转换成数据类型 {type} 时失败。"), true);
         c.CreateFunction("tsql_to_num", (object a, string type) => Null(a) ? null : Val.IsNum(a, out var d) ? (object)(double)d : throw new FormatException($"从数据类型 varchar 转换为 {type} 时出错。"), true);

@@ -198,7 +198,7 @@ class Tds
                         0x6D or 0x3B or 0x3E => n == 4 ? (double)BitConverter.ToSingle(v) : BitConverter.ToDouble(v),
                         0x6F or 0x3D or 0x3A => Val.FromTdsDate(v),
                         0x24 => new Guid(v).ToString(),
-                        0x6E or 0x3C or 0x7A => (n == 4 ? BitConverter.ToInt32(v) : (double)(((long)BitConverter.ToInt32(v) << 32) | BitConverter.ToUInt32(v[4..]))) / 10000.0,
+                        0x6E or 0x3C or 0x7A => (n == 4 ? BitConverter.ToInt32(v) : ((long)BitConverter.ToInt32(v) << 32) | BitConverter.ToUInt32(v[4..])) / 10000.0,
                         _ => n == 1 ? v[0] : n == 2 ? BitConverter.ToInt16(v) : n == 4 ? BitConverter.ToInt32(v) : BitConverter.ToInt64(v)
                     };
                     if (p.Value is double dv && (t == 0x6E || t == 0x3C || t == 0x7A)) p.Value = (decimal)dv;

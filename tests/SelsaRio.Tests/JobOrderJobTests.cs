@@ -74,7 +74,7 @@ namespace SelsaRio.Tests
             int job = Job("Shortlist Job D", Client("Job Client D")), rid = Candidate("Candidate D");
             var c = Signed.As<joborderController>();
             c.add("{\"candidate_ids\":[" + rid + "]}", job, "shortlist");
-            Assert.Contains("Candidate D", ((ContentResult)c.shortlist(job)).Content);
+            Assert.Contains("Candidate D", c.shortlist(job).Content);
         }
 
         [Fact] // re-adding a match-pool candidate already on the job's shortlist, by that row's id
