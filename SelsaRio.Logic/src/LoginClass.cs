@@ -147,11 +147,11 @@ namespace SelsaRio.Logic
             return Login(email, password, ref fullName, ip);
         }
 
-        /// <summary>Sign-in by mobile number alone (the app's trusted device path).</summary>
-        public int LoginByMobile(string mobile, ref string fullName, ref string userName)
+        /// <summary>Sign-in by mobile number (A01.A01108) and the SMS code sent to it.</summary>
+        public int LoginByMobile(string mobile, string smscode, ref string fullName, ref string userName)
         {
             DataRow row = FindUser("A01108=@v", mobile);
-            if (row == null || string.IsNullOrEmpty(mobile))
+            if (row == null || string.IsNullOrEmpty(mobile) || !SmsCodeValid(mobile, smscode))
             {
                 return -1;
             }

@@ -33,6 +33,15 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void MobileSignInNeedsTheSmsCode()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into A01 (A0188,A0101,A01108,A0191,Deleted) values (9105,'U9105','13900009105',1,0) insert into KeyRegisterSMS (phone,Code,SMSTime) values ('13900009105','123456',getdate())");
+            string name = "", userName = "";
+            Assert.Equal(-1, new LoginClass().LoginByMobile("13900009105", "", ref name, ref userName));
+            Assert.Equal(-11, new LoginClass().LoginByMobile("13900009105", "123456", ref name, ref userName)); // right code: refused, no licence ships
+        }
+
+        [Fact]
         public void FormatJsonReadsRequestShapes()
         {
             dynamic d = JsonParser.FormatJson("{\"roleid\":7,\"ids\":[\"3\",5]}");

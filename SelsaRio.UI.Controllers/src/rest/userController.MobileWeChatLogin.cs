@@ -183,6 +183,9 @@ namespace SelsaRio.UI.Controllers.rest
             //手机号码
             string mobile = jd["mobile"];
 
+            //验证码
+            string smscode = jd["smscode"];
+
             // 渠道id
             object channelid = jd["channelid"];
 
@@ -193,7 +196,7 @@ namespace SelsaRio.UI.Controllers.rest
             String username = "";
 
 
-            int user_id = loginLogic.LoginByMobile(mobile, ref name, ref username);
+            int user_id = loginLogic.LoginByMobile(mobile, smscode, ref name, ref username);
 
 
 
