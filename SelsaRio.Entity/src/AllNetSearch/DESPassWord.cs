@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -12,13 +13,13 @@ namespace SelsaRio.Entity.AllNetSearch
         /// des加密
         /// </summary>
         /// <param name="encryptString"></param>
-        /// <param name="encryptKey"></param>
+        /// <param name="encryptKey">null: appSettings AllNetDESKey</param>
         /// <returns></returns>
-        public static string EncryptDES(string encryptString, string encryptKey = "CHANGEME")
+        public static string EncryptDES(string encryptString, string encryptKey = null)
         {
             try
             {
-                byte[] rgbKey = Encoding.ASCII.GetBytes(encryptKey.Substring(0, 8));
+                byte[] rgbKey = Encoding.ASCII.GetBytes((encryptKey ?? ConfigurationManager.AppSettings["AllNetDESKey"]).Substring(0, 8));
                 byte[] rgbIV = rgbKey;
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
                 DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
@@ -43,13 +44,13 @@ namespace SelsaRio.Entity.AllNetSearch
         /// des 解密
         /// </summary>
         /// <param name="decryptString"></param>
-        /// <param name="decryptKey"></param>
+        /// <param name="decryptKey">null: appSettings AllNetDESKey</param>
         /// <returns></returns>
-        public static string DecryptDES(string decryptString, string decryptKey = "CHANGEME")
+        public static string DecryptDES(string decryptString, string decryptKey = null)
         {
             try
             { 
-                byte[] rgbKey = Encoding.ASCII.GetBytes(decryptKey.Substring(0, 8));
+                byte[] rgbKey = Encoding.ASCII.GetBytes((decryptKey ?? ConfigurationManager.AppSettings["AllNetDESKey"]).Substring(0, 8));
                 byte[] rgbIV = rgbKey;
                 byte[] inputByteArray = new byte[decryptString.Length / 2];
                 for (int x = 0; x < decryptString.Length / 2; x++)
