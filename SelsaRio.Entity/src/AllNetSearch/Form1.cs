@@ -29,7 +29,7 @@ namespace SelsaRio.Entity.AllNetSearch
         {
             int iPerID = 0;
             {
-                iPerID = Int32.Parse(DESPassWord.DecryptDES(md5id, "CHANGEME"));
+                iPerID = Int32.Parse(DESPassWord.DecryptDES(md5id));
                 LsDataAccess.TDataAccess adoData = new LsDataAccess.TDataAccess();
                 string strSQL = "";
                 strSQL = "select count(1) from KeyTGDown where ResumeID=" + iPerID.ToString();
@@ -46,7 +46,7 @@ namespace SelsaRio.Entity.AllNetSearch
         {
             int iPerID = 0;
             {
-                iPerID = Int32.Parse(DESPassWord.DecryptDES(md5id, "CHANGEME"));
+                iPerID = Int32.Parse(DESPassWord.DecryptDES(md5id));
                 LsDataAccess.TDataAccess adoData = new LsDataAccess.TDataAccess();
                 string strSQL = "";
                 strSQL = "select ResumeName,Mobile,Email from KeyTGDown where ResumeID=" + iPerID.ToString();
@@ -199,7 +199,7 @@ namespace SelsaRio.Entity.AllNetSearch
                 LsDataAccess.TDataAccess adoData = new LsDataAccess.TDataAccess();
                 string strSQL = "";
                 int iResumeID = 0;
-                iResumeID = Int32.Parse(DESPassWord.DecryptDES(md5id, "CHANGEME"));
+                iResumeID = Int32.Parse(DESPassWord.DecryptDES(md5id));
                 strSQL = "select ResumeName,Mobile,Email from KeyTGDown where ResumeID=" + iResumeID.ToString();
                 SqlDataReader drr = adoData.ExecuteReader(strSQL);
                 while (drr.Read())
@@ -255,7 +255,7 @@ namespace SelsaRio.Entity.AllNetSearch
             //获取点击的查看更多里的简历
             {
                 int id = 0;
-                id = Int32.Parse(DESPassWord.DecryptDES(md5id, "CHANGEME"));
+                id = Int32.Parse(DESPassWord.DecryptDES(md5id));
 
 
                 string serviceUrl = "http://ybapi.lie100.com/router/rest.htm";
@@ -658,7 +658,7 @@ namespace SelsaRio.Entity.AllNetSearch
                 joCompanyTemp1.english_level = new { cn = "", id = "", name = strEnlglish };
 
                 joCompanyTemp1.id = 0;
-                joCompanyTemp1.md5id = DESPassWord.EncryptDES(rd.ResumeId.ToString(), "CHANGEME");
+                joCompanyTemp1.md5id = DESPassWord.EncryptDES(rd.ResumeId.ToString());
 
                 joCompanyTemp1.city = new basic_city()
                 {
