@@ -62,6 +62,18 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"北京某某贸易有限公司\"", json);
         }
 
+        [Fact] // the ad download asks the same client-file right (24010160) as the plain download
+        public void AdDownloadOfAClientFileNeedsTheClientFileRight()
+        {
+            var cmd = new System.Data.SqlClient.SqlCommand("insert into KeyCustomer_Annex (FileName,FileType,Annex) values ('合同.txt','txt',@a)");
+            cmd.Parameters.AddWithValue("@a", new byte[] { 1, 2, 3 });
+            var db = new LsDataAccess.TDataAccess();
+            db.ExecuteNonQuery(cmd);
+            string id = "CU" + db.ExecuteScalar("select max(ID) from KeyCustomer_Annex");
+            Assert.Null(Signed.As<fileController>(9311, "user9311").downloadAD(id, null));
+            Assert.IsType<FileContentResult>(Signed.As<fileController>().downloadAD(id, null));
+        }
+
         [Fact]
         public void LeaveAttachmentOpensAsItsHtmlCopy()
         {

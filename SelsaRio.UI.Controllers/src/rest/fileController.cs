@@ -478,6 +478,11 @@ namespace SelsaRio.UI.Controllers.rest
             FileLogic logic = new FileLogic() { user = GetCurrentUser() };
             string name = "";
             string mime = "";
+            bool have_right=logic.GetOriginFileByIDHaveRight(id);
+            if(!have_right)
+            {
+                return null;
+            }
             byte[] content = logic.GetOriginFileByID(id, out name, out mime);
             if (content == null)
             {
