@@ -168,4 +168,17 @@ namespace SelsaRio.Tests
             Assert.Equal("", m);
         }
     }
+
+    [Collection("Database")]
+    public class ResumeParserSaveTests
+    {
+        // A desired position whose 100th character is a quote is cut there and saved with that quote.
+        [Fact]
+        public void Flag30DesiredPositionWithQuoteAtTheCutIsSaved()
+        {
+            string txt = "标题:钱七\r\n性别:男\r\n手机：13600003333\r\n期望职位：" + new string('a', 99) + "'s assistant\r\n期望薪资：10000\r\n";
+            Assert.True(new Flag30ResumeAnanly().Flag20Info(txt, "-99", "简历", "", ""));
+            Assert.Equal(new string('a', 99) + "'", new LsDataAccess.TDataAccess().ExecuteScalar("select A0204 from ZPResumeInfo where A0118='13600003333'"));
+        }
+    }
 }
