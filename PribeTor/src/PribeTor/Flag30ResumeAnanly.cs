@@ -2801,11 +2801,11 @@ namespace PribeTor
                         A0173 = (getTxt.Substring(zhao42 + str42.Length, chushi - zhao42 - str42.Length)).Replace("：", "").Replace(":", "");
                     }
                 }
-                A0173 = A0173.Replace("'", "''");
                 if (A0173.Length > 100)
                 {
                     A0173 = A0173.Substring(0, 100);
                 }
+                A0173 = A0173.Replace("'", "''");
 
                 //公司
                 string A0179 = "";
