@@ -4021,11 +4021,11 @@ namespace PribeTor
 
                 }
             }
-            A0173 = A0173.Replace("'", "''");
             if (A0173.Length > 100)
             {
                 A0173 = A0173.Substring(0, 100);
             }
+            A0173 = A0173.Replace("'", "''");
             #endregion
 
             bool HandleSuccessNew = false;
