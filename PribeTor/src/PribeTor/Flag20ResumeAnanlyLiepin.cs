@@ -1863,14 +1863,13 @@ namespace PribeTor
                 }
 
 
-                // Quotes are doubled here once, because strA17 is not escaped again when it is
-                // added to the insert.
-                strA17 = strA17.Replace("'", "''");
-
                 if (strA17.Length > 100)
                 {
                     strA17 = strA17.Substring(0, 100);
                 }
+                // Quotes are doubled here once, because strA17 is not escaped again when it is
+                // added to the insert.
+                strA17 = strA17.Replace("'", "''");
                 string strC45 = "";
                 // Company (F4) prefers the "]公司：" form, cutting out the bracket, and ignores plain
                 // 公司： as a boundary so the bracketed label does not end at itself.
