@@ -3799,12 +3799,11 @@ namespace PribeTor
                 }
 
 
-                strA17 = strA17.Replace("'", "''");
-
                 if (strA17.Length > 100)
                 {
                     strA17 = strA17.Substring(0, 100);
                 }
+                strA17 = strA17.Replace("'", "''");
                 string strC45 = "";
                 // Company only from 公司：; no bracketed "]公司：" form and no later GetF4 fallback in
                 // this variant.
