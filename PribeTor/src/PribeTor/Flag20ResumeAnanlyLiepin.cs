@@ -5432,12 +5432,11 @@ namespace PribeTor
             }
            
 
-            strA17 = strA17.Replace("'", "''");
-
             if (strA17.Length > 100)
             {
                 strA17 = strA17.Substring(0, 100);
             }
+            strA17 = strA17.Replace("'", "''");
 
             LsDataAccess.TDataAccess objC = new TDataAccess();
 
