@@ -1809,13 +1809,13 @@ namespace PribeTor
                         strCan5 = getTxt.Substring(i22Index + i22.Length, i11111 - i22Index - i22.Length).Replace("：", "").Replace(":", "");
                     }
                 }
-                // Quotes are doubled here. That is why strCan5 is inserted below without another
-                // Replace.
-                strCan5 = strCan5.Replace("'", "''");
                 if (strCan5.Length > 100)
                 {
                     strCan5 = strCan5.Substring(0, 100);
                 }
+                // Quotes are doubled here. That is why strCan5 is inserted below without another
+                // Replace.
+                strCan5 = strCan5.Replace("'", "''");
                 // i82111111 is the latest employer and goes to F4. i82111112 is the job title and
                 // goes to A0206.
                 string i82111111 = "";
