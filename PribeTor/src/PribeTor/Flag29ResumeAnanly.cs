@@ -3838,11 +3838,11 @@ namespace PribeTor
                         strCan5 = getTxt.Substring(i22Index + i22.Length, i11111 - i22Index - i22.Length).Replace("：", "").Replace(":", "");
                     }
                 }
-                strCan5 = strCan5.Replace("'", "''");
                 if (strCan5.Length > 100)
                 {
                     strCan5 = strCan5.Substring(0, 100);
                 }
+                strCan5 = strCan5.Replace("'", "''");
                 string i82111111 = "";
 
                 // Only "公司：" is read for the employer. "]公司：" is not a label in this variant.
