@@ -5384,11 +5384,11 @@ namespace PribeTor
                     strCan5 = getTxt.Substring(i22Index + i22.Length, i11111 - i22Index - i22.Length).Replace("：", "").Replace(":", "");
                 }
             }
-            strCan5 = strCan5.Replace("'", "''");
             if (strCan5.Length > 100)
             {
                 strCan5 = strCan5.Substring(0, 100);
             }
+            strCan5 = strCan5.Replace("'", "''");
 
             TDataAccess TDA1 = new TDataAccess();
             try
