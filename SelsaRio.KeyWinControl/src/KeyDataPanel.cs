@@ -137,12 +137,12 @@ namespace SelsaRio.KeyWinControl
         /// </summary>
         public void OnBeforeEditorCreate()
         {
-            #region 人才库项目基本表
+            #region 客户基本表
             // Only the first entry of UpdateTables picks the rule set. The name is trimmed and
-            // upper-cased, so "keyproject " also matches.
-            if (UpdateTables[0].TableName.Trim().ToUpper() == "KEYPROJECT")
+            // upper-cased, so "keycustomer " also matches.
+            if (UpdateTables[0].TableName.Trim().ToUpper() == "KEYCUSTOMER")
             {
-                // 重置项目的字段显示
+                // 重置客户的字段显示
                 foreach (TDBField f in FieldList)
                 {
                     if (f.ColName.ToLower() == "ccreater")
@@ -180,7 +180,7 @@ namespace SelsaRio.KeyWinControl
                     }
                     else if (f.ColName.ToLower() == "cno" && _ID == 0)
                     {
-                        // A 14-digit timestamp to the second. Two new projects created in the same
+                        // A 14-digit timestamp to the second. Two new clients created in the same
                         // second get the same value.
                         f.ColDefault = DateTime.Now.ToString("yyyyMMddHHmmss");
                         continue;

@@ -43,5 +43,20 @@ namespace SelsaRio.Tests
             Assert.Equal("想看机会", Field("CVStatus").ColDefault);
             Assert.Equal(0, Field("A0110").ColVisible);
         }
+
+        [Fact]
+        public void NewProjectTakesTheUserAsCreatorAndHidesTheCounts()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ySysColumns (tablename,colname,ColType,ColNull,ColDefault,EditFormat,ColVisible,columnid,colorder) values "
+                + "('KeyProject','PCreater','NVARCHAR','1','','',1,9011,1),('KeyProject','PStatus','NVARCHAR','1','','',1,9012,2),"
+                + "('KeyProject','CVCnt','INT','1','','',1,9013,3)");
+            KeyShareData.ClearSystemData();
+            ArrayList fields = new KeyDataPanel().CreateControls(5, "select * from KeyProject where ID=0",
+                new[] { new TUpdateTable("KeyProject", "ID=0") }, new TDataPanelInterface(true, true), 0);
+            TDBField Field(string name) => fields.Cast<TDBField>().First(f => f.ColName == name);
+            Assert.Equal("5", Field("PCreater").ColDefault);
+            Assert.Equal("0", Field("PStatus").ColDefault);
+            Assert.Equal(0, Field("CVCnt").ColVisible);
+        }
     }
 }
