@@ -53,6 +53,12 @@ namespace SelsaRio.Logic
 
             //把keymatching里边包含的ResumeID的人置为IsIn=1，表示已经入库。
             sql = "update KeyMatching set IsIn=1 where PID=" + PID.ToString() + " and RID in (" + l + ")";
+            // With locking on, nothing is marked while the lock check below refuses the call.
+            if (GlobalView.GetLockAddtoProjectFlagParam() == "1" &&
+                GlobalView.LockFlag1() > 0)
+            {
+                sql = sql + " and not exists(select * from ZPResumeInfo_Block where ResumeID in (" + l + ") and BlockDate>getdate() and BlockUser<>" + user.UserID + ")";
+            }
             access.ExecuteNonQuery(sql);
             sql = "select count(1) from KeyMatching where PID=" + PID.ToString() + " and isnull(IsIn,0)=0";
             // Must run after the IsIn update above, so MatchCnt counts only the matches not yet

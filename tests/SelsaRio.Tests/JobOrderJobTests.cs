@@ -96,6 +96,29 @@ namespace SelsaRio.Tests
             Assert.Equal(0, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where PID=" + job)));
         }
 
+        [Fact] // with locking on, a pool candidate locked by another user refuses the whole add
+        public void RefusedMatchAddLeavesThePoolAsItWas()
+        {
+            int job = Job("Match Job M", Client("Job Client M")), free = Candidate("Candidate M1"), held = Candidate("Candidate M2");
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + free + ",0)");
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + held + ",0)");
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_Block (BlockProject,ResumeID,BlockUser,BlockDate) values (0," + held + ",15,dateadd(day,1,getdate()))");
+            // the lock settings as GlobalView caches them (LockAddtoProjectFlag, lock time of flag 1); "-1" and -1 read them again
+            System.Type view = typeof(SelsaRio.Logic.JobOrderLogic).Assembly.GetType("SelsaRio.Logic.GlobalView");
+            view.GetField("_LockAddtoProjectFlag").SetValue(null, "1");
+            view.GetField("_LockFlag1").SetValue(null, 24);
+            try
+            {
+                Assert.Contains("简历被锁定", Signed.Json(Signed.As<joborderController>().addmatchresumetoprojectapp("{\"candidate_ids\":[" + free + "," + held + "]}", job, null)));
+            }
+            finally
+            {
+                view.GetField("_LockAddtoProjectFlag").SetValue(null, "-1");
+                view.GetField("_LockFlag1").SetValue(null, -1);
+            }
+            Assert.Equal(2, System.Convert.ToInt32(Scalar("select count(1) from KeyMatching where isnull(IsIn,0)=0 and PID=" + job)));
+        }
+
         [Fact] // J26
         public void PipelineStepsMoveTheShortlistRow()
         {
