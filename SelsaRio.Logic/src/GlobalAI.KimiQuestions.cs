@@ -159,6 +159,11 @@ namespace SelsaRio.Logic
             var tszc = "";
 
             tszc = "用户将提供给你一份简历内容，请你完整解析简历所有内容，解析后内容要保持完整不要少内容，不要做总结，同时能自动按公司名称生成这个公司的介绍信息放到公司介绍，工作内容要从简历上取完整不要少字，项目内容要从简历上取完整不要少字，以 JSON 的形式输出，输出的 JSON 需遵守以下的格式：{\"city\": <当前城市>,\"dateOfBirth\": <出生日期>,\"email\": <邮箱>,\"chineseName\":<姓名>,\"gender\": <男性输出1，女性输出2>,\"height\": <身高，单位cm>,\"yearsofservice\": <工作年限，自动计算出单位年>,\"marrysituation\": <婚育状态，候选集为：未婚，已婚，已婚未育，已婚已育，离异，其他>,\"language\": <语言能力>,\"managerialstyle\": <管理风格>,\"character\": <性格特征>,\"familybackground\": <家庭背景>,\"motivation\": <论文著作>,\"school\": <最高学历的学校名字>,\"firstxl\": <第一学历>,\"lastxl\": <最高学历>,\"mobile\": <手机>,\"annualSalary\": <候选人你年薪，输出为纯阿拉伯数字，比如：300000>,\"expectedsalary\": <期望薪资>,\"account\": <籍贯，输出为城市名字>,\"rctitle\": <根据候选人的履历，推测人选的级别>,\"experiences\": [{\"end\": <结束时间>,\"title\": <职位>,\"dept\": <部门>,\"start\": <开始时间>,\"name\": <公司名称>,\"CompanyProfile\": <公司介绍,自动换行>,\"description\": <工作内容,自动换行>,\"report\": <汇总对象>,\"subordinate\":<下属人数>\"leaveReason\":<离职原因>},],\"educationexperiences\": [{\"end\":<结束时间>,\"major\":<专业>,\"start\":<开始时间>,\"school\":<学校>,\"f6\": <学历>,\"description\": <专业描述>,\"f7\": <是否统招>,\"f985\": <是否985>,\"f211\": <是否211>}],\"projectexperiences\": [{\"end\":<结束时间>,\"projectname\":<项目名称>,\"start\":<开始时间>,\"title\":<项目职位>,\"description\": <项目内容>,}],\"evaluate\":<按简历内容生成猎头顾问评价>,\"tags\":<证书>}";
+            // 项目和客户的问答发送所问的问题
+            if (authParam.module != null && (authParam.module == "project" || authParam.module == "client"))
+            {
+                tszc = Convert.ToString(authParam.ask);
+            }
             messagez_userall.content = tszc;
             kmchatparam.messages.Add(messagez_userall);
             var parems = Newtonsoft.Json.JsonConvert.SerializeObject(kmchatparam);
