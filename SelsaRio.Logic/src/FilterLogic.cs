@@ -325,8 +325,8 @@ namespace SelsaRio.Logic
             System.Data.SqlClient.SqlDataReader drts = daccess.ExecuteReader(sql);
             while (drts.Read())
             {
-                // Both F18 and F20 are read as folder id lists. When both are set, two FolderID IN
-                // conditions are ANDed, so only folders present in both lists match.
+                // F18 is read as a folder id list and F20 as the owner (the user id AddFilter
+                // stores from owner__eq), matched against the candidate's creator.
                 if (drts["F18C"].ToString() == "1")
                 {
                     if (drts["F18"].ToString().Trim() != "")
@@ -342,10 +342,10 @@ namespace SelsaRio.Logic
                 {
                     if (drts["F20"].ToString().Trim() != "")
                     {
-                        string folders = SqlNumberList(drts["F20"].ToString());
-                        if (folders != "")
+                        string owners = SqlNumberList(drts["F20"].ToString());
+                        if (owners != "")
                         {
-                            b = b + " and ( FolderID in (" + folders + "))";
+                            b = b + " and ( ZPResumeInfo.CreUser in (" + owners + "))";
                         }
                     }
                 }
