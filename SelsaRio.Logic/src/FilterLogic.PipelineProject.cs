@@ -180,8 +180,8 @@ namespace SelsaRio.Logic
             }
             else
             {
-                // This entry is added before the reload below, so its count always comes from the
-                // strPJ8883 value passed in, even if the reload changes it.
+                // This entry is added before the reload below, so its count is set again after
+                // it.
                 joborder_filter job = new joborder_filter { count = int.Parse(strPJ8883), favorite = true, id = -888388, name = "未推荐" };
                 job.QueryItem.Add("cStatus", "Shortlist");
                 job.QueryItem.Add("jobStatus__eq", "Live");
@@ -218,6 +218,7 @@ namespace SelsaRio.Logic
                     }
                     //end                
                 }
+                job.count = int.Parse(strPJ8883);
 
                 // Every entry from here on reads the counts as they stand after any reload.
                 job = new joborder_filter { count = int.Parse(strPJ8887), favorite = true, id = -888788, name = "推荐" };
