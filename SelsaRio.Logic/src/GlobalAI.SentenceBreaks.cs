@@ -17,9 +17,8 @@ namespace SelsaRio.Logic {
             strContent = strContent.Replace("1.\r\n", "1.").Replace("2.\r\n", "2.").Replace("3.\r\n", "3.").Replace("4.\r\n", "4.").Replace("5.\r\n", "5.").Replace("6.\r\n", "6.").Replace("7.\r\n", "7.").Replace("8.\r\n", "8.").Replace("9.\r\n", "9.").Replace("10.\r\n", "10.").Replace("11.\r\n", "11.").Replace("12.\r\n", "12.");
             // A full-width "。" after a marker is rewritten to ASCII ".", so "1。" reads "1.".
             strContent = strContent.Replace("1。\r\n", "1.").Replace("2。\r\n", "2.").Replace("3。\r\n", "3.").Replace("4。\r\n", "4.").Replace("5。\r\n", "5.").Replace("6。\r\n", "6.").Replace("7。\r\n", "7.").Replace("8。\r\n", "8.").Replace("9。\r\n", "9.").Replace("10。\r\n", "10.").Replace("11。\r\n", "11.").Replace("12。\r\n", "12.");
-            // Only a lone marker a–e is matched, so "the end." keeps its break.
-            strContent = System.Text.RegularExpressions.Regex.Replace(strContent, "(?<![A-Za-z])([a-e])\\.\r\n", "$1.");
-            strContent = System.Text.RegularExpressions.Regex.Replace(strContent, "(?<![A-Za-z])([A-E])\\.\r\n", "$1.");
+            // Only a lone marker a–e or A–E is matched, so "the end." keeps its break.
+            strContent = System.Text.RegularExpressions.Regex.Replace(strContent, "(?<![A-Za-z])([a-eA-E])\\.\r\n", "$1.");
             return strContent;
         }
     }
