@@ -18,7 +18,7 @@ namespace SelsaRio.Logic
     {
         /// <summary>
         /// Copies each saved draft in cd.ids into the main résumé tables, then deletes the drafts.
-        /// Always reports success, because a failure for one id is swallowed and the loop moves on.
+        /// A draft whose copy throws is kept (taken out of cd.ids) and the result reports failure.
         /// </summary>
         public object InputCV(dynamic cd)
         {
@@ -30,6 +30,7 @@ namespace SelsaRio.Logic
             string HY = "";
             string HYBM = "";
             string ZYBM = "";
+            bool ok = true;
             // Only the last entry of cd.industry is kept, in both its code (HY) and its name
             // (HYBM). The same goes for cd.function below.
             if (cd != null)
@@ -180,15 +181,14 @@ namespace SelsaRio.Logic
                 }
                 catch (Exception)
                 {
+                    ((Newtonsoft.Json.Linq.JArray)cd.ids).First(t => (int)t == r).Remove();
+                    ok = false;
                 }
             }
-            // Delete(cd) runs after the loop whatever happened per id, so a draft whose copy threw
-            // inside the try is still deleted.
+            // Only the drafts that were copied are left in cd.ids to be deleted.
             Delete(cd);
 
-            // The boolean is always true and the message is always the fixed success text, even if
-            // some ids were not copied.
-            return new c<bool, string, string>(true, "", "操作成功");
+            return new c<bool, string, string>(ok, "", ok ? "操作成功" : "操作失败");
         }
     }
 }
