@@ -158,6 +158,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ChinaHrQuestionMarkBeforeLabelsKeepsName()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.chinahr.com\">中华英才网，找你爱的工作", "简历??\n姓名：张三\n性别：男\n手机：13800138000\n工作经验\n2018.03-2020.06 上海星辰科技有限公司 工程师", 333);
+            Assert.Equal("张三", p.Pusernamejob.Trim());
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

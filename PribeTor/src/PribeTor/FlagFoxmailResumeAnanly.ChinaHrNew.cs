@@ -19,9 +19,10 @@ namespace PribeTor
             string strTitle = "", strTxt = "";
             try
             {
-                // Vertical tabs are removed before any index is taken, so every position stored
+                // Vertical tabs and question marks (which usually come from characters that could
+                // not be decoded) are removed before any index is taken, so every position stored
                 // below refers to this cleaned text.
-                getTxt = getTxt.Replace("\v", "");
+                getTxt = getTxt.Replace("\v", "").Replace("/?", "").Replace("?/", "").Replace("?", "");
                 GetBaseInfo Getinfo = new GetBaseInfo();
                 ClearHtml cHtml = new ClearHtml();
 
@@ -604,11 +605,6 @@ namespace PribeTor
 
                 #region 工作经验开始
                 string wkjy = "";
-                // Question marks, which usually come from characters that could not be decoded,
-                // are removed here, after all the markers above were found. The markers stay valid
-                // only if getTxt had no "?" before this point. Everything from here on reads the
-                // cleaned text.
-                getTxt = getTxt.Replace("/?", "").Replace("?/", "").Replace("?", "");
                 try
                 {
                     // begini is the number of characters skipped after the section start, so the
