@@ -176,9 +176,8 @@ namespace SelsaRio.Logic
                 }
                 op.lsrstatus = drv["lsrstatus"].ToString();
                 op.address = drv["address"].ToString();
-                // resumeid must be numeric; a null value throws here and leaves lsrstatus and
-                // address set but ishare unset.
-                op.resumeid = int.Parse(drv["resumeid"].ToString());
+                // A contact added through the form has no résumé: a null resumeid stays 0.
+                op.resumeid = Convert.IsDBNull(drv["resumeid"]) ? 0 : int.Parse(drv["resumeid"].ToString());
                 op.ishare = drv["share"].ToString();
             }
             catch(Exception e)

@@ -85,6 +85,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"sharelist\":[{\"id\":15", json);
         }
 
+        [Fact] // a contact added through the form has no résumé id
+        public void AKeyContactAddedThroughTheFormShowsItsShareFlag()
+        {
+            var c = Signed.As<oaController>();
+            string id = (string)Newtonsoft.Json.Linq.JObject.Parse(Signed.Json(c.makekeyconnect("{\"CName\":\"表单联系人\",\"fid\":0,\"ishare\":1}")))["data"];
+            Assert.Contains("\"ishare\":\"1\"", Signed.Json(c.getKeyConnectById(int.Parse(id))));
+        }
+
         [Fact]
         public void AKeyContactListFilteredByStatusIsListed()
         {
