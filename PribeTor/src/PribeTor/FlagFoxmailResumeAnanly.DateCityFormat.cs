@@ -200,7 +200,7 @@ namespace PribeTor
             {
                 return "深圳";
             }
-            if (strPN.IndexOf("hangzhou") >= 0)
+            if (strPN.IndexOf("hangzhou") >= 0 && strPN.IndexOf("changzhou") < 0)
             {
                 return "杭州";
             }
