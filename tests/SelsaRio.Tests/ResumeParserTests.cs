@@ -172,6 +172,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void EnglishCityChangzhouIsNotHangzhou()
+        {
+            Assert.Equal("常州", GetBaseInfo.CityEnglishToChinese("Changzhou, Jiangsu"));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -310,7 +310,7 @@ namespace PribeTor
 
         public static string CityEnglishToChinese(string str)
         {
-            string[] map = { "beijing", "北京", "shanghai", "上海", "guangzhou", "广州", "shenzhen", "深圳", "hangzhou", "杭州", "nanjing", "南京", "suzhou", "苏州", "tianjin", "天津", "chongqing", "重庆", "chengdu", "成都", "wuhan", "武汉", "xi'an", "西安", "xian", "西安", "dalian", "大连", "qingdao", "青岛", "xiamen", "厦门", "shenyang", "沈阳", "changsha", "长沙", "ningbo", "宁波", "wuxi", "无锡", "hong kong", "香港", "hongkong", "香港", "taipei", "台北" };
+            string[] map = { "beijing", "北京", "shanghai", "上海", "guangzhou", "广州", "shenzhen", "深圳", "changzhou", "常州", "hangzhou", "杭州", "nanjing", "南京", "suzhou", "苏州", "tianjin", "天津", "chongqing", "重庆", "chengdu", "成都", "wuhan", "武汉", "xi'an", "西安", "xian", "西安", "dalian", "大连", "qingdao", "青岛", "xiamen", "厦门", "shenyang", "沈阳", "changsha", "长沙", "ningbo", "宁波", "wuxi", "无锡", "hong kong", "香港", "hongkong", "香港", "taipei", "台北" };
             string t = (str ?? "").ToLower().Trim();
             for (int i = 0; i < map.Length; i += 2)
             {
