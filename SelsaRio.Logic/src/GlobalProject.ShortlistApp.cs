@@ -383,12 +383,10 @@ namespace SelsaRio.Logic
                                 {
                                     lyitem litem = new lyitem();
                                     litem.item = cccItemv["item"].ToString();
-                                    // amount, num and total are parsed as int, so a row with a
-                                    // null or fractional value throws. The rest of this shortlist
-                                    // row is then abandoned.
+                                    // total is a float column: a fractional value is rounded.
                                     litem.amount = int.Parse(cccItemv["amount"].ToString());
                                     litem.num = int.Parse(cccItemv["num"].ToString());
-                                    litem.total = int.Parse(cccItemv["total"].ToString());
+                                    litem.total = Convert.ToInt32(cccItemv["total"]);
                                     litem.note = cccItemv["note"].ToString();
                                     lyitems.Add(litem);
                                 }
@@ -397,7 +395,7 @@ namespace SelsaRio.Logic
                                     dateAdded = jobOrderNoterv["ModifyDate"].ToString(),
                                     salaryStructure = ccc1[0]["Remark"].ToString(),
                                     jobsubmission = int.Parse(jobOrderNoterv["ID"].ToString()),
-                                    annualSalary = int.Parse(ccc1[0]["YearMoney"].ToString()),
+                                    annualSalary = Convert.ToInt32(ccc1[0]["YearMoney"]),
                                     signDate = ccc1[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                     onboardDate = ccc1[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                     type = jobOrderNoterv["Type"].ToString(),
@@ -405,7 +403,7 @@ namespace SelsaRio.Logic
                                     active = jobOrderNoteDvalid,
                                     statusly = jobOrderNoterv["NoteStatus"].ToString(),
                                     details = lyitems,
-                                    fee = int.Parse(ccc1[0]["ProjectMoney"].ToString()),
+                                    fee = Convert.ToInt32(ccc1[0]["ProjectMoney"]),
                                     notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(jobOrderNoterv["NoteStatus"].ToString()),
                                     user = new joborder_shortlist_detail_user()
                                     {
@@ -608,7 +606,7 @@ namespace SelsaRio.Logic
                                 joborder_shortlist_detail_Invoice jjd3 = new joborder_shortlist_detail_Invoice()
                                 {
                                     joborder = int.Parse(ccc1[0]["PID"].ToString()),
-                                    invoiceAmount = int.Parse(ccc1[0]["ProjectMoney"].ToString()),
+                                    invoiceAmount = Convert.ToSingle(ccc1[0]["ProjectMoney"]),
                                     invalidReason = string.Empty,
                                     clientContract = string.Empty,
                                     jobsubmission = int.Parse(jobOrderNoterv["ID"].ToString()),

@@ -148,6 +148,16 @@ namespace SelsaRio.Tests
                 Assert.Equal("Candidate E 2024-06-01", d.MainDocumentPart.Document.InnerText);
         }
 
+        [Fact] // an offer whose fee has cents
+        public void ShortlistDetailShowsAnOfferWithCents()
+        {
+            int job = Job("Cents Job N", Client("Job Client N")), rid = Candidate("Candidate N");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,LastA0188,lastUpdateDate) values (" + job + "," + rid + ",1,-99,getdate())");
+            var c = Signed.As<joborderController>();
+            c.offersign("{\"signDate\":\"2024-05-10\",\"annualSalary\":300000,\"fee\":60000.5}", sid);
+            Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetailapp(sid, job)));
+        }
+
         [Fact] // a rejection without a note still marks the shortlist row rejected
         public void ShortlistRowRejectedWithoutANoteIsRejected()
         {
