@@ -431,11 +431,10 @@ namespace SelsaRio.Logic
                                     {
                                         lyitem item = new lyitem();
                                         item.item = drv1["item"].ToString();
-                                        // Amount, num and total must parse as whole numbers. A
-                                        // decimal value throws and abandons the whole row.
+                                        // total is a float column: a fractional value is rounded.
                                         item.amount = Convert.ToInt32(drv1["amount"].ToString());
                                         item.num = Convert.ToInt32(drv1["num"].ToString());
-                                        item.total = Convert.ToInt32(drv1["total"].ToString());
+                                        item.total = Convert.ToInt32(drv1["total"]);
                                         item.note = drv1["note"].ToString();
                                         details1.Add(item);
                                     }
@@ -444,7 +443,7 @@ namespace SelsaRio.Logic
                                         dateAdded = drv2["ModifyDate"].ToString(),
                                         salaryStructure = dv1[0]["Remark"].ToString(),
                                         jobsubmission = Convert.ToInt32(drv2["ID"].ToString()),
-                                        annualSalary = Convert.ToInt32(dv1[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(dv1[0]["YearMoney"]),
                                         signDate = dv1[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = dv1[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = drv2["Type"].ToString(),
@@ -452,7 +451,7 @@ namespace SelsaRio.Logic
                                         active = active,
                                         statusly = drv2["NoteStatus"].ToString(),
                                         details = details1,
-                                        fee = Convert.ToInt32(dv1[0]["ProjectMoney"].ToString()),
+                                        fee = Convert.ToInt32(dv1[0]["ProjectMoney"]),
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(drv2["NoteStatus"].ToString()),
                                         user = new joborder_shortlist_detail_user()
                                         {
@@ -674,7 +673,7 @@ namespace SelsaRio.Logic
                                         joborder_shortlist_detail_Invoice Invoice = new joborder_shortlist_detail_Invoice()
                                         {
                                             joborder = Convert.ToInt32(dv1[0]["PID"].ToString()),
-                                            invoiceAmount = Convert.ToInt32(dv1[0]["ProjectMoney"].ToString()),
+                                            invoiceAmount = Convert.ToSingle(dv1[0]["ProjectMoney"]),
                                             invalidReason = string.Empty,
                                             clientContract = string.Empty,
                                             jobsubmission = Convert.ToInt32(drv2["ID"].ToString()),
