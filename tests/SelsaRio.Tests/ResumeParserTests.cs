@@ -178,6 +178,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void CrewSeaServiceDateOnLastLinesIsRead()
+        {
+            Assert.Equal("", jiexicrewcn.jidongwork(new[] { "2015年3月至2016年5月" }, null, null).Rows[0]["title"]);
+            Assert.Equal("中远", jiexicrewcn.jidongwork(new[] { "2015年3月至2016年5月", "三副", "中远", "散货船", "2万吨" }, null, null).Rows[0]["company_name"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

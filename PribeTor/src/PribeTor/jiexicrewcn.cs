@@ -592,27 +592,27 @@ namespace PribeTor
                     dr1["start"] = value.Substring(0, toPos);
                     dr1["end"] = value.Substring(toPos + 1, (value.Length - toPos - 1));
                     dr1["is_current"] = "0";
-                    // This branch needs i + 1 to exist but is reached only when it does not, so it
-                    // would throw.
-                    if (i + 2 > jidongfulltextvar.Length)
+                    // Each branch reads only the lines that exist; a date on the last line gets an
+                    // empty title.
+                    if (i + 2 >= jidongfulltextvar.Length)
                     {
                         dr1["company_name"] = "";
-                        dr1["title"] = jidongfulltextvar[i + 1];
+                        dr1["title"] = i + 1 < jidongfulltextvar.Length ? jidongfulltextvar[i + 1] : "";
                     }
-                    else if (i + 3 > jidongfulltextvar.Length)
+                    else if (i + 3 >= jidongfulltextvar.Length)
                     {
 
                         dr1["company_name"] = jidongfulltextvar[i + 2];
                         dr1["title"] = jidongfulltextvar[i + 1];
                     }
-                    else if (i + 4 > jidongfulltextvar.Length)
+                    else if (i + 4 >= jidongfulltextvar.Length)
                     {
                         dr1["company_name"] = jidongfulltextvar[i + 2];
                         dr1["title"] = jidongfulltextvar[i + 1];
                         dr1["description"] = "船舶类型：" + jidongfulltextvar[i + 3];
 
                     }
-                    else if (i + 5 > jidongfulltextvar.Length)
+                    else if (i + 5 >= jidongfulltextvar.Length)
                     {
                         dr1["company_name"] = jidongfulltextvar[i + 2];
                         dr1["title"] = jidongfulltextvar[i + 1];
