@@ -1,3 +1,4 @@
+using System.Linq;
 using LsDataAccess;
 using SelsaRio.Entity;
 using SelsaRio.UI.Controllers.rest;
@@ -35,6 +36,19 @@ namespace SelsaRio.Tests
                 + "\"LastCompany\":\"\",\"LastSchool\":\"复旦大学\",\"ExpectAreas\":[\"上海\"],\"ExpectPositions\":[\"销售\"]}}");
             var candidate = SelsaRio.Entity.AllNetSearch.Form1.GetBasicCandidateByDataRowViewForAllNet(hit);
             Assert.Equal("吴九先生", candidate.chineseName);
+        }
+
+        [Fact] // the all-net search's form values go url-encoded: a keyword with '+' and '&' reaches the service whole
+        public void AllNetSearchSendsAKeywordWithPlusAndAmpersandWhole()
+        {
+            using (var s = new OutsideServices.OutsideServer(System.Configuration.ConfigurationManager.AppSettings["url:http://ybapi.lie100.com"] + "/"))
+            {
+                s.Replies["/router/rest.htm"] = Newtonsoft.Json.Linq.JObject.Parse("{\"code\":1}");
+                int n = 0;
+                new SelsaRio.Entity.AllNetSearch.Form1().button1Click(new QueryParams { page = 1, paginate_by = 10, keyword = "C++ & Java" }, ref n, -99);
+                var form = s.Requests[0].Value.Split('&').Select(p => p.Split('=')).ToDictionary(p => p[0], p => System.Uri.UnescapeDataString(p[1]));
+                Assert.Equal("C++ & Java", (string)Newtonsoft.Json.Linq.JObject.Parse(form["searchRequest"])["q"]);
+            }
         }
 
         [Fact]

@@ -887,10 +887,10 @@ namespace SelsaRio.Entity.AllNetSearch
         }
 
 
-        //创建签名方法：
+        //创建签名方法：param is the url-encoded body (FormatBizQueryParaMap); the signature covers its values unencoded
         private string getSigParam(string param, string secret)
         {
-            string sign = UserMd5(secret + ";" + param + ";" + secret); ;
+            string sign = UserMd5(secret + ";" + Uri.UnescapeDataString(param) + ";" + secret); ;
             return sign;
         }
 
@@ -927,7 +927,7 @@ namespace SelsaRio.Entity.AllNetSearch
                     {
                         string key = pair.Key;
                         string val = pair.Value;
-                        buff += key + "=" + val + "&";
+                        buff += key + "=" + Uri.EscapeDataString(val ?? "") + "&";
                     }
                 }
 
