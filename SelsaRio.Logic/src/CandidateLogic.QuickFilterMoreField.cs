@@ -1130,14 +1130,18 @@ namespace SelsaRio.Logic
 					filter = filter + " and ZPResumeInfo.A0103 like '%-" + DateTime.Now.ToString("MM") + "-%'";
 				}
 			}
-			// Both bounds are needed. A small gt (for example 25 when it is now 2024) is read as
-			// an age, so ages 25–35 become birth years 1989–1999 compared on A0104. Otherwise the
-			// values are birth years compared on A0103.
+			// Both bounds are needed. A gt within 20 years of now is a work-start year, compared as
+			// years of work on A0104. Two-digit bounds are ages: A0103 matches them as text or as the
+			// birth years they give (ages 25–35 in 2024: 1989–1999). Otherwise they are birth years on A0103.
 			if (queryParams.dateOfBirth__year_gt != 0 && queryParams.dateOfBirth__year_lt != 0)
 			{
 				if (DateTime.Now.Year - queryParams.dateOfBirth__year_gt < 20)
 				{
 					filter = filter + " and ( ZPResumeInfo.A0104 between '" + Convert.ToString(DateTime.Now.Year - queryParams.dateOfBirth__year_lt) + "' and '" + Convert.ToString(DateTime.Now.Year - queryParams.dateOfBirth__year_gt) + "') ";
+				}
+				else if (queryParams.dateOfBirth__year_gt.ToString().Length == 2)
+				{
+					filter = filter + " and ( ZPResumeInfo.A0103 between '" + queryParams.dateOfBirth__year_gt + "' and '" + queryParams.dateOfBirth__year_lt + "' or ZPResumeInfo.A0103 between '" + Convert.ToString(DateTime.Now.Year - queryParams.dateOfBirth__year_lt) + "' and '" + Convert.ToString(DateTime.Now.Year - queryParams.dateOfBirth__year_gt) + "') ";
 				}
 				else
 				{

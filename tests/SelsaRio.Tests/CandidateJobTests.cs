@@ -52,6 +52,15 @@ namespace SelsaRio.Tests
             }
         }
 
+        [Fact] // age bounds 25 and 35: a candidate born 30 years ago
+        public void J9AgeBoundsFindACandidateByBirthYear()
+        {
+            int id = Seed("年龄王五");
+            new TDataAccess().ExecuteNonQuery("update ZPResumeInfo set A0103='" + (DateTime.Now.Year - 30) + "-03-01' where ID=" + id);
+            string json = Signed.Json(Signed.As<candidateController>().list(new QueryParams { page = 1, paginate_by = 10, dateOfBirth__year_gt = 25, dateOfBirth__year_lt = 35 }));
+            Assert.Contains("年龄王五", json);
+        }
+
         [Fact]
         public void J10DetailsShowTheCandidate()
         {
