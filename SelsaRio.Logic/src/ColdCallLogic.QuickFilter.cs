@@ -1452,6 +1452,10 @@ namespace SelsaRio.Logic
                     {
                         filter += " and (ZPResumeInfoAutoSave.ID in (select ResumeID from zpresumework where YearB is not null and YearB<>'' and YearB between '" + queryParams.dateOfBirth__year_gt + "' and '" + queryParams.dateOfBirth__year_lt + "')) ";
                     }
+                    else if (queryParams.dateOfBirth__year_gt.ToString().Length == 2)//年龄 → 出生年份
+                    {
+                        filter += " and ( ZPResumeInfoAutoSave.A0103 between '" + (DateTime.Now.Year - queryParams.dateOfBirth__year_lt) + "' and '" + (DateTime.Now.Year - queryParams.dateOfBirth__year_gt) + "') ";
+                    }
                     else
                     {
                         filter += " and ( ZPResumeInfoAutoSave.A0103 between '" + queryParams.dateOfBirth__year_gt + "' and '" + queryParams.dateOfBirth__year_lt + "') ";
