@@ -114,7 +114,11 @@ namespace SelsaRio.Logic
                     {
                         if (authParam.candidateidlist != null)
                         {
-                            string resume = da.ExecuteScalar("select content from zpresumeinfo_3 where resumeid=" + SqlText(authParam.candidateidlist[0].ToString()));//去简历原始表取数据
+                            object resume = da.ExecuteScalar("select content from zpresumeinfo_3 where resumeid=" + SqlText(authParam.candidateidlist[0].ToString()));//去简历原始表取数据
+                            if (System.Convert.IsDBNull(resume) || resume == null)
+                            {
+                                return new { chk = false, token = "", message = "简历原件出错。" };
+                            }
                             if (resume.ToString().IndexOf("</span>") > 0 || resume.ToString().IndexOf("</div>") > 0)
                             {
                                 resume = PribeTor.ClearHtml.parsehtmlHaveSpace(resume.ToString());//清除html标签格式
