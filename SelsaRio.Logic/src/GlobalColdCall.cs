@@ -981,7 +981,7 @@ namespace SelsaRio.Logic
                     strResult = ts.Hours + "小时前";
 
                 }
-                else if (ts.Hours == 0 && ts.Minutes <= 60)
+                else if (ts.Days == 0 && ts.Hours == 0 && ts.Minutes >= 0)
                 {
                     // A difference under one minute shows as "1分钟前", so the text never reads zero
                     // minutes.

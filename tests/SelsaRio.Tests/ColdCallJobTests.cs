@@ -52,6 +52,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void AColdCallUpdatedFortyDaysAgoShowsMonthsAgo()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfoAutoSave (A0101,CreUser,active,CVType,A0117,RDate) values (N'冷呼四十天',-99,1,3,dateadd(day,-40,getdate()),getdate())");
+            string json = Signed.Json(Signed.As<coldcallController>().list(new QueryParams { page = 1, paginate_by = 10, name = "冷呼四十天" }));
+            Assert.Contains("\"lastUpdate\":\"1月前\"", json);
+        }
+
+        [Fact]
         public void NewestDraftOfAUserWithoutDraftsIsNull()
         {
             Assert.Equal("null", Signed.Json(Signed.As<coldcallController>(9161, "U9161").details(-88)));
