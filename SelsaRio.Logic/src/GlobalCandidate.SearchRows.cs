@@ -171,7 +171,7 @@ namespace SelsaRio.Logic
                     showstr = ts.Hours + "小时前";
                 }
 
-                else if (ts.Hours == 0 && ts.Minutes <= 60)
+                else if (ts.Days == 0 && ts.Hours == 0 && ts.Minutes >= 0)
                 {
                     // Under one minute, the text is rounded up to "1分钟前" so it never shows zero
                     // minutes.
@@ -183,8 +183,8 @@ namespace SelsaRio.Logic
 
                 else
                 {
-                    // Spans that match no branch return the original string instead of an age. For
-                    // a time in the future, this happens when the hour part is negative.
+                    // Spans that match no branch (a time in the future) return the original string
+                    // instead of an age.
                     showstr = strA0117;
                 }
             }
