@@ -419,11 +419,10 @@ namespace SelsaRio.Logic
                                 {
                                     lyitem item = new lyitem();
                                     item.item = drv["item"].ToString();
-                                    // amount, num and total must be whole numbers in text form; a
-                                    // decimal or null value throws and abandons the whole row.
+                                    // total is a float column: a fractional value is rounded.
                                     item.amount = int.Parse(drv["amount"].ToString());
                                     item.num = int.Parse(drv["num"].ToString());
-                                    item.total = int.Parse(drv["total"].ToString());
+                                    item.total = Convert.ToInt32(drv["total"]);
                                     item.note = drv["note"].ToString();
                                     details.Add(item);
                                 }
@@ -433,7 +432,7 @@ namespace SelsaRio.Logic
                                     dateAdded = dr1["ModifyDate"].ToString(),
                                     salaryStructure = dv_temp[0]["Remark"].ToString(),
                                     jobsubmission = int.Parse(dr1["ID"].ToString()),
-                                    annualSalary = int.Parse(dv_temp[0]["YearMoney"].ToString()),
+                                    annualSalary = Convert.ToInt32(dv_temp[0]["YearMoney"]),
                                     signDate = dv_temp[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                     onboardDate = dv_temp[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                     type = dr1["Type"].ToString(),
@@ -441,7 +440,7 @@ namespace SelsaRio.Logic
                                     active = active,
                                     statusly = dr1["NoteStatus"].ToString(),
                                     details = details,
-                                    fee = int.Parse(dv_temp[0]["ProjectMoney"].ToString()),
+                                    fee = Convert.ToInt32(dv_temp[0]["ProjectMoney"]),
                                     notestatus=GlobalView.BMKeyProjectResumeStatusBMToMC(dr1["NoteStatus"].ToString()),
                                     user=new joborder_shortlist_detail_user
                                     {
@@ -750,7 +749,7 @@ namespace SelsaRio.Logic
                                         joborder_shortlist_detail_Invoice item = new joborder_shortlist_detail_Invoice
                                         {
                                             joborder = int.Parse(dv_temp[0]["PID"].ToString()),
-                                            invoiceAmount = int.Parse(dv_temp[0]["ProjectMoney"].ToString()),
+                                            invoiceAmount = Convert.ToSingle(dv_temp[0]["ProjectMoney"]),
                                             invalidReason = string.Empty,
                                             clientContract = string.Empty,
                                             jobsubmission = int.Parse(dr1["ID"].ToString()),

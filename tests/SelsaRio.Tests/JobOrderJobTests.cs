@@ -157,6 +157,7 @@ namespace SelsaRio.Tests
             c.offersign("{\"signDate\":\"2024-05-10\",\"annualSalary\":300000,\"fee\":60000.5}", sid);
             Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetailapp(sid, job)));
             Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetailmorefield(sid, job)));
+            Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetail(sid, job)));
         }
 
         [Fact] // a rejection without a note still marks the shortlist row rejected
