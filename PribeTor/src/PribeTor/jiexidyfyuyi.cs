@@ -576,8 +576,8 @@ namespace PribeTor
         /// <summary>
         /// Entry point: converts résumé HTML to text and extracts each field with keyword lists.
         /// The text is normalised so colons, "|", tabs, line breaks and "——" all become "^", the
-        /// segment separator the keyword lists use. The raw HTML is kept separately for the work
-        /// table.
+        /// segment separator the keyword lists use. The raw HTML is kept separately as a second
+        /// e-mail source.
         /// </summary>
         public static jiexiPersume test(String fulltext)
         {
@@ -1046,10 +1046,9 @@ namespace PribeTor
             tozD.skill = EXfull(skillIEnd, fulltext, skillIEnd1);
             tozD.schoolexperience = EXfull(Edu_Ifront, fulltext, ExperienceIEnd);
             tozD.projectexperience = EXfull(projectIend, fulltext, schoolIend);
-            // Work history comes from the raw HTML, not the normalised text. Headings wrapped in
-            // "^" match only where the HTML itself has "^". When nothing is found the result is "
-            // ", which gives an empty table.
-            tozD.workexperience = EXfull(EXIfront, fulltext2, I_skill);
+            // Work history is cut from the normalised text, where headings are wrapped in "^".
+            // When nothing is found the result is " ", which gives an empty table.
+            tozD.workexperience = EXfull(EXIfront, fulltext, I_skill);
             tozD.industry = location2full(I_Industry, fulltext, chineseIfront);
             tozD.zhineng = location2full(I_positio, fulltext, chineseIfront);
             DataTable dt = workEX(tozD.workexperience, dataReg1, dataReg2, dataReg3, Exfenge, Exzhiwei);
