@@ -188,7 +188,7 @@ namespace SelsaRio.Tests
         public void DyfWorkSectionIsFound()
         {
             jiexiPersume r = jiexidyfyuyi.test("<p>张三</p><p>工作经历</p><p>某某贸易公司</p><p>销售</p><p>2012.07</p><p>2015.06</p><p>销售</p><p>某某科技公司</p><p>销售经理</p><p>2015.07</p><p>2018.06</p><p>大客户</p><p>教育经历</p><p>北京大学</p>");
-            Assert.Equal("某某科技公司", r.dt.Rows[r.dt.Rows.Count - 1]["company_name"]);
+            Assert.Equal("某某贸易公司|某某科技公司", r.dt.Rows[0]["company_name"] + "|" + r.dt.Rows[r.dt.Rows.Count - 1]["company_name"]);
         }
 
         [Fact]

@@ -558,9 +558,9 @@ namespace PribeTor
             {
                 int it = jingyannum[i];
                 DataRow rp = dtable.NewRow();
-                // A date at index 0, 1 or 2 fails this test. Such a row is still added, but with
-                // all fields empty (DBNull).
-                if (jingyannum[i] - 2 > 0 && jingyannum[i] + 2 < jingyanvar.Length)//如果不满足则不填充
+                // A date at index 0 or 1 fails this test. Such a row is still added, but with all
+                // fields empty (DBNull).
+                if (jingyannum[i] - 2 >= 0 && jingyannum[i] + 2 < jingyanvar.Length)//如果不满足则不填充
                 {
                     rp["start"] = jingyanvar[it];
                     rp["end"] = jingyanvar[it + 1];
