@@ -296,10 +296,9 @@ namespace PribeTor
                         ending = findend(J + 1, endtipe, bfulltextvar);
 
                         int J1 = J + location[i].Length + 1;
-                        // The slice starts at J + keyword length, and its length is ending - J1 -
-                        // 1. A marker that ends the slice is therefore excluded, along with one
-                        // character before it.
-                        jiangguo = bfulltextvar.Substring(J1 - 1, ending - J1 - 1);
+                        // The slice starts at J + keyword length and runs up to the end marker. An
+                        // empty section, whose marker may share the heading's last "^", gives "".
+                        jiangguo = bfulltextvar.Substring(J1 - 1, Math.Max(0, ending - J1 + 1));
                         return jiangguo;
                     }
                 }
