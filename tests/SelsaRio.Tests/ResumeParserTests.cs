@@ -199,6 +199,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void Job51EmptySectionIsReadAndFullSectionWhole()
+        {
+            Assert.Equal("^", jiexi51job.EXfull(new[] { "工作经历" }, "张三^工作经历^教育经历^北京大学", new[] { "教育经历" }));
+            Assert.Equal("^某某公司^", jiexi51job.EXfull(new[] { "工作经历" }, "张三^工作经历^某某公司^教育经历^", new[] { "教育经历" }));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

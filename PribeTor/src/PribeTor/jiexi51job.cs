@@ -153,10 +153,10 @@ namespace PribeTor
                     // can't count as the end marker.
                     endnum = findend(locnum + 1, endtipe, bfulltextvar);
                     int startnum = locnum + location[m].Length + 1;
-                    // The value starts right after the heading and stops two characters before the
-                    // end marker. Example: heading at 10 with length 4 and end at 30 gives
-                    // Substring(14, 14), which is characters 14 to 27.
-                    returnfull = bfulltextvar.Substring(startnum - 1, endnum - startnum - 1);
+                    // The value starts right after the heading and stops at the end marker.
+                    // Example: heading at 10 with length 4 and end at 30 gives Substring(14, 16),
+                    // which is characters 14 to 29.
+                    returnfull = bfulltextvar.Substring(startnum - 1, endnum - startnum + 1);
                     return returnfull;
                 }
             }
