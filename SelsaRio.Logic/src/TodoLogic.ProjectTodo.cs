@@ -93,8 +93,9 @@ namespace SelsaRio.Logic
                     // once per user.
                     sql = sql + " update KeyProject set todocnt=isnull(todocnt,0)+1 where id=" + externalId;
                     da.ExecuteNonQuery(sql);
+                    return new an<bool, todo_todo>(true, GlobalTodo.GetToDoByTaskID(taskid.ToString()));
                 }
-            an<bool, todo_todo> rtn = new an<bool, todo_todo>(true, new todo_todo());
+            an<bool, todo_todo> rtn = new an<bool, todo_todo>(false, new todo_todo());
             return rtn;
         }
 

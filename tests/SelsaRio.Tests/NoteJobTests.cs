@@ -1,4 +1,6 @@
 using LsDataAccess;
+using SelsaRio.Entity;
+using SelsaRio.Entity.Basic;
 using SelsaRio.Entity.Query;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
@@ -53,6 +55,16 @@ namespace SelsaRio.Tests
             var c = Signed.As<todoController>();
             c.add("{\"external_type\":\"candidate\",\"external_id\":" + Candidate("周九") + ",\"users\":[9501],\"category\":\"call\",\"content\":\"约面试\",\"date\":\"2024-05-07 09:00\",\"delta\":30}");
             Assert.Contains("\"content\":\"约面试\"", Signed.Json(c.list(new TodoQuery { user_id = 9501 })));
+        }
+
+        [Fact] // J29: a job order's reminder comes back as created; another type is not reported as added
+        public void AJobOrderReminderComesBackAsCreated()
+        {
+            var logic = new SelsaRio.Logic.TodoLogic { user = new User { UserID = -99 } };
+            string todo = ",\"external_id\":53,\"users\":[\"-99\"],\"category\":\"Other\",\"content\":\"催简历\",\"date\":\"2024-05-08 09:00\",\"delta\":\"30\",\"allday\":false}";
+            var made = (an<bool, todo_todo>)logic.AddProjectTodo(SelsaRio.Core.JsonParser.FormatJson("{\"external_type\":\"joborder\"" + todo));
+            Assert.Equal("催简历", made.data.content);
+            Assert.False(((an<bool, todo_todo>)logic.AddProjectTodo(SelsaRio.Core.JsonParser.FormatJson("{\"external_type\":\"client\"" + todo))).status);
         }
 
         [Fact]
