@@ -18,9 +18,8 @@ namespace SelsaRio.Logic
             // 项目简历ID集合
             var sids = data.sids;
 
-            // Each entry is one KeyProjectResume ID. A failure inside the try skips only that
-            // candidate. A rule check that returns ends the whole batch, and candidates already
-            // processed stay written.
+            // Each entry is one KeyProjectResume ID. A failure inside the try, like a rule check
+            // that returns, ends the whole batch, and candidates already processed stay written.
             foreach (var t in sids)
             {
                 // 项目简历ID
@@ -53,7 +52,7 @@ namespace SelsaRio.Logic
                         "select RID from KeyProjectResume where ID=" +
                         pid.ToString();
                     // If no KeyProjectResume row matches, ExecuteScalar gives null and ToString
-                    // throws. The outer catch then skips this candidate.
+                    // throws. The outer catch then reports the failure.
                     strRID = dbAccess.ExecuteScalar(strSql).ToString();
 
                     // When the flag is on, the resume must have at least one attachment of Type 2
@@ -312,12 +311,12 @@ namespace SelsaRio.Logic
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    return new { result = false, data = "", message = "操作失败:" + ex.Message };
                 }
             }
 
-            // The result is true even if some candidates were skipped by the catch.
             return new { result = true, message = "" };
         }
     }

@@ -169,6 +169,15 @@ namespace SelsaRio.Tests
             Assert.Equal(92, Scalar("select Status from KeyProjectResume where ID=" + sid));
         }
 
+        [Fact] // a shortlist row removed meanwhile is not reported as sent
+        public void SendingARemovedShortlistRowToThePMReportsFailure()
+        {
+            int job = Job("PM Job O", Client("Job Client O"));
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + Candidate("Candidate O") + ",1,getdate())");
+            new TDataAccess().ExecuteNonQuery("delete from KeyProjectResume where ID=" + sid);
+            Assert.Contains("\"result\":false", Signed.Json(Signed.As<joborderController>().sendcvstopm(job, "{\"sids\":[" + sid + "]}")));
+        }
+
         [Fact] // changing a job's level leaves a reminder task for its team
         public void LevelChangeLeavesAReminderTask()
         {
