@@ -21,8 +21,8 @@ namespace SelsaRio.Logic
         /// <returns></returns>
         public SelsaRio.Entity.BaseEntity<string, string> RejectShortlist(dynamic data)
         {
-            // Rejects each shortlisted entry in data.ids and always reports success; a failure on
-            // one entry is swallowed by the catch and the loop moves on to the next.
+            // Rejects each shortlisted entry in data.ids; a failure on one entry returns failure
+            // at once, and entries already processed stay rejected.
             LsDataAccess.TDataAccess ta = new LsDataAccess.TDataAccess();
             string sql = "";
             string idstr = "";
@@ -273,7 +273,7 @@ namespace SelsaRio.Logic
                 }
                 catch (Exception ex)
                 {
-
+                    return new BaseEntity<string, string>() { status = false, data = "", message = "操作失败:" + ex.Message };
                 }
             }
             BaseEntity<string, string> result_f = new BaseEntity<string, string>()

@@ -169,6 +169,14 @@ namespace SelsaRio.Tests
             Assert.Equal(92, Scalar("select Status from KeyProjectResume where ID=" + sid));
         }
 
+        [Fact] // the round sent as a number stops the rejection part way: not reported as done
+        public void RejectionThatStopsPartWayReportsFailure()
+        {
+            int job = Job("Reject Job P", Client("Job Client P"));
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + job + "," + Candidate("Candidate P") + ",1,getdate())");
+            Assert.Contains("\"status\":false", Signed.Json(Signed.As<joborderController>().rejectShortlist("{\"ids\":[" + sid + "],\"longlist_reject\":\"Rejected no fit\",\"connection\":1}")));
+        }
+
         [Fact] // a shortlist row removed meanwhile is not reported as sent
         public void SendingARemovedShortlistRowToThePMReportsFailure()
         {
