@@ -27,8 +27,7 @@ namespace SelsaRio.Logic
         /// </summary>
         private void ExeTJ(ReportQuery query, bool blPartTimeFlag)
         {
-            // Any exception ends the work at the failing step and is swallowed. The caller then
-            // sees whatever rows and columns were filled before the failure, and earlier
+            // Any exception ends the work at the failing step and goes on to the caller. Earlier
             // statements are not rolled back.
             try
             {
@@ -1118,6 +1117,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception ex)
             {
+                throw;
             }
         } //ExeTJ
 
