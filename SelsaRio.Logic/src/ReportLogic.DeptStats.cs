@@ -11,8 +11,8 @@ namespace SelsaRio.Logic
         /// <summary>
         /// Rebuilds this user's rows in KeyNewDeptResultTZ, one per department, then fills each
         /// count column for the query range. Every statement below filters on CreUser, so each user
-        /// only touches their own rows. Any exception is swallowed, so a failure part way leaves
-        /// the table partly filled with no error raised to the caller.
+        /// only touches their own rows. Any exception goes on to the caller; rows written before
+        /// the failure stay.
         /// </summary>
         private void ExeDeptTJ(Entity.Query.ReportQuery query)
         {
@@ -85,7 +85,7 @@ namespace SelsaRio.Logic
                 // The range is widened to whole days. For example, a start of 2020-03-05 and an
                 // end of 2020-03-10 become '2020-03-05 00:00:00' and '2020-03-10 23:59:59', so
                 // BETWEEN includes the last day. A query.start or query.end that does not parse
-                // throws, and that exception is swallowed by the catch below.
+                // throws, and that exception goes on to the caller.
                 start1 = Convert.ToDateTime(System.DateTime.Parse(query.start + " 00:00:00")).ToString("yyyy-MM-dd") + " 00:00:00";
                 end1 = Convert.ToDateTime(query.end + " 23:59:59").ToString("yyyy-MM-dd") + " 23:59:59";
 
@@ -540,6 +540,7 @@ namespace SelsaRio.Logic
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
