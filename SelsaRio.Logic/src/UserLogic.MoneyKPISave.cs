@@ -20,13 +20,14 @@ namespace SelsaRio.Logic
                 LsDataAccess.TDataAccess instance = new LsDataAccess.TDataAccess();
 
                 string sqlInsert = "";
+                bool allSaved = true;
                 // When details is null, nothing is written and the result is still success.
                 if (data.details != null)
                 {
                     foreach (var item in data.details)
                     {
-                        // A failure in one item, such as a bad number or a failed statement, skips
-                        // only that item. The loop goes on with the rest.
+                        // A failure in one item, such as a bad or missing number, skips only that
+                        // item. The loop goes on with the rest, and the result is then failure.
                         try
                         {
                             sqlInsert = " update KeyKPIMoney1 set Month1=" + ToSqlNumber(item.month1.ToString()) +
@@ -51,7 +52,7 @@ namespace SelsaRio.Logic
                         }
                         catch (Exception)
                         {
-
+                            allSaved = false;
                         }
                     }
 
@@ -66,8 +67,7 @@ namespace SelsaRio.Logic
                     }
                    
                 }
-                // Success is reported even if some items were skipped inside the loop.
-                return new bl<bool, string>(true, "");
+                return new bl<bool, string>(allSaved, "");
             }
             catch (Exception)
             {

@@ -50,6 +50,12 @@ namespace SelsaRio.Tests
             Assert.Equal("9205,", new TDataAccess().ExecuteScalar("select MaintenancePerson from KeyCustomer where ID=" + id));
         }
 
+        [Fact] // a row with a month left blank is not saved, so the save does not report success
+        public void KpiTargetsWithABlankMonthAreNotReportedSaved()
+        {
+            Assert.Contains("\"status\":false", Signed.Json(Signed.As<userController>().savemoneykpivalue("{\"year\":2031,\"details\":[{\"userid\":9206,\"month1\":\"\"}]}")));
+        }
+
         [Fact]
         public void ListViewSavesTheCandidateListFlag()
         {
