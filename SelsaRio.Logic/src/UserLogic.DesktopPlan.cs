@@ -73,7 +73,7 @@ namespace SelsaRio.Logic
                         }
                     }
                     catch (Exception)
-                    { }
+                    { return new { flag = false, msg = "" }; }
                 }
 
                 return new { flag = true, msg = "" };

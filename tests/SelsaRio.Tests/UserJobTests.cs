@@ -56,6 +56,12 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":false", Signed.Json(Signed.As<userController>().savemoneykpivalue("{\"year\":2031,\"details\":[{\"userid\":9206,\"month1\":\"\"}]}")));
         }
 
+        [Fact] // twin: a plan row with its value left blank
+        public void PlansWithABlankValueAreNotReportedSaved()
+        {
+            Assert.Contains("\"flag\":false", Signed.Json(Signed.As<userController>().savemoneykpi("{\"type\":\"推荐\",\"datetype\":1,\"details\":[{\"pid\":0,\"planvalue\":\"\"}]}")));
+        }
+
         [Fact]
         public void ListViewSavesTheCandidateListFlag()
         {
