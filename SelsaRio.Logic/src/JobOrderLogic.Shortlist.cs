@@ -623,12 +623,12 @@ namespace SelsaRio.Logic
                                     {
                                         lyitem _tmplyitems = new lyitem();
                                         _tmplyitems.item = drv["item"].ToString();
-                                        // amount, num and total must be whole-number text. A
-                                        // decimal or NULL value throws, and the whole OfferSign
+                                        // amount and num must be whole-number text (total is rounded). A
+                                        // decimal amount or a NULL value throws, and the whole OfferSign
                                         // note is dropped by the inner catch.
                                         _tmplyitems.amount = int.Parse(drv["amount"].ToString());
                                         _tmplyitems.num = int.Parse(drv["num"].ToString());
-                                        _tmplyitems.total = int.Parse(drv["total"].ToString());
+                                        _tmplyitems.total = Convert.ToInt32(drv["total"]);
                                         _tmplyitems.note = drv["note"].ToString();
 
                                         _lyitems.Add(_tmplyitems);
@@ -640,7 +640,7 @@ namespace SelsaRio.Logic
                                         salaryStructure = m_DataView2_OfferSign[0]["Remark"].ToString(),
                                         jobsubmission = int.Parse(m_DataView2Row["ID"].ToString()),
 
-                                        annualSalary = int.Parse(m_DataView2_OfferSign[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(m_DataView2_OfferSign[0]["YearMoney"]),
                                         signDate = m_DataView2_OfferSign[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = m_DataView2_OfferSign[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = m_DataView2Row["Type"].ToString(),
@@ -651,7 +651,7 @@ namespace SelsaRio.Logic
 
                                         details = _lyitems,
 
-                                        fee = int.Parse(m_DataView2_OfferSign[0]["ProjectMoney"].ToString()),
+                                        fee = Convert.ToInt32(m_DataView2_OfferSign[0]["ProjectMoney"]),
 
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(m_DataView2Row["NoteStatus"].ToString()),
                                         user = new SelsaRio.Entity.Basic.joborder_shortlist_detail_user() { chineseName = GlobalView.GetChineseA0101byA0188(m_DataView2_OfferSign[0]["LastUser"].ToString()), id = int.Parse(m_DataView2_OfferSign[0]["LastUser"].ToString()) }
@@ -998,7 +998,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice _jobOrderDetail_JsonData_detail_RevenueAllocation = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(m_DataView2_RevenueAllocation[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(m_DataView2_RevenueAllocation[0]["ProjectMoney"].ToString()), //这里的invoiceAmount是原先的开票金额，直接赋值成项目详情的开票金额
+                                        invoiceAmount = Convert.ToSingle(m_DataView2_RevenueAllocation[0]["ProjectMoney"]), //这里的invoiceAmount是原先的开票金额，直接赋值成项目详情的开票金额
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(m_DataView2Row["ID"].ToString()),
@@ -1017,7 +1017,7 @@ namespace SelsaRio.Logic
                                         client = int.Parse(oPCustomer.ToString()),
                                         receiver = string.Empty,
                                         estimatepaymentReceivedDate = string.Empty,
-                                        feeCharge = int.Parse(m_DataView2_RevenueAllocation[0]["ProjectMoney"].ToString())
+                                        feeCharge = Convert.ToSingle(m_DataView2_RevenueAllocation[0]["ProjectMoney"])
                                     };
                                     _jobOrderDetail_JsonData.detail.Add(_jobOrderDetail_JsonData_detail_RevenueAllocation);
 

@@ -158,6 +158,7 @@ namespace SelsaRio.Tests
             Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetailapp(sid, job)));
             Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetailmorefield(sid, job)));
             Assert.Contains("\"candidateType\":\"OfferSign\"", Signed.Json(c.shortlistdetail(sid, job)));
+            Assert.Contains("\"candidateType\":\"OfferSign\"", c.shortlist(job).Content);
         }
 
         [Fact] // a rejection without a note still marks the shortlist row rejected
