@@ -1235,7 +1235,7 @@ namespace SelsaRio.Logic
                                         request2.item = rr2["item"].ToString();
                                         request2.amount = int.Parse(rr2["amount"].ToString());
                                         request2.num = int.Parse(rr2["num"].ToString());
-                                        request2.total = int.Parse(rr2["total"].ToString());
+                                        request2.total = Convert.ToInt32(rr2["total"]);
                                         request2.note = rr2["note"].ToString();
                                         rr22.Add(request2);
                                     }
@@ -1245,7 +1245,7 @@ namespace SelsaRio.Logic
                                         dateAdded = vv["ModifyDate"].ToString(),
                                         salaryStructure = dv2[0]["Remark"].ToString(),
                                         jobsubmission = int.Parse(vv["ID"].ToString()),
-                                        annualSalary = int.Parse(dv2[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(dv2[0]["YearMoney"]),
                                         signDate = dv2[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = dv2[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = vv["Type"].ToString(),
@@ -1253,7 +1253,7 @@ namespace SelsaRio.Logic
                                         active = fff,
                                         statusly = vv["NoteStatus"].ToString(),
                                         details = rr22,
-                                        fee = int.Parse(dv2[0]["ProjectMoney"].ToString()),
+                                        fee = Convert.ToInt32(dv2[0]["ProjectMoney"]),
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(vv["NoteStatus"].ToString()),
                                         user = new joborder_shortlist_detail_user
                                         {
@@ -1565,7 +1565,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice detail = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(dv2[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(dv2[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = Convert.ToSingle(dv2[0]["ProjectMoney"]),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(vv["ID"].ToString()),
@@ -1588,7 +1588,7 @@ namespace SelsaRio.Logic
                                         lastUpdateDate = vv["ModifyDate"].ToString(),
                                         receiver = string.Empty,
                                         estimatepaymentReceivedDate = string.Empty,
-                                        feeCharge = int.Parse(dv2[0]["ProjectMoney"].ToString())
+                                        feeCharge = Convert.ToSingle(dv2[0]["ProjectMoney"])
                                     };
                                     rr.Add(detail);
 
