@@ -494,7 +494,7 @@ namespace SelsaRio.Logic
                                             l.item = dv2_1_row["item"].ToString();
                                             l.amount = int.Parse(dv2_1_row["amount"].ToString());
                                             l.num = int.Parse(dv2_1_row["num"].ToString());
-                                            l.total = int.Parse(dv2_1_row["total"].ToString());
+                                            l.total = Convert.ToInt32(dv2_1_row["total"]);
                                             l.note = dv2_1_row["note"].ToString();
                                             lyitems.Add(l);
                                         }
@@ -504,7 +504,7 @@ namespace SelsaRio.Logic
                                         o.dateAdded = dv1_row["ModifyDate"].ToString();
                                         o.salaryStructure = dv2[0]["Remark"].ToString();
                                         o.jobsubmission = int.Parse(dv1_row["ID"].ToString());
-                                        o.annualSalary = int.Parse(dv2[0]["YearMoney"].ToString());
+                                        o.annualSalary = Convert.ToInt32(dv2[0]["YearMoney"]);
                                         o.signDate = dv2[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "");
                                         o.onboardDate = dv2[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", "");
                                         o.type = dv1_row["Type"].ToString();
@@ -512,7 +512,7 @@ namespace SelsaRio.Logic
                                         o.active = Isactive;
                                         o.statusly = dv1_row["NoteStatus"].ToString();
                                         o.details = lyitems;
-                                        o.fee = int.Parse(dv2[0]["ProjectMoney"].ToString());
+                                        o.fee = Convert.ToInt32(dv2[0]["ProjectMoney"]);
                                         o.notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(dv1_row["NoteStatus"].ToString());
                                         o.user = new joborder_shortlist_detail_user()
                                         {
@@ -693,7 +693,7 @@ namespace SelsaRio.Logic
                                     {
                                         joborder_shortlist_detail_Invoice o = new joborder_shortlist_detail_Invoice();
                                         o.joborder = int.Parse(dv6[0]["PID"].ToString());
-                                        o.invoiceAmount = int.Parse(dv6[0]["ProjectMoney"].ToString());
+                                        o.invoiceAmount = Convert.ToSingle(dv6[0]["ProjectMoney"]);
                                         o.invalidReason = string.Empty;
                                         o.clientContract = string.Empty;
                                         o.jobsubmission = int.Parse(dv1_row["ID"].ToString());
@@ -716,7 +716,7 @@ namespace SelsaRio.Logic
                                         o.lastUpdateDate = dv1_row["ModifyDate"].ToString();
                                         o.receiver = string.Empty;
                                         o.estimatepaymentReceivedDate = string.Empty;
-                                        o.feeCharge = int.Parse(dv6[0]["ProjectMoney"].ToString());
+                                        o.feeCharge = Convert.ToSingle(dv6[0]["ProjectMoney"]);
                                         hhs.Add(o);
                                         jo.candidateStatus = "分配业绩";
 
