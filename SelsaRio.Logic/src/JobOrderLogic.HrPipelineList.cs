@@ -867,7 +867,7 @@ namespace SelsaRio.Logic
                                         kty.item = cDr4lj["item"].ToString();
                                         kty.amount = int.Parse(cDr4lj["amount"].ToString());
                                         kty.num = int.Parse(cDr4lj["num"].ToString());
-                                        kty.total = int.Parse(cDr4lj["total"].ToString());
+                                        kty.total = Convert.ToInt32(cDr4lj["total"]);
                                         kty.note = cDr4lj["note"].ToString();
                                         k4l.Add(kty);
                                     }
@@ -876,7 +876,7 @@ namespace SelsaRio.Logic
                                         dateAdded = cDr["ModifyDate"].ToString(),
                                         salaryStructure = dd4lj[0]["Remark"].ToString(),
                                         jobsubmission = int.Parse(cDr["ID"].ToString()),
-                                        annualSalary = int.Parse(dd4lj[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(dd4lj[0]["YearMoney"]),
                                         signDate = dd4lj[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = dd4lj[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = cDr["Type"].ToString(),
@@ -884,7 +884,7 @@ namespace SelsaRio.Logic
                                         active = kq,
                                         statusly = cDr["NoteStatus"].ToString(),
                                         details = k4l,
-                                        fee = int.Parse(dd4lj[0]["ProjectMoney"].ToString()),
+                                        fee = Convert.ToInt32(dd4lj[0]["ProjectMoney"]),
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(cDr["NoteStatus"].ToString()),
                                         user = new joborder_shortlist_detail_user
                                         {
@@ -1087,7 +1087,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice jdi_Invoice = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(dd4r[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(dd4r[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = Convert.ToSingle(dd4r[0]["ProjectMoney"]),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(cDr["ID"].ToString()),
@@ -1110,7 +1110,7 @@ namespace SelsaRio.Logic
                                         lastUpdateDate = cDr["ModifyDate"].ToString(),
                                         receiver = string.Empty,
                                         estimatepaymentReceivedDate = string.Empty,
-                                        feeCharge = int.Parse(dd4r[0]["ProjectMoney"].ToString())
+                                        feeCharge = Convert.ToSingle(dd4r[0]["ProjectMoney"])
                                     };
 
                                     jd.Add(jdi_Invoice);
