@@ -1014,7 +1014,7 @@ namespace SelsaRio.Logic
                                         itemlyitem.item = drPNote2LYItem["item"].ToString();
                                         itemlyitem.amount = int.Parse(drPNote2LYItem["amount"].ToString());
                                         itemlyitem.num = int.Parse(drPNote2LYItem["num"].ToString());
-                                        itemlyitem.total = int.Parse(drPNote2LYItem["total"].ToString());
+                                        itemlyitem.total = Convert.ToInt32(drPNote2LYItem["total"]);
                                         itemlyitem.note = drPNote2LYItem["note"].ToString();
                                         itemli.Add(itemlyitem);
                                     }
@@ -1023,7 +1023,7 @@ namespace SelsaRio.Logic
                                         dateAdded = drPNoterdv["ModifyDate"].ToString(),
                                         salaryStructure = dvPNote2LY[0]["Remark"].ToString(),
                                         jobsubmission = int.Parse(drPNoterdv["ID"].ToString()),
-                                        annualSalary = int.Parse(dvPNote2LY[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(dvPNote2LY[0]["YearMoney"]),
                                         signDate = dvPNote2LY[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = dvPNote2LY[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = drPNoterdv["Type"].ToString(),
@@ -1031,7 +1031,7 @@ namespace SelsaRio.Logic
                                         active = yn,
                                         statusly = drPNoterdv["NoteStatus"].ToString(),
                                         details = itemli,
-                                        fee = int.Parse(dvPNote2LY[0]["ProjectMoney"].ToString()),
+                                        fee = Convert.ToInt32(dvPNote2LY[0]["ProjectMoney"]),
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(drPNoterdv["NoteStatus"].ToString()),
                                         user = new joborder_shortlist_detail_user
                                         {
@@ -1234,7 +1234,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice shortlistd = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(dvPNote2RevenueAllocation[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(dvPNote2RevenueAllocation[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = Convert.ToSingle(dvPNote2RevenueAllocation[0]["ProjectMoney"]),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(drPNoterdv["ID"].ToString()),
@@ -1257,7 +1257,7 @@ namespace SelsaRio.Logic
                                         lastUpdateDate = drPNoterdv["ModifyDate"].ToString(),
                                         receiver = string.Empty,
                                         estimatepaymentReceivedDate = string.Empty,
-                                        feeCharge = int.Parse(dvPNote2RevenueAllocation[0]["ProjectMoney"].ToString()),
+                                        feeCharge = Convert.ToSingle(dvPNote2RevenueAllocation[0]["ProjectMoney"]),
                                     };
                                     ist.Add(shortlistd);
                                     shortlisttag.candidateStatus = "分配业绩";
