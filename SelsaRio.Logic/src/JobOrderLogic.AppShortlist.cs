@@ -443,12 +443,12 @@ namespace SelsaRio.Logic
                                         {
                                             lyitem abcI31 = new lyitem();
                                             abcI31.item = abcRow31["item"].ToString();
-                                            // amount, num and total go through int.Parse. A stored
-                                            // value such as "12.5" throws, which drops the whole
+                                            // amount and num go through int.Parse (total is rounded). A
+                                            // stored value such as "12.5" throws, which drops the whole
                                             // offer row through the catch above.
                                             abcI31.amount = int.Parse(abcRow31["amount"].ToString());
                                             abcI31.num = int.Parse(abcRow31["num"].ToString());
-                                            abcI31.total = int.Parse(abcRow31["total"].ToString());
+                                            abcI31.total = Convert.ToInt32(abcRow31["total"]);
                                             abcI31.note = abcRow31["note"].ToString();
                                             abcItems.Add(abcI31);
 
@@ -458,7 +458,7 @@ namespace SelsaRio.Logic
                                             dateAdded = abcRow1["ModifyDate"].ToString(),
                                             salaryStructure = dvLY[0]["Remark"].ToString(),
                                             jobsubmission = int.Parse(abcRow1["ID"].ToString()),
-                                            annualSalary = int.Parse(dvLY[0]["YearMoney"].ToString()),
+                                            annualSalary = Convert.ToInt32(dvLY[0]["YearMoney"]),
                                             signDate = dvLY[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                             onboardDate = dvLY[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                             type = abcRow1["Type"].ToString(),
@@ -466,7 +466,7 @@ namespace SelsaRio.Logic
                                             active = abcActive,
                                             statusly = abcRow1["NoteStatus"].ToString(),
                                             details = abcItems,
-                                            fee = int.Parse(dvLY[0]["ProjectMoney"].ToString()),
+                                            fee = Convert.ToInt32(dvLY[0]["ProjectMoney"]),
                                             notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(abcRow1["NoteStatus"].ToString()),
                                             user = new joborder_shortlist_detail_user { chineseName = GlobalView.GetChineseA0101byA0188(dvLY[0]["LastUser"].ToString()), id = int.Parse(dvLY[0]["LastUser"].ToString()) }
                                         };
@@ -641,7 +641,7 @@ namespace SelsaRio.Logic
                                         joborder_shortlist_detail_Invoice bj = new joborder_shortlist_detail_Invoice()
                                         {
                                             joborder = int.Parse(dvLY[0]["PID"].ToString()),
-                                            invoiceAmount = int.Parse(dvLY[0]["ProjectMoney"].ToString()),
+                                            invoiceAmount = Convert.ToSingle(dvLY[0]["ProjectMoney"]),
                                             invalidReason = String.Empty,
                                             clientContract = String.Empty,
                                             jobsubmission = int.Parse(abcRow1["ID"].ToString()),
@@ -660,7 +660,7 @@ namespace SelsaRio.Logic
                                             client = int.Parse(abcClient.ToString()),
                                             receiver = String.Empty,
                                             estimatepaymentReceivedDate = String.Empty,
-                                            feeCharge = int.Parse(dvLY[0]["ProjectMoney"].ToString())
+                                            feeCharge = Convert.ToSingle(dvLY[0]["ProjectMoney"])
                                         };
                                         bjdetail.Add(bj);
                                         bjshort.candidateStatus = "分配业绩";
