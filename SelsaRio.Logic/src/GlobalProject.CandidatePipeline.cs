@@ -460,12 +460,12 @@ namespace SelsaRio.Logic
                                     {
                                         lyitem item2 = new lyitem();
                                         item2.item = drItem["item"].ToString();
-                                        // Amount, num and total are parsed as whole numbers, so a
-                                        // value with a fractional part throws and the note is
+                                        // Amount and num are parsed as whole numbers (total is rounded),
+                                        // so a value with a fractional part throws and the note is
                                         // skipped.
                                         item2.amount = int.Parse(drItem["amount"].ToString());
                                         item2.num =int.Parse(drItem["num"].ToString());
-                                        item2.total = int.Parse(drItem["total"].ToString());
+                                        item2.total = Convert.ToInt32(drItem["total"]);
                                         item2.note = drItem["note"].ToString();
                                         lyitems.Add(item2);
                                     }
@@ -475,7 +475,7 @@ namespace SelsaRio.Logic
                                         dateAdded = GlobalView.FormatDateToYYYYMMDDHHMM(drNote["ModifyDate"].ToString()),
                                         salaryStructure = dvLY[0]["Remark"].ToString(),
                                         jobsubmission = int.Parse(drNote["ID"].ToString()),
-                                        annualSalary = int.Parse(dvLY[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(dvLY[0]["YearMoney"]),
                                         signDate = dvLY[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = dvLY[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = drNote["Type"].ToString(),
@@ -483,7 +483,7 @@ namespace SelsaRio.Logic
                                         active = active,
                                         statusly =drNote["NoteStatus"].ToString(),
                                         details = lyitems,
-                                        fee =int.Parse(dvLY[0]["ProjectMoney"].ToString()),
+                                        fee =Convert.ToInt32(dvLY[0]["ProjectMoney"]),
                                         notestatus= GlobalView.BMKeyProjectResumeStatusBMToMC(drNote["NoteStatus"].ToString()),                                        
                                         user = new joborder_shortlist_detail_user { chineseName = GlobalView.GetChineseA0101byA0188(dvLY[0]["LastUser"].ToString()), id = int.Parse(dvLY[0]["LastUser"].ToString()) }
                                     };
@@ -720,7 +720,7 @@ namespace SelsaRio.Logic
                                     joborder_shortlist_detail_Invoice jsdInvoice = new joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(dvKeyProject_LY[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(dvKeyProject_LY[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = Convert.ToSingle(dvKeyProject_LY[0]["ProjectMoney"]),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(drNote["ID"].ToString()),
