@@ -358,12 +358,12 @@ namespace SelsaRio.Logic
                                     {
                                         lyitem jo3 = new lyitem();
                                         jo3.item = (dr3["item"].ToString());
-                                        // The amount, num and total values must parse as whole
-                                        // numbers. If any of them fails to parse, the exception
+                                        // The amount and num values must parse as whole numbers
+                                        // (total is rounded). If either fails to parse, the exception
                                         // drops the whole OfferSign note.
                                         jo3.amount = int.Parse(dr3["amount"].ToString());
                                         jo3.num = int.Parse(dr3["num"].ToString());
-                                        jo3.total = int.Parse(dr3["total"].ToString());
+                                        jo3.total = Convert.ToInt32(dr3["total"]);
                                         jo3.note = (dr3["note"].ToString());
                                         ls3.Add(jo3);
                                     }
@@ -373,7 +373,7 @@ namespace SelsaRio.Logic
                                         dateAdded = GlobalView.FormatDateToYYYYMMDDHHMM(drnote["ModifyDate"].ToString()),
                                         salaryStructure = (drv[0]["Remark"].ToString()),
                                         jobsubmission = int.Parse(drnote["ID"].ToString()),
-                                        annualSalary = int.Parse(drv[0]["YearMoney"].ToString()),
+                                        annualSalary = Convert.ToInt32(drv[0]["YearMoney"]),
                                         signDate = drv[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         onboardDate = drv[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                         type = drnote["Type"].ToString(),
@@ -381,7 +381,7 @@ namespace SelsaRio.Logic
                                         active = active,
                                         statusly = (drnote["NoteStatus"].ToString()),
                                         details = ls3,
-                                        fee = int.Parse(drv[0]["ProjectMoney"].ToString()),//客户收费
+                                        fee = Convert.ToInt32(drv[0]["ProjectMoney"]),//客户收费
                                         notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(drnote["NoteStatus"].ToString()),
                                         user = new joborder_shortlist_detail_user
                                         {
@@ -557,7 +557,7 @@ namespace SelsaRio.Logic
                                     SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice jo = new SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice
                                     {
                                         joborder = int.Parse(ldv[0]["PID"].ToString()),
-                                        invoiceAmount = int.Parse(ldv[0]["ProjectMoney"].ToString()),
+                                        invoiceAmount = Convert.ToSingle(ldv[0]["ProjectMoney"]),
                                         invalidReason = string.Empty,
                                         clientContract = string.Empty,
                                         jobsubmission = int.Parse(drnote["ID"].ToString()),
