@@ -626,13 +626,13 @@ namespace SelsaRio.Logic
                                            { 
                                                 lyitem temp = new lyitem();
                                                 temp.item = tempLyitem["item"].ToString();
-                                                // amount, num and total must hold whole numbers. A
+                                                // amount and num must hold whole numbers (total is rounded). A
                                                 // decimal string makes int.Parse throw, and the
                                                 // inner catch then leaves this entry without offer
                                                 // details.
                                                 temp.amount = int.Parse(tempLyitem["amount"].ToString());
                                                 temp.num = int.Parse(tempLyitem["num"].ToString());
-                                                temp.total = int.Parse(tempLyitem["total"].ToString());
+                                                temp.total = Convert.ToInt32(tempLyitem["total"]);
                                                 temp.note = tempLyitem["note"].ToString();
                                                 temp_lyitem.Add(temp);
                                            }
@@ -641,7 +641,7 @@ namespace SelsaRio.Logic
                                                 dateAdded=GlobalView.FormatDateToYYYYMMDDHHMM(rowPRNote["ModifyDate"].ToString()),
                                                 salaryStructure = dvOfferSign[0]["Remark"].ToString(),
                                                 jobsubmission = int.Parse(rowPRNote["ID"].ToString()),
-                                                annualSalary = int.Parse(dvOfferSign[0]["YearMoney"].ToString()),
+                                                annualSalary = Convert.ToInt32(dvOfferSign[0]["YearMoney"]),
                                                 signDate = dvOfferSign[0]["LYDate"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                                 onboardDate = dvOfferSign[0]["WorkDate1"].ToString().Replace(" 0:00:00", "").Replace(" 00:00:00", ""),
                                                   type = rowPRNote["Type"].ToString(),
@@ -650,7 +650,7 @@ namespace SelsaRio.Logic
                                                   statusly = rowPRNote["NoteStatus"].ToString(),
                                                   details = temp_lyitem,
 
-                                                  fee = int.Parse(dvOfferSign[0]["ProjectMoney"].ToString()),
+                                                  fee = Convert.ToInt32(dvOfferSign[0]["ProjectMoney"]),
 
                                                   notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(rowPRNote["NoteStatus"].ToString()),
 
@@ -937,7 +937,7 @@ namespace SelsaRio.Logic
                                             joborder_shortlist_detail_Invoice temp_Invoice = new joborder_shortlist_detail_Invoice()
                                             {
                                                 joborder = int.Parse(dvly[0]["PID"].ToString()),
-                                                invoiceAmount = int.Parse(dvly[0]["ProjectMoney"].ToString()),
+                                                invoiceAmount = Convert.ToSingle(dvly[0]["ProjectMoney"]),
                                                 invalidReason = String.Empty,
                                                 clientContract = String.Empty,
                                                 jobsubmission = int.Parse(rowPRNote["ID"].ToString()),
