@@ -463,12 +463,12 @@ namespace SelsaRio.Logic
                                     {
                                         SelsaRio.Entity.Basic.lyitem lyitem = new SelsaRio.Entity.Basic.lyitem();
                                         lyitem.item = item["item"].ToString();
-                                        // amount, num and total are parsed as int, so a decimal
-                                        // value in these columns throws and drops the whole offer
-                                        // note.
+                                        // amount and num are parsed as int (total is rounded), so a
+                                        // decimal value in these columns throws and drops the whole
+                                        // offer note.
                                         lyitem.amount = int.Parse(item["amount"].ToString());
                                         lyitem.num = int.Parse(item["num"].ToString());
-                                        lyitem.total = int.Parse(item["total"].ToString());
+                                        lyitem.total = Convert.ToInt32(item["total"]);
                                         lyitem.note = item["note"].ToString();
 
                                         lyitemlist.Add(lyitem);
@@ -481,7 +481,7 @@ namespace SelsaRio.Logic
                                     Tdetail.dateAdded = GlobalView.FormatDateToYYYYMMDDHHMM(sub_drv["ModifyDate"].ToString());
                                     Tdetail.salaryStructure = LY_subDataView[0]["Remark"].ToString();
                                     Tdetail.jobsubmission = int.Parse(sub_drv["ID"].ToString());
-                                    Tdetail.annualSalary = int.Parse(LY_subDataView[0]["YearMoney"].ToString());
+                                    Tdetail.annualSalary = Convert.ToInt32(LY_subDataView[0]["YearMoney"]);
                                     // Midnight times written in either one-digit or two-digit hour
                                     // form are cut off, so only the date is shown. Any other time
                                     // of day is kept as it is.
@@ -493,7 +493,7 @@ namespace SelsaRio.Logic
 
                                     Tdetail.statusly = sub_drv["NoteStatus"].ToString();
                                     Tdetail.details = lyitemlist;
-                                    Tdetail.fee = int.Parse(LY_subDataView[0]["ProjectMoney"].ToString());
+                                    Tdetail.fee = Convert.ToInt32(LY_subDataView[0]["ProjectMoney"]);
                                     Tdetail.notestatus = GlobalView.BMKeyProjectResumeStatusBMToMC(sub_drv["NoteStatus"].ToString());
 
                                     //user
@@ -754,8 +754,8 @@ namespace SelsaRio.Logic
 
                                     SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice Tdetail_Invoice = new SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice();
                                     Tdetail_Invoice.joborder = int.Parse(dv_invoice[0]["PID"].ToString());
-                                    // invoiceAmount is the offer's ProjectMoney, parsed as int.
-                                    Tdetail_Invoice.invoiceAmount = int.Parse(dv_invoice[0]["ProjectMoney"].ToString());
+                                    // invoiceAmount is the offer's ProjectMoney.
+                                    Tdetail_Invoice.invoiceAmount = Convert.ToSingle(dv_invoice[0]["ProjectMoney"]);
                                     Tdetail_Invoice.invalidReason = string.Empty;
                                     Tdetail_Invoice.clientContract = string.Empty;
                                     Tdetail_Invoice.jobsubmission = int.Parse(sub_drv["ID"].ToString());
