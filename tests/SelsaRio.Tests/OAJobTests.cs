@@ -59,6 +59,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":{\"text\":\"02\",\"value\":\"applying\"}", json);
         }
 
+        [Fact] // an offer fee with cents (a float column)
+        public void InvoiceDetailsShowAFeeWithCents()
+        {
+            int pid = ClientJobTests.Seed("insert into KeyProject (PCustomer) values ('" + ClientJobTests.Client("Invoice Client C") + "')");
+            int note = ClientJobTests.Seed("insert into KeyProjectPRNote (PID,RID,ModifyUser) values (" + pid + ",53,-99)");
+            Sql("insert into KeyProject_LY (PID,ResumeID,ProjectMoney) values (" + pid + ",53,36000.5)");
+            Assert.Contains("\"invoiceAmount\":36000.5", Signed.Json(Signed.As<invoiceController>().details(note)));
+        }
+
         [Fact]
         public void APartialRefundSharesTheReducedAssignmentToTheCent()
         {

@@ -96,9 +96,9 @@ namespace SelsaRio.Logic.OA
                     assign1.type = "Consultant";
                     // Integer math: the product is taken before dividing by 100, so the share is
                     // truncated toward zero. Example: ProjectMoney 15000 with FF11 = 33 gives
-                    // 15000*33 = 495000, /100 = 4950. Both values must parse as int or this
-                    // throws.
-                    assign1.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF11"].ToString()) / 100;
+                    // 15000*33 = 495000, /100 = 4950. ProjectMoney is rounded; FF11 must parse
+                    // as int or this throws.
+                    assign1.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF11"].ToString()) / 100;
                     assign1.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF1"].ToString()),
@@ -112,7 +112,7 @@ namespace SelsaRio.Logic.OA
                     hassub = 1;
                     SelsaRio.Entity.Basic.assignment assign2 = new Entity.Basic.assignment() { };
                     assign2.type = "Consultant";
-                    assign2.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF21"].ToString()) / 100;
+                    assign2.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF21"].ToString()) / 100;
                     assign2.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF2"].ToString()),
@@ -126,7 +126,7 @@ namespace SelsaRio.Logic.OA
                     hassub = 1;
                     SelsaRio.Entity.Basic.assignment assign3 = new Entity.Basic.assignment() { };
                     assign3.type = "Consultant";
-                    assign3.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF31"].ToString()) / 100;
+                    assign3.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF31"].ToString()) / 100;
                     assign3.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF3"].ToString()),
@@ -140,7 +140,7 @@ namespace SelsaRio.Logic.OA
                     hassub = 1;
                     SelsaRio.Entity.Basic.assignment assign4 = new Entity.Basic.assignment() { };
                     assign4.type = "Consultant";
-                    assign4.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF41"].ToString()) / 100;
+                    assign4.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF41"].ToString()) / 100;
                     assign4.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF4"].ToString()),
@@ -154,7 +154,7 @@ namespace SelsaRio.Logic.OA
                     hassub = 1;
                     SelsaRio.Entity.Basic.assignment assign5 = new Entity.Basic.assignment() { };
                     assign5.type = "Consultant";
-                    assign5.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF51"].ToString()) / 100;
+                    assign5.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF51"].ToString()) / 100;
                     assign5.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF5"].ToString()),
@@ -168,7 +168,7 @@ namespace SelsaRio.Logic.OA
                     hassub = 1;
                     SelsaRio.Entity.Basic.assignment assign6 = new Entity.Basic.assignment() { };
                     assign6.type = "Consultant";
-                    assign6.revenue = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()) * int.Parse(dv_ly[0]["FF61"].ToString()) / 100;
+                    assign6.revenue = Convert.ToInt32(dv_ly_1[0]["ProjectMoney"]) * int.Parse(dv_ly[0]["FF61"].ToString()) / 100;
                     assign6.user = new Entity.BaseUser()
                     {
                         id = int.Parse(dv_ly[0]["FF6"].ToString()),
@@ -222,7 +222,7 @@ namespace SelsaRio.Logic.OA
             SelsaRio.Entity.Basic.joborder_shortlist_detail_Invoice invoice = new Entity.Basic.joborder_shortlist_detail_Invoice()
             {
                 joborder = int.Parse(dv_ly_1[0]["PID"].ToString()),
-                invoiceAmount = int.Parse(dv_ly_1[0]["ProjectMoney"].ToString()),
+                invoiceAmount = Convert.ToSingle(dv_ly_1[0]["ProjectMoney"]),
                 invalidReason = string.Empty,
                 clientContract = htid,
                 jobsubmission = int.Parse(dvtemp[0]["ID"].ToString()),
@@ -246,7 +246,7 @@ namespace SelsaRio.Logic.OA
                 client = Int32.Parse(c.ToString()),
                 receiver = string.Empty,
                 estimatepaymentReceivedDate = estimatepaymentReceivedDate,
-                feeCharge = Int32.Parse(dv_ly_1[0]["ProjectMoney"].ToString()),
+                feeCharge = Convert.ToSingle(dv_ly_1[0]["ProjectMoney"]),
                 customReceiver = lsr,
                 assignments = assignmentslist
             };
