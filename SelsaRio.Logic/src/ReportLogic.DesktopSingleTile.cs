@@ -568,8 +568,7 @@ namespace SelsaRio.Logic
             #region offer金额
             // The offer-value tile sums YearMoney for rows whose LYStatus is in the placement
             // codes plus '68', dated by LYDate. The outer isnull makes an empty window return 0
-            // instead of NULL. The result is parsed as an int, so the column has to hold whole
-            // numbers.
+            // instead of NULL. The sum (a float column) is rounded to a whole number.
             if (strType == "offer金额")
             {
                 try
@@ -593,10 +592,10 @@ namespace SelsaRio.Logic
                     // All four windows use the same status list and date column. A status added in
                     // one query and left out of the others would make the headline and the
                     // comparison disagree.
-                    int curCount = int.Parse(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + beginDate + "' and '" + endDate + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1).ToString());
-                    int monthCount = int.Parse(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + monthBeginDate + "' and '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1).ToString());
-                    int befMonthCount = int.Parse(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + befMonthBeginDate + "' and '" + DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1).ToString());
-                    int curYearCount = int.Parse(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + DateTime.Now.Year + "-01-01 00:00:00' and '" + DateTime.Now.Year + "-12-31 23:59:59' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1).ToString());
+                    int curCount = Convert.ToInt32(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + beginDate + "' and '" + endDate + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1));
+                    int monthCount = Convert.ToInt32(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + monthBeginDate + "' and '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1));
+                    int befMonthCount = Convert.ToInt32(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + befMonthBeginDate + "' and '" + DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1));
+                    int curYearCount = Convert.ToInt32(ld.ExecuteScalar(" select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + DateTime.Now.Year + "-01-01 00:00:00' and '" + DateTime.Now.Year + "-12-31 23:59:59' and LYStatus in ('68','7','74','77','78','79') and " + strWhere1));
 
 
                     string dayBaifenbi = "";

@@ -99,6 +99,13 @@ namespace SelsaRio.Tests
             Assert.Contains("\"YM\":\"" + System.DateTime.Now.ToString("yyyyMM") + "\",\"Cnt\":1", Signed.Json(Signed.As<reportController>().kpionboardtu("{\"type2\":\"user\",\"ids\":[9403]}")));
         }
 
+        [Fact] // an offer salary with cents (a float column)
+        public void AnOfferSalaryWithCentsKeepsTheOfferValueTile()
+        {
+            Signed.As<joborderController>(9404).offersign("{\"annualSalary\":300000.5}", Shortlisted(out _));
+            Assert.Contains("Offer金额", Signed.Json(Signed.As<reportController>(9404).getlistfordesktopone("offer金额", 0, "personal")));
+        }
+
         // A job with one candidate on its shortlist; returns the shortlist row's id.
         static int Shortlisted(out int job)
         {
