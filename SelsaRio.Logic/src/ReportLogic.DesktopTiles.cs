@@ -642,23 +642,23 @@ namespace SelsaRio.Logic
 
                     Object o;
                     // Offer amount is the sum of YearMoney by LYDate. isnull around the sum means
-                    // no rows gives 0, never DBNull. Int32.Parse throws on a sum with a fractional
-                    // part or one beyond Int32 range, and the catch then leaves this tile out.
+                    // no rows gives 0, never DBNull. A fractional sum is rounded; one beyond Int32
+                    // range throws, and the catch then leaves this tile out.
                     sql = " select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + t1 + "' and '" + monthEnd + "' and LYStatus in (" + uids + ") and " + where;
                     o = da.ExecuteScalar(sql);
-                    defValue = Int32.Parse(o.ToString());
+                    defValue = Convert.ToInt32(o);
                     Int32 defValue_a = 0;
                     sql = " select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + t1 + "' and '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in (" + uids + ") and " + where;
                     o = da.ExecuteScalar(sql);
-                    defValue_a = Int32.Parse(o.ToString());
+                    defValue_a = Convert.ToInt32(o);
                     Int32 defValue_b = 0;
                     sql = " select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + t1_tb + "' and '" + DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd HH:mm:ss") + "' and LYStatus in (" + uids + ") and " + where;
                     o = da.ExecuteScalar(sql);
-                    defValue_b = Int32.Parse(o.ToString());
+                    defValue_b = Convert.ToInt32(o);
 
                     sql = " select isnull(sum(isnull(YearMoney,0)),0) F1 from KeyProject_LY where LYDate Between '" + DateTime.Now.Year.ToString() + "-01-01 00:00:00' and '" + DateTime.Now.Year.ToString()+"-12-31 23:59:59' and LYStatus in (" + uids + ") and "+where+"";
                     o = da.ExecuteScalar(sql);
-                    Int32 defValue_t = Int32.Parse(o.ToString());
+                    Int32 defValue_t = Convert.ToInt32(o);
                     String Membercnt = "";
                     String tip = "";
                     if (defValue_b != 0)

@@ -104,6 +104,10 @@ namespace SelsaRio.Tests
         {
             Signed.As<joborderController>(9404).offersign("{\"annualSalary\":300000.5}", Shortlisted(out _));
             Assert.Contains("Offer金额", Signed.Json(Signed.As<reportController>(9404).getlistfordesktopone("offer金额", 0, "personal")));
+            var tj = typeof(SelsaRio.Logic.ReportLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("_DeskTopTJFlag");
+            tj.SetValue(null, "1"); // the desktop shows the offer-value tile
+            try { Assert.Contains("Offer金额", Signed.Json(Signed.As<reportController>(9404).getlistfordesktop("personal", 0))); }
+            finally { tj.SetValue(null, "-1"); }
         }
 
         // A job with one candidate on its shortlist; returns the shortlist row's id.
