@@ -68,6 +68,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"invoiceAmount\":36000.5", Signed.Json(Signed.As<invoiceController>().details(note)));
         }
 
+        [Fact] // revenue assignment: the consultant's share shows in the invoice details
+        public void AnAssignedRevenueShowsInTheInvoiceDetails()
+        {
+            int pid = ClientJobTests.Seed("insert into KeyProject (PCustomer) values ('" + ClientJobTests.Client("Invoice Client A") + "')");
+            int note = ClientJobTests.Seed("insert into KeyProjectPRNote (PID,RID,ModifyUser) values (" + pid + ",54,-99)");
+            Sql("insert into KeyProjectResume (PID,RID) values (" + pid + ",54) insert into KeyCusHT_Pay (PID,ResumeID) values (" + pid + ",54) insert into KeyProject_LY (PID,ResumeID) values (" + pid + ",54)");
+            Signed.As<oaController>().invoiceassign("{\"jobid\":" + pid + ",\"candidateid\":54,\"feeCharge\":20000,\"assignments\":[{\"user_id\":-99,\"percent\":40,\"revenue\":8000}]}");
+            Assert.Contains("\"revenue\":8000", Signed.Json(Signed.As<invoiceController>().details(note)));
+        }
+
         [Fact]
         public void APartialRefundSharesTheReducedAssignmentToTheCent()
         {
