@@ -473,10 +473,9 @@ namespace PribeTor
                     // pointBEGIN.shuzu1 is the bracket index within the whole line.
                     dr["company_name"] = fullarry[i].Substring(0, Math.Max(0, pointBEGIN.shuzu1 - 1));
                     dr["title"] = location2full(locationString, fullarry[i + 2], null);
-                    // location2full returns " " rather than "" when nothing is found, so this test
-                    // holds even with no "担任职位" line, and the title is then replaced by the line
-                    // five below.
-                    if (location2full(locationString, fullarry[i + 2], null) != "" && fullarry.Length>5)
+                    // location2full returns " " when nothing is found; only then is the title taken
+                    // from the line five below.
+                    if (location2full(locationString, fullarry[i + 2], null) == " " && fullarry.Length>5)
                     {
                         dr["title"] = fullarry[i + 5];
                     }
