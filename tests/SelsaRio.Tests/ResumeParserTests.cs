@@ -141,6 +141,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void JobcnLastWorkRecordWithoutTitleIsRead()
+        {
+            string ex = "广州某某服饰有限公司（2016-05 ～ 2018-06，2年）\r\nIndustry: Apparel\r\nPosition: Designer\r\nDescription\r\nMenswear\r\n\r\n";
+            Assert.Equal("", jiexijobcn.workEX(ex, null, null).Rows[0]["title"]);
+        }
+
+        [Fact]
         public void Wuba58PageIsParsed()
         {
             string body = "李梅\n性别：女\n手机：13812345678\n邮箱：limei@example.com\n工作经历\n2016.05-至今 广州某某服饰有限公司 男装设计师\n教育经历\n2008.09-2012.06 华南理工大学 服装设计 本科\n公司电话：020-1234";

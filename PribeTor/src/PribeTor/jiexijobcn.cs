@@ -422,7 +422,7 @@ namespace PribeTor
             // line offsets after it.
             string[] fullarry = experiences.Split(new string[] { "\r\n" }, StringSplitOptions.None);
             // The loop stops five lines before the end so that fullarry[i + 2] and fullarry[i + 5]
-            // stay in range; fullarry[i + 8] is not covered by this bound.
+            // stay in range; fullarry[i + 8] is read only where it exists.
             for (int i = 0; i < fullarry.Length - 5; i++)//i小于文本数组-5
             {
                 string[] yy1 = new string[] { "（", "研究所", "厂", "制品" };
@@ -479,7 +479,7 @@ namespace PribeTor
                     {
                         dr["title"] = fullarry[i + 5];
                     }
-                    if (dr["title"].ToString()=="")
+                    if (dr["title"].ToString()=="" && i + 8 < fullarry.Length)
                     {
                         dr["title"] = fullarry[i + 8];
                     }
