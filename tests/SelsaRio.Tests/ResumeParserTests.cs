@@ -94,6 +94,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LiepinEnglishDegreeIsNotThePresentLocus()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "Name: Jane Doe\nPresent Locus: Shanghai\nWork Experience\n2019.01-2020.06 Acme Corp\nEducational Experience\nFudan University Bachelor\nSelf-evaluation\nDiligent", 4);
+            Assert.Equal("本科", p.Pxueli);
+        }
+
+        [Fact]
         public void LinkedInProfileCityIsTranslated()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.linkedin.com/in/jane-doe\">领英", "Jane Doe\nShanghai, China\nExperience\nSenior Product Manager\nAcme Corp\nJan 2019 - Present\nEducation\nFudan University", 1114);

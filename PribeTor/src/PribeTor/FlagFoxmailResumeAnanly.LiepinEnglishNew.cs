@@ -2549,23 +2549,23 @@ namespace PribeTor
                 }
             }
             string strLocusby51job = "";
-            if (strFlagCurrentAdress > 0)
+            if (strFlagXueli > 0)
             {
                 int intSearchFirst = 1000000;
                 foreach (FlagItem fi in arrayListFlag)
                 {
-                    if (fi.Index > strFlagCurrentAdress && fi.Index < intSearchFirst)
+                    if (fi.Index > strFlagXueli && fi.Index < intSearchFirst)
                     {
                         intSearchFirst = fi.Index;
                         string str = fi.Value;
                     }
                 }
-                if (intSearchFirst - strFlagCurrentAdress - strCurrentAdress.Length < getTxt.Length)
+                if (intSearchFirst - strFlagXueli - strEducation.Length < getTxt.Length)
                 {
-                    strLocusby51job = getTxt.Substring(strFlagCurrentAdress + strCurrentAdress.Length, intSearchFirst - strFlagCurrentAdress - strCurrentAdress.Length).Replace("：", "").Replace(":", "");
+                    strLocusby51job = getTxt.Substring(strFlagXueli + strEducation.Length, intSearchFirst - strFlagXueli - strEducation.Length).Replace("：", "").Replace(":", "");
                 }
             }
-            // When no present locus is found, strLocusby51job holds the highest degree named in
+            // When no education label is found, strLocusby51job holds the highest degree named in
             // the education text instead. That value is later stored in Pxueli.
             if (strLocusby51job.Trim() == "" && strSchoolOne.Trim() != "")
             {
