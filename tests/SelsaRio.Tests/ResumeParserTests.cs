@@ -101,6 +101,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LiepinPageProjectSixthRowIsTheAchievement()
+        {
+            BelteRix.linkedin.Project pr = new BelteRix.linkedin.Form1().LiepinAnalysis("<div class=\"content\"><div class=\"resume-project\"><div class=\"project-list\"><table><tbody><tr><td>P</td></tr><tr><td>R</td></tr><tr><td>C</td></tr><tr><td>D</td></tr><tr><td>2019</td></tr><tr><td>A</td></tr></tbody></table></div></div></div>").ProjectExp[0];
+            Assert.Equal("2019|A", pr.projectTime + "|" + pr.achievement);
+        }
+
+        [Fact]
         public void LinkedInProfileCityIsTranslated()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.linkedin.com/in/jane-doe\">领英", "Jane Doe\nShanghai, China\nExperience\nSenior Product Manager\nAcme Corp\nJan 2019 - Present\nEducation\nFudan University", 1114);

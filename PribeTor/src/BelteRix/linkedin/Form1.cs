@@ -1318,7 +1318,7 @@ namespace BelteRix.linkedin
                         string html2 = child.SelectSingleNode("//tbody/tr[6]/td").OuterHtml;
                         html2 = html2.Replace("<br>", "\n");
                         HtmlNode node1 = HtmlNode.CreateNode(html2);
-                        pos.projectTime = node1.InnerText.Replace("\t", "");
+                        pos.achievement = node1.InnerText.Replace("\t", "");
                     }
                    
 
