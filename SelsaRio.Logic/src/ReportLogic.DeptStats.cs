@@ -447,7 +447,7 @@ namespace SelsaRio.Logic
                 // memory, not in SQL.
                 if (int.Parse(keyDA.ExecuteScalar(sql).ToString()) > 0)
                 {
-                    sql = "select ID,A0188 from KeyNewDeptResultTZ where CreUser=" + user.UserID.ToString();
+                    sql = "select ID,A0188 from KeyNewDeptResultTZ where A0188 is not null and CreUser=" + user.UserID.ToString();
                     DataView dv = keyDA.ExecuteWithQuery(sql).Tables[0].DefaultView;
                     sql = "select IVA01881 from KeyInterviewNew where IVDate1 Between '" + start1 + "' and '" + end1 + "'";
                     DataView ivDV = keyDA.ExecuteWithQuery(sql).Tables[0].DefaultView;
@@ -461,8 +461,8 @@ namespace SelsaRio.Logic
                         // three rows produce three statements, all sent in one call.
                         sql = sql + " update KeyNewDeptResultTZ set F995=" + CountIdMatches(ivDV, row["A0188"].ToString()) + " where ID=" + row["ID"].ToString();
                     }
-                    // The batch is skipped when this user has no rows, so an empty command is
-                    // never sent.
+                    // The batch is skipped when this user has no rows that name a user, so an
+                    // empty command is never sent.
                     if(sql.Trim() != "")
                     {
                         keyDA.ExecuteNonQuery(sql);
