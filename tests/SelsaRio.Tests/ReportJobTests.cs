@@ -110,6 +110,16 @@ namespace SelsaRio.Tests
             finally { tj.SetValue(null, "-1"); }
         }
 
+        [Fact] // the OKR columns are refreshed for the current month
+        public void AConsultantsScoreIsKeptWhenTheOkrColumnsAreShown()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into A01 (A0188,A0101,KPIType) values (9771,'OKR',77) insert into KeyKPIItem (ItemType,OneValue,ItemName) values ('77',2,'F3') insert into KeyPR_Recommend (RA0188) values (9771)");
+            var okr = typeof(SelsaRio.Logic.ReportLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("_RYTJShowOKRFlag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            okr.SetValue(null, "1");
+            try { Assert.Equal("2.0", Signed.Json(Signed.As<reportController>().exeoneusertotalpoints(9771))); }
+            finally { okr.SetValue(null, "-1"); }
+        }
+
         // A job with one candidate on its shortlist; returns the shortlist row's id.
         static int Shortlisted(out int job)
         {
