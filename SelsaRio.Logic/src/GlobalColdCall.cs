@@ -1402,7 +1402,7 @@ namespace SelsaRio.Logic
             string strSQL = "";
             SelsaRio.Entity.PageModels.ColdCall oResult = new SelsaRio.Entity.PageModels.ColdCall { id = iID, type = "coldcall" };
 
-            strSQL = "select ID,A0101,A0103,A0112,A0124,isnull(A01099,0) A01099,CVStatus,A0203,A0204,A0206,F4,isnull(WorkCount,0) WorkCount,A0118,A0122,CreUser,A9901,A0117,isnull(AnnexCount,0) AnnexCount,isnull(F4ID,0) F4ID,isnull(RemarkCount,0) RemarkCount,isnull(ProCnt,0) ProCnt,isnull(SCCount,0) SCCount from zpresumeinfo where ID=" + iID;
+            strSQL = "select ID,A0101,A0103,A0112,A0124,isnull(A01099,0) A01099,CVStatus,A0203,A0204,A0206,F4,isnull(WorkCount,0) WorkCount,A0118,A0122,isnull(CreUser,0) CreUser,A9901,A0117,isnull(AnnexCount,0) AnnexCount,isnull(F4ID,0) F4ID,isnull(RemarkCount,0) RemarkCount,isnull(ProCnt,0) ProCnt,isnull(SCCount,0) SCCount from zpresumeinfo where ID=" + iID;
             DataView dvResumeInfo = TD.ExecuteWithQuery(strSQL).Tables[0].DefaultView;
 
             foreach (DataRowView drvResume in dvResumeInfo)

@@ -59,6 +59,13 @@ namespace SelsaRio.Tests
             Assert.Contains("\"lastUpdate\":\"1月前\"", json);
         }
 
+        [Fact] // a library candidate added without an owner
+        public void CheckFindsACandidateWithoutOwner()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,A0118,active) values (N'无主候选人','13900000066',1)");
+            Assert.Contains("\"status\":true", Signed.Json(Signed.As<coldcallController>().check("{\"type\":\"mobile\",\"value\":\"13900000066\"}")));
+        }
+
         [Fact]
         public void NewestDraftOfAUserWithoutDraftsIsNull()
         {
