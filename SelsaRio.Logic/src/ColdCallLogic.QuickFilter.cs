@@ -700,22 +700,22 @@ namespace SelsaRio.Logic
                 }
                 else if (queryParams.entry_time == "大于1个月")
                 {
-                    beginDate = "2001:10:10 00:00:00";
+                    beginDate = "2001-10-10 00:00:00";
                     endDate = DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd 00:00:00");
                 }
                 else if (queryParams.entry_time == "大于3个月")
                 {
-                    beginDate = "2001:10:10 00:00:00";
+                    beginDate = "2001-10-10 00:00:00";
                     endDate = DateTime.Now.AddMonths(-3).ToString("yyyy-MM-dd 00:00:00");
                 }
                 else if (queryParams.entry_time == "大于6个月")
                 {
-                    beginDate = "2001:10:10 00:00:00";
+                    beginDate = "2001-10-10 00:00:00";
                     endDate = DateTime.Now.AddMonths(-6).ToString("yyyy-MM-dd 00:00:00");
                 }
                 else if (queryParams.entry_time == "大于1年")
                 {
-                    beginDate = "2001:10:10 00:00:00";
+                    beginDate = "2001-10-10 00:00:00";
                     endDate = DateTime.Now.AddMonths(-12).ToString("yyyy-MM-dd 00:00:00");
                 }
                 else if (queryParams.entry_time == "customer")

@@ -59,6 +59,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"lastUpdate\":\"1月前\"", json);
         }
 
+        [Fact] // "entered over a month ago"
+        public void ColdCallEnteredOverAMonthAgoIsListedByEntryTime()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfoAutoSave (A0101,CreUser,active,CVType,A0117,RDate) values (N'冷呼录入早',-99,1,3,getdate(),dateadd(day,-40,getdate()))");
+            string json = Signed.Json(Signed.As<coldcallController>().list(new QueryParams { page = 1, paginate_by = 10, name = "冷呼录入早", entry_time = "大于1个月", time_type = "人才录入" }));
+            Assert.Contains("冷呼录入早", json);
+        }
+
         [Fact] // a library candidate added without an owner
         public void CheckFindsACandidateWithoutOwner()
         {
