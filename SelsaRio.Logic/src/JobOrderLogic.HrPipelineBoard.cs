@@ -665,8 +665,8 @@ namespace SelsaRio.Logic
             int int_tidx = 0;
             int intForT = 0;
             // Rows are numbered from 1. For example, page 2 with paginate_by 10 gives int_tid 11
-            // and int_tidx 20, so rows 11 to 20 are kept. With paginate_by 0, int_tidx is 0 and no
-            // row is kept; the default of 10 further down only affects pageCount.
+            // and int_tidx 20, so rows 11 to 20 are kept. A paginate_by of 0 pages by 10.
+            if (queryParams.paginate_by == 0) queryParams.paginate_by = 10;
             int_tidx = queryParams.page * queryParams.paginate_by;
 
             int_tid = int_tidx - queryParams.paginate_by + 1;
@@ -1377,7 +1377,7 @@ namespace SelsaRio.Logic
             #endregion
             #endregion
 
-            // The default page size is applied only here, after paging has already run.
+            // The default page size was already applied before paging.
             if (queryParams.paginate_by == 0)
             {
                 queryParams.paginate_by = 10;

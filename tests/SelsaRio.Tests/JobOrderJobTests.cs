@@ -37,6 +37,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"isattentioned\":0", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
         }
 
+        [Fact] // a page size of 0 pages by 10
+        public void HrShortlistBoardWithPageSizeZeroShowsTheFirstTen()
+        {
+            int client = Client("Board Client"), me = Seed("insert into KeyConnect (FID,CName) values (" + client + ",'Board Contact')");
+            Seed("insert into KeyProjectResume (PID,RID,Status,lastUpdateDate) values (" + Job("Board Job", client) + "," + Candidate("Board Candidate") + ",1,getdate())");
+            Assert.Contains("Board Candidate", Signed.Json(Signed.As<joborderController>(me, "hr contact").listallshortlistbyhrmorefield(new JoborderQuery { paginate_by = 0 })));
+        }
+
         [Fact] // user 5 does not follow a job that only user 15 follows ("15;")
         public void FollowedJobsLeaveOutJobsOnlyAnotherUserFollows()
         {
