@@ -106,7 +106,7 @@ namespace SelsaRio.Logic
             return value == null ? "" : value.Replace("'", "''");
         }
 
-        private void ChangeBMAndParentBM(string strID, string strBM, string strParentBM, string strCompanyID)
+        private bool ChangeBMAndParentBM(string strID, string strBM, string strParentBM, string strCompanyID)
         {
             TDataAccess da = new TDataAccess();
             string sql = "";
@@ -122,7 +122,7 @@ namespace SelsaRio.Logic
                 // made for all 90 candidates.
                 dv.RowFilter = "BM0000='" + SqlQuote(strParentBM) + ii + "'";
                 // If all 90 suffixes are taken, no update happens and newBM stays empty, so the
-                // children below are then re-parented under an empty code.
+                // move fails below and the entry and its children keep their codes.
                 if (dv.Count < 1)
                 {
                     newBM = strParentBM + ii;
@@ -131,6 +131,7 @@ namespace SelsaRio.Logic
                     break;
                 }
             }
+            if (newBM == "") return false;
 
             // Children are looked up by the old code (strBM), which is still stored in their
             // ParentBM column; each is then renumbered under newBM, so the whole subtree follows
@@ -143,6 +144,7 @@ namespace SelsaRio.Logic
                 // and commits its update on its own, with no shared transaction.
                 ChangeBMAndParentBM(dr["id"].ToString(), dr["BM0000"].ToString(), newBM, strCompanyID);
             }
+            return true;
         }
 
         private void ChangeBMAndParentBMForProject(string strID, string strBM, string strParentBM, string strProjectID, string strFirstBM)
@@ -233,7 +235,8 @@ namespace SelsaRio.Logic
             else strParentID = data.parent_id;
             // IDENTITY is the row key used in the update; id is the entry's current code, which is
             // needed to find its children.
-            ChangeBMAndParentBM(data.IDENTITY.ToString(), data.id, strParentID, data.companyid.ToString());
+            if (!ChangeBMAndParentBM(data.IDENTITY.ToString(), data.id, strParentID, data.companyid.ToString()))
+                return new BaseEntity<string, string> { status = false, data = "", message = "该级编码已用完" };
 
             return new BaseEntity<string, string> { status = true, data = "", message = "操作成功" };
         }

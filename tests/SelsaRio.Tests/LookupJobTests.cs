@@ -1,4 +1,7 @@
+using System.Linq;
 using LsDataAccess;
+using SelsaRio.Core;
+using SelsaRio.Logic;
 using SelsaRio.UI.Controllers.rest;
 using Xunit;
 
@@ -27,6 +30,16 @@ namespace SelsaRio.Tests
             string add = "{\"tablename\":\"BM_DEPTCompany\",\"flag\":1,\"companyid\":" + id + ",\"parentbm\":\"0\",\"mc\":\"研发部\"}";
             Assert.Contains("只有维护者才能新增修改", Signed.Json(Signed.As<dataController>(5).modifydeptcompany(add)));
             Assert.Contains("\"data\":\"10\"", Signed.Json(Signed.As<dataController>(15).modifydeptcompany(add)));
+        }
+
+        [Fact]
+        public void MovingADepartmentUnderAFullParentFailsAndKeepsItsChildren()
+        {
+            int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyCustomer (CName) values (N'满编科技'); select @@IDENTITY"));
+            string full = string.Concat(Enumerable.Range(10, 90).Select(i => ",(" + id + ",'10" + i + "','10')"));
+            object moved = new TDataAccess().ExecuteScalar("insert into BM_DEPTCompanyAll (CompanyID,BM0000,ParentBM) values (" + id + ",'10',''),(" + id + ",'1110','11')" + full + "; insert into BM_DEPTCompanyAll (CompanyID,BM0000,ParentBM) values (" + id + ",'11',''); select @@IDENTITY");
+            Assert.False(new BasicLogic().MoveDeptCompany(JsonParser.FormatJson("{\"companyid\":" + id + ",\"IDENTITY\":" + moved + ",\"id\":\"11\",\"parent_id\":\"10\"}"), ref id).status);
+            Assert.Equal("11", new TDataAccess().ExecuteScalar("select ParentBM from BM_DEPTCompanyAll where BM0000='1110' and CompanyID=" + id));
         }
 
         [Fact]
