@@ -31,7 +31,8 @@ namespace SelsaRio.Logic
             // stays null.
             ParentIdentity = (data.parent_id!=null && data.parent_id =="0")?"":data.parent_id;
 
-            ChangeBMAndParentBMForDocumentMap(data.IDENTITY.ToString(),data.id,ParentIdentity,ListID.ToString(), "");
+            if (!ChangeBMAndParentBMForDocumentMap(data.IDENTITY.ToString(),data.id,ParentIdentity,ListID.ToString(), ""))
+                return new BaseEntity<string, string>() { status = false, data = "", message = "该级编码已用完" };
             return new BaseEntity<string, string>() { status = true, data = "", message = "操作成功" };
         }
     }

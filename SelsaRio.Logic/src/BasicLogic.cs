@@ -187,7 +187,7 @@ namespace SelsaRio.Logic
             }
         }
 
-        private void ChangeBMAndParentBMForDocumentMap(string strID, string strBM, string strParentBM, string strListID, string strFirstBM)
+        private bool ChangeBMAndParentBMForDocumentMap(string strID, string strBM, string strParentBM, string strListID, string strFirstBM)
         {
             TDataAccess da = new TDataAccess();
             string sql = "";
@@ -215,6 +215,7 @@ namespace SelsaRio.Logic
                     break;
                 }
             }
+            if (newBM == "") return false;
 
             sql = "select ID,BM0000 from BM_DocumentMapAll where ListID='" + SqlQuote(strListID) + "' and ParentBM='" + SqlQuote(strBM) + "'";
             DataView dv2 = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
@@ -222,6 +223,7 @@ namespace SelsaRio.Logic
             {
                 ChangeBMAndParentBMForDocumentMap(dr["id"].ToString(), dr["BM0000"].ToString(), newBM, strListID, "");
             }
+            return true;
         }
 
         public BaseEntity<string, string> MoveDeptCompany(dynamic data, ref int CompanyID)

@@ -43,6 +43,16 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void MovingADocumentMapNodeUnderAFullParentFailsAndKeepsItsChildren()
+        {
+            string full = string.Concat(Enumerable.Range(10, 90).Select(i => ",(7,'10" + i + "','10')"));
+            object moved = new TDataAccess().ExecuteScalar("insert into BM_DocumentMapAll (ListID,BM0000,ParentBM) values (7,'10',''),(7,'1110','11')" + full + "; insert into BM_DocumentMapAll (ListID,BM0000,ParentBM) values (7,'11',''); select @@IDENTITY");
+            int list = 0;
+            Assert.False(new BasicLogic().MoveDocumentMap(JsonParser.FormatJson("{\"companyid\":7,\"IDENTITY\":" + moved + ",\"id\":\"11\",\"parent_id\":\"10\"}"), ref list).status);
+            Assert.Equal("11", new TDataAccess().ExecuteScalar("select ParentBM from BM_DocumentMapAll where BM0000='1110' and ListID=7"));
+        }
+
+        [Fact]
         public void CityTreeNestsDistrictsUnderTheirCity()
         {
             new TDataAccess().ExecuteNonQuery("insert into BM_AB (BM0000,MC0000,parentbm) values ('31',N'上海',''),('3101',N'浦东新区','31')");
