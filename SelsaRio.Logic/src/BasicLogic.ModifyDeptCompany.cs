@@ -109,6 +109,10 @@ namespace SelsaRio.Logic
                             break;
                         }
                     }
+                    if (_data == "")
+                    {
+                        return new BaseEntity<string, string>() { status = false, data = _data, message = "该级编码已用完" };
+                    }
                     if (tablename.Trim().ToLower() == "bm_deptcompanyall")
                     {
                         //判断是否为末级节点

@@ -33,6 +33,17 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void AddingADepartmentUnderAFullParentFailsAndMovesNoChild()
+        {
+            int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyCustomer (CName) values (N'满员科技'); select @@IDENTITY"));
+            string full = string.Concat(Enumerable.Range(10, 89).Select(i => ",(" + id + ",'10" + i + "','10')"));
+            new TDataAccess().ExecuteNonQuery("insert into BM_DEPTCompanyAll (CompanyID,BM0000,ParentBM) values (" + id + ",'10',''),(" + id + ",'11','')" + full);
+            string add = "{\"tablename\":\"BM_DEPTCompany\",\"flag\":1,\"companyid\":" + id + ",\"parentbm\":\"10\",\"childbm\":\"11\",\"mc\":\"新部门\"}";
+            Assert.Contains("\"status\":false", Signed.Json(Signed.As<dataController>().modifydeptcompany(add)));
+            Assert.Equal(1, new TDataAccess().ExecuteScalar("select count(1) from BM_DEPTCompanyAll where BM0000='11' and CompanyID=" + id));
+        }
+
+        [Fact]
         public void MovingADepartmentUnderAFullParentFailsAndKeepsItsChildren()
         {
             int id = System.Convert.ToInt32(new TDataAccess().ExecuteScalar("insert into KeyCustomer (CName) values (N'满编科技'); select @@IDENTITY"));
