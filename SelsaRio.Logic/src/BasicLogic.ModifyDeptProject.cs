@@ -89,6 +89,7 @@ namespace SelsaRio.Logic
                             return new { status = true, data = GetOneNode(id.ToString(), ProjectID), message = "操作成功" };
                         }
                     }
+                    return new BaseEntity<string, string>() { status = false, data = retid, message = "该级编码已用完" };
                 }
                 else if (InsertType == "2")
                 {
