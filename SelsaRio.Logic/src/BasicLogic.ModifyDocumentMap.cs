@@ -90,6 +90,7 @@ namespace SelsaRio.Logic
                             return new c<bool, object, string>(true, GetOneNodeForDocumentMap(id.ToString(), ListID), "操作成功");
                         }
                     }
+                    return new SelsaRio.Entity.BaseEntity<string, string>() { status = false, data = dataval, message = "该级编码已用完" };
                 }
                 else if (flag == "2")
                 {
