@@ -326,9 +326,8 @@ public class baohanvarcs
                 int numberstart = xnumber + location[i].Length + 1;
                 if (number < bfulltextvar.Length && (number - numberstart) > 1)
                 {
-                    // The slice starts one character before numberstart and stops two characters
-                    // short of the terminator.
-                    text = bfulltextvar.Substring(numberstart - 1, number - numberstart - 1);//截取从y 到 z
+                    // The slice starts right after the label and runs up to the terminator.
+                    text = bfulltextvar.Substring(numberstart - 1, number - numberstart + 1);//截取从y 到 z
                 }
                 else
                 {

@@ -234,6 +234,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void SectionKeepsItsLastCharacters()
+        {
+            Assert.Equal("某某科技公司", baohanvarcs.EXfull(new[] { "\r\n工作经历\r\n" }, "张三\r\n工作经历\r\n某某科技公司\r\n教育经历\r\n", new[] { "\r\n教育经历\r\n" }));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();
