@@ -240,6 +240,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void TJEnglishSectionKeepsItsLastCharacters()
+        {
+            Assert.Equal("订单系统", TJEnglish.EXfull(new[] { "^项目经历^" }, "张三^项目经历^订单系统^教育经历^", new[] { "^教育经历^" }));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -247,7 +247,7 @@ namespace PribeTor
                         // The section starts right after the heading. The e - exIstart > 1 check
                         // falls back to the rest of the text when the end marker comes immediately
                         // after the heading.
-                        a = bfulltextvar.Substring(exIstart - 1, e - exIstart - 1);
+                        a = bfulltextvar.Substring(exIstart - 1, e - exIstart + 1);
                     }
                     else
                     {
