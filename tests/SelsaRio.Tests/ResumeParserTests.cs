@@ -246,6 +246,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void YuyienuDateWithoutSeparatorIsTheStart()
+        {
+            Assert.Equal(new[] { "2015年03月", "" }, jiexiyuyienu.riqi2(new[] { "-" }, "2015年03月"));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -589,9 +589,9 @@ namespace PribeTor
         #region
         public static string[] riqi2(string[] riqigeduan, string zifuchuan)
         {
-            // "1" and "2" are returned unchanged when no separator is found or it sits at index 3
-            // or lower.
-            string[] Dates = { "1","2"};
+            // The whole text is returned as the start, with no end, when no separator is found or
+            // it sits at index 3 or lower.
+            string[] Dates = { zifuchuan,""};
             //检测文本是否为时间合法
             string TF = baohanvar(riqigeduan, zifuchuan);
             // If no separator matches, TF is "", and IndexOf("") returns 0.
