@@ -27,11 +27,11 @@ public class riqics
     public static string[] Ijieguovar = { "01/", "01/", "01/", "01/", "02/", "02/", "02/", "02/", "03/", "03/", "03/", "03/", "04/", "04/", "04/", "04/", "05/", "05/", "06/", "06/", "06/", "06/", "07/", "07/", "07/", "07/", "08/", "08/", "08/", "08/", "09/", "09/", "09/", "09/", "09/", "10/", "10/", "10/", "10/", "11/", "11/", "11/", "11/", "12/", "12/", "12/", "12/", "12/" };
     /// <summary>
     /// Splits the string around the first separator found; if the separator sits at index 3 or
-    /// earlier, the placeholder pair "1","2" is returned unchanged.
+    /// earlier, or is missing, the whole string is returned as the start with an empty end.
     /// </summary>
     public static string[] riqi2(string[] riqigeduan, string zifuchuan)
     {
-        string[] arry = new string[] { "1", "2" };
+        string[] arry = new string[] { zifuchuan, "" };
         string varstring = baohanvarcs.baohanvar(riqigeduan, zifuchuan);
         int istart = zifuchuan.IndexOf(varstring);
         if (istart > 3)

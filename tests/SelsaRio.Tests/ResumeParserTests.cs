@@ -252,6 +252,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void DateLineWithoutSeparatorIsTheStart()
+        {
+            Assert.Equal(new[] { "2015年03月", "" }, riqics.riqi2(new[] { "-" }, "2015年03月"));
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();
