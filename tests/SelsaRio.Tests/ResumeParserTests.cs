@@ -257,6 +257,14 @@ namespace SelsaRio.Tests
             Assert.Equal(new[] { "2015年03月", "" }, riqics.riqi2(new[] { "-" }, "2015年03月"));
         }
 
+        private static readonly System.Text.RegularExpressions.Regex Year = new System.Text.RegularExpressions.Regex("^(19[0-9][0-9]|20[0-9][0-9])$");
+
+        [Fact]
+        public void YuyienuEndDateAfterALongFirstLineIsRead()
+        {
+            Assert.Equal("2018.06", jiexiyuyienu.workEX("北京某某科技有限公司销售部门经理职位^2015.03^2018.06^销售经理^负责销售^客户维护^团队管理", Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["end"]);
+        }
+
         [Fact]
         public void GetMatchIndexRules()
         {

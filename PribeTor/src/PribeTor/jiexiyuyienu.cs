@@ -735,8 +735,7 @@ namespace PribeTor
                 {
                     string near = Exfen1[now + i + 1];//正在寻找的固定数组下表所对应的文本
 
-                    // This tests Exfen1[j], the block counter, not near.
-                    if (riqi(near, dataReg1, dataReg2) && Exfen1[j].Length < 17 && dr["end"].ToString() == "")//当时间json中end没有被赋值的情况下
+                    if (riqi(near, dataReg1, dataReg2) && near.Length < 17 && dr["end"].ToString() == "")//当时间json中end没有被赋值的情况下
                     {
                         dr["end"] = near;
                     }
