@@ -219,11 +219,15 @@ public class workEXcs
                 }
             #endregion 
             Mrow["is_current"] = "0";
-            // An end of "今" or no end means the job is ongoing, stored as "至今"; is_current stays
-            // "0" either way.
+            // An end of "今" or no end means the job is ongoing, stored as "至今"; an end of 至今,
+            // 现在 or now marks the job current.
             if (Mrow["end"].ToString() == "今" || Mrow["end"].ToString() == "")
             {
                 Mrow["end"] = "至今";
+            }
+            if (baohanvarcs.panduan(cpstring1, Mrow["end"].ToString()))
+            {
+                Mrow["is_current"] = "1";
             }
             // A block of exactly two lines uses the second line as the whole description,
             // replacing the one built above.

@@ -266,6 +266,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void JobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", workEXcs.workEX("2015.03-至今\r\n某某公司\r\n销售经理", Year, Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["is_current"]);
+            Assert.Equal("1", workEXcs.workEX("2015.03\r\n至今\r\n某某公司", Year, Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();
