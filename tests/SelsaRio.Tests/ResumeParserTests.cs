@@ -273,6 +273,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void YuyienuJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexiyuyienu.workEX("2015.03-至今^某某公司^销售经理^负责销售^客户维护^团队管理", Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

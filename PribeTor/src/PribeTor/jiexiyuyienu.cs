@@ -818,6 +818,11 @@ namespace PribeTor
                 }
                 #endregion
                 dr["is_current"] = "0";
+                // An end of 至今, 现在 or now marks the job current.
+                if (panduan(jieshu, dr["end"].ToString()))
+                {
+                    dr["is_current"] = "1";
+                }
 
 
 
