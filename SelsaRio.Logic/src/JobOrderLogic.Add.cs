@@ -133,9 +133,9 @@ namespace SelsaRio.Logic
             }
             else
             {
-                if (!cols.ContainsKey("PName"))
+                if (!cols.ContainsKey("PName") || !cols.ContainsKey("PCustomer"))
                 {
-                    return new BaseEntity<string, string> { status = false, data = "", message = "职位名称不能为空" };
+                    return new BaseEntity<string, string> { status = false, data = "", message = "职位名称和所属客户不能为空" };
                 }
                 if (!cols.ContainsKey("PStatus")) cols["PStatus"] = "0";
                 if (!cols.ContainsKey("PBegin")) cols["PBegin"] = DateTime.Now;

@@ -76,6 +76,13 @@ namespace SelsaRio.Tests
             Assert.Equal(1, System.Convert.ToInt32(Scalar("select ProCnt from KeyCustomer where ID=" + client)));
         }
 
+        [Fact] // the job form sent without a client
+        public void AJobWithoutAClientIsNotSaved()
+        {
+            Assert.Contains("\"status\":false", Signed.Json(Signed.As<joborderController>().add("{\"jobTitle\":\"Clientless Job Q\"}", null, null)));
+            Assert.Equal(0, System.Convert.ToInt32(Scalar("select count(1) from KeyProject where PName='Clientless Job Q'")));
+        }
+
         [Fact] // J25
         public void ShortlistListsTheAddedCandidate()
         {
