@@ -715,7 +715,8 @@ CREATE TABLE [KeyCusHT_Pay] (
   [ReturnIA0188] int NULL,
   [ReturnIRemark] nvarchar(500) NULL,
   [A0101] nvarchar(500) NULL,
-  [MoneyRemark] nvarchar(500) NULL
+  [MoneyRemark] nvarchar(500) NULL,
+  [PlanMoney] float NULL
 );
 CREATE TABLE [zpresumework] (
   [ResumeID] int NULL,

@@ -176,6 +176,16 @@ namespace SelsaRio.Tests
             Assert.Contains("\"candidateType\":\"OfferSign\"", c.shortlist(job).Content);
         }
 
+        [Fact] // an invoice booked on a shortlist row
+        public void AppPipelineListShowsAnInvoiceBookedOnTheRow()
+        {
+            int job = Job("Invoice Job R", Client("Job Client R")), rid = Candidate("Candidate R");
+            int sid = Seed("insert into KeyProjectResume (PID,RID,Status,LastA0188,lastUpdateDate) values (" + job + "," + rid + ",1,-99,getdate())");
+            Signed.As<oaController>().addinvoice("{\"shortlist\":" + sid + ",\"money\":5000,\"title\":\"发票\",\"note\":\"\",\"type\":\"1\",\"content\":\"\",\"RevenueAllocation\":\"\"}");
+            string json = Signed.Json(Signed.As<joborderController>().listallshortlistapp(new JoborderQuery { page = 1, paginate_by = 1000 }));
+            Assert.Contains("\"candidate\":" + rid + ",\"type\":\"Invoice\"", json);
+        }
+
         [Fact] // a rejection without a note still marks the shortlist row rejected
         public void ShortlistRowRejectedWithoutANoteIsRejected()
         {
