@@ -571,8 +571,8 @@ namespace PribeTor
                 }
                 #endregion 
             #endregion
-                // is_current is always "0", even when end is set to "Present".
-                row1["is_current"] = "0";
+                // is_current is "1" when end is set to "Present" (the job is ongoing), else "0".
+                row1["is_current"] = row1["end"].ToString() == "Present" ? "1" : "0";
                 table1.Rows.Add(row1);
             }
 
