@@ -278,10 +278,18 @@ namespace SelsaRio.Tests
             Assert.Equal("1", jiexiyuyienu.workEX("2015.03-至今^某某公司^销售经理^负责销售^客户维护^团队管理", Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["is_current"]);
         }
 
+        private static readonly System.Text.RegularExpressions.Regex YearMonth = new System.Text.RegularExpressions.Regex("^(19|20)[0-9]{2}[-./][0-9]{2}$");
+
         [Fact]
         public void Job51JobUpToNowIsCurrent()
         {
             Assert.Equal("1", jiexi51job.workEX("2019/07-至今 广州某某网络有限公司^测试工程师^负责测试", Year, Year, new[] { "-" }, new[] { "工程师" }).Rows[0]["is_current"]);
+        }
+
+        [Fact]
+        public void ZhilianJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexizhilian.workEX("2015.03-至今\r\n某某公司\r\n销售经理", null, YearMonth).Rows[0]["is_current"]);
         }
 
         [Fact]

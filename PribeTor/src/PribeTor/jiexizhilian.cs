@@ -527,9 +527,9 @@ namespace PribeTor
                              else { dr1["company_name"] = workarray[p1].Substring(p2 + 3, dianoli - p2 - 3); }
                         }
                     }
-                    // is_current is always written as "0", even for entries ending in 至今.
+                    // is_current is "1" for entries ending in 至今, else "0".
                     dr1["description"] ="";
-                    dr1["is_current"] = "0";
+                    dr1["is_current"] = dr1["end"].ToString() == "至今" ? "1" : "0";
                     // The next entry's date line bounds this entry's description; a zero slot
                     // means this is the last entry, so the line count is used.
                     if (array[i+1]==0)
