@@ -293,6 +293,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void EnumoreJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexiEnumore.workEX("2019/07-至今 广州某某网络有限公司^测试工程师^负责测试", Year, Year, new[] { "-" }, new[] { "工程师" }).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -657,8 +657,8 @@ namespace PribeTor
                          {
                               myRow["description"] += "\r\n" + fenge[shuzu + j];
                          }
-                         // is_current is always written as "0".
-                         myRow["is_current"] = "0";
+                         // is_current is "1" when end is set to "Present" (the job is ongoing), else "0".
+                         myRow["is_current"] = myRow["end"].ToString() == "Present" ? "1" : "0";
 
                          workTable.Rows.Add(myRow);
                     }
