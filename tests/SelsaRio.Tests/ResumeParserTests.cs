@@ -299,6 +299,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void CjolJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexiCJOL.workEX("某某公司\r\n销售经理\r\n2010/01 至今（3年）\r\n负责销售", null, null).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

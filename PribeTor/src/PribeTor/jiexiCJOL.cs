@@ -540,7 +540,7 @@ namespace PribeTor
                     if (ExarrayString[i].Substring(a, 2)=="至今") {
                         dr["start"] = ExarrayString[i].Substring(0, a-1);
                         dr["end"] = "至今";
-                        
+                        dr["is_current"] = "1";
                     }
                     else if (b - a - 1 > 0 && a + 1 < ExarrayString[i].Length)
                     {
