@@ -305,6 +305,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ZhitongJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexizhitong.workEX(new[] { "2015-03 ～ 至今|某某公司|销售经理" }, YearMonth, YearMonth).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -441,7 +441,7 @@ namespace PribeTor
                     Irow["company_name"] = "";
                 }
                 Irow["description"] = "";
-                Irow["is_current"] = "0";
+                Irow["is_current"] = Irow["end"].ToString() == "至今" ? "1" : "0";
 
                 if (type[i + 1] == 0)
                 {
