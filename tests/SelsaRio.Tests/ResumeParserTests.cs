@@ -311,6 +311,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LinkedInSalesJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexilinkinsales.workEX("Sales Manager\r\nAcme Corp\r\nMarch 2015 - Present (3 years)", null, null, null).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

@@ -515,7 +515,7 @@ namespace PribeTor
                     frowwork["company_name"] = fulltextvar[aa - 1];
                 }
                 frowwork["description"] = "";
-                frowwork["is_current"] = "0";
+                frowwork["is_current"] = panduan("Present", frowwork["end"].ToString()) ? "1" : "0";
 
 
 
