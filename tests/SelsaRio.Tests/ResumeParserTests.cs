@@ -317,6 +317,12 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void ZhonghuaycJobUpToNowIsCurrent()
+        {
+            Assert.Equal("1", jiexizhonghuayc.workEX("2015-03 - 至今\r\n销售经理\r\n某某公司", null, YearMonth).Rows[0]["is_current"]);
+        }
+
+        [Fact]
         public void GetMatchIndexRules()
         {
             GetBaseInfo g = new GetBaseInfo();

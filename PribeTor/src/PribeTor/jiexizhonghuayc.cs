@@ -497,7 +497,7 @@ public static string phonevar(string[] bfulltextvar)
                 }
 
                 dtexprience["description"] = "";
-                dtexprience["is_current"] = "0";
+                dtexprience["is_current"] = dtexprience["end"].ToString() == "至今" ? "1" : "0";
 
 
 
