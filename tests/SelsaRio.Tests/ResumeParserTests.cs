@@ -243,6 +243,7 @@ namespace SelsaRio.Tests
         public void TJEnglishSectionKeepsItsLastCharacters()
         {
             Assert.Equal("订单系统", TJEnglish.EXfull(new[] { "^项目经历^" }, "张三^项目经历^订单系统^教育经历^", new[] { "^教育经历^" }));
+            Assert.Equal("订单系统", TJEnglish.EXfull(new[] { "^项目经历^" }, "张三^项目经历^订单系统", new[] { "^教育经历^" }));
         }
 
         [Fact]

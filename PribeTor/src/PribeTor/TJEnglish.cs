@@ -251,7 +251,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        a = bfulltextvar.Substring(exIstart - 1, bfulltextvar.Length - exIstart);
+                        a = bfulltextvar.Substring(exIstart - 1, bfulltextvar.Length - exIstart + 1);
                     }
                     return a;
                 }
