@@ -154,8 +154,8 @@ public class workEXcs
                         Mrow["end"] = jstr;
                     }
                     // A company line must name a company word, be under 30 chars, and contain none
-                    // of the cpstring0 markers. cpstring0 includes "", which every string
-                    // contains, so this inner test never passes here.
+                    // of the cpstring0 markers 、, / and 负责; only then does baohanvar reach the
+                    // last marker, "", which every string contains, and return "", so the test passes.
                     if (((baohanvarcs.baohanvar(cpstring, jstr)) != "") && jstr.Length < 30)
                     {
                         if ((Mrow["company_name"].ToString()) == "" && (baohanvarcs.baohanvar(cpstring0, jstr)) == "")
