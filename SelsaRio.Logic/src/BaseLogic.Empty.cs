@@ -4,7 +4,7 @@ using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {
-	public class BaseLogic
+	public partial class BaseLogic
 	{
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace SelsaRio.Logic
 {
-    public class BaseLogic
+    public partial class BaseLogic
     {
         public User user { get; set; }
 
