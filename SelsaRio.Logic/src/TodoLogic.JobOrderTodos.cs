@@ -59,7 +59,7 @@ namespace SelsaRio.Logic
                 item_todo.target = new todo_target
                 {
                     id = int.Parse(item["FID"].ToString()),
-                    name = GlobalCandidate.GetResumeA0101ByID(item["FID"].ToString())
+                    name = GlobalProject.GetPNameByID(item["FID"].ToString())
                 };
                 // Reset for every row, so a null delta does not inherit the previous row's value.
                 delta = 0;

@@ -67,6 +67,15 @@ namespace SelsaRio.Tests
             Assert.False(((an<bool, todo_todo>)logic.AddProjectTodo(SelsaRio.Core.JsonParser.FormatJson("{\"external_type\":\"client\"" + todo))).status);
         }
 
+        [Fact] // J29: a job order's reminder is listed under the job order's name
+        public void AJobOrderReminderIsListedUnderTheJobOrdersName()
+        {
+            int job = ClientJobTests.Seed("insert into KeyProject (PName,PStatus,PCreater,PCreateTime,lastUpdateDate) values (N'待办职位',0,'-99',getdate(),getdate())");
+            var logic = new SelsaRio.Logic.TodoLogic { user = new User { UserID = -99 } };
+            logic.AddProjectTodo(SelsaRio.Core.JsonParser.FormatJson("{\"external_type\":\"joborder\",\"external_id\":" + job + ",\"users\":[\"-99\"],\"category\":\"Other\",\"content\":\"约客户\",\"date\":\"2024-05-09 09:00\",\"delta\":\"30\",\"allday\":false}"));
+            Assert.Contains("\"name\":\"待办职位\"", Newtonsoft.Json.JsonConvert.SerializeObject(logic.GetJobOrderTodoList(job)));
+        }
+
         [Fact]
         public void InterviewTemplateAddedIsOffered()
         {
