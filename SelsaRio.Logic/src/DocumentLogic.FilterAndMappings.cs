@@ -129,7 +129,7 @@ namespace SelsaRio.Logic
                 }
             }
 
-            if (queryParams.originname != null && queryParams.originname != "")
+            if (queryParams.originname != null && queryParams.originname != "" && queryParams.originname != "null")
             {
                 curSql = curSql + " and " + TZPShareData.FormatQuickFilterItemForAndOr("ZPListInfo.Title", queryParams.originname.Trim());
             }

@@ -99,6 +99,13 @@ namespace SelsaRio.Tests
             Assert.Contains("默认页长文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1 })));
         }
 
+        [Fact] // a title sent as the text null filters nothing
+        public void DocumentsAreListedWhenTheTitleIsSentAsNull()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'无题名文档',getdate(),1,-99)");
+            Assert.Contains("无题名文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, originname = "null" })));
+        }
+
         [Fact]
         public void AFoldersDocumentsAreListed()
         {
