@@ -66,7 +66,7 @@ namespace SelsaRio.Logic
             var sTask = "";
             var sQueryByFilter = "";
 
-            if (queryParams.content != null && queryParams.content != "")
+            if (queryParams.content != null && queryParams.content != "" && queryParams.content != "null")
             {
                 string sHighlight = "";
                 string sContentAry = queryParams.content.Replace(",", " ");

@@ -106,6 +106,13 @@ namespace SelsaRio.Tests
             Assert.Contains("无题名文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, originname = "null" })));
         }
 
+        [Fact] // a keyword sent as the text null filters nothing
+        public void DocumentsAreListedWhenTheKeywordIsSentAsNull()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'无关键词文档',getdate(),1,-99)");
+            Assert.Contains("无关键词文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, content = "null" })));
+        }
+
         [Fact]
         public void AFoldersDocumentsAreListed()
         {
