@@ -133,7 +133,7 @@ namespace SelsaRio.Logic
             {
                 curSql = curSql + " and " + TZPShareData.FormatQuickFilterItemForAndOr("ZPListInfo.Title", queryParams.originname.Trim());
             }
-            if (queryParams.folder_id != null && queryParams.folder_id != "")
+            if (queryParams.folder_id != null && queryParams.folder_id != "" && queryParams.folder_id != "null")
             {
                 if (queryParams.folder_id.Trim().Length > 2 && queryParams.folder_id.Substring(0, 1) == "F")
                 {

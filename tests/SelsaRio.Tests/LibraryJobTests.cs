@@ -113,6 +113,13 @@ namespace SelsaRio.Tests
             Assert.Contains("无关键词文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, content = "null" })));
         }
 
+        [Fact] // a folder sent as the text null filters nothing
+        public void DocumentsAreListedWhenTheFolderIsSentAsNull()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'无文件夹文档',getdate(),1,-99)");
+            Assert.Contains("无文件夹文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, folder_id = "null" })));
+        }
+
         [Fact]
         public void AFoldersDocumentsAreListed()
         {
