@@ -145,7 +145,7 @@ namespace SelsaRio.Logic
                     curSql = curSql + " and ( " + sTask + " ) ";
                 }
             }
-            if (queryParams.dateAdded__gt != null && queryParams.dateAdded__lt != null)
+            if (queryParams.dateAdded__gt != null && queryParams.dateAdded__gt != "null" && queryParams.dateAdded__lt != null)
             {
                 curSql = curSql + " and (CreDate between '" + queryParams.dateAdded__gt.Replace("'", "''") + " 00:00:00' and '" + queryParams.dateAdded__lt.Replace("'", "''") + " 23:59:59')";
             }

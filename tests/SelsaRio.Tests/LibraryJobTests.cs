@@ -120,6 +120,13 @@ namespace SelsaRio.Tests
             Assert.Contains("无文件夹文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, folder_id = "null" })));
         }
 
+        [Fact] // dates sent as the text null filter nothing
+        public void DocumentsAreListedWhenTheDatesAreSentAsNull()
+        {
+            Row("insert into ZPListInfo (Title,CreDate,active,a0188) values (N'无日期文档',getdate(),1,-99)");
+            Assert.Contains("无日期文档", Signed.Json(Signed.As<documentController>().list(new DocumentQuery { page = 1, paginate_by = 10, dateAdded__gt = "null", dateAdded__lt = "null" })));
+        }
+
         [Fact]
         public void AFoldersDocumentsAreListed()
         {
