@@ -147,7 +147,7 @@ namespace SelsaRio.Logic
             return true;
         }
 
-        private void ChangeBMAndParentBMForProject(string strID, string strBM, string strParentBM, string strProjectID, string strFirstBM)
+        private bool ChangeBMAndParentBMForProject(string strID, string strBM, string strParentBM, string strProjectID, string strFirstBM)
         {
             TDataAccess da = new TDataAccess();
             string sql = "";
@@ -178,6 +178,7 @@ namespace SelsaRio.Logic
                     break;
                 }
             }
+            if (newBM == "") return false;
 
             sql = "select ID,BM0000 from BM_DEPTProjectAll where ProjectID='" + SqlQuote(strProjectID) + "' and ParentBM='" + SqlQuote(strBM) + "'";
             DataView dv2 = da.ExecuteWithQuery(sql).Tables[0].DefaultView;
@@ -185,6 +186,7 @@ namespace SelsaRio.Logic
             {
                 ChangeBMAndParentBMForProject(dr["id"].ToString(), dr["BM0000"].ToString(), newBM, strProjectID, "");
             }
+            return true;
         }
 
         private bool ChangeBMAndParentBMForDocumentMap(string strID, string strBM, string strParentBM, string strListID, string strFirstBM)
