@@ -852,6 +852,8 @@ namespace SelsaRio.Logic
                 string end_selet = s1.ToString("yyyy-MM-dd 23:59:59");
                 where = "update keyproject_ly set cvsource=t2.Nationality from zpresumeinfo t2 where t2.id=keyproject_ly.resumeid and keyproject_ly.cvsource is null";
                 db.ExecuteNonQuery(where);
+                where = "update KeyCustomer set F10=null,F11=null,F12=null,F13=null where channeltype='headhunter' and httype in ('HT1','HT2','HT3','HT4')";
+                db.ExecuteNonQuery(where);
                 where = "update KeyCustomer set F10=t2.F1 from (select CVSource,count(1) F1 from KeyProject_LY where LYStatus in(77,78,79) and WorkDate2 between '" + start_selet + "' and '" + end_selet + "' group by CVSource ) T2 where T2.CVSource=KeyCustomer.CName";
                 db.ExecuteNonQuery(where);
                 where = "update KeyCustomer set F11=t2.F1 from (select CVSource,sum(isnull(ltmoney,0)) F1 from KeyProject_LY where LYStatus in(77,78,79) and WorkDate2 between '" + start_selet + "' and '" + end_selet + "' group by CVSource ) T2 where T2.CVSource=KeyCustomer.CName";

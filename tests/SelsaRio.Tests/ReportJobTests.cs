@@ -49,6 +49,19 @@ namespace SelsaRio.Tests
             Assert.Equal(new[] { "30000", "12000", "3000" }, new[] { 7, 8, 9 }.Select(c => row.GetCell(c).StringCellValue).ToArray());
         }
 
+        [Fact] // HeadHunterKPI: a headhunter without placements in the range
+        public void AHeadhunterWithoutPlacementsInTheRangeKeepsNoFiguresOfAnEarlierExport()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into KeyCustomer (CName,channeltype,httype) values ('猎头甲','headhunter','HT1') insert into KeyProject_LY (CVSource,LYStatus,WorkDate2) values ('猎头甲',77,'2036-03-10')");
+            var c = Signed.As<reportController>();
+            c.kpi(new ReportQuery { output = "csv", table_type = "HeadHunterKPI", start = "2036-03-01", end = "2036-03-31" });
+            var file = (FileContentResult)c.kpi(new ReportQuery { output = "csv", table_type = "HeadHunterKPI", start = "2036-04-01", end = "2036-04-30" });
+
+            ISheet sheet = new HSSFWorkbook(new MemoryStream(file.FileContents)).GetSheetAt(0);
+            IRow row = Enumerable.Range(1, sheet.LastRowNum).Select(sheet.GetRow).Single(r => r.GetCell(0).StringCellValue == "猎头甲");
+            Assert.Equal("", row.GetCell(1).StringCellValue);
+        }
+
         [Fact] // J46
         public void CandidatesAreCountedByDecadeOfBirth()
         {
