@@ -1284,7 +1284,8 @@ namespace SelsaRio.Logic
         {
             TDataAccess TD = new TDataAccess();
             string strWhere = "";
-
+            // The columns GetBasicColdCallByIDForCustomerRY reads from each hit.
+            string strFields = "ID,A0101,A0206,A0204,A0203,A0112,F4,isnull(F4ID,0) F4ID,CVType,A0122,email1,CVStatus,RDate,A0117,isnull(A01099,0) A01099";
 
 
             List<basic_coldcall> Result = new List<basic_coldcall>();
@@ -1299,18 +1300,18 @@ namespace SelsaRio.Logic
             // searches ID 1380 or mobiles starting with "1380".
             if (TWebShareData.IsNum(content) && IsDigitString(content.Trim()))
             {
-                strWhere = "select top 3 ID from ZPResumeInfo where active =1 and ID=" + content.Trim() + " ";
+                strWhere = "select top 3 " + strFields + " from ZPResumeInfo where active =1 and ID=" + content.Trim() + " ";
 
                 if (content.Trim().Length > 3)
                 {
-                    strWhere = "select top 3 ID from ZPResumeInfo where active =1 and (ID=" + content.Trim() + " or A0118 like '" + content.Trim().Replace("'", "''") + "%')";
+                    strWhere = "select top 3 " + strFields + " from ZPResumeInfo where active =1 and (ID=" + content.Trim() + " or A0118 like '" + content.Trim().Replace("'", "''") + "%')";
                 }
             }
             else
             {
                 // Any other input is matched as a substring of the name (A0101). Single quotes are
                 // doubled so that the input stays inside the SQL literal.
-                strWhere = "select top 3 ID from ZPResumeInfo where active =1 and A0101 like '%" + content.Trim().Replace("'", "''") + "%' ";
+                strWhere = "select top 3 " + strFields + " from ZPResumeInfo where active =1 and A0101 like '%" + content.Trim().Replace("'", "''") + "%' ";
             }
 
             // The -99 user, the same id used for the Administrator owner fallback, skips the
@@ -1337,9 +1338,9 @@ namespace SelsaRio.Logic
             DataView dv = TD.ExecuteWithQuery(strWhere).Tables[0].DefaultView;
             foreach (DataRowView drv in dv)
             {
-                // Each hit costs a further query pair through GetBasicColdCallByID, so at most
-                // three detail loads run per search.
-                Result.Add(GetBasicColdCallByID(int.Parse(drv["ID"].ToString())));
+                // Each hit is built from its own ZPResumeInfo row; the cold-call library
+                // (KeyProject_CC) that GetBasicColdCallByID reads has other ids.
+                Result.Add(GetBasicColdCallByIDForCustomerRY(int.Parse(drv["ID"].ToString()), drv));
             }
             return Result;
         }

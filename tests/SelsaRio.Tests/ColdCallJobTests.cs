@@ -74,6 +74,15 @@ namespace SelsaRio.Tests
             Assert.Contains("\"status\":true", Signed.Json(Signed.As<coldcallController>().check("{\"type\":\"mobile\",\"value\":\"13900000066\"}")));
         }
 
+        [Fact] // GlobalColdCall.quick_search: a cold call kept in the résumé table
+        public void ColdCallQuickSearchReturnsTheRowItFound()
+        {
+            new TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo (A0101,active,CVType) values (N'快搜冷呼',1,3)");
+            var search = typeof(SelsaRio.Logic.ReportLogic).Assembly.GetType("SelsaRio.Logic.GlobalColdCall").GetMethod("quick_search");
+            var hits = (System.Collections.Generic.List<SelsaRio.Entity.Basic.basic_coldcall>)search.Invoke(null, new object[] { "快搜冷呼", -99 });
+            Assert.Equal("快搜冷呼", hits.Single().chineseName);
+        }
+
         [Fact]
         public void NewestDraftOfAUserWithoutDraftsIsNull()
         {
