@@ -801,10 +801,9 @@ namespace PribeTor
                 }
                 //当job title的特殊标记在描述文本中的时候将job title赋值到title
                 //部门
-                if (baohanvar(exz, EXdec) != "")
+                if (baohanvar(exz, dr["description"].ToString()) != "")
                 {
-                    // The title is re-read from the description only, but exz is tested on the
-                    // whole block text.
+                    // The title is re-read from the description, where its keyword was found.
                     dr["title"] = location2full(exz, dr["description"].ToString(), tithfen);
                 }
                 if (baohanvar(companyflag, EXdec) != "")
