@@ -285,6 +285,12 @@ namespace SelsaRio.Tests
             Assert.Equal("销售经理", jiexiyuyienu.workEX("2015.03-至今^某某公司^销售经理^负责销售业务^客户维护^团队管理", Year, Year, new[] { "-" }, new[] { "经理" }).Rows[0]["title"]);
         }
 
+        [Fact]
+        public void YuyienuPhoneIsNotTheEmail()
+        {
+            Assert.Equal("13812345678", jiexiyuyienu.test("Lucy Wang\r\n邮箱：lucy@example.com\r\n手机：13812345678").phone);
+        }
+
         private static readonly System.Text.RegularExpressions.Regex YearMonth = new System.Text.RegularExpressions.Regex("^(19|20)[0-9]{2}[-./][0-9]{2}$");
 
         [Fact]

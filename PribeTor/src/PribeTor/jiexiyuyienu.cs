@@ -911,7 +911,7 @@ namespace PribeTor
                                 "中专", "中技", "高中^", "初中"};//学历
             string[] yuyanIE = { "^英语精通^", "^英语一般^", "^普通话一般^", "^粤语一般^", "^普通话精通^", "^粤语精通^", "^英语很流利^", "^英语较流利^", "^英语不流利^", "^日语精通^", "^日语熟练^"
                                , "^日语一般^", "^英语良好^", "^英语（良好）^", "^英语（一般）^", "^日语（良好）^", "^日语（一般）^", "^英语、^", "^英文可以^", "^英语四级^", "^英语六级^", };
-            string[] yuyanEX = { "Mobile", "Tel", "电子邮件", "邮箱" };
+            string[] yuyanEX = { "Mobile", "Tel" };
             string[] emailphone = { "Telephone number", "E-mail", "Mobile Phone", "Mobile", "手机号码", "联系电话", "手机", "手机号码", "联系方式" };
             //与邮箱有联系的关键词
             string[] mallocationkey = { "^（^", "^<^", "户口所在地", "^", "手机已验证" };
@@ -931,8 +931,8 @@ namespace PribeTor
 
             //判断是否存在结婚关键词
             one.marrige = baohanvar(marriage, fulltext);
-            // The phone value is read after a Mobile, Tel or email keyword. When none is found,
-            // the result is " " and the pattern scan takes over.
+            // The phone value is read after a Mobile or Tel keyword. When none is found, the
+            // result is " " and the pattern scan takes over.
             one.phone = location2full(yuyanEX, fulltext, mallocationkey);
             if (one.phone == " ")
             {
