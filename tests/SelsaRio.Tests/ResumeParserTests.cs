@@ -192,6 +192,17 @@ namespace SelsaRio.Tests
             Assert.Equal("张三", p.Pusernamejob.Trim());
         }
 
+        // fromFlag 4 with no date right after 工作经历: the phone number is not taken as the work dates.
+        private const string PhoneBeforeWork = "姓名：张三\r\n电话：020-1234\r\n工作经历\r\n2018.03-至今 上海星辰科技有限公司 工程师";
+
+        [Fact]
+        public void ChinaHrNewWorkDatesAreNotThePhone()
+        {
+            FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
+            Assert.True(p.FlagFoxmailInfoForChinaHRNew(PhoneBeforeWork, PhoneBeforeWork, "1", 4));
+            Assert.Equal("2018.03|至今", p.WorkBegin1 + "|" + p.WorkEnd1);
+        }
+
         [Fact]
         public void ZhilianEnglishChangzhouIsNotHangzhou()
         {

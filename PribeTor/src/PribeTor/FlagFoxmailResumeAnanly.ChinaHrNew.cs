@@ -4364,9 +4364,9 @@ namespace PribeTor
                     }
                     else
                     {
-                        // This pattern has no anchor. It takes the first run of digits, dots,
-                        // slashes, dashes and "至今" anywhere in the text.
-                        r = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        // Without a year right after the heading the range may start with a
+                        // month, as in "工作经历08/2003-09/2005".
+                        r = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         m = r.Match(getTxt);
                         g = m.Groups;
                         workDate = g[0].Value;
