@@ -204,6 +204,14 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void GanjiWorkDatesAreNotThePhone()
+        {
+            FlagFoxmailResumeAnanly p = new FlagFoxmailResumeAnanly();
+            Assert.True(p.FlagFoxmailInfoForganji(PhoneBeforeWork, PhoneBeforeWork, "1", 4));
+            Assert.Equal("2018.03|至今", p.WorkBegin1 + "|" + p.WorkEnd1);
+        }
+
+        [Fact]
         public void ZhilianEnglishChangzhouIsNotHangzhou()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.zhaopin.com\">智联招聘", "Jane Doe\nWorkExperience\n2019.01-2020.06 Acme Corp\n<div class=\"resume-content__section is-career-objective\"><div class=\"resume-content__section-body\"><dl><dd>Changzhou</dd><dd>1</dd><dd>2</dd><dd>3</dd><dd>4</dd><dd>5</dd></dl></div></div>", 1);

@@ -2307,9 +2307,9 @@ namespace PribeTor
                     }
                     else
                     {
-                        // This fallback has no label and takes the first run of digits, dots,
-                        // slashes and dashes anywhere in the text.
-                        regex = new Regex(@"[\.0-9\/\-至今]{2,30}");
+                        // Without a year right after the heading the range may start with a
+                        // month, as in "工作经历08/2003-09/2005".
+                        regex = new Regex(@"工作经历[：]{0,1}[\.0-9\/\-至今]{2,30}");
                         mch = regex.Match(getTxt);
                         gc = mch.Groups;
                         workDate = gc[0].Value;
