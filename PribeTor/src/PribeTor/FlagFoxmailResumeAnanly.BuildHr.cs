@@ -3599,8 +3599,8 @@ namespace PribeTor{
                 PA0105 = marital;
                 // fromFlag 4 and 2 replace the work begin and end set by
                 // GetWorkBeginEndDateFor51Job just above. For 4, "工作经历：2008.03-至今" is split at the
-                // first "-". Without that heading, the first run of digits, dots, slashes and
-                // dashes in the text is split instead.
+                // first "-". A range after the heading may also start with a month, as in
+                // "工作经历08/2003-09/2005".
                 if (fromFlag == 4)
                 {
                     regex = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -3619,7 +3619,7 @@ namespace PribeTor{
                     }
                     else
                     {
-                        regex = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        regex = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         match = regex.Match(getTxt);
                         groups = match.Groups;
                         periodText = groups[0].Value;
