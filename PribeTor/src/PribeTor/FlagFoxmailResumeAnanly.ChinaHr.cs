@@ -2746,7 +2746,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        reg = new Regex(@"[\.0-9\/\-至今]{2,30}");
+                        reg = new Regex(@"工作经历[：]{0,1}[\.0-9\/\-至今]{2,30}");
                         mch = reg.Match(getTxt);
                         gc = mch.Groups;
                         indexMyInfo = gc[0].Index;
