@@ -3771,8 +3771,8 @@ namespace PribeTor
                 PqiwangGZ = sqwxz;
                 PA0105 = sfwh;
                 // fromFlag selects a source layout. Layout 4 reads "工作经历" followed by a date range
-                // and splits it at the first '-'. Without that heading it uses the first run of
-                // digits, '.', '/', '-' and "至今" anywhere, which may be any number in the text.
+                // and splits it at the first '-'. The range may start with a year or with a month,
+                // as in "工作经历08/2003-09/2005".
                 if (fromFlag == 4)
                 {
                     rx = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -3791,7 +3791,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        rx = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        rx = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         rtm = rx.Match(getTxt);
                         gc = rtm.Groups;
                         txtvs = gc[0].Value;
