@@ -5149,8 +5149,8 @@ namespace PribeTor
                 PqiwangGZ = strPA0107_670;
                 PA0105 = strgender;
                 // For fromFlag 4, the first date range after "工作经历" replaces the values from
-                // GetWorkBeginEndDateFor51Job, split at the first "-". If there is no such
-                // heading, the first run of date characters anywhere is used.
+                // GetWorkBeginEndDateFor51Job, split at the first "-". The range may start with a
+                // year or with a month, as in "工作经历08/2003-09/2005".
                 if (fromFlag == 4)
                 {
                     r = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -5169,7 +5169,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        r = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        r = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         m = r.Match(getTxt);
                         gc = m.Groups;
                         refJoinA = gc[0].Value;
