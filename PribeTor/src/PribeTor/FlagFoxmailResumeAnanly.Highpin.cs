@@ -3158,9 +3158,9 @@ namespace PribeTor
                     }
                     else
                     {
-                        // Without the heading, the first run of digits, dots, slashes and dashes
-                        // anywhere in the text is used.
-                        rg = new Regex(@"[\.0-9\/\-至今]{2,30}");//08/2003-09/2005
+                        // Without a year right after the heading the range may start with a
+                        // month, as in "工作经历08/2003-09/2005".
+                        rg = new Regex(@"工作经历[：]{0,1}[\.0-9\/\-至今]{2,30}");//08/2003-09/2005
                         ma = rg.Match(getTxt);
                         gc = ma.Groups;
                         str200 = gc[0].Value;
