@@ -3475,9 +3475,9 @@ namespace PribeTor
 
                 PA0105 = A0107;
                 #region checkValue
-                // fromFlag selects a format-specific override. The value 4 reads the first work
-                // range after "工作经历". With no such heading, it reads the first digit, date or "至今"
-                // run anywhere, and splits it at the first "-".
+                // fromFlag selects a format-specific override. The value 4 reads the work range
+                // right after "工作经历", which may start with a year or a month, and splits it at
+                // the first "-".
                 if (fromFlag == 4)//ChinaHrWork
                 {
                     Regex oReq = new System.Text.RegularExpressions.Regex(@"工作经历[：]{0,1}[0-9]{4}[\.0-9\/\-至今]{2,30}");
@@ -3499,7 +3499,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        Regex oRe = new System.Text.RegularExpressions.Regex(@"[\.0-9\/\-至今]{2,30}");
+                        Regex oRe = new System.Text.RegularExpressions.Regex(@"工作经历[：]{0,1}[\.0-9\/\-至今]{2,30}");
                         Match oMa1 = oRe.Match(getTxt);
                         GroupCollection oM1 = oMa1.Groups;
                         int tmpPos1 = oM1[0].Index;
