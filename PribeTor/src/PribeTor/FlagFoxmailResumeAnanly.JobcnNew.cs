@@ -5111,10 +5111,10 @@ namespace PribeTor
                     }
                     else
                     {
-                        // The unanchored pattern matches the first run of digits, slashes, dashes
-                        // or 至今 anywhere in the text. The split needs a '-' after its first
-                        // character.
-                        delimeters = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        // Without a year right after the heading the range may start with a
+                        // month, as in "工作经历08/2003-09/2005". The split needs a '-' after its
+                        // first character.
+                        delimeters = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         m22 = delimeters.Match(getTxt);
                         gc1 = m22.Groups;
                         indRe = gc1[0].Index;
