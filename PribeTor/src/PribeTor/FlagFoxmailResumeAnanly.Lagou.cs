@@ -4510,8 +4510,7 @@ namespace PribeTor
                 PA0105 = hunyin;
 
                 // For fromFlag 4, the overall work period is read from "工作经历" followed by a date
-                // range, or else from the first run of digits and dashes anywhere. It is split at
-                // the first "-".
+                // range that starts with a year or a month. It is split at the first "-".
                 if (fromFlag == 4)
                 {
                     r = new System.Text.RegularExpressions.Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -4530,7 +4529,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        r = new System.Text.RegularExpressions.Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        r = new System.Text.RegularExpressions.Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         m = r.Match(getTxt);
                         g = m.Groups;
                         tempGZJL = g[0].Value;
