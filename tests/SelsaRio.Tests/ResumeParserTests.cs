@@ -212,6 +212,13 @@ namespace SelsaRio.Tests
         }
 
         [Fact]
+        public void LiepinWorkDatesAreNotThePhone()
+        {
+            FlagFoxmailResumeAnanly p = Parse("https://www.liepin.com\">猎聘", "王芳 女 上海 本科\n电话：021-5555\n工作经历搜索同事2016.05-至今某某医药集团\n教育经历\n复旦大学 人力资源管理 硕士 2008.09-2011.06", 4);
+            Assert.Equal("2016.05|至今", p.WorkBegin1 + "|" + p.WorkEnd1);
+        }
+
+        [Fact]
         public void ZhilianEnglishChangzhouIsNotHangzhou()
         {
             FlagFoxmailResumeAnanly p = Parse("https://www.zhaopin.com\">智联招聘", "Jane Doe\nWorkExperience\n2019.01-2020.06 Acme Corp\n<div class=\"resume-content__section is-career-objective\"><div class=\"resume-content__section-body\"><dl><dd>Changzhou</dd><dd>1</dd><dd>2</dd><dd>3</dd><dd>4</dd><dd>5</dd></dl></div></div>", 1);

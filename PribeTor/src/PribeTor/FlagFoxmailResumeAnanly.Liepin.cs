@@ -4479,8 +4479,8 @@ Replace("薪酬情况：", "\r\n薪酬情况：").Replace("所在部门：", "\r
                          }
                      }
                  }
-                 // fromFlag 4 takes the first work-date range as the work begin and end dates. The
-                 // bare-date fallback can match any run of digits and dots in the text.
+                 // fromFlag 4 takes the date range right after "工作经历" as the work begin and end
+                 // dates; it may start with a year or a month.
                  if (blAnanlyProject && fromFlag == 4)
                  {
                      m2 = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}").Match(getTxt);
@@ -4499,7 +4499,7 @@ Replace("薪酬情况：", "\r\n薪酬情况：").Replace("所在部门：", "\r
                      }
                      else
                      {
-                         m2 = new Regex("[\\.0-9\\/\\-至今]{2,30}").Match(getTxt);
+                         m2 = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}").Match(getTxt);
                          gc1 = m2.Groups;
                          intCnt1 = gc1[0].Index;
                          getWorkTime8 = gc1[0].Value;
