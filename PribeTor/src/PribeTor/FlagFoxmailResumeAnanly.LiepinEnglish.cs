@@ -2452,10 +2452,10 @@ namespace PribeTor
                     }
                     else
                     {
-                        // The fallback pattern matches any run of 2 to 30 digits, dots, slashes,
-                        // dashes or the letters N, o and w anywhere in the text. The first such
-                        // run is taken as the range.
-                        rPhone2 = new Regex(@"[\.0-9\/\-Now]{2,30}");
+                        // The fallback takes a run of 2 to 30 digits, dots, slashes, dashes or the
+                        // letters N, o and w right after the heading, so the range may start with
+                        // a month.
+                        rPhone2 = new Regex(@"Work Experience[：]{0,1}[\.0-9\/\-Now]{2,30}");
                         mPhone2 = rPhone2.Match(getTxt);
                         gcPhone2 = mPhone2.Groups;
                         iIss = gcPhone2[0].Index;
