@@ -2851,9 +2851,8 @@ namespace PribeTor
                 }
             }
 #endregion
-            // For fromFlag 4 the overall work period is taken from the first date range after
-            // "工作经历" and split at its first "-". Without that label, the first run of date
-            // characters anywhere in the text is used.
+            // For fromFlag 4 the overall work period is taken from the date range right after
+            // "工作经历" and split at its first "-"; the range may start with a year or a month.
             if (fromFlag == 4)
             {
                 regex = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -2873,7 +2872,7 @@ namespace PribeTor
                 }
                 else
                 {
-                    regex = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                    regex = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                     match = regex.Match(getTxt);
                     group = match.Groups;
                     tmpInd = group[0].Index;
