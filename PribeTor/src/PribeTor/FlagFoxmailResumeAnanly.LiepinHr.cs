@@ -2769,7 +2769,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        r = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        r = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         m = r.Match(getTxt);
 
                         gps = m.Groups;
