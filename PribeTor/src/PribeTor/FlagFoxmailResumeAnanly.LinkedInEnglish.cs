@@ -3955,7 +3955,7 @@ namespace PribeTor
                 }
                 else
                 {
-                    reg = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                    reg = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                     mat = reg.Match(getTxt);
                     groups = mat.Groups;
                     ssaa = groups[0].Value;
