@@ -3972,8 +3972,9 @@ namespace PribeTor
                 }
                 PqiwangGZ = strTarget3;
                 PA0105 = strMarriageInfo;
-                // fromFlag 4 reads work begin/end from "工作经历 yyyy…-…". Failing that, it reads from
-                // the first run of date characters in the text, split at the first "-".
+                // fromFlag 4 reads work begin/end from "工作经历 yyyy…-…". Failing that, it reads a
+                // range after it that starts with a month, as in "工作经历08/2003-09/2005". Either is
+                // split at the first "-".
                 if (fromFlag == 4)
                 {
                     rJobNew = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -3994,7 +3995,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        rJobNew = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        rJobNew = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         mJobNew = rJobNew.Match(getTxt);
                         gcJobNew = mJobNew.Groups;
                         n1 = gcJobNew[0].Index;
