@@ -4018,7 +4018,7 @@ namespace PribeTor
             PqiwangGZ = sQiwangGZ;
             PA0105 = sMarried;
             // fromFlag 4 reads the overall work start and end from "工作经历YYYY...-..." and otherwise
-            // from the first run of date characters in the text.
+            // from a range after it that starts with a month, as in "工作经历08/2003-09/2005".
             if (fromFlag == 4)
             {
                 reg = new System.Text.RegularExpressions.Regex(@"工作经历[：]{0,1}[0-9]{4}[\.0-9\/\-至今]{2,30}");
@@ -4037,7 +4037,7 @@ namespace PribeTor
                 }
                 else
                 {
-                    reg = new System.Text.RegularExpressions.Regex(@"[\.0-9\/\-至今]{2,30}");
+                    reg = new System.Text.RegularExpressions.Regex(@"工作经历[：]{0,1}[\.0-9\/\-至今]{2,30}");
                     ma = reg.Match(getTxt);
                     mg = ma.Groups;
                     sWorkDate = mg[0].Value;
