@@ -3093,9 +3093,8 @@ namespace PribeTor
 					}
 					PqiwangGZ = strA0155;
 					PA0105 = strA0107a;   /// 婚姻状况
-					// For fromFlag 4, the first date range after "工作经历" is split at the first "-".
-					// If there is none, the first run of date characters anywhere in the text is
-					// used instead.
+					// For fromFlag 4, the date range right after "工作经历" is split at the first "-".
+					// It may start with a year or a month, as in "工作经历08/2003-09/2005".
 					if (fromFlag == 4)
 					{
 						reg = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -3114,7 +3113,7 @@ namespace PribeTor
 						}
 						else
 						{
-							reg = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+							reg = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
 							mch = reg.Match(getTxt);
 							gc = mch.Groups;
 							GZBXX = gc[0].Value;
