@@ -4393,7 +4393,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        gs = Regex.Match(getTxt, "[\\.0-9\\/\\-至今]{2,30}").Groups;
+                        gs = Regex.Match(getTxt, "工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}").Groups;
                         workSpan = gs[0].Value;
                         if (workSpan.Trim() != "")
                         {
