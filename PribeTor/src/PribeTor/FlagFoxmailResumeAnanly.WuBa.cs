@@ -2593,7 +2593,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        rgx = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        rgx = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         mat = rgx.Match(getTxt);
                         grp = mat.Groups;
                         workDate = grp[0].Value;
