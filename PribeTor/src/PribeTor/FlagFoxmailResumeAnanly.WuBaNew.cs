@@ -5432,9 +5432,9 @@ namespace PribeTor
                 }
                 PqiwangGZ = qiwangSalary;
                 PA0105 = text188;
-                // fromFlag 4: the first and last work dates come from the first date range after
-                // the work-history heading. Without that heading, any run of digits, dots, slashes
-                // and dashes is used. Both are split on the first "-".
+                // fromFlag 4: the first and last work dates come from the date range right after
+                // the work-history heading, which may start with a year or a month. Both are split
+                // on the first "-".
                 if (fromFlag == 4)
                 {
                     regex = new Regex("工作经历[：]{0,1}[0-9]{4}[\\.0-9\\/\\-至今]{2,30}");
@@ -5453,7 +5453,7 @@ namespace PribeTor
                     }
                     else
                     {
-                        regex = new Regex("[\\.0-9\\/\\-至今]{2,30}");
+                        regex = new Regex("工作经历[：]{0,1}[\\.0-9\\/\\-至今]{2,30}");
                         match = regex.Match(getTxt);
                         groups = match.Groups;
                         text208 = groups[0].Value;
