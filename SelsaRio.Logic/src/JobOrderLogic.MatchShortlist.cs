@@ -15,6 +15,7 @@ using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using SelsaRio.Entity.Basic;
+using SelsaRio.Core;
 
 namespace SelsaRio.Logic
 {
@@ -55,8 +56,9 @@ namespace SelsaRio.Logic
             List<i_joborder_shortlist_detail> detaillist;
             joborder_shortlist_detail_Shortlist detail;
 
-            // Any row that fails to convert, such as an ID or CreUser that is not an int, is
-            // dropped by the empty catch, so the result can be shorter than the query output.
+            // Any row that fails to convert, such as an ID that is not an int, is dropped by the
+            // empty catch, so the result can be shorter than the query output. The isnull copy of
+            // CreUser comes back renamed, so "CreUser" is the raw column: a null one reads as 0.
             foreach (DataRowView oDataRowView in dv_pipelines)
             {
                 try
@@ -78,7 +80,7 @@ namespace SelsaRio.Logic
                         {
                             englishName = GlobalView.GetChineseA0101byA0188(oDataRowView["CreUser"].ToString()),
                             chineseName = "",
-                            id = int.Parse(oDataRowView["CreUser"].ToString())
+                            id = oDataRowView["CreUser"].TryInt()
                         }
                     };
                     detaillist.Add(detail);
@@ -86,7 +88,7 @@ namespace SelsaRio.Logic
                     shortlist.candidateStatus = "匹配到";
                     shortlist.candidateType = "Match";
                     shortlist.active = "true";
-                    shortlist.user = int.Parse(oDataRowView["CreUser"].ToString());
+                    shortlist.user = oDataRowView["CreUser"].TryInt();
                     shortlist.currentStatus = "Match";
                     // This is the KeyMatching row ID, not the resume ID returned as
                     // ZPResumeInfoID.

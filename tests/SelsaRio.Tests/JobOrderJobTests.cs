@@ -111,6 +111,14 @@ namespace SelsaRio.Tests
             Assert.Equal(0, System.Convert.ToInt32(Scalar("select count(1) from KeyProjectResume where PID=" + job)));
         }
 
+        [Fact] // a matched candidate whose résumé has no creator
+        public void MatchListShowsACandidateWithoutCreator()
+        {
+            int job = Job("Match Job S", Client("Job Client S"));
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + Seed("insert into zpresumeinfo (A0101) values ('Candidate S')") + ",0)");
+            Assert.Contains("Candidate S", Signed.Json(Signed.As<joborderController>().shortlistformatch(job)));
+        }
+
         [Fact] // with locking on, a pool candidate locked by another user refuses the whole add
         public void RefusedMatchAddLeavesThePoolAsItWas()
         {
