@@ -5,6 +5,7 @@ using System.Data;
 using SelsaRio.Entity;
 using SelsaRio.Logic;
 using SelsaRio.Entity.Basic;
+using SelsaRio.Core;
 namespace SelsaRio.Logic
 {
     /// <summary>
@@ -866,14 +867,14 @@ namespace SelsaRio.Logic
                             jobsubmission = int.Parse(abcRow["ID"].ToString()),
                             dateAdded = abcRow["MatchDate"].ToString(),
                             type = "Match",
-                            user = new joborder_shortlist_detail_user { englishName =GlobalView.GetChineseA0101byA0188( abcRow["CreUser"].ToString()), chineseName = "", id = int.Parse(abcRow["CreUser"].ToString()) }
+                            user = new joborder_shortlist_detail_user { englishName =GlobalView.GetChineseA0101byA0188( abcRow["CreUser"].ToString()), chineseName = "", id = abcRow["CreUser"].TryInt() }
                         };
                         bjdetail.Add(bj);
                         bjshort.detail = bjdetail;
                         bjshort.candidateStatus = "匹配到";
                         bjshort.candidateType = "Match";
                         bjshort.active = "true";
-                        bjshort.user = int.Parse(abcRow["CreUser"].ToString());
+                        bjshort.user = abcRow["CreUser"].TryInt();
                         // The current status is set directly, not through GetCurrentStatus like
                         // the shortlist entries.
                         bjshort.currentStatus = "Match";

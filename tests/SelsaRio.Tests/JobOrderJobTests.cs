@@ -119,6 +119,14 @@ namespace SelsaRio.Tests
             Assert.Contains("Candidate S", Signed.Json(Signed.As<joborderController>().shortlistformatch(job)));
         }
 
+        [Fact] // twin: the match rows of the app shortlist
+        public void AppShortlistShowsAMatchedCandidateWithoutCreator()
+        {
+            int job = Job("Match Job T", Client("Job Client T"));
+            Seed("insert into KeyMatching (PID,RID,IsIn) values (" + job + "," + Seed("insert into zpresumeinfo (A0101) values ('Candidate T')") + ",0)");
+            Assert.Contains("Candidate T", Signed.Json(Signed.As<joborderController>().shortlistapp(job)));
+        }
+
         [Fact] // with locking on, a pool candidate locked by another user refuses the whole add
         public void RefusedMatchAddLeavesThePoolAsItWas()
         {
