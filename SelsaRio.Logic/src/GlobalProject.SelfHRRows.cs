@@ -102,8 +102,7 @@ namespace SelsaRio.Logic
                     user.chineseName = drv["PCManager"].ToString();
                     model.contact = user;
                 }
-                // Codes 0, 3, 5 and any unlisted code, including 6, show as Live here.
-                // GetPStatusBMToMC maps 6 to its own label.
+                // Codes 0, 3, 5 and any unlisted code show as Live.
                 switch (drv["PStatus"].ToString())
                 {
                     case "0":
@@ -125,6 +124,9 @@ namespace SelsaRio.Logic
                         break;
                     case "97":
                         model.jobStatus = "NoGetPHLY";
+                        break;
+                    case "6":
+                        model.jobStatus = "Cancel";
                         break;
                     default:
                         model.jobStatus = "Live";

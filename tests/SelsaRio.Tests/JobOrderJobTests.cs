@@ -37,6 +37,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"isattentioned\":0", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
         }
 
+        [Fact] // a cancelled job (status 6)
+        public void HrListShowsACancelledJobAsCancel()
+        {
+            int client = Client("Cancel Client"), me = Seed("insert into KeyConnect (FID,CName) values (" + client + ",'Cancel Contact')");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,PCreater,PCreateTime,lastUpdateDate) values ('Cancelled Job','" + client + "',6,'-99',getdate(),getdate())");
+            Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
+        }
+
         [Fact] // a page size of 0 pages by 10
         public void HrShortlistBoardWithPageSizeZeroShowsTheFirstTen()
         {
