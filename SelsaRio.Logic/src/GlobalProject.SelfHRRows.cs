@@ -326,6 +326,9 @@ namespace SelsaRio.Logic
                     case "97":
                         model.jobStatus = "NoGetPHLY";
                         break;
+                    case "6":
+                        model.jobStatus = "Cancel";
+                        break;
                     default:
                         model.jobStatus = "Live";
                         break;
@@ -520,6 +523,9 @@ namespace SelsaRio.Logic
                     case "97":
                         model.jobStatus = "NoGetPHLY";
                         break;
+                    case "6":
+                        model.jobStatus = "Cancel";
+                        break;
                     default:
                         model.jobStatus = "Live";
                         break;
@@ -627,8 +633,8 @@ namespace SelsaRio.Logic
         }
         /// <summary>
         /// Maps a PStatus code to its Chinese label. Codes 0, 3, 5 and any unknown code, including
-        /// null or "", give 进行中. Code 6 has its own label here, unlike the English jobStatus
-        /// switches above.
+        /// null or "", give 进行中. Code 6 gives 取消, Cancel in the English jobStatus switches
+        /// above.
         /// </summary>
         public static string GetPStatusBMToMC(string strPStatus)
         {
@@ -729,6 +735,9 @@ namespace SelsaRio.Logic
                         break;
                     case "97":
                         model.jobStatus = "NoGetPHLY";
+                        break;
+                    case "6":
+                        model.jobStatus = "Cancel";
                         break;
                     default:
                         model.jobStatus = "Live";

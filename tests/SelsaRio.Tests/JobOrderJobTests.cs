@@ -45,6 +45,14 @@ namespace SelsaRio.Tests
             Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhr(new JoborderQuery())));
         }
 
+        [Fact] // twin: the HR list with more fields
+        public void HrMoreFieldListShowsACancelledJobAsCancel()
+        {
+            int client = Client("Cancel Client U"), me = Seed("insert into KeyConnect (FID,CName) values (" + client + ",'Cancel Contact U')");
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,PCreater,PCreateTime,lastUpdateDate) values ('Cancelled Job U','" + client + "',6,'-99',getdate(),getdate())");
+            Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhrmorefield(new JoborderQuery())));
+        }
+
         [Fact] // a page size of 0 pages by 10
         public void HrShortlistBoardWithPageSizeZeroShowsTheFirstTen()
         {
