@@ -62,8 +62,7 @@ namespace SelsaRio.Logic
                         break;
                 }
 
-                // Any code not listed shows as "Live". Unlike GetProjectInfoByID, this method has
-                // no "6" case, so code 6 shows as Live here and as Cancel there.
+                // Any code not listed shows as "Live".
                 switch (drv["PStatus"].ToString())
                 {
                     case "0":
@@ -85,6 +84,9 @@ namespace SelsaRio.Logic
                         break;
                     case "97":
                         jom.jobStatus = "NoGetPHLY"; //项目状态
+                        break;
+                    case "6":
+                        jom.jobStatus = "Cancel"; //项目状态
                         break;
                     default:
                         jom.jobStatus = "Live"; //项目状态

@@ -53,6 +53,13 @@ namespace SelsaRio.Tests
             Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>(me, "hr contact").listbyhrmorefield(new JoborderQuery())));
         }
 
+        [Fact] // twin: the open list with more fields
+        public void OpenMoreFieldListShowsACancelledJobAsCancel()
+        {
+            Seed("insert into KeyProject (PName,PCustomer,PStatus,OpenNet,PCreater,PCreateTime,lastUpdateDate) values ('Cancelled Job V','0',6,'1','-99',getdate(),getdate())");
+            Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>().listopenmorefield(new JoborderQueryMoreField { page = 1, paginate_by = 1000 })));
+        }
+
         [Fact] // a page size of 0 pages by 10
         public void HrShortlistBoardWithPageSizeZeroShowsTheFirstTen()
         {
