@@ -88,6 +88,9 @@ namespace SelsaRio.Logic
                         case "97"://97:焊线未接单 
                             jb.jobStatus = "NoGetPHLY";
                             break;
+                        case "6":
+                            jb.jobStatus = "Cancel";
+                            break;
                         default:
                             jb.jobStatus = "Live";
                             break;
@@ -418,6 +421,9 @@ namespace SelsaRio.Logic
                             break;
                         case "97"://97:焊线未接单 
                             jb.jobStatus = "NoGetPHLY";
+                            break;
+                        case "6":
+                            jb.jobStatus = "Cancel";
                             break;
                         default:
                             jb.jobStatus = "Live";

@@ -60,6 +60,22 @@ namespace SelsaRio.Tests
             Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>().listopenmorefield(new JoborderQueryMoreField { page = 1, paginate_by = 1000 })));
         }
 
+        [Fact] // twin: the open details of a job put on the net
+        public void OpenDetailsShowACancelledJobAsCancel()
+        {
+            int job = Seed("insert into KeyProject (PName,PCustomer,PStatus,OpenNet,PCreater,PCreateTime,lastUpdateDate) values ('Cancelled Job W','0',6,'1','-99',getdate(),getdate())");
+            var flag = typeof(SelsaRio.Logic.JobOrderLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("_HRAndSelfLoginFlag");
+            flag.SetValue(null, "1");
+            try
+            {
+                Assert.Contains("\"jobStatus\":\"Cancel\"", Signed.Json(Signed.As<joborderController>().detailsopen(job)));
+            }
+            finally
+            {
+                flag.SetValue(null, "-1");
+            }
+        }
+
         [Fact] // a page size of 0 pages by 10
         public void HrShortlistBoardWithPageSizeZeroShowsTheFirstTen()
         {
