@@ -489,11 +489,11 @@ namespace SelsaRio.Logic
 
 
                 sql = sql + " update ZPResumeInfo set CVStatus='" + strSafeCVStatus + "',a0117='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',RemarkCount=" + nRemark.ToString() + " where ID=" + strID.ToString();
-                m_DA.ExecuteNonQuery(sql);
+                if (!m_DA.ExecuteNonQuery(sql)) throw m_DA.LastException;
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
         }
