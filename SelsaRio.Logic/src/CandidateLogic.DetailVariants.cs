@@ -447,7 +447,7 @@ namespace SelsaRio.Logic
 
 
             sql = sql + " update ZPResumeInfo set a0117='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',RemarkCount=" + nRemark.ToString() + " where ID=" + strID.ToString();
-            m_DA.ExecuteNonQuery(sql);
+            if (!m_DA.ExecuteNonQuery(sql)) throw m_DA.LastException;
         }
 
 
