@@ -638,7 +638,7 @@ namespace SelsaRio.Logic
 
             // The delete, the two inserts and the update are sent as one batch in this order. The
             // remark is rebuilt only after its old row is removed.
-            tda.ExecuteNonQuery(s);
+            if (!tda.ExecuteNonQuery(s)) throw tda.LastException;
         }
     }
 }
