@@ -384,5 +384,14 @@ namespace SelsaRio.Tests
             Assert.True(new Flag30ResumeAnanly().Flag20Info(txt, "-99", "简历", "", ""));
             Assert.Equal(new string('a', 99) + "'", new LsDataAccess.TDataAccess().ExecuteScalar("select A0204 from ZPResumeInfo where A0118='13600003333'"));
         }
+
+        // An address that ends with the mobile number is kept whole.
+        [Fact]
+        public void BuildHRMailEmailEndingWithThePhoneIsKept()
+        {
+            string txt = "简历\r\n姓名：王五\r\n性别：男\r\n手机：13600004444\r\n电子邮件：wang13600004444@163.com\r\n";
+            Assert.True(new Flag20ResumeAnanlyBuildHR().Flag20Info(txt, "-99", "", "简历", "简历", "2024-01-01"));
+            Assert.Equal("wang13600004444@163.com", new LsDataAccess.TDataAccess().ExecuteScalar("select A0122 from ZPResumeInfo where A0118='13600004444'"));
+        }
     }
 }

@@ -1162,7 +1162,7 @@ namespace PribeTor
             else if (em1.Trim() != "" && ph1.Trim() != "" && em1.IndexOf(ph1) > 0)//电子邮件中包含移动电话号码
             {
                 int tempInt03 = em1.IndexOf(ph1);
-                if (tempInt03 > 0 && em1.Length > tempInt03)
+                if (tempInt03 > 0 && em1.Length > tempInt03 && em1.IndexOf("@") > tempInt03 + ph1.Length)
                 {
                     em1 = em1.Substring(tempInt03, em1.Length - tempInt03).Replace(ph1.Trim(), "");
                 }
