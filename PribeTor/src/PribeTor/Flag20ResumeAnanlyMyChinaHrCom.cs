@@ -1966,15 +1966,14 @@ namespace PribeTor
 				sql=sql+")values(";
 				sql=sql+strt;
 				sql=sql+",'"+SqlText(MessageID)+"','"+SqlText(ResumeName)+"','"+SqlText(subject)+"','"+System.Convert .ToDateTime(Date).ToString ("yyyy-MM-dd HH:mm:ss")+"')";
-				if(dba.ExecuteNonQuery(sql))
+				sql=sql+"; select @@IDentity";
+				object obj = dba.ExecuteScalar(sql);
+				if(obj != null)
 				{
 					result =true;
 
 					try
 					{
-						string subid="";
-						subid="select max(ID) from ZPResumeInfo";
-						object obj = dba.ExecuteScalar(subid);
 						if (obj != null)
 						{
 							int targetIndex=getInfo.GetMatchIndex(HTarget,getTxt);
