@@ -1008,12 +1008,12 @@ namespace PribeTor
 				sql=sql+")values(";
 				sql=sql+strt;
 				sql=sql+")";
-				if(dba.ExecuteNonQuery(sql))
+				sql=sql+"; select @@IDentity";
+				object obj = dba.ExecuteScalar(sql);
+				if(obj != null)
 				{
 					result =true;
 
-					sql="select max(ID) from ZPResumeInfo";
-					object obj = dba.ExecuteScalar(sql);
 					if (obj != null)
 					{
 						sql="insert into ZPResumeInfo_3 (ResumeID,Content) values ("+obj.ToString()+",'"+getTxt.Replace("'","''")+"$$$"+HWzh.Replace("'","’")+"$$$"+Hemail.Replace("'","’")+"$$$"+HMobile.Replace("'","’")+"$$$')";
