@@ -1161,7 +1161,7 @@ namespace PribeTor
                     int i = mail.IndexOf(phone);
                     if (i > 0)
                     {
-                        if (mail.Length > i)
+                        if (mail.Length > i && mail.IndexOf("@") > i + phone.Length)
                         {
                             mail = mail.Substring(i, mail.Length - i).Replace(phone.Trim(), "");
                         }
