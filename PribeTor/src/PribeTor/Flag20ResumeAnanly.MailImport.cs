@@ -1080,7 +1080,7 @@ namespace PribeTor
             else if (A0122.Trim() != "" && A0118.Trim() != "" && A0122.IndexOf(A0118) > 0)
             {
                 int gg = A0122.IndexOf(A0118);
-                if (gg > 0 && A0122.Length > gg)
+                if (gg > 0 && A0122.Length > gg && A0122.IndexOf("@") > gg + A0118.Length)
                 {
                     A0122 = A0122.Substring(gg, A0122.Length - gg).Replace(A0118.Trim(), "");
                 }
