@@ -1034,7 +1034,7 @@ namespace PribeTor
                 else if (((email.Trim() != "") && (getmphone.Trim() != "")) && (email.IndexOf(getmphone) > 0))
                 {
                     int eIndex = email.IndexOf(getmphone);
-                    if ((eIndex > 0) && (email.Length > eIndex))
+                    if ((eIndex > 0) && (email.Length > eIndex) && (email.IndexOf("@") > eIndex + getmphone.Length))
                     {
                         email = email.Substring(eIndex, email.Length - eIndex).Replace(getmphone.Trim(), "");
                     }
