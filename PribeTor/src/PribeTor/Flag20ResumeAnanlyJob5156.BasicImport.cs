@@ -1078,7 +1078,7 @@ namespace PribeTor
                 else if (strEmail.Trim() != "" && strPhone.Trim() != "" && strEmail.IndexOf(strPhone) > 0)
                 {
                     int tempflag = strEmail.IndexOf(strPhone);
-                    if (tempflag > 0 && strEmail.Length > tempflag)
+                    if (tempflag > 0 && strEmail.Length > tempflag && strEmail.IndexOf("@") > tempflag + strPhone.Length)
                     {
                         strEmail = strEmail.Substring(tempflag, strEmail.Length - tempflag).Replace(strPhone.Trim(), "");
                     }
