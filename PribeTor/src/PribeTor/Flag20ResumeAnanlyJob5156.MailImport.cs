@@ -1256,7 +1256,8 @@ namespace PribeTor
 
             // This separates a phone number glued onto the e-mail. If the e-mail starts with the
             // phone and its local part exceeds 15 characters, the phone is removed. If the phone
-            // appears later, everything before it is dropped along with the phone itself.
+            // appears later but before the end of the local part, everything before it is dropped
+            // along with the phone itself.
             if (email3.Trim() != "" && istel.Trim() != ""
             && email3.IndexOf(istel) == 0)
             {
@@ -1275,7 +1276,7 @@ namespace PribeTor
             else if (email3.Trim() != "" && istel.Trim() != "" && email3.IndexOf(istel) > 0)
             {
                 int regIndex = email3.IndexOf(istel);
-                if (regIndex > 0 && email3.Length > regIndex)
+                if (regIndex > 0 && email3.Length > regIndex && email3.IndexOf("@") > regIndex + istel.Length)
                 {
                     email3 = email3.Substring(regIndex, email3.Length - regIndex).Replace(istel.Trim(), "");
                 }
