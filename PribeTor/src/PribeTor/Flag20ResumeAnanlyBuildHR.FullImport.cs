@@ -2353,10 +2353,10 @@ namespace PribeTor
                 {
                     Mobile = Mobile.Substring(0, 18);
                 }
-                // When the mobile number appears inside the e-mail text, the number and anything
-                // before it are removed. At position 0 this happens only if the local part is
-                // longer than 15 characters. The same check runs twice so that a second pass can
-                // clean what the first left.
+                // When the mobile number appears inside the e-mail text before the end of its local
+                // part, the number and anything before it are removed. At position 0 this happens
+                // only if the local part is longer than 15 characters. The same check runs twice so
+                // that a second pass can clean what the first left.
                 if (Email.Trim() != "" && Mobile.Trim() != "")
                 {
                     if (Email.IndexOf(Mobile) == 0)
@@ -2370,7 +2370,7 @@ namespace PribeTor
                     else if (Email.Trim() != "" && Mobile.Trim() != "" && Email.IndexOf(Mobile) > 0)
                     {
                         int iTemp = Email.IndexOf(Mobile);
-                        if (iTemp > 0 && Email.Length > iTemp)
+                        if (iTemp > 0 && Email.Length > iTemp && Email.IndexOf("@") > iTemp + Mobile.Length)
                         {
                             Email = Email.Substring(iTemp, Email.Length - iTemp).Replace(Mobile.Trim(), "");
                         }
@@ -2386,7 +2386,7 @@ namespace PribeTor
                     else if (Email.Trim() != "" && Mobile.Trim() != "" && Email.IndexOf(Mobile) > 0)
                     {
                         int iTemp = Email.IndexOf(Mobile);
-                        if (iTemp > 0 && Email.Length > iTemp)
+                        if (iTemp > 0 && Email.Length > iTemp && Email.IndexOf("@") > iTemp + Mobile.Length)
                         {
                             Email = Email.Substring(iTemp, Email.Length - iTemp).Replace(Mobile.Trim(), "");
                         }
