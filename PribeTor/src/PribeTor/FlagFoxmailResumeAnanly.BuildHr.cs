@@ -2678,7 +2678,7 @@ namespace PribeTor{
                     else if ((email.Trim() != "") && (mobile.Trim() != "") && (email.IndexOf(mobile) > 0))
                     {
                         int mobilePos = email.IndexOf(mobile);
-                        if ((mobilePos > 0) && (email.Length > mobilePos))
+                        if ((mobilePos > 0) && (email.Length > mobilePos) && (email.IndexOf("@") > mobilePos + mobile.Length))
                         {
                             email = email.Substring(mobilePos, email.Length - mobilePos).Replace(mobile.Trim(), "");
                         }
