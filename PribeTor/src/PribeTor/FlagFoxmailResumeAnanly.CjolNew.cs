@@ -2784,7 +2784,7 @@ namespace PribeTor
                 else if (sEmail.Trim() != "" && sPhomr.Trim() != "" && sEmail.IndexOf(sPhomr) > 0)
                 {
                     int swm = sEmail.IndexOf(sPhomr);
-                    if (swm > 0 && sEmail.Length > swm)
+                    if (swm > 0 && sEmail.Length > swm && sEmail.IndexOf("@") > swm + sPhomr.Length)
                     {
                         sEmail = sEmail.Substring(swm, sEmail.Length - swm).Replace(sPhomr.Trim(), "");
                     }
