@@ -2221,7 +2221,7 @@ namespace PribeTor
 					else if (stremail.Trim() != "" && strphone2.Trim() != "" && stremail.IndexOf(strphone2) > 0)
 					{
 						int iEphone = stremail.IndexOf(strphone2);
-						if (iEphone > 0 && stremail.Length > iEphone)
+						if (iEphone > 0 && stremail.Length > iEphone && stremail.IndexOf("@") > iEphone + strphone2.Length)
 						{
 							stremail = stremail.Substring(iEphone, stremail.Length - iEphone).Replace(strphone2.Trim(), "");
 						}
