@@ -2889,7 +2889,7 @@ namespace PribeTor
                 else if (A0116.Trim() != "" && A0125.Trim() != "" && A0116.IndexOf(A0125) > 0)
                 {
                     int qwer111 = A0116.IndexOf(A0125);
-                    if (qwer111 > 0 && A0116.Length > qwer111)
+                    if (qwer111 > 0 && A0116.Length > qwer111 && A0116.IndexOf("@") > qwer111 + A0125.Length)
                     {
                         A0116 = A0116.Substring(qwer111, A0116.Length - qwer111).Replace(A0125.Trim(), "");
                     }
