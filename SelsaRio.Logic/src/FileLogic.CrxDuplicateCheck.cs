@@ -940,7 +940,7 @@ namespace SelsaRio.Logic
                                         }
                                         if (GlobalView.GlobalSqlServerVer() == 2000)
                                         {
-                                            strMap = " content like '%" + strReturnValueResult + "%' and content like '%" + strReturnValueResultPosition.Trim() + "%' ";
+                                            strMap = " content like '%" + EscapeSqlLiteral(strReturnValueResult) + "%' and content like '%" + EscapeSqlLiteral(strReturnValueResultPosition.Trim()) + "%' ";
                                         }
                                         if (work.strBegin.Trim() != "" && (strReturnValueResult.Trim() != "" && strReturnValueResult.Trim().Length >= 2 && strReturnValueResultPosition.Trim() != "" && strReturnValueResultPosition.Trim().Length > 1))
                                         {
@@ -1018,6 +1018,10 @@ namespace SelsaRio.Logic
                                 }
                             }
                         }
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            strMap = ToLikeCondition(strMap);
+                        }
                     }
 
                     // The education term comes from schools containing Chinese text. Entries
@@ -1049,7 +1053,7 @@ namespace SelsaRio.Logic
                                         strMod = work.strCompany.Trim() + " and " + work.strDept.Trim();
                                         if (GlobalView.GlobalSqlServerVer() == 2000)
                                         {
-                                            strMod = " content like '%" + work.strCompany.Trim() + "%' and content like '%" + work.strDept.Trim() + "%' ";
+                                            strMod = " content like '%" + EscapeSqlLiteral(work.strCompany.Trim()) + "%' and content like '%" + EscapeSqlLiteral(work.strDept.Trim()) + "%' ";
                                         }
                                     }
                                     else if (work.strCompany.Trim() != "" && work.strCompany.Trim().Length >= 2 && work.strTitle.Trim() != "" && work.strTitle.Trim().Length > 1)
@@ -1057,7 +1061,7 @@ namespace SelsaRio.Logic
                                         strMod = work.strCompany.Trim() + " and " + work.strTitle.Trim();
                                         if (GlobalView.GlobalSqlServerVer() == 2000)
                                         {
-                                            strMod = " content like '%" + work.strCompany.Trim() + "%' and content like '%" + work.strTitle.Trim() + "%' ";
+                                            strMod = " content like '%" + EscapeSqlLiteral(work.strCompany.Trim()) + "%' and content like '%" + EscapeSqlLiteral(work.strTitle.Trim()) + "%' ";
                                         }
                                     }
                                     else if (work.strCompany.Trim() != "" && work.strCompany.Trim().Length >= 2)
@@ -1065,7 +1069,7 @@ namespace SelsaRio.Logic
                                         strMod = work.strCompany.Trim();
                                         if (GlobalView.GlobalSqlServerVer() == 2000)
                                         {
-                                            strMod = " content like '%" + work.strCompany.Trim() + "%' ";
+                                            strMod = " content like '%" + EscapeSqlLiteral(work.strCompany.Trim()) + "%' ";
                                         }
                                     }
                                     // numFirst is extended only once (bflagNum), with the first
@@ -1141,6 +1145,10 @@ namespace SelsaRio.Logic
                             {
                                 strMod = strv1;
                             }
+                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                            {
+                                strMod = ToLikeCondition(strMod);
+                            }
                         }
                     }
 
@@ -1155,6 +1163,10 @@ namespace SelsaRio.Logic
                     else if (strMod.Trim() == "" && loadNew.WorkBegin1.Trim() != "")
                     {
                         strMod = loadNew.WorkBegin1.Trim();
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            strMod = ToLikeCondition(strMod);
+                        }
                     }
                     else if (strMod.Trim() != "" && strMap.Trim() == "" && loadNew.alEducation.Count >= 1)
                     {
@@ -1164,6 +1176,10 @@ namespace SelsaRio.Logic
                             strv = strv.Substring(0, 4);
                         }
                         strMap = strv;
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            strMap = ToLikeCondition(strMap);
+                        }
                     }
 
                     #endregion
@@ -1175,8 +1191,13 @@ namespace SelsaRio.Logic
                     {
                         // CONTAINS gets "work term and education term" with CRLF removed and
                         // quotes doubled. Example: "某某科技 and 软件工程师 and 某某大学 and 计算机". At most 5
-                        // hits are taken, and only ResumeID values below 10000000.
+                        // hits are taken, and only ResumeID values below 10000000. On SQL Server
+                        // 2000 both terms are LIKE conditions and are joined without CONTAINS.
                         sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(strMap.Replace("\r\n", "") + " and " + strMod.Replace("\r\n", "")) + "') and resumeid<10000000 ";
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where " + strMap.Replace("\r\n", "") + " and " + strMod.Replace("\r\n", "") + " and resumeid<10000000 ";
+                        }
                         DataView dvr = DA.ExecuteWithQuery(sqlString).Tables[0].DefaultView;
                         if (dvr.Count > 0)
                         {

@@ -62,6 +62,24 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"北京某某贸易有限公司\"", json);
         }
 
+        [Fact] // server version 2000: the capture's duplicate check searches the stored résumé text with LIKE
+        public void CapturedPageFindsItsStoredResumeOnSqlServer2000()
+        {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7301 insert into ZPResumeInfo_3 (ResumeID,Content) values (7301,'李四 广州某某网络有限公司 测试工程师 华南理工大学 软件工程')");
+            var ver = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("SqlServerVer");
+            ver.SetValue(null, 2000);
+            try
+            {
+                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：李四</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
+                string json = Signed.Json(Signed.As<fileController>().htmlfileauto2(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=1", html = new[] { page } })));
+                Assert.Contains("\"ResumeID\":\"7301\"", json);
+            }
+            finally
+            {
+                ver.SetValue(null, 0);
+            }
+        }
+
         [Fact] // the ad download asks the same client-file right (24010160) as the plain download
         public void AdDownloadOfAClientFileNeedsTheClientFileRight()
         {
