@@ -396,7 +396,7 @@ namespace SelsaRio.Logic
 
                                     if (GlobalView.GlobalSqlServerVer() == 2000)
                                     {
-                                        str_med = " content like '%" + AV1 + "%' and content like '%" + BV1.Trim() + "%' ";
+                                        str_med = " content like '%" + AV1.Replace("'", "''") + "%' and content like '%" + BV1.Trim().Replace("'", "''") + "%' ";
                                     }
                                     if (work.strBegin.Trim() != "" && AV1.Trim() != "" && BV1.Trim() != "" && AV1.Trim().Length > 2 && BV1.Trim().Length > 1)
                                     {
@@ -417,6 +417,10 @@ namespace SelsaRio.Logic
                     if (str_med.Trim() == "" && fs.PF4.Trim() != "" && fs.PA0206.Trim() != "")
                     {
                         str_med = fs.PF4.Trim() + " and " + fs.PA0206.Trim();
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            str_med = ToLikeCondition(str_med);
+                        }
                     }
                     else
                     {
@@ -456,6 +460,10 @@ namespace SelsaRio.Logic
                                     }
                                 }
                             }
+                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                            {
+                                str_med = ToLikeCondition(str_med);
+                            }
                         }
                     }
                     intdh = 0;
@@ -480,7 +488,7 @@ namespace SelsaRio.Logic
                                     strEn = edu.strCompany.Trim();
                                     if (GlobalView.GlobalSqlServerVer() == 2000)
                                     {
-                                        strEdu = " content like '%" + edu.strCompany.Trim() + "%' and content like '%" + edu.strDept.Trim() + "%' ";
+                                        strEdu = " content like '%" + edu.strCompany.Trim().Replace("'", "''") + "%' and content like '%" + edu.strDept.Trim().Replace("'", "''") + "%' ";
                                     }
                                 }
                                 else
@@ -491,7 +499,7 @@ namespace SelsaRio.Logic
                                         strEn = edu.strCompany.Trim();
                                         if (GlobalView.GlobalSqlServerVer() == 2000)
                                         {
-                                            strEdu = " content like '%" + edu.strCompany.Trim() + "%' and content like '%" + edu.strTitle.Trim() + "%' ";
+                                            strEdu = " content like '%" + edu.strCompany.Trim().Replace("'", "''") + "%' and content like '%" + edu.strTitle.Trim().Replace("'", "''") + "%' ";
                                         }
                                     }
                                     else
@@ -502,7 +510,7 @@ namespace SelsaRio.Logic
                                             strEn = edu.strCompany.Trim();
                                             if (GlobalView.GlobalSqlServerVer() == 2000)
                                             {
-                                                strEdu = " content like '%" + edu.strCompany.Trim() + "%' ";
+                                                strEdu = " content like '%" + edu.strCompany.Trim().Replace("'", "''") + "%' ";
                                             }
                                         }
                                     }
@@ -560,6 +568,10 @@ namespace SelsaRio.Logic
                                 strEdu = strZy;
                             }
                         }
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            strEdu = ToLikeCondition(strEdu);
+                        }
                     }
                     if (strEdu.Trim() == "" && strEnBak != str_med)
                     {
@@ -568,6 +580,10 @@ namespace SelsaRio.Logic
                     if (str_med.Trim() != "" && strEdu.Trim() != "")
                     {
                         strTempSql = "select top 1 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and contains (content,'" + str_med.Replace("'", "''") + " and " + strEdu.Replace("'", "''") + "') order by resumeid";
+                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                        {
+                            strTempSql = "select top 1 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and " + str_med + " and " + strEdu + " order by resumeid";
+                        }
                         if (GlobalView.GetAutoJudgeheavyFlagParam() == "1" && str_med_company_title.Trim() != "" && strEn.Trim() != "")
                         {
                             strTempSql = "select top 1 ResumeID from ZPResumeInfo_3 where  contains (content,'" + str_med_company_title.Replace("'", "''") + " and " + strEn.Replace("'", "''") + "') and isnull(TempFlag,0)=0  order by resumeid";

@@ -80,6 +80,25 @@ namespace SelsaRio.Tests
             }
         }
 
+        [Fact] // server version 2000: the capture's candidate match searches the stored résumé text with LIKE
+        public void CapturedPageMatchesItsCandidateOnSqlServer2000()
+        {
+            int id = NoteJobTests.Candidate("王五");
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_3 (ResumeID,Content) values (" + id + ",'王五 深圳某某电子有限公司 硬件工程师 华中科技大学 电子工程 本科')");
+            var ver = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("SqlServerVer");
+            ver.SetValue(null, 2000);
+            try
+            {
+                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：王五</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 深圳某某电子有限公司 硬件工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华中科技大学 电子工程 本科</td></tr></table></body></html>";
+                string json = Signed.Json(Signed.As<fileController>().htmlfileauto(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=1", html = new[] { page } })));
+                Assert.Contains("\"bflag\":true", json);
+            }
+            finally
+            {
+                ver.SetValue(null, 0);
+            }
+        }
+
         [Fact] // the ad download asks the same client-file right (24010160) as the plain download
         public void AdDownloadOfAClientFileNeedsTheClientFileRight()
         {
