@@ -1356,15 +1356,27 @@ namespace SelsaRio.Logic
                                         if (strCVCompanyStr.Trim() != "" && strCVGongZuoStr.Trim() != "")
                                         {
                                             sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(strMapNot.Replace("\r\n", "") + " and " + strCVCompanyStr.Replace("\r\n", "") + " and " + strCVGongZuoStr) + "') and resumeid<10000000 ";
+                                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                                            {
+                                                sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where " + strMapNot.Replace("\r\n", "") + " and " + ToLikeCondition(strCVCompanyStr.Replace("\r\n", "") + " and " + strCVGongZuoStr) + " and resumeid<10000000 ";
+                                            }
                                         }
                                         else
                                         {
                                             sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(strMapNot.Replace("\r\n", "") + " and " + strMap.Replace("\r\n", "")) + "') and resumeid<10000000 ";
+                                            if (GlobalView.GlobalSqlServerVer() == 2000)
+                                            {
+                                                sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where " + strMapNot.Replace("\r\n", "") + " and " + strMap.Replace("\r\n", "") + " and resumeid<10000000 ";
+                                            }
                                         }
                                     }
                                     else
                                     {
                                         sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(strMapNot.Replace("\r\n", "") + " and " + strMap.Replace("\r\n", "")) + "') and resumeid<10000000 ";
+                                        if (GlobalView.GlobalSqlServerVer() == 2000)
+                                        {
+                                            sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where " + strMapNot.Replace("\r\n", "") + " and " + strMap.Replace("\r\n", "") + " and resumeid<10000000 ";
+                                        }
                                     }
 
                                 }
@@ -1463,6 +1475,10 @@ namespace SelsaRio.Logic
                                 else if (msNew.Trim() != "")
                                 {
                                     sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(msNew.Replace("\r\n", "") + " and " + strMod.Replace("\r\n", "")) + "')  and resumeid<10000000 ";
+                                    if (GlobalView.GlobalSqlServerVer() == 2000)
+                                    {
+                                        sqlString = "select top 5 ResumeID from ZPResumeInfo_3 where " + ToLikeCondition(msNew.Replace("\r\n", "")) + " and " + strMod.Replace("\r\n", "") + " and resumeid<10000000 ";
+                                    }
                                 }
                                 // The second-round query runs here. If none of the branches above
                                 // set sqlString, the previously built query text is executed
@@ -1548,6 +1564,10 @@ namespace SelsaRio.Logic
                                             else
                                             {
                                                 sqlString = "select top 3 ResumeID from ZPResumeInfo_3 where contains (content,'" + EscapeSqlLiteral(strMapNot.Replace("\r\n", "") + " and " + strMod.Replace("\r\n", "")) + "') and resumeid<10000000 ";
+                                                if (GlobalView.GlobalSqlServerVer() == 2000)
+                                                {
+                                                    sqlString = "select top 3 ResumeID from ZPResumeInfo_3 where " + strMapNot.Replace("\r\n", "") + " and " + strMod.Replace("\r\n", "") + " and resumeid<10000000 ";
+                                                }
                                             }
                                             dvr = DA.ExecuteWithQuery(sqlString).Tables[0].DefaultView;
                                         }

@@ -80,6 +80,27 @@ namespace SelsaRio.Tests
             }
         }
 
+        [Fact] // server version 2000, second round (CVIsExistsFlag 1): the two jobs are searched with LIKE
+        public void CapturedPageFindsItsStoredResumeByBothJobsOnSqlServer2000()
+        {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7302 insert into ZPResumeInfo_3 (ResumeID,Content) values (7302,'赵七 广州某某网络有限公司 测试工程师 深圳某某软件有限公司 开发工程师')");
+            var view = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView");
+            var flag = view.GetField("_CVIsExistsFlag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            view.GetField("SqlServerVer").SetValue(null, 2000);
+            flag.SetValue(null, "1");
+            try
+            {
+                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：赵七</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 深圳某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
+                string json = Signed.Json(Signed.As<fileController>().htmlfileauto2(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=2", html = new[] { page } })));
+                Assert.Contains("\"ResumeID\":\"7302\"", json);
+            }
+            finally
+            {
+                view.GetField("SqlServerVer").SetValue(null, 0);
+                flag.SetValue(null, "-1");
+            }
+        }
+
         [Fact] // server version 2000: the capture's candidate match searches the stored résumé text with LIKE
         public void CapturedPageMatchesItsCandidateOnSqlServer2000()
         {
