@@ -627,6 +627,10 @@ namespace SelsaRio.Logic
                             if (GlobalView.GetCVIsExistsFlagParam() == "2" && GlobalView.GetAutoJudgeheavyFlagParam() != "1")
                             {
                                 strTempSql = "select top 1 ResumeID from ZPResumeInfo_4 where isnull(TempFlag,0)=0 and contains (content,'" + str_med.Replace("'", "''") + " and " + strEdu.Replace("'", "''") + "') order by resumeid";
+                                if (GlobalView.GlobalSqlServerVer() == 2000)
+                                {
+                                    strTempSql = "select top 1 ResumeID from ZPResumeInfo_4 where isnull(TempFlag,0)=0 and " + str_med + " and " + strEdu + " order by resumeid";
+                                }
                                 me = xmlDA.ExecuteScalar(strTempSql);
 
                                 if (!Convert.IsDBNull(me) && me != null && me.ToString() != "")
@@ -663,6 +667,10 @@ namespace SelsaRio.Logic
                                 if (str_med_company_title.Trim() != "" && GlobalView.GetAutoJudgeheavyFlagParam() != "1")
                                 {
                                     strTempSql = "select top 1 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and contains (content,'" + str_med_company_title.Replace("'", "''") + " and " + strEdu.Replace("'", "''") + "') order by resumeid";
+                                    if (GlobalView.GlobalSqlServerVer() == 2000)
+                                    {
+                                        strTempSql = "select top 1 ResumeID from ZPResumeInfo_3 where isnull(TempFlag,0)=0 and " + ToLikeCondition(str_med_company_title) + " and " + strEdu + " order by resumeid";
+                                    }
                                     me = xmlDA.ExecuteScalar(strTempSql);
 
                                     if (!Convert.IsDBNull(me) && me != null && me.ToString() != "")

@@ -120,6 +120,28 @@ namespace SelsaRio.Tests
             }
         }
 
+        [Fact] // server version 2000, CVIsExistsFlag 2: the candidate match by both companies is searched with LIKE
+        public void CapturedPageMatchesItsCandidateByBothCompaniesOnSqlServer2000()
+        {
+            int id = NoteJobTests.Candidate("钱八");
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_3 (ResumeID,Content) values (" + id + ",'钱八 杭州某某网络有限公司 宁波某某软件有限公司 浙江工业大学 软件工程')");
+            var view = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView");
+            var flag = view.GetField("_CVIsExistsFlag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            view.GetField("SqlServerVer").SetValue(null, 2000);
+            flag.SetValue(null, "2");
+            try
+            {
+                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：钱八</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 杭州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 宁波某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 浙江工业大学 软件工程 本科</td></tr></table></body></html>";
+                string json = Signed.Json(Signed.As<fileController>().htmlfileauto(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=2", html = new[] { page } })));
+                Assert.Contains("\"bflag\":true", json);
+            }
+            finally
+            {
+                view.GetField("SqlServerVer").SetValue(null, 0);
+                flag.SetValue(null, "-1");
+            }
+        }
+
         [Fact] // the ad download asks the same client-file right (24010160) as the plain download
         public void AdDownloadOfAClientFileNeedsTheClientFileRight()
         {
