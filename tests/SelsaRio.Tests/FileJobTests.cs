@@ -62,43 +62,38 @@ namespace SelsaRio.Tests
             Assert.Contains("\"name\":\"北京某某贸易有限公司\"", json);
         }
 
-        [Fact] // server version 2000: the capture's duplicate check searches the stored résumé text with LIKE
-        public void CapturedPageFindsItsStoredResumeOnSqlServer2000()
+        // Runs a page capture with the server version set to 2000 and the CVIsExistsFlag setting given ("-1": read from the settings).
+        private static string CaptureOnSqlServer2000(System.Func<fileController, string, JsonResult> capture, string page, string cvIsExistsFlag = "-1")
         {
-            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7301 insert into ZPResumeInfo_3 (ResumeID,Content) values (7301,'李四 广州某某网络有限公司 测试工程师 华南理工大学 软件工程')");
-            var ver = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("SqlServerVer");
-            ver.SetValue(null, 2000);
-            try
-            {
-                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：李四</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
-                string json = Signed.Json(Signed.As<fileController>().htmlfileauto2(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=1", html = new[] { page } })));
-                Assert.Contains("\"ResumeID\":\"7301\"", json);
-            }
-            finally
-            {
-                ver.SetValue(null, 0);
-            }
-        }
-
-        [Fact] // server version 2000, second round (CVIsExistsFlag 1): the two jobs are searched with LIKE
-        public void CapturedPageFindsItsStoredResumeByBothJobsOnSqlServer2000()
-        {
-            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7302 insert into ZPResumeInfo_3 (ResumeID,Content) values (7302,'赵七 广州某某网络有限公司 测试工程师 深圳某某软件有限公司 开发工程师')");
             var view = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView");
             var flag = view.GetField("_CVIsExistsFlag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
             view.GetField("SqlServerVer").SetValue(null, 2000);
-            flag.SetValue(null, "1");
+            flag.SetValue(null, cvIsExistsFlag);
             try
             {
-                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：赵七</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 深圳某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
-                string json = Signed.Json(Signed.As<fileController>().htmlfileauto2(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=2", html = new[] { page } })));
-                Assert.Contains("\"ResumeID\":\"7302\"", json);
+                return Signed.Json(capture(Signed.As<fileController>(), Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=1", html = new[] { page } })));
             }
             finally
             {
                 view.GetField("SqlServerVer").SetValue(null, 0);
                 flag.SetValue(null, "-1");
             }
+        }
+
+        [Fact] // server version 2000: the capture's duplicate check searches the stored résumé text with LIKE
+        public void CapturedPageFindsItsStoredResumeOnSqlServer2000()
+        {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7301 insert into ZPResumeInfo_3 (ResumeID,Content) values (7301,'李四 广州某某网络有限公司 测试工程师 华南理工大学 软件工程')");
+            string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：李四</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
+            Assert.Contains("\"ResumeID\":\"7301\"", CaptureOnSqlServer2000((c, data) => c.htmlfileauto2(data), page));
+        }
+
+        [Fact] // server version 2000, second round (CVIsExistsFlag 1): the two jobs are searched with LIKE
+        public void CapturedPageFindsItsStoredResumeByBothJobsOnSqlServer2000()
+        {
+            new LsDataAccess.TDataAccess().ExecuteNonQuery("delete from ZPResumeInfo_3 where ResumeID=7302 insert into ZPResumeInfo_3 (ResumeID,Content) values (7302,'赵七 广州某某网络有限公司 测试工程师 深圳某某软件有限公司 开发工程师')");
+            string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：赵七</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 广州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 深圳某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 华南理工大学 软件工程 本科</td></tr></table></body></html>";
+            Assert.Contains("\"ResumeID\":\"7302\"", CaptureOnSqlServer2000((c, data) => c.htmlfileauto2(data), page, "1"));
         }
 
         [Fact] // server version 2000: the capture's candidate match searches the stored résumé text with LIKE
@@ -106,18 +101,8 @@ namespace SelsaRio.Tests
         {
             int id = NoteJobTests.Candidate("王五");
             new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_3 (ResumeID,Content) values (" + id + ",'王五 深圳某某电子有限公司 硬件工程师 华中科技大学 电子工程 本科')");
-            var ver = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView").GetField("SqlServerVer");
-            ver.SetValue(null, 2000);
-            try
-            {
-                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：王五</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 深圳某某电子有限公司 硬件工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华中科技大学 电子工程 本科</td></tr></table></body></html>";
-                string json = Signed.Json(Signed.As<fileController>().htmlfileauto(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=1", html = new[] { page } })));
-                Assert.Contains("\"bflag\":true", json);
-            }
-            finally
-            {
-                ver.SetValue(null, 0);
-            }
+            string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：王五</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 深圳某某电子有限公司 硬件工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2013/09-2017/06 华中科技大学 电子工程 本科</td></tr></table></body></html>";
+            Assert.Contains("\"bflag\":true", CaptureOnSqlServer2000((c, data) => c.htmlfileauto(data), page));
         }
 
         [Fact] // server version 2000, CVIsExistsFlag 2: the candidate match by both companies is searched with LIKE
@@ -125,21 +110,8 @@ namespace SelsaRio.Tests
         {
             int id = NoteJobTests.Candidate("钱八");
             new LsDataAccess.TDataAccess().ExecuteNonQuery("insert into ZPResumeInfo_3 (ResumeID,Content) values (" + id + ",'钱八 杭州某某网络有限公司 宁波某某软件有限公司 浙江工业大学 软件工程')");
-            var view = typeof(SelsaRio.Logic.FileLogic).Assembly.GetType("SelsaRio.Logic.GlobalView");
-            var flag = view.GetField("_CVIsExistsFlag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-            view.GetField("SqlServerVer").SetValue(null, 2000);
-            flag.SetValue(null, "2");
-            try
-            {
-                string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：钱八</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 杭州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 宁波某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 浙江工业大学 软件工程 本科</td></tr></table></body></html>";
-                string json = Signed.Json(Signed.As<fileController>().htmlfileauto(Newtonsoft.Json.JsonConvert.SerializeObject(new { url = "https://ehire.51job.com/resumeview?id=2", html = new[] { page } })));
-                Assert.Contains("\"bflag\":true", json);
-            }
-            finally
-            {
-                view.GetField("SqlServerVer").SetValue(null, 0);
-                flag.SetValue(null, "-1");
-            }
+            string page = "<html><body><a href=\"http://www.51job.com\">前程无忧</a><table><tr><td>姓名：钱八</td></tr><tr><td>工作经验</td></tr><tr><td>2019/07-至今 杭州某某网络有限公司 测试工程师</td></tr><tr><td>2016/07-2019/06 宁波某某软件有限公司 开发工程师</td></tr><tr><td>教育经历</td></tr><tr><td>2012/09-2016/06 浙江工业大学 软件工程 本科</td></tr></table></body></html>";
+            Assert.Contains("\"bflag\":true", CaptureOnSqlServer2000((c, data) => c.htmlfileauto(data), page, "2"));
         }
 
         [Fact] // the ad download asks the same client-file right (24010160) as the plain download
